@@ -1,0 +1,13 @@
+using rot.main.views.climibingtower;
+
+/// <summary>
+/// Arena team type.
+/// </summary>
+public enum ArenaTeamType
+{
+    /// <summary>
+    /// ATTACK is 0, so an unset team type reads as ATTACK.
+    /// </summary>
+    ATTACK,
+    DEFENSE
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Both collectID and ID are read and write.
+/// </summary>
+public interface ICollectData
+{
+    int collectID { get; set; }
+    int ID { get; set; }
+    CollectType collectType { get; set; }
+}

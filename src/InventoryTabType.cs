@@ -1,0 +1,7 @@
+/// <summary>
+/// The trailing comma leaves SCROLL at 1.
+/// </summary>
+public enum InventoryTabType
+{
+    HERO = 0, SCROLL,
+}

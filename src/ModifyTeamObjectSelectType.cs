@@ -1,0 +1,7 @@
+/// <summary>
+/// SLOT is 0.
+/// </summary>
+public enum ModifyTeamObjectSelectType
+{
+    SLOT, INVENTORY
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// None is 0.
+/// </summary>
+public enum NormalAttackExtension
+{
+	None,
+	FollowJoint
+}

@@ -1,0 +1,19 @@
+using rot.net;
+using rot.net.config;
+using rot.net.test;
+using strange.extensions.command.impl;
+using UnityEngine;
+
+/// <summary>
+/// Only logs the API status for the battle end request.
+/// </summary>
+public class OnScenarioBattleEndStatusReceivedCommand : Command
+{
+	[Inject]
+	public RecNotifyApiStatus status {get; set;}
+
+	public override void Execute()
+	{
+		GameLog.NetworkApiStatusLog (status);
+    }
+}

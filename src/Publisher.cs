@@ -1,0 +1,7 @@
+/// <summary>
+/// ENGLISH is 0.
+/// </summary>
+public enum Publisher
+{
+    ENGLISH, CHINESE, THAILAND
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Account is 0.
+/// </summary>
+public enum QAEnum
+{
+    Account,
+    Money
+}

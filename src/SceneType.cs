@@ -1,0 +1,20 @@
+/// <summary>
+/// MAIN is 0; TOWER is last at 13, separate from IN_TOWER at 3.
+/// </summary>
+public enum SceneType
+{
+    MAIN,
+    WORLDMAP,
+    IN_DUNGEON,
+    IN_TOWER,
+    IN_ARENA,
+    IN_CAVE_BATTLE,
+    SELECT_HERO,
+    MAIN_VISIT,
+    CRUSADE_MAP,
+    IN_CRUSADE,
+    LOGIN,
+    GUILD_HOME_TOWN,
+    GUILD_MAP,
+    TOWER
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// SEASONAL is 0.
+/// </summary>
+public enum SecondArenaRewardType
+{
+    SEASONAL, INITIAL
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using drataTo.Utils.Core;
+
+/// <summary>
+/// Mediator for the social data warning popup; it adds no behaviour.
+/// </summary>
+public class SelectSocialDataWarningPopupMediator : strange.extensions.mediation.impl.Mediator {
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// RELEASE is 0, the default value.
+/// </summary>
+public enum ServerListSource
+{
+    RELEASE, DEVELOPMENT
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// PLUS is 0; the percent forms are 2 and 3.
+/// </summary>
+public enum StatTransferType
+{
+    PLUS,
+    MINUS,
+    PLUS_PERCENT,
+    MINUS_PERCENT
+}

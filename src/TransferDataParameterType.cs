@@ -1,0 +1,5 @@
+public enum TransferDataParameterType
+{	SOURCE,
+	TARGET,
+	RET
+}

@@ -1,0 +1,10 @@
+namespace rot.Assets.Scripts.Shared.Infrastructure.Config
+{
+    /// <summary>
+    /// The single member takes no arguments and returns nothing.
+    /// </summary>
+    public interface IConfig
+    {
+        void MapValue();
+    }
+}

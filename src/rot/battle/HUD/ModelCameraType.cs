@@ -1,0 +1,12 @@
+namespace rot.battle.HUD
+{
+    /// <summary>
+    /// MainScene is 0.
+    /// </summary>
+    public enum ModelCameraType
+    {
+        MainScene,
+        BotCamera,
+        TopCamera
+    }
+}

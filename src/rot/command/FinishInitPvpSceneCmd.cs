@@ -1,0 +1,25 @@
+using strange.extensions.command.impl;
+using rot.main.telvodexager;
+using drataTo.Utils.Core;
+using Artemis;
+using UnityEngine;
+
+namespace rot.command
+{
+    /// <summary>
+    /// Ends PvP scene setup: reports the scene change as finished, then dispatches the fade with
+    /// false.
+    /// </summary>
+    public class FinishInitPvpSceneCmd : Command
+    {
+        public FinishInitPvpSceneCmd()
+        {
+        }
+
+        public override void Execute()
+        {
+            Service.Get<SignalManager>().changeBattleSceneFinishSignal.Dispatch();
+            Service.Get<SignalManager>().fadeSceneSignal.Dispatch(false);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using rot.net;
+using drataTo.Utils.Core;
+using strange.extensions.command.impl;
+
+namespace rot.command.Network.receive
+{
+    /// <summary>
+    /// Only logs the API status of a claim request.
+    /// </summary>
+    public class OnAchievementClaimStatusCommand : Command
+    {
+        [Inject] public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+            GameLog.NetworkApiStatusLog(status);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Assets.Scripts.SFSExtensions;
+using strange.extensions.command.impl;
+
+namespace rot.command.Network.receive
+{
+    /// <summary>
+    /// Has no failure handling; an error status for this request is dropped.
+    /// </summary>
+    public class OnOpenCrusadeTreasureStatusCommand : Command
+    {
+
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Sfs2X.Entities.Data;
+using strange.extensions.command.impl;
+using Assets.Scripts.SFSExtensions;
+using rot.net;
+
+namespace rot.command.Network.receive
+{
+    /// <summary>
+    /// Has no failure handling; an error status for this request is dropped.
+    /// </summary>
+    public class OnPvpEndStatusCommand : Command
+    {
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using Sfs2X.Entities.Data;
+using strange.extensions.command.impl;
+using Assets.Scripts.SFSExtensions;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.main.signals;
+using rot.net;
+
+namespace rot.command.Network.receive
+{
+    /// <summary>
+    /// Shows the battle start failure as a localized error popup.
+    /// </summary>
+    public class OnPvpStartStatusCommand : Command
+    {
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+            Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.statusCode.ToString()), LocalizationText.OK));
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Assets.Scripts.SFSExtensions;
+using strange.extensions.command.impl;
+
+namespace rot.command.Network.receive
+{
+    /// <summary>
+    /// Only logs the failure status.
+    /// </summary>
+    public class OnRandomCouponSamplingStatusCommand : Command
+    {
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+            GameLog.NetworkApiStatusLog(status);
+        }
+    }
+}

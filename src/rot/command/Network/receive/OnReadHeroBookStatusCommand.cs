@@ -1,0 +1,21 @@
+using Assets.Scripts.SFSExtensions;
+using Sfs2X.Entities.Data;
+using strange.extensions.command.impl;
+using rot.net;
+
+namespace rot.command.Network.receive
+{
+    /// <summary>
+    /// Only logs the failure status.
+    /// </summary>
+    public class OnReadHeroBookStatusCommand : Command
+    {
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+            GameLog.NetworkApiStatusLog(status);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Assets.Scripts.SFSExtensions;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.main.signals;
+using Sfs2X.Entities.Data;
+using strange.extensions.command.impl;
+using rot.net;
+
+namespace rot.command.Network.receive
+{
+    /// <summary>
+    /// Logs the status and shows it in a localized error popup.
+    /// </summary>
+    public class OnReadSimplifiedUserDataIngameStatusCommand : Command
+    {
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+            GameLog.NetworkApiStatusLog(status);
+            Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.statusCode.ToString()), LocalizationText.OK_UPCASE));
+        }
+    }
+}

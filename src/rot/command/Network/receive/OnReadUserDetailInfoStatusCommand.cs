@@ -1,0 +1,27 @@
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.main.signals;
+using Sfs2X.Entities.Data;
+using strange.extensions.command.impl;
+using Assets.Scripts.SFSExtensions;
+using rot.net;
+
+namespace rot.command.Network.receive
+{
+    public class OnReadUserDetailInfoStatusCommand : Command
+    {
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        /// <summary>
+        /// Logs the status and shows it in a localized error popup.
+        /// </summary>
+        public override void Execute()
+        {
+            GameLog.NetworkApiStatusLog(status);
+            // Unlike sibling handlers, the key is the whole status object as text, not its status
+            // code.
+            Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.ToString()), LocalizationText.OK));
+        }
+    }
+}

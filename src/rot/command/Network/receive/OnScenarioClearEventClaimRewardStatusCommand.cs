@@ -1,0 +1,26 @@
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.net;
+using rot.net.model;
+using rot.net.test;
+using strange.extensions.command.impl;
+using rot.main.signals;
+using Sfs2X.Entities.Data;
+using MovementEffects;
+
+namespace rot.command.Network.receive
+{
+    /// <summary>
+    /// Only logs the API status of a reward claim request; no popup or state change is made here.
+    /// </summary>
+    public class OnScenarioClearEventClaimRewardStatusCommand : Command
+    {
+        [Inject]
+        public RecNotifyApiStatus status { get; set; }
+
+        public override void Execute()
+        {
+            GameLog.NetworkApiStatusLog(status);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using strange.extensions.command.impl;
+using drataTo.Utils.Core;
+using drataTo.Utils.Config;
+using rot.main.view;
+using rot.main.telvodexager;
+
+namespace rot.command
+{
+    /// <summary>
+    /// Opens the ranking rules popup.
+    /// </summary>
+    public class ShowRankingRulePopupCmd : BaseShowPopupCmd
+    {
+        public ShowRankingRulePopupCmd()
+        {
+        }
+
+        public override void Execute()
+        {
+            var refPopup = GetInstance<RankingRulePopup>();
+            refPopup.Show();
+        }
+
+        protected override string GetAssetPath()
+        {
+            return "GUIPrefabs/Ranking/RankingRulePopup";
+        }
+
+        protected override string GetInjectName()
+        {
+            return "RankingRulePopup";
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace rot.main.summon.internalservice
+{
+    /// <summary>
+    /// Returns whether the given hero stats meet the rule.
+    /// </summary>
+    public interface IGetHeroRule
+    {
+        bool IsSuitableConditions(HeroAdvanceStats heroAdvanceStats);
+    }
+}

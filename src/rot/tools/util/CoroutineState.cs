@@ -1,0 +1,16 @@
+using UnityEngine;
+using nFury.Utils.Core;
+
+namespace rot.tools.util
+{
+	/// <summary>
+	/// Ready is 0, so an unset state reads as Ready.
+	/// </summary>
+	public enum CoroutineState
+	{
+		Ready,
+		Running,
+		Paused,
+		Finished
+	}
+}
