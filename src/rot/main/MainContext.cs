@@ -28,7 +28,6 @@ namespace rot.main
     public partial class MainContext : SignalContext
     {
        
-
         /// <summary>
         /// Registers this context's injection, command and mediation bindings. Only a few things
         /// run game code now: the connector lookup, the payment service call, the serializer and
@@ -60,17 +59,11 @@ namespace rot.main
             injectionBinder.Bind<NetworkEventListener>().ToSingleton().CrossContext();
             injectionBinder.Bind<NetworkPackageProcessing>().ToSingleton().CrossContext();
             injectionBinder.Bind<CacheServerRequestData>().ToSingleton().CrossContext();
-            injectionBinder.Bind<ChangeDungeonTeamListener>().ToSingleton().CrossContext();
             injectionBinder.Bind<DelaySendSelectTeamManager>().ToSingleton().CrossContext();
             // This is not CrossContext, unlike the services around it, so only this context
             // resolves FinishSetupMainContext.
             injectionBinder.Bind<FinishSetupMainContext>().ToSingleton();
-            injectionBinder.Bind<GA>().ToSingleton().CrossContext();
-            injectionBinder.Bind<UA>().ToSingleton().CrossContext();
-            injectionBinder.Bind<GameAnalyticsConstructor>().ToSingleton().CrossContext();
             injectionBinder.Bind<AnalyticsWrapper>().ToSingleton().CrossContext();
-            injectionBinder.Bind<ApplicationDispatcherService>().ToSingleton().CrossContext();
-            injectionBinder.Bind<DataService>().ToSingleton().CrossContext();
             // GetPaymentService() is called right here, once, while bindings are mapped. Its
             // return value becomes the IPaymentService for every context. ToValue keeps the
             // injector from constructing another, and CrossContext shares this one.
@@ -87,37 +80,23 @@ namespace rot.main
             // listener list. None of these is CrossContext.
             injectionBinder.Bind<FinishBattleSignal>().ToSingleton();
             injectionBinder.Bind<PopupResultSignal>().ToSingleton();
-            injectionBinder.Bind<UpdateUserResourcesSignal>().ToSingleton();
             injectionBinder.Bind<AddBossIDSignal>().ToSingleton();
 			injectionBinder.Bind<ConsumeCoinSignal>().ToSingleton();
             injectionBinder.Bind<ChangeBattleSceneFinishSignal>().ToSingleton();
             injectionBinder.Bind<OnClickInventoryTabSignal>().ToSingleton();
             injectionBinder.Bind<ChangeInventoryTabSignal>().ToSingleton();
             injectionBinder.Bind<ChangeEquipmentInventoryTabSignal>().ToSingleton();
-            injectionBinder.Bind<ShowCraftEquipmentViewSignal>().ToSingleton();
-            injectionBinder.Bind<OnSummonMemberSignal>().ToSingleton();
-            injectionBinder.Bind<StartSignalPart2>().ToSingleton();
             injectionBinder.Bind<QuickMoveToFloorSignal>().ToSingleton();
-            injectionBinder.Bind<ChangeHeroBookTabSignal>().ToSingleton();
             injectionBinder.Bind<ChangeScenarioModeSignal>().ToSingleton();
             injectionBinder.Bind<OnRemoveMessageSignal>().ToSingleton();
             injectionBinder.Bind<OnStopReadMessageSignal>().ToSingleton();
             injectionBinder.Bind<OnReadMessageFailSignal>().ToSingleton();
-            injectionBinder.Bind<SelectHeroZoomIn>().ToSingleton();
-            injectionBinder.Bind<SelectHeroDragEndSignal>().ToSingleton();
-            injectionBinder.Bind<SelectHeroZoomOut>().ToSingleton();
-            injectionBinder.Bind<OnChangeDaySignal>().ToSingleton();
             injectionBinder.Bind<OnHeroDismissAllSuccessSignal>().ToSingleton();
             injectionBinder.Bind<ReshowHeroPreviewInBookSignal>().ToSingleton();
             injectionBinder.Bind<HideStarChestRewardPopupSignal>().ToSingleton();
             // rot.main.signals.friend has no using, so these signals are written in full. From
             // inside rot.main, signals.friend.X would reach the same types.
-            injectionBinder.Bind<rot.main.signals.friend.UpdateNewFriendSuggestSignal>().ToSingleton();
-            injectionBinder.Bind<rot.main.signals.friend.RemoveFriendRequestViewSignal>().ToSingleton();
             injectionBinder.Bind<rot.main.signals.friend.SendCloverSuccesSignal>().ToSingleton();
-            injectionBinder.Bind<rot.main.signals.friend.RemoveGameFriendViewSignal>().ToSingleton();
-            injectionBinder.Bind<rot.main.signals.friend.ReshowMainVisitSignal>().ToSingleton();
-            injectionBinder.Bind<rot.main.signals.friend.ChangeHeroViewSignal>().ToSingleton();
           
             injectionBinder.Bind<HideHeroInfoPopupSignal>().ToSingleton();
             injectionBinder.Bind<HideHeroUpgradePopupSignal>().ToSingleton();
@@ -126,19 +105,12 @@ namespace rot.main
             injectionBinder.Bind<HideBattleMenuPopupSignal>().ToSingleton();
             injectionBinder.Bind<HideCampaignMenuPopupSignal>().ToSingleton();
             injectionBinder.Bind<HideArenaFormationPopupSignal>().ToSingleton();
-            injectionBinder.Bind<HideWorldMapSignal>().ToSingleton();
-            injectionBinder.Bind<ReShowWorldMapSignal>().ToSingleton();
             injectionBinder.Bind<MoveToWorldMapRegion>().ToSingleton();
             injectionBinder.Bind<WorldMapChangeRegionSignal>().ToSingleton();
             injectionBinder.Bind<SaveInventoryScrollPointSignal>().ToSingleton();
             injectionBinder.Bind<OnReceiveResponseSignal>().ToSingleton();
-            injectionBinder.Bind<ReshowHeroBookSignal>().ToSingleton();
             injectionBinder.Bind<UpdateOfflineModeLogSignal>().ToSingleton();
-            injectionBinder.Bind<ReshowTowerOfDevilUiSignal>().ToSingleton();
             injectionBinder.Bind<HideSelectServerPopupSignal>().ToSingleton();
-            injectionBinder.Bind<AddHeroUpgradeMaterialSignal>().ToSingleton();
-            injectionBinder.Bind<RemoveHeroUpgradeMaterialSignal>().ToSingleton();
-            injectionBinder.Bind<ClickUpgradeSignal>().ToSingleton();
             injectionBinder.Bind<AddCombineMaterialSignal>().ToSingleton();
             // rot.main.signals is imported, so the full name is not needed to find this type. It
             // pins the binding to that namespace's HideCombinePopupSignal whatever else the usings
@@ -148,7 +120,6 @@ namespace rot.main
             injectionBinder.Bind<SwapHeroInTeamSignal>().ToSingleton();
             injectionBinder.Bind<CancelAddHeroToTeamSignal>().ToSingleton();
             injectionBinder.Bind<DismissHeroSignal>().ToSingleton();
-            injectionBinder.Bind<DismissHeroInArenaSignal>().ToSingleton();
             // There is no ToSingleton here, so each injection of IUserDataSource receives a fresh
             // UserDataConfigSource. State written through one injected copy is not visible through
             // another.
@@ -156,14 +127,8 @@ namespace rot.main
             injectionBinder.Bind<ChangeToDFloorSignal>().ToSingleton();
             injectionBinder.Bind<ChangeToDTowerSignal>().ToSingleton();
             injectionBinder.Bind<OnBattleReadySignal>().ToSingleton();
-            injectionBinder.Bind<FlashWarningMaskSignal>().ToSingleton();
-            injectionBinder.Bind<OnApplyCCSignal>().ToSingleton();
-            injectionBinder.Bind<OnRemoveCCSignal>().ToSingleton();
-            injectionBinder.Bind<OnUnsummonSignal>().ToSingleton();
             injectionBinder.Bind<ActivateAutoSignal>().ToSingleton();
             injectionBinder.Bind<ActivateAutoSkillSignal>().ToSingleton();
-            injectionBinder.Bind<UpdateLeaderBoardSignal>().ToSingleton();
-            injectionBinder.Bind<UpdateCurrentLeaderBoardSignal>().ToSingleton();
             injectionBinder.Bind<LoadLevelCompletedSignal>().ToSingleton();
             injectionBinder.Bind<LoadLevelUpdateProgressSignal>().ToSingleton();
             injectionBinder.Bind<LoadLevelAssetNameSignal>().ToSingleton();
@@ -171,15 +136,10 @@ namespace rot.main
             injectionBinder.Bind<RefreshPvpGameSpeedSignal>().ToSingleton();
             injectionBinder.Bind<SetupSecondArenaResultSignal>().ToSingleton();
             injectionBinder.Bind<MineProducedUpdateSignal>().ToSingleton();
-            injectionBinder.Bind<ReshowOflineModePopupsignal>().ToSingleton();
             injectionBinder.Bind<FadeSceneSignal>().ToSingleton();
             injectionBinder.Bind<FlashScreenSignal>().ToSingleton();
-            injectionBinder.Bind<UITriggerStartEffectSignal>().ToSingleton();
             injectionBinder.Bind<UITriggerBossEffectSignal>().ToSingleton();
             injectionBinder.Bind<ReShowMovePartcleLoopOnPathSignal>().ToSingleton();
-            injectionBinder.Bind<TowerReceiveRewardSignal>().ToSingleton();
-            injectionBinder.Bind<TowerReceiveShardSignal>().ToSingleton();
-            injectionBinder.Bind<ReShowCrusadeMapSignal>().ToSingleton();
             injectionBinder.Bind<shopsignals.OnBuyLuckyCoinSuccessSignal>().ToSingleton();
             injectionBinder.Bind<UpdateWorldMapDifficultySignal>().ToSingleton();
             injectionBinder.Bind<OnChangeLaguageSettingSignal>().ToSingleton();
@@ -211,17 +171,14 @@ namespace rot.main
 
             //INIT MAIN SCENE
             commandBinder.Bind<FinishLoadSceneMainSinal>().InSequence()
-               .To<MainSceneLoadMapAndModelCmd>()
                .To<UpdateLoadingProgressCompletedCmd>();
 
             //INIT SELECT HERO SCENE
             commandBinder.Bind<FinishLoadSelectHeroSceneSignal>().InSequence()
-               .To<SelectHeroLoadMapAndModelCmd>()
                .To<UpdateLoadingProgressCompletedCmd>();
 
             //INIT VISIT SCENE
             commandBinder.Bind<FinishLoadSceneVisitSignal>().InSequence()
-               .To<VisitSceneLoadModelCmd>()
                .To<UpdateLoadingProgressCompletedCmd>();
 
             //Loading
@@ -229,38 +186,15 @@ namespace rot.main
 
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
-                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
-                .To<ScenarioLoadMapAndCharacterCmd>()
 
-                .To<InitDungeonObjectPoolCmd>()
-                .To<InitCooldownManagerCmd>()
-                .To<InitDungeonCdCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
-                
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
                 .To<InitCamShakerCmd>()
 
-                .To<SetupBattleFieldCmd>()
-                .To<SetupRvoSimulatorCmd>()
-                .To<SetupLeaderCmd>()
-
                 .To<CheckReleaseSequenceCmd>()
-                .To<InitDungeonMysticChestCmd>()
-                .To<ChangeBattleSceneCmd>()
-                .To<InitSwapperCmd>()
-                .To<InitBattleSceneSystemsCmd>()
-                .To<InitBattleArenaCmd>()
-                .To<InitDungeonSystemCmd>()
                 .To<InitInterfaceCmd>()
-                .To<InitTemporaryCollectedRewardCmd>()
                 .To<SetupCamStartBattleCmd>()
-                .To<ChangeBattleSceneFinishCmd>()
-                .To<SpawnDungeonMysticChestCmd>()
                 
                 .To<UpdateLoadingProgressCompletedCmd>();
-
 
             // Daily boss entry. It matches the StartBattleArenaSignal sequence step for step, with
             // two exceptions: it has no mystic chest init or spawn, and it uses the daily boss
@@ -270,33 +204,12 @@ namespace rot.main
             commandBinder.Bind<StartDailyDungeonSignal>().InSequence()
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
-                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
-                .To<ScenarioLoadMapAndCharacterCmd>()
 
-                .To<InitDungeonObjectPoolCmd>()
-                .To<InitCooldownManagerCmd>()
-                .To<InitDungeonCdCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
-                
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
                 .To<InitCamShakerCmd>()
 
-                .To<SetupBattleFieldCmd>()
-                .To<SetupRvoSimulatorCmd>()
-                .To<SetupLeaderCmd>()
-
                 .To<CheckReleaseSequenceCmd>()
-                .To<ChangeBattleSceneCmd>()
-                .To<InitSwapperCmd>()
-                .To<InitBattleSceneSystemsCmd>()
-                .To<InitBattleArenaCmd>()
-                .To<InitDailyBossSystemCmd>()
-                .To<InitDailyBossInterfaceCmd>()
-                .To<InitTemporaryCollectedRewardCmd>()
                 .To<SetupCamStartBattleCmd>()
-                .To<ChangeBattleSceneFinishCmd>()
                 .To<UpdateLoadingProgressCompletedCmd>();
 
             // Tutorial dungeon entry. It follows the daily boss order, with InitTeamCdCmd where
@@ -305,33 +218,12 @@ namespace rot.main
             commandBinder.Bind<StartTutorialDungeonSignal>().InSequence()
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
-                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
-                .To<ScenarioLoadMapAndCharacterCmd>()
 
-                .To<InitDungeonObjectPoolCmd>()
-                .To<InitCooldownManagerCmd>()
-                .To<InitTeamCdCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
-                
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
                 .To<InitCamShakerCmd>()
 
-                .To<SetupBattleFieldCmd>()
-                .To<SetupRvoSimulatorCmd>()
-                .To<SetupLeaderCmd>()
-
                 .To<CheckReleaseSequenceCmd>()
-                .To<ChangeBattleSceneCmd>()
-                .To<InitSwapperCmd>()
-                .To<InitBattleSceneSystemsCmd>()
-                .To<InitBattleArenaCmd>()
-                .To<InitTutorialDungeonSystemCmd>()
-                .To<InitTutDungeonInterfaceCmd>()
-                .To<InitTemporaryCollectedRewardCmd>()
                 .To<SetupCamStartBattleCmd>()
-                .To<ChangeBattleSceneFinishCmd>()
                 .To<UpdateLoadingProgressCompletedCmd>();
 
             // PvP entry. It differs from the scenario sequences in several ways.
@@ -351,18 +243,12 @@ namespace rot.main
 
                 .To<InitPvpObjectPoolCmd>()
                 .To<InitPvpDamageManagerCmd>()
-                .To<InitCooldownManagerCmd>()
                 .To<InitPvpCdCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
                 
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
                 .To<InitCamShakerCmd>()
-                .To<SetupRvoSimulatorCmd>()
 
                 .To<InitPvpBattleSceneCmd>()
                 .To<CheckReleaseSequenceCmd>()
-                .To<InitBattleSceneSystemsCmd>()
                 .To<InitPvpSystemsCmd>()
                 .To<InitPvpInterfaceCmd>()
                 .To<InitDratatoRandomCmd>()
@@ -378,32 +264,21 @@ namespace rot.main
             commandBinder.Bind<EnterCaveBattleArenaSignal>().InSequence()
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
-                .To<InitOfflineDungeonDataCmd>()
                 .To<LoadMapCmd>()
-                .To<MiningLoadMapAndCharacterCmd>()
 
                 .To<InitPvpObjectPoolCmd>()
                 .To<InitPvpDamageManagerCmd>()
-                .To<InitCooldownManagerCmd>()
                 .To<InitPvpCdCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
                 
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
                 .To<InitCamShakerCmd>()
-                .To<SetupRvoSimulatorCmd>()
 
                 .To<InitPvpBattleSceneCmd>()
                 .To<CheckReleaseSequenceCmd>()
-                .To<InitBattleSceneSystemsCmd>()
                 .To<InitCaveBattleSystemsCmd>()
-                .To<InitCaveBattleInterfaceCmd>()
                 .To<InitDratatoRandomCmd>()
                 .To<FinishInitPvpSceneCmd>()
-                .To<InitTemporaryCollectedRewardCmd>()
                 
                 .To<UpdateLoadingProgressCompletedCmd>();
-
 
            //Enter Crusade Battle
             commandBinder.Bind<EnterCrusadeBattleSignal>().InSequence()
@@ -412,63 +287,37 @@ namespace rot.main
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
                 .To<InitCrusadeDungeonDataCmd>()
                 .To<LoadMapCmd>()
-                .To<CrusadeLoadMapAndCharacterCmd>()
 
                 .To<InitPvpObjectPoolCmd>()
                 .To<InitPvpDamageManagerCmd>()
-                .To<InitCooldownManagerCmd>()
                 .To<InitPvpCdCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
                 
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
                 .To<InitCamShakerCmd>()
-                .To<SetupRvoSimulatorCmd>()
 
                 .To<InitPvpBattleSceneCmd>()
                 .To<CheckReleaseSequenceCmd>()
-                .To<InitBattleSceneSystemsCmd>()
-                .To<InitCrusadeSystemsCmd>()
                 .To<InitCrusadeInterfaceCmd>()
                 .To<InitDratatoRandomCmd>()
                 .To<FinishInitPvpSceneCmd>()
 
                 .To<UpdateLoadingProgressCompletedCmd>();
 
-                
             //REGION ENTER TOWER ARENA
             commandBinder.Bind<EnterTowerArenaSignal>().InSequence()
 
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
 
-                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
-                .To<TowerLoadMapAndCharacterCmd>()
-
-                .To<InitDungeonObjectPoolCmd>()
-                .To<InitCooldownManagerCmd>()
-                .To<InitTeamCdCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
-                
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
 
                 .To<InitCamShakerCmd>()
 
-                .To<SetupBattleFieldCmd>()
-                .To<SetupRvoSimulatorCmd>()
-                .To<SetupLeaderCmd>()
                 .To<CheckReleaseSequenceCmd>()
 
                 .To<InitTowerBattleSceneCmd>()
-                .To<InitBattleSceneSystemsCmd>()
-                .To<InitBattleArenaCmd>()
                 .To<InitTowerSystemCmd>()
                 .To<InitTowerInterfaceCmd>()
                 .To<SetupTowerCamCmd>()
-                .To<InitTemporaryCollectedRewardCmd>()
-                .To<ChangeBattleSceneFinishCmd>()
                 .To<UpdateLoadingProgressCompletedCmd>();
 
             // There are three steps only; none of them loads a map, creates the entity world or
@@ -477,8 +326,7 @@ namespace rot.main
             // this path too.
             commandBinder.Bind<EnterTowerTutorialSignal>().InSequence()
                 .To<InitCamShakerCmd>()
-                .To<CheckReleaseSequenceCmd>()
-                .To<SetupTowerTutorialCamCmd>();
+                .To<CheckReleaseSequenceCmd>();
 
             // Defense entry. It is built like the tower sequence: the battle scene init comes
             // after CheckReleaseSequenceCmd, there is no ChangeBattleSceneCmd or InitSwapperCmd,
@@ -489,33 +337,12 @@ namespace rot.main
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
 
-                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
-                .To<ScenarioLoadMapAndCharacterCmd>()
-
-                .To<InitDungeonObjectPoolCmd>()
-                .To<InitCooldownManagerCmd>()
-                .To<InitDefenseCooldownCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
-                
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
 
                 .To<InitCamShakerCmd>()
 
-                .To<SetupBattleFieldCmd>()
-                .To<SetupRvoSimulatorCmd>()
-                .To<SetupLeaderCmd>()
                 .To<CheckReleaseSequenceCmd>()
 
-                .To<InitDefeseBattleSceneCmd>()
-                .To<InitBattleSceneSystemsCmd>()
-                .To<InitBattleArenaCmd>()
-                .To<InitDefenseModeSystemCmd>()
-                .To<InitDefenseModeInterfaceCmd>()
-                .To<SetupDefenseCamCmd>()
-                .To<InitTemporaryCollectedRewardCmd>()
-                .To<ChangeBattleSceneFinishCmd>()
                 .To<UpdateLoadingProgressCompletedCmd>();
 
             // Guild dungeon entry. It is shaped like the defense sequence, with
@@ -525,30 +352,9 @@ namespace rot.main
             commandBinder.Bind<StartGuildDungeonSignal>().InSequence()
                 .To<InitEntityWorldCmd>() //must be before InitTemplateCmd
                 .To<InitTemplateCmd>() //must be before InitSpawnerCmd and InitBossCmd
-                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
-                .To<ScenarioLoadMapAndCharacterCmd>()
-                .To<InitDungeonObjectPoolCmd>()
-                .To<InitCooldownManagerCmd>()
-                .To<InitGuildDungeonCooldownCmd>()
-                .To<ResetAgentsCmd>() //must be before SetupPathFinding
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
                 .To<InitCamShakerCmd>()
-                .To<SetupBattleFieldCmd>()
-                .To<SetupRvoSimulatorCmd>()
-                .To<SetupLeaderCmd>()
                 .To<CheckReleaseSequenceCmd>()
-                .To<InitGuildBattleSceneCmd>()
-                .To<InitSwapperCmd>()
-                .To<InitBattleSceneSystemsCmd>()
-                .To<InitBattleArenaCmd>()
-                .To<InitGuildDungeonSystemCmd>()
-                .To<InitGuildDungeonInterfaceCmd>()
-                .To<SetupGuildBossCmd>()
-                .To<SetupGuildDungeonCamCmd>()
-                .To<InitTemporaryCollectedRewardCmd>()
-                .To<ChangeBattleSceneFinishCmd>()
                 .To<UpdateLoadingProgressCompletedCmd>();
 
             // This sequence runs none of InitEntityWorldCmd, InitTemplateCmd, the object pool, the
@@ -557,39 +363,18 @@ namespace rot.main
             // BattleReadyCmd rather than UpdateLoadingProgressCompletedCmd. As in the story
             // sequence, the mystic chest spawns after ChangeBattleSceneFinishCmd.
             commandBinder.Bind<ChangeBattleSceneSignal>().InSequence()
-                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
-                .To<SetupPathFindingCmd>()
-                .To<SetupBattleEnvironmentCmd>()
   
-                .To<SetupBattleFieldCmd>()
-                .To<SetupRvoSimulatorCmd>()
-                .To<SetupLeaderCmd>()
-                .To<CheckReleaseSequenceCmd>()
+                .To<CheckReleaseSequenceCmd>();
                 
-                .To<ChangeBattleSceneCmd>()
-
-                .To<ChangeBattleSceneFinishCmd>()
-                .To<SpawnDungeonMysticChestCmd>()
-
-                .To<BattleReadyCmd>();
-
             // Next tower wave. GoToNextDungeonSceneCmd has to finish before ChangeTowerWaveCmd
             // starts. No map load, pathfinding or field setup runs between waves.
             commandBinder.Bind<GotoNextTowerWaveSignal>().InSequence()
-                .To<GoToNextDungeonSceneCmd>()
                 .To<ChangeTowerWaveCmd>();
-                
-
-            // The defense counterpart of the tower wave step, using the same two-step order.
-            commandBinder.Bind<GotoNextDefenseWaveSignal>().InSequence()
-                .To<GoToNextDungeonSceneCmd>()
-                .To<ChangeDefenseWaveCmd>();
                 
             //  EXIT 
 
             commandBinder.Bind<ExitBattleSceneSignal>()
-               .To<ExitBattleCmd>()
                .To<ClearEnityWorldCmd>()
                .To<ClearBattleFieldCmd>()
                .To<ClearSwapperEntityCmd>();
@@ -598,16 +383,14 @@ namespace rot.main
             // InitEntityWorldCmd's Execute returns, whether or not that command is retained.
             // Unlike the battle sequences, no InitTemplateCmd runs after the entity world here.
             commandBinder.Bind<OpenMapEditorSignal>()
-               .To<InitEntityWorldCmd>()
-               .To<InitMapEditorCmd>();
+               .To<InitEntityWorldCmd>();
 
             // This binding is not InSequence, so both commands start on the same dispatch, in the
             // order listed. If LoadDungeonDataCmd retains itself, RewardGenerationCmd still starts
             // at once and does not wait for the release. Anything it reads from the load has to be
             // ready when LoadDungeonDataCmd's Execute returns.
             commandBinder.Bind<LoadDungeonDataSignal>()
-                .To<LoadDungeonDataCmd>()
-                .To<RewardGenerationCmd>();
+                .To<LoadDungeonDataCmd>();
 
             //common transaction command
             commandBinder.Bind<UserSyncGoldSignal>().To<UserSyncGoldCmd>();
@@ -626,17 +409,9 @@ namespace rot.main
 
             commandBinder.Bind<LoginRequirementCompleteSignal>().To<LoginRequirementCompleteCmd>();
 
-            // The theme switch and its status are separate signals, each with its own command.
-            commandBinder.Bind<OnSwitchThemeSignal>().To<OnSwitchThemeCommand>();
-            commandBinder.Bind<OnSwitchThemeStatusSignal>().To<OnSwitchThemeStatusCmd>();
-
             //requests
             commandBinder.Bind<SendRankingLeaderboardRequestSignal>()
                 .To<rot.command.Network.send.SendRankingLeaderboardRequestCommand>();
-            // Reply handler for the leaderboard request above. It is written in full because
-            // rot.command.Network.receive is not imported.
-            commandBinder.Bind<OnReceiveRankingLeaderboardSignal>()
-                .To<rot.command.Network.receive.OnReceiveRankingLeaderboardCommand>();
             
             // Neither a Network.send nor a Network.receive namespace is imported, so commands from
             // them are written in full. Send commands come from two trees,
@@ -646,11 +421,6 @@ namespace rot.main
                 .To<Assets.Scripts.command.Network.send.SendChangeRankingTitleCmd>();
             commandBinder.Bind<OnReceiveChangeRankingTitleSignal>()
                 .To<rot.command.Network.receive.OnReceiveChangeRankingTitleCommand>();
-            // This status command is also unqualified. It is found through the usings or the
-            // enclosing namespaces, not in rot.command.Network.receive like the two bindings above
-            // it.
-            commandBinder.Bind<OnChangeRankingTitleStatusSignal>()
-                .To<OnChangeRankingTitleStatusCmd>();
             
             // The worship request, status and success each have their own command. They are linked
             // by name only, not by a sequence.
@@ -676,32 +446,18 @@ namespace rot.main
             // released. The same command also runs on its own through InitSettingSignal, without
             // that wait.
             commandBinder.Bind<FinishDownloadConfigSignal>().InSequence()
-                .To<FinishDownloadConfigCmd>()
                 .To<InitSettingCmd>();
 
             // In-battle actions. Each is a lone command, so two dispatches in one frame give two
             // separate executions in dispatch order, with no waiting between them.
-            commandBinder.Bind<SummonMemberSignal>().To<SummonMemberComand>();
-            commandBinder.Bind<SpawnEnemySignal>().To<SpawnEnemyCmd>();
-            commandBinder.Bind<PauseBattleSignal>().To<PauseBattleCmd>();
             commandBinder.Bind<PauseGameTimeSignal>().To<PauseGameTimeCmd>();
-            commandBinder.Bind<ReviveLeaderSignal>().To<ReviveLeaderCmd>();
             commandBinder.Bind<DisableAISignal>().To<DisableAICmd>();
-            commandBinder.Bind<SwapHeroSignal>().To<SwapHeroCmd>();
-            commandBinder.Bind<DropGoldSignal>().To<DropGoldCmd>();
-            commandBinder.Bind<DropExpSignal>().To<DropExpCmd>();
-            commandBinder.Bind<ScaleGraySignal>().To<GrayScaleCmd>();
-            commandBinder.Bind<KillAllEnemySignal>().To<KillAllEnemyCmd>();
-            commandBinder.Bind<TrapSignal>().To<TrapCmd>();
             commandBinder.Bind<ShakeCameraSignal>().To<ShakeCameraCmd>();
             commandBinder.Bind<DisableCamFollowSignal>().To<DisableCamFollowCmd>();
             commandBinder.Bind<FocusSkillSignal>().To<CameraFocusSkillCmd>();
-            commandBinder.Bind<ShowCamVictoryLeaderSignal>().To<ShowCameraVictoryLeaderCmd>();
             commandBinder.Bind<SetupCamPosOnLeaderSignal>().To<SetupCamPosOnLeaderCmd>();
             commandBinder.Bind<PlayVictoryAnimForTeamSignal>().To<PlayVictoryAnimForTeamCmd>();
-            commandBinder.Bind<DecayBossCorpseSignal>().To<DecayBossCorpseCmd>();
             commandBinder.Bind<RetainSequenceByLoadModelSignal>().To<RetainSequenceByLoadModelCmd>();
-            commandBinder.Bind<PlayDeadEffectForFinalBossSignal>().To<PlayDeadEffectForFinalBossCmd>();
             commandBinder.Bind<ShowVictoryCongratsPopupSignal>().To<ShowVictoryCongratsPopupCmd>();
             commandBinder.Bind<PopupReviveSignal>().To<ShowReviveSelectionPopupCmd>();
             commandBinder.Bind<PopupPauseSignal>().To<ShowPausePopupCmd>();
@@ -714,18 +470,15 @@ namespace rot.main
             // name when tracing victory rewards.
             commandBinder.Bind<PopupRewardSignal>().To<ReceiveVictoryRewardCmd>();
             commandBinder.Bind<AddRewardToInventorySignal>().To<AddRewardToInventoryCmd>();
-            commandBinder.Bind<SaveLoginDataSignal>().To<SaveLoginDataCmd>();
             commandBinder.Bind<AddItemToInventorySignal>().To<AddItemToInventoryCmd>();
             commandBinder.Bind<ClaimTowerRewardSignal>().To<ClaimTowerRewardCmd>();
             // The tower start request and its callback are two separate single-command bindings,
             // reached by two separate dispatches.
             commandBinder.Bind<SendStartTowerOfDevilRequest>().To<SendStartTowerOfDevilRequestCmd>();
-            commandBinder.Bind<StartTowerOfDevilRequestCallBack>().To<StartTowerOfDevilRequestCallBackCmd>();
             commandBinder.Bind<SendDevilAcquiredRequest>().To<SendDevilAcquiredRequestCmd>();
             // FinishTowerBattleSignal runs a command here, while FinishBattleSignal near the top
             // is bound for injection only.
             commandBinder.Bind<FinishTowerBattleSignal>().To<FinishTowerBattleCmd>();
-            commandBinder.Bind<SetupFinalBossSignal>().To<SetupFinalBossCmd>();
             commandBinder.Bind<OnFinishChangeSceneSignal>().To<OnFinishChangeSceneCmd>();
             // OpenTeamEditorSignal runs InitTeamEditorCmd; no command carrying the signal's own
             // name is bound.
@@ -733,12 +486,10 @@ namespace rot.main
 
             // Scene loaders. Each is bound apart from the FinishLoad…Signal sequences above, and
             // this method does not chain a load to its finish sequence.
-            commandBinder.Bind<LoadSceneTeamEditorSignal>().To<LoadSceneTeamEditorCmd>();
             commandBinder.Bind<LoadSignInSceneSignal>().To<LoadSignInSceneCmd>();
             commandBinder.Bind<LoadSceneWordMapSignal>().To<LoadSceneWorldMapCmd>();
             commandBinder.Bind<LoadSceneCrusadeMapSignal>().To<LoadSceneCrusadeMapCmd>();
             commandBinder.Bind<LoadMainSceneSignal>().To<LoadMainSceneCmd>();
-            commandBinder.Bind<LoadScenePvpSignal>().To<LoadPvpSceneCmd>();
             commandBinder.Bind<OpenLoadingScreenSignal>().To<OpenLoadingScreenCmd>();
             commandBinder.Bind<LoadSelectHeroSceneSignal>().To<LoadSelectHeroSceneCmd>();
 
@@ -752,14 +503,12 @@ namespace rot.main
             // OpenLoadingScreenCmd runs to completion, or to its release if it retains, before
             // GoToPvpArenaCmd starts.
             commandBinder.Bind<FinishSaveStartPvpDataSignal>().InSequence()
-                .To<OpenLoadingScreenCmd>()
-                .To<GoToPvpArenaCmd>();
+                .To<OpenLoadingScreenCmd>();
 
             // This uses the same pattern as the PvP entry: the loading screen command finishes
             // before GoToNodeCmd starts.
             commandBinder.Bind<GoToNodeSignal>().InSequence()
-                .To<OpenLoadingScreenCmd>() 
-                .To<GoToNodeCmd>();
+                .To<OpenLoadingScreenCmd>();
             
             // A one-step sequence: this signal binds the loading screen command and queues nothing
             // after it.
@@ -769,13 +518,7 @@ namespace rot.main
             // This has the same shape as the main, select-hero and visit scene sequences above:
             // the scene's load command first, then UpdateLoadingProgressCompletedCmd last.
             commandBinder.Bind<FinishLoadWorldMapSignal>().InSequence()
-                .To<WorldMapLoadMapAndCharacterCmd>()
                 .To<UpdateLoadingProgressCompletedCmd>();
-
-            // A single command; the tutorial battle setup itself is the StartTutorialDungeonSignal
-            // sequence.
-            commandBinder.Bind<LoadTutorialDungeonSignal>()
-                .To<LoadTutorialDungeonCmd>();
 
             commandBinder.Bind<ChangeDungeonTeamIdSignal>()
                 .To<ChangeDungeonTeamIdCmd>();
@@ -866,12 +609,6 @@ namespace rot.main
             commandBinder.Bind<ShowCurrentArenaFormationPopupSignal>()
                 .To<ShowCurrentArenaFormationPopupCmd>();
 
-            commandBinder.Bind<UpdateSecondArenaPersonalInfoSignal>()
-                .To<UpdateSecondArenaPersonalInfoCmd>();
-
-            commandBinder.Bind<CheckingSeasonTimeSecondArenaSignal>()
-                .To<CheckingSeasonTimeSecondArenaCmd>();
-
             commandBinder.Bind<InstantiateUserResourcesPanelSignal>()
                 .To<InstantiateUserResourcesPanelCmd>();
 
@@ -923,9 +660,6 @@ namespace rot.main
 
              commandBinder.Bind<ShowUpgradeSuccessPopupSignal>()
                 .To<ShowUpgradeSuccessPopupCmd>();
-
-             commandBinder.Bind<FinishUpgradeEffectSignal>()
-                .To<FinishUpgradeEffectCmd>();
 
              commandBinder.Bind<ShowHeroCombineScrollPopupSignal>()
                 .To<ShowHeroCombineScrollPopupCmd>();
@@ -1083,7 +817,6 @@ namespace rot.main
             commandBinder.Bind<SendLoginSignal>()
                 .To<SendLoginCommand>();
  
-
             // From here, most server features bind three signals: Send… to the request command,
             // and On… and On…Status to reply commands. They are independent single-command
             // bindings, linked only by name.
@@ -1096,7 +829,6 @@ namespace rot.main
             commandBinder.Bind<OnScenarioBattleStartStatusReceivedSignal>()
                 .To<OnScenarioBattleStartStatusReceivedCommand>();
 
-            
             commandBinder.Bind<SendScenarioBattleEndSignal>()
                 .To<SendScenarioBattleEndCommand>();
 
@@ -1106,23 +838,8 @@ namespace rot.main
             commandBinder.Bind<OnScenarioBattleEndStatusReceivedSignal>()
                 .To<OnScenarioBattleEndStatusReceivedCommand>();
 
-            
             commandBinder.Bind<SendScenarioReviveSignal>()
                 .To<SendScenarioReviveCommand>();
-
-            commandBinder.Bind<OnScenarioReviveSignal>()
-                .To<OnScenarioReviveCommand>();
-
-            commandBinder.Bind<OnScenarioReviveStatusReceivedSignal>()
-                .To<OnScenarioReviveStatusReceivedCommand>();
-
-            // FinishDungeonBattleSignal runs its own command; nothing here orders it against the
-            // scenario end request above.
-            commandBinder.Bind<FinishDungeonBattleSignal>()
-               .To<FinishDungeonBattleCmd>();
-
-            commandBinder.Bind<GoToHighestDungeonSignal>()
-               .To<GoToHighestDungeonCmd>();
 
             commandBinder.Bind<SendSyvotoSignal>()
                 .To<SendSyvotoCmd>();
@@ -1133,22 +850,6 @@ namespace rot.main
             /// Elite Mode
             commandBinder.Bind<SendScenarioEliteStartRequestSignal>()
                 .To<SendScenarioEliteStartRequestCmd>();
-
-            // In elite mode the end signals say BattleEnd while their commands say End, so search
-            // for both spellings.
-            commandBinder.Bind<OnScenarioEliteStartReceivedSignal>()
-                .To<OnScenarioEliteStartReceivedCommand>();
-
-            commandBinder.Bind<SendScenarioEliteBattleEndSignal>()
-                .To<SendScenarioEliteEndRequestCmd>();
-
-            commandBinder.Bind<OnScenarioEliteBattleEndSignal>()
-                .To<OnScenarioEliteEndReceivedCmd>();
-
-            commandBinder.Bind<OnScenarioEliteStartStatusSignal>()
-                .To<OnScenarioEliteStartStatusCmd>();
-            commandBinder.Bind<OnScenarioEliteEndStatusSignal>()
-                .To<OnScenarioEliteEndStatusCmd>();
 
             /// using raid ticket
             commandBinder.Bind<SendUsingRaidTicketRequestSignal>()
@@ -1188,55 +889,14 @@ namespace rot.main
             commandBinder.Bind<QuickHeroDismissSignal>()
                 .To<QuickHeroDismissCmd>();
 
-            commandBinder.Bind<OnHeroAddSignal>()
-                .To<OnHeroAddCommand>();
-            commandBinder.Bind<OnHeroAddStatusReceivedSignal>()
-                .To<OnHeroAddStatusReceivedCommand>();
-
             commandBinder.Bind<SendHeroDismissSignal>()
                 .To<SendHeroDismissCommand>();
-
-            commandBinder.Bind<OnHeroDismissSignal>()
-                .To<OnHeroDismissCommand>();
-
-            commandBinder.Bind<OnHeroDismissStatusReceivedSignal>()
-                .To<OnHeroDismissStatusReceivedCommand>();
 
             commandBinder.Bind<SendHeroSwitchSignal>()
                 .To<SendHeroSwitchCommand>();
 
-            commandBinder.Bind<OnHeroSwitchSignal>()
-                .To<OnHeroSwitchCommand>();
-
-            commandBinder.Bind<OnHeroSwitchStatusReceivedSignal>()
-                .To<OnHeroSwitchStatusReceivedCommand>();
-
             commandBinder.Bind<SendHeroUpdateTeamSignal>()
                 .To<SendHeroUpdateTeamCommand>();
-
-            commandBinder.Bind<OnHeroUpdateTeamSignal>()
-                .To<OnHeroUpdateTeamCommand>();
-
-            commandBinder.Bind<OnHeroUpdateTeamStatusReceivedSignal>()
-                .To<OnHeroUpdateTeamStatusReceivedCommand>();
-
-            commandBinder.Bind<SendSellHeroRequestSignal>()
-                .To<SendSellHeroRequestCommand>();
-
-            commandBinder.Bind<OnSellHeroReceivedSignal>()
-                .To<OnSellHeroReceivedCommand>();
-
-            commandBinder.Bind<OnSellHeroStatusReceivedSignal>()
-                .To<OnSellHeroStatusReceivedCommand>();
-
-            commandBinder.Bind<SendCombineHeroSignal>()
-                .To<SendCombineHeroCommand>();
-
-            commandBinder.Bind<OnCombineHeroReceivedSignal>()
-                .To<OnCombineHeroReceivedCommand>();
-
-            commandBinder.Bind<OnCombineHeroStatusReceivedSignal>()
-                .To<OnCombineHeroStatusReceivedCommand>();
 
             commandBinder.Bind<DissmissAllSignal>()
                 .To<DissmissAllCmd>();
@@ -1244,49 +904,8 @@ namespace rot.main
             commandBinder.Bind<SendHeroUnequipItemRequestSignal>()
                 .To<SendHeroUnequipItemRequestCommand>();
 
-            commandBinder.Bind<OnHeroUnequipItemReceivedSignal>()
-                .To<OnHeroUnequipItemReceivedCommand>();
-
-            commandBinder.Bind<OnHeroUnequipItemStatusReceivedSignal>()
-                .To<OnHeroUnequipItemStatusReceivedCommand>();
-
-            commandBinder.Bind<SendHeroEquipItemSignal>()
-                .To<SendHeroEquipItemCommand>();
-
-            commandBinder.Bind<OnHeroEquipItemSignal>()
-                .To<OnHeroEquipItemCommand>();
-
-            commandBinder.Bind<OnHeroEquipItemStatusSignal>()
-                .To<OnHeroEquipItemStatusCommand>();
-
-            commandBinder.Bind<SendHeroUpgradeSignal>()
-                .To<SendHeroUpgradeCommand>();
-
-            commandBinder.Bind<OnHeroUpgradeSignal>()
-                .To<OnHeroUpgradeCommand>();
-
-            commandBinder.Bind<OnHeroUpgradeStatusSignal>()
-                .To<OnHeroUpgradeStatusCommand>();
-
             commandBinder.Bind<SendTeamSelectSignal>()
                 .To<SendTeamSelectCommand>();
-
-            commandBinder.Bind<OnTeamSelectSignal>()
-                .To<OnTeamSelectCommand>();
-
-            commandBinder.Bind<OnTeamSelectStatusSignal>()
-                .To<OnTeamSelectStatusCommand>();
-
-            // Hero rank-up: the request command is from Assets.Scripts.command.Network.send, and
-            // both replies are from rot.command.Network.receive.
-            commandBinder.Bind<SendHeroRankUpSignal>()
-                .To<Assets.Scripts.command.Network.send.SendHeroRankUpCommand>();
-
-            commandBinder.Bind<OnHeroRankUpSignal>()
-                .To<rot.command.Network.receive.OnHeroRankUpCommand>();
-
-            commandBinder.Bind<OnHeroRankUpStatusSignal>()
-                .To<rot.command.Network.receive.OnHeroRankUpStatusCommand>();
 
             // These are the disassemble popups; the disassemble request itself is bound further
             // down, after the guild bindings.
@@ -1301,62 +920,12 @@ namespace rot.main
 
             commandBinder.Bind<SendEquipmentSellSignal>()
                 .To<SendEquipmentSellCommand>();
-            commandBinder.Bind<OnEquipmentSellSignal>()
-                .To<OnEquipmentSellCommand>();
-            commandBinder.Bind<OnEquipmentSellStatusSignal>()
-                .To<OnEquipmentSellStatusCommand>();
-
-            commandBinder.Bind<SendEquipmentEnhanceSignal>()
-                .To<Assets.Scripts.command.Network.send.SendEquipmentEnhanceCommand>();
-            commandBinder.Bind<OnEquipmentEnhanceSignal>()
-                .To<rot.command.Network.receive.OnEquipmentEnhanceCommand>();
-            commandBinder.Bind<OnEquipmentEnhanceStatusSignal>()
-                .To<rot.command.Network.receive.OnEquipmentEnhanceStatusCommand>();
-
-            commandBinder.Bind<SendSellScrollSignal>()
-                .To<Assets.Scripts.command.Network.send.SendSellScrollCommand>();
-            commandBinder.Bind<OnSellScrollSignal>()
-                .To<rot.command.Network.receive.OnSellScrollCommand>();
-            commandBinder.Bind<OnSellScrollStatusSignal>()
-                .To<rot.command.Network.receive.OnSellScrollStatusCommand>();
 
             commandBinder.Bind<SendGetSwitchMatesSignal>()
                 .To<SendGetSwitchMatesCommand>();
-            commandBinder.Bind<OnGetSwitchMatesSignal>()
-                .To<OnGetSwitchMatesCommand>();
-            commandBinder.Bind<OnGetSwitchMatesStatusSignal>()
-                .To<OnGetSwitchMatesStatusCommand>();
             
-            // Tower start, end and acquire-hero triples. They are separate from the
-            // SendStartTowerOfDevilRequest and SendDevilAcquiredRequest bindings above.
-            commandBinder.Bind<SendTowerStartSignal>()
-                .To<SendTowerStartCommand>();
-
-            commandBinder.Bind<OnTowerStartSignal>()
-                .To<OnTowerStartCommand>();
-
-            commandBinder.Bind<OnTowerStartStatusSignal>()
-                .To<OnTowerStartStatusCommand>();
-
             commandBinder.Bind<SendTowerEndSignal>()
                 .To<SendTowerEndCommand>();
-
-            commandBinder.Bind<OnTowerEndSignal>()
-                .To<OnTowerEndCommand>();
-            commandBinder.Bind<OnTowerEndStatusSignal>()
-                .To<OnTowerEndStatusCommand>();
-
-            commandBinder.Bind<SendTowerAcquireHeroSignal>()
-                .To<SendTowerAcquireHeroCommand>();
-            commandBinder.Bind<OnTowerAcquireHeroSignal>()
-                .To<OnTowerAcquireHeroCommand>();
-            commandBinder.Bind<OnTowerAcquireHeroStatusSignal>()
-                .To<OnTowerAcquireHeroStatusCommand>();
-
-            // Incoming messages arrive on this signal with no Send partner. Reading a message is
-            // the separate triple below.
-            commandBinder.Bind<OnMessageReceivedSignal>()
-                .To<rot.command.Network.receive.OnMessageReceivedCommand>();
 
             commandBinder.Bind<SendReadMessageSignal>()
                 .To<rot.command.Network.send.SendReadMessageCommand>();
@@ -1399,62 +968,8 @@ namespace rot.main
             commandBinder.Bind<ShowMiningClaimRewardPopupSignal>()
                 .To<ShowMiningClaimRewardPopupCmd>();
 
-            // Mining: each action below binds Send…, On… and On…Status, all written in full.
-            commandBinder.Bind<SendMiningStartSignal>()
-                .To<rot.command.Network.send.SendMiningStartCommand>();
-            commandBinder.Bind<OnMiningStartSignal>()
-                .To<rot.command.Network.receive.OnMiningStartCommand>();
-            commandBinder.Bind<OnMiningStartStatusSignal>()
-                .To<rot.command.Network.receive.OnMiningStartStatusCommand>();
-
-
-            // The mining update has an On… binding only, with no Send or Status signal beside it.
-            commandBinder.Bind<OnMiningUpdateSignal>().To<rot.command.Network.receive.OnMiningUpdateCommand>();
-            commandBinder.Bind<SendMiningClaimRewardSignal>()
-                .To<rot.command.Network.send.SendMiningClaimRewardCommand>();
-
-            commandBinder.Bind<OnMiningClaimRewardSignal>()
-                .To<rot.command.Network.receive.OnMiningClaimRewardCommand>();
-
-            commandBinder.Bind<OnMiningClaimRewardStatusSignal>()
-                .To<rot.command.Network.receive.OnMiningClaimRewardStatusCommand>();
-
-            commandBinder.Bind<SendSearchTargetMineSignal>()
-                .To<rot.command.Network.send.SendSearchTargetMineCommand>();
-
-            commandBinder.Bind<OnSearchTargetMineSignal>()
-                .To<rot.command.Network.receive.OnSearchTargetMineCommand>();
-
-            commandBinder.Bind<OnSearchTargetMineStatusSignal>()
-                .To<rot.command.Network.receive.OnSearchTargetMineStatusCommand>();
-
-            commandBinder.Bind<SendMineStartAttackSignal>()
-                .To<rot.command.Network.send.SendMineStartAttackCommand>();
-            commandBinder.Bind<OnMineStartAttackSignal>()
-                .To<rot.command.Network.receive.OnMineStartAttackCommand>();
-            commandBinder.Bind<OnMineStartAttackStatusSignal>()
-                .To<rot.command.Network.receive.OnMineStartAttackStatusCommand>();
-
-            commandBinder.Bind<SendMineEndAttackSignal>()
-                .To<rot.command.Network.send.SendMineEndAttackCommand>();
-            commandBinder.Bind<OnMineEndAttackSignal>()
-                .To<rot.command.Network.receive.OnMineEndAttackCommand>();
-            commandBinder.Bind<OnMineEndAttackStatusSignal>()
-                .To<rot.command.Network.receive.OnMineEndAttackStatusCommand>();
-
-            commandBinder.Bind<SendMiningFinishUpdateTeamMemberSignal>()
-                .To<rot.command.Network.send.SendMiningFinishUpdateTeamMemberCommand>();
-            commandBinder.Bind<OnMiningFinishUpdateTeamMemberSignal>()
-                .To<rot.command.Network.receive.OnMiningFinishUpdateTeamMemberCommand>();
-            commandBinder.Bind<OnMiningFinishUpdateTeamMemberStatusSignal>()
-                .To<rot.command.Network.receive.OnMiningFinishUpdateTeamMemberStatusCommand>();
-
             commandBinder.Bind<SendMiningReadDefenseRecordSignal>()
                 .To<rot.command.Network.send.SendMiningReadDefenseRecordCommand>();
-            commandBinder.Bind<OnMiningReadDefenseRecordSignal>()
-                .To<rot.command.Network.receive.OnMiningReadDefenseRecordCommand>();
-            commandBinder.Bind<OnMiningReadDefenseRecordStatusSignal>()
-                .To<rot.command.Network.receive.OnMiningReadDefenseRecordStatusCommand>();
 
             // This is written in full like ShowRaidPreparationPopupCmd, pinning it to rot.command.
             commandBinder.Bind<ShowReadOMRecordResultPopupSignal>()
@@ -1462,7 +977,6 @@ namespace rot.main
 
             commandBinder.Bind<ShowOfflineModeRulePopupSignal>()
                 .To<ShowOfflinemodeRulePopupCmd>();
-
 
             commandBinder.Bind<ShowUserInfoPopupSignal>()
                 .To<ShowUserInfoPopupCmd>();
@@ -1474,43 +988,8 @@ namespace rot.main
             commandBinder.Bind<SendBuyItemSignal>()
                 .To<rot.command.Network.send.SendBuyItemCommand>();
 
-            commandBinder.Bind<OnBuyItemSignal>()
-                .To<rot.command.Network.receive.OnBuyItemCommand>();
-
             commandBinder.Bind<OnBuyItemStatusSignal>()
                 .To<rot.command.Network.receive.OnBuyItemStatusCommand>();
-
-            commandBinder.Bind<OnSecretShopAppearSignal>()
-                .To<rot.command.Network.receive.OnSecretShopAppearCommand>();
-
-            // Tutorial requests: select leader, progress and data preparation each bind a
-            // Send/On/Status triple.
-            commandBinder.Bind<SendTutorialSelectLeaderSignal>()
-                .To<rot.command.Network.send.SendTutorialSelectLeaderCommand>();
-
-            commandBinder.Bind<OnTutorialSelectLeaderSignal>()
-                .To<rot.command.Network.receive.OnTutorialSelectLeaderCommand>();
-
-            commandBinder.Bind<OnTutorialSelectLeaderStatusSignal>()
-                .To<rot.command.Network.receive.OnTutorialSelectLeaderStatusCommand>();
-
-            commandBinder.Bind<SendTutorialUpdateProgressSignal>()
-                .To<rot.command.Network.send.SendTutorialUpdateProgressCommand>();
-
-            commandBinder.Bind<OnTutorialUpdateProgressSignal>()
-                .To<rot.command.Network.receive.OnTutorialUpdateProgressCommand>();
-
-            commandBinder.Bind<OnTutorialUpdateProgressStatusSignal>()
-                .To<rot.command.Network.receive.OnTutorialUpdateProgressStatusCommand>();
-
-            commandBinder.Bind<SendTutorialPrepareDataSignal>()
-                .To<rot.command.Network.send.SendTutorialPrepareDataCommand>();
-
-            commandBinder.Bind<OnTutorialPrepareDataSignal>()
-                .To<rot.command.Network.receive.OnTutorialPrepareDataCommand>();
-
-            commandBinder.Bind<OnTutorialPrepareDataStatusSignal>()
-                .To<rot.command.Network.receive.OnTutorialPrepareDataStatusCommand>();
 
             // This send command comes from rot.net.model.send, not from either Network.send tree;
             // SendUnfriendCommand below does too. rot.net is imported, but rot.net.model.send is
@@ -1518,59 +997,8 @@ namespace rot.main
             commandBinder.Bind<SendFriendRequestSignal>()
                 .To<rot.net.model.send.SendFriendRequestCommand>();
 
-            commandBinder.Bind<OnFriendRequestSignal>()
-                .To<rot.command.Network.receive.OnFriendRequestCommand>();
-
-            commandBinder.Bind<OnFriendRequestStatusSignal>()
-                .To<rot.command.Network.receive.OnFriendRequestStatusCommand>();
-
-            commandBinder.Bind<SendResponseFriendRequestSignal>()
-                .To<Assets.Scripts.command.Network.send.SendResponseFriendRequestCommand>();
-
-            commandBinder.Bind<OnResponseFriendRequestSignal>()
-                .To<rot.command.Network.receive.OnResponseFriendRequestCommand>();
-
-            commandBinder.Bind<OnResponseFriendRequestStatusSignal>()
-                .To<rot.command.Network.receive.OnResponseFriendRequestStatusCommand>();
-
-            commandBinder.Bind<SendUnfriendSignal>()
-                .To<rot.net.model.send.SendUnfriendCommand>();
-
-            commandBinder.Bind<OnUnfriendSignal>()
-                .To<rot.command.Network.receive.OnUnfriendCommand>();
-
-            commandBinder.Bind<OnUnfriendStatusSignal>()
-                .To<rot.command.Network.receive.OnUnfriendStatusCommand>();
-
             commandBinder.Bind<SendCloverSignal>()
                 .To<rot.command.Network.send.SendCloverCommand>();
-
-            commandBinder.Bind<OnSendCloverSignal>()
-                .To<rot.command.Network.receive.OnSendCloverCommand>();
-
-            commandBinder.Bind<OnSendCloverStatusSignal>()
-                .To<rot.command.Network.receive.OnSendCloverStatusCommand>();
-
-            commandBinder.Bind<SendSuggestFriendSignal>()
-                .To<Assets.Scripts.command.Network.send.SendSuggestFriendCommand>();
-
-            commandBinder.Bind<OnSuggestFriendSignal>()
-                .To<rot.command.Network.receive.OnSuggestFriendCommand>();
-
-            commandBinder.Bind<OnSuggestFriendStatusSignal>()
-                .To<rot.command.Network.receive.OnSuggestFriendStatusCommand>();
-
-            commandBinder.Bind<SendSearchUserSignal>()
-                .To<Assets.Scripts.command.Network.send.SendSearchUserCommand>();
-
-            commandBinder.Bind<OnSearchUserSignal>()
-                .To<rot.command.Network.receive.OnSearchUserCommand>();
-
-            commandBinder.Bind<OnSearchUserStatusSignal>()
-                .To<rot.command.Network.receive.OnSearchUserStatusCommand>();
-
-            commandBinder.Bind<SendReadUserDetailInfoSignal>()
-                .To<Assets.Scripts.command.Network.send.SendReadUserDetailInfoCommand>();
 
             commandBinder.Bind<OnReadUserDetailInfoSignal>()
                 .To<rot.command.Network.receive.OnReadUserDetailInfoCommand>();
@@ -1582,16 +1010,8 @@ namespace rot.main
             commandBinder.Bind<OnReceiveFriendRequestSignal>()
                 .To<rot.command.Network.receive.OnReceiveFriendRequestCmd>();
 
-            // Inside namespace rot.main, signals.friend resolves to rot.main.signals.friend. That
-            // is the same namespace the friend signals near the top are written with in full.
-            commandBinder.Bind<signals.friend.BackToFriendSceneSignal>()
-                .To<BackToFriendSceneCmd>();
-
             commandBinder.Bind<signals.friend.VisitUserSignal>()
                 .To<VisitUserCmd>();
-
-            commandBinder.Bind<signals.friend.ShowFriendInventorySignal>()
-                .To<ShowFriendInventoryCmd>();
 
             commandBinder.Bind<signals.friend.ShowVisitUserConfirmPopupSignal>()
                 .To<ShowVisitUserConfirmPopupCmd>();
@@ -1607,8 +1027,6 @@ namespace rot.main
             injectionBinder.Bind<shopsignals.OnDrawHighGradeCardSignal>().ToSingleton();
             injectionBinder.Bind<shopsignals.OnRefreshShopSpecialSignal>().ToSingleton();
             commandBinder.Bind<shopsignals.ShowGemShopPopupSignal>().To<ShowGemShopCmd>();
-            commandBinder.Bind<shopsignals.ShowGoldShopPopupSignal>().To<ShowGoldShopCmd>();
-            commandBinder.Bind<shopsignals.ShowKeyShopPopupSignal>().To<ShowKeyShopCmd>();
             commandBinder.Bind<ShowArenaShopPopupSignal>().To<ShowArenaShopCmd>();
             commandBinder.Bind<ShowSecretShopPopupSignal>().To<ShowSecretShopPopupCmd>();
             commandBinder.Bind<ShowCrusadeShopPopupSignal>().To<ShowCrusadeShopPopupCmd>();
@@ -1616,58 +1034,38 @@ namespace rot.main
             commandBinder.Bind<ShowEquipmentBuyConfirmPopupSignal>().To<ShowEquipmentBuyConfirmPopupCmd>();
             commandBinder.Bind<ShowHeroBuyConfirmPopupSignal>().To<ShowHeroBuyConfirmPopupCmd>();
             commandBinder.Bind<ShowCouponBuyConfirmPopupSignal>().To<ShowCouponBuyConfirmPopupCmd>();
-            commandBinder.Bind<ShowChestShopBoughtPopup>().To<ShowChestShopBoughtPopupCmd>();
             commandBinder.Bind<shopsignals.ShowDrawShopPopupSignal>().To<ShowDrawShopPopupCmd>();
             commandBinder.Bind<shopsignals.ShowDrawShopWithCheckTutorialSignal>().To<ShowDrawShopWithCheckTutorialcmd>();
             commandBinder.Bind<shopsignals.ShowResourcesShopPopupSignal>().To<ShowResourcesShopPopupCmd>();
 
-            //--mediator
-            mediationBinder.Bind<DrawShopCardView>().To<DrawShopCardMediator>();
             // Shop mediators. The mediation note above the main mediator block applies to these
             // too.
             mediationBinder.Bind<DrawShopBoughtPopup>().To<DrawShopBoughtMediator>();
             mediationBinder.Bind<NewDrawShopCardView>().To<NewDrawShopCardMediator>();
             mediationBinder.Bind<SpecialShopTabContainer>().To<SpecialShopTabContainerMediator>();
             //----- END SHOP ----
-            commandBinder.Bind<OnLevelUpRewardSignal>().To<rot.command.Network.receive.OnLevelUpRewardCommand>();
             commandBinder.Bind<ShowUserLevelUpPopupSignal>().To<ShowUserLevelUpPopupCmd>();
 
-            commandBinder.Bind<SendReadHeroBookSignal>().To<Assets.Scripts.command.Network.send.SendReadHeroBookCommand>();
             commandBinder.Bind<OnReadHeroBookSignal>().To<rot.command.Network.receive.OnReadHeroBookCommand>();
             commandBinder.Bind<OnReadHeroBookStatusSignal>().To<rot.command.Network.receive.OnReadHeroBookStatusCommand>();
-
 
             // Analytics init runs a command from rot.command.Network.send even though its signal
             // is not named Send….
             commandBinder.Bind<InitAnalyticsServiceSignal>().To<rot.command.Network.send.InitAnalyticsServiceCommand>();
             commandBinder.Bind<SendTrackSignal>().To<Assets.Scripts.command.Network.send.SendTrackCommand>();
             commandBinder.Bind<SendChangeDisplayNameSignal>().To<Assets.Scripts.command.Network.send.SendChangeDisplayNameCommand>();
-            commandBinder.Bind<OnChangeDisplayNameSignal>().To<rot.command.Network.receive.OnChangeDisplayNameCommand>();
-            commandBinder.Bind<OnChangeDisplayNameStatusSignal>().To<rot.command.Network.receive.OnChangeDisplayNameStatusCommand>();
 
             //chat
             commandBinder.Bind<SendRoomListSignal>().To<Assets.Scripts.command.Network.send.SendRoomListCommand>();
-            // Chat room list, join, leave and public message each bind a Send/On/Status triple.
-            commandBinder.Bind<OnRoomListSignal>().To<rot.command.Network.receive.OnRoomListCommand>();
-            commandBinder.Bind<OnRoomListStatusSignal>().To<rot.command.Network.receive.OnRoomListStatusCommand>();
 
             commandBinder.Bind<SendJoinRoomSignal>().To<Assets.Scripts.command.Network.send.SendJoinRoomCommand>();
-            commandBinder.Bind<OnJoinRoomSignal>().To<rot.command.Network.receive.OnJoinRoomCommand>();
-            commandBinder.Bind<OnJoinRoomStatusSignal>().To<rot.command.Network.receive.OnJoinRoomStatusCommand>();
 
-            commandBinder.Bind<SendLeaveRoomSignal>().To<Assets.Scripts.command.Network.send.SendLeaveRoomCommand>();
-            commandBinder.Bind<OnLeaveRoomSignal>().To<rot.command.Network.receive.OnLeaveRoomCommand>();
-            commandBinder.Bind<OnLeaveRoomStatusSignal>().To<rot.command.Network.receive.OnLeaveRoomStatusCommand>();
-
-            commandBinder.Bind<SendPublicMessageSignal>().To<Assets.Scripts.command.Network.send.SendPublicMessageCommand>();
             commandBinder.Bind<OnPublicMessageSignal>().To<rot.command.Network.receive.OnPublicMessageCommand>();
             commandBinder.Bind<OnPublicMessageStatusSignal>().To<rot.command.Network.receive.OnPublicMessageStatusCommand>();
 
             // Reply, request and error for the config download. Its status signal is bound
             // separately, near the end of the network section.
-            commandBinder.Bind<OnDownloadConfigReceivedSignal>().To<OnDownloadConfigReceivedCommand>();
             commandBinder.Bind<SendDownloadConfigRequestSignal>().To<SendDownloadConfigRequestCommand>();
-            commandBinder.Bind<OnDownloadConfigErrorSignal>().To<OnDownloadConfigErrorCmd>();
 
             commandBinder.Bind<QuickShowChestShopSignal>().To<QuickShowChestShopCmd>();
 
@@ -1689,8 +1087,6 @@ namespace rot.main
             // Purchase, validation success, validation failure and delayed result are four
             // separate bindings, and nothing here orders them.
             commandBinder.Bind<shopsignals.BuyIAPSignal>().To<BuyIAPCmd>();
-            commandBinder.Bind<shopsignals.OnIAPValidationSuccessSignal>().To<OnIAPValidationSuccessCmd>();
-            commandBinder.Bind<shopsignals.OnIAPValidationFailSignal>().To<OnIAPValidationFailCmd>();
             commandBinder.Bind<shopsignals.UpdateResultDelayIAPSuccessSignal>().To<UpdateResultDelayIAPSuccessCmd>();
 
             //achievement
@@ -1709,110 +1105,31 @@ namespace rot.main
             // The crusade map popup, followed by the crusade start, end, treasure and reset
             // triples. Battle setup is the separate EnterCrusadeBattleSignal sequence.
             commandBinder.Bind<ShowCrusadeMapPopupSignal>().To<ShowCrusadeMapPopupCmd>();
-            commandBinder.Bind<SendStartCrusadeSignal>().To<Assets.Scripts.command.Network.send.SendStartCrusadeCommand>();
-            commandBinder.Bind<OnStartCrusadeSignal>().To<rot.command.Network.receive.OnStartCrusadeCommand>();
-            commandBinder.Bind<OnStartCrusadeStatusSignal>().To<rot.command.Network.receive.OnStartCrusadeStatusCommand>();
             commandBinder.Bind<SendEndCrusadeSignal>().To<Assets.Scripts.command.Network.send.SendEndCrusadeCommand>();
-            commandBinder.Bind<OnEndCrusadeSignal>().To<rot.command.Network.receive.OnEndCrusadeCommand>();
-            commandBinder.Bind<OnEndCrusadeStatusSignal>().To<rot.command.Network.receive.OnEndCrusadeStatusCommand>();
 
-            commandBinder.Bind<SendOpenCrusadeTreasureSignal>().To<Assets.Scripts.command.Network.send.SendOpenCrusadeTreasureCommand>();
             commandBinder.Bind<OnOpenCrusadeTreasureSignal>().To<rot.command.Network.receive.OnOpenCrusadeTreasureCommand>();
             commandBinder.Bind<OnOpenCrusadeTreasureStatusSignal>().To<rot.command.Network.receive.OnOpenCrusadeTreasureStatusCommand>();
-
-            commandBinder.Bind<SendResetCrusadeSignal>().To<Assets.Scripts.command.Network.send.SendResetCrusadeCommand>();
-            commandBinder.Bind<OnResetCrusadeSignal>().To<rot.command.Network.receive.OnResetCrusadeCommand>();
-            commandBinder.Bind<OnResetCrusadeStatusSignal>().To<rot.command.Network.receive.OnResetCrusadeStatusCommand>();
 
             // There is no Send partner: new crusade nodes arrive only through this notify signal.
             commandBinder.Bind<OnNotifyNewCrusadeNodesSignal>().To<rot.command.Network.receive.OnNotifyNewCrusadeNodesCommand>();
 
-            //Quest
-            commandBinder.Bind<OnNewQuestSignal>().To<rot.command.Network.receive.OnNewQuestCommand>();
             // New and completed quests are notify bindings with no request; metric updates and
             // claims are full triples.
-            commandBinder.Bind<OnCompletedQuestSignal>().To<rot.command.Network.receive.OnCompletedQuestCommand>();
             commandBinder.Bind<SendUpdateQuestMetricSignal>().To<Assets.Scripts.command.Network.send.SendUpdateQuestMetricCommand>();
             commandBinder.Bind<OnUpdateQuestMetricSignal>().To<rot.command.Network.receive.OnUpdateQuestMetricCommand>();
             commandBinder.Bind<OnUpdateQuestMetrisStatusSignal>().To<rot.command.Network.receive.OnUpdateQuestMetricStatusCommand>();
             commandBinder.Bind<SendClaimQuestRewardSignal>().To<Assets.Scripts.command.Network.send.SendClaimQuestRewardCommand>();
-            commandBinder.Bind<OnClaimQuestRewardSignal>().To<rot.command.Network.receive.OnClaimQuestRewardCommand>();
-            commandBinder.Bind<OnClaimQuestRewardStatusSignal>().To<rot.command.Network.receive.OnClaimQuestRewardStatusCommand>();
             commandBinder.Bind<SendClaimQuestSerialRewardSignal>().To<Assets.Scripts.command.Network.send.SendClaimQuestSerialRewardCommand>();
-            commandBinder.Bind<OnClaimQuestSerialRewardSignal>().To<rot.command.Network.receive.OnClaimQuestSerialRewardCommand>();
-            commandBinder.Bind<OnClaimQuestSerialRewardStatusSignal>().To<rot.command.Network.receive.OnClaimQuestSerialRewardStatusCommand>();
-
-            //gift code
-            commandBinder.Bind<SendRedeemGiftCodeSignal>().To<Assets.Scripts.command.Network.send.SendRedeemGiftCodeCommand>();
-            commandBinder.Bind<OnRedeemGiftCodeSignal>().To<rot.command.Network.receive.OnRedeemGiftCodeCommand>();
-            commandBinder.Bind<OnRedeemGiftCodeStatusSignal>().To<rot.command.Network.receive.OnRedeemGiftCodeStatusCommand>();
-
-            //iap
-            commandBinder.Bind<SendIapSuccessSignal>().To<Assets.Scripts.command.Network.send.SendIapSuccessCommand>();
-            commandBinder.Bind<OnIapSuccessSignal>().To<rot.command.Network.receive.OnIapSuccessCommand>();
-            commandBinder.Bind<OnIapSuccessStatusSignal>().To<rot.command.Network.receive.OnIapSuccessStatusCommand>();
-            // Delayed IAP success has an On… binding only.
-            commandBinder.Bind<OnDelayedIapSuccessSignal>().To<rot.command.Network.receive.OnDelayedIapSuccessCommand>();
-
-            //monthly gem
-            commandBinder.Bind<SendClaimMonthlyGemDailyRewardSignal>().To<Assets.Scripts.command.Network.send.SendClaimMonthlyGemDailyRewardCommand>();
-            commandBinder.Bind<OnClaimMonthlyGemDailyRewardSignal>().To<rot.command.Network.receive.OnClaimMonthlyGemDailyRewardCommand>();
-            commandBinder.Bind<OnClaimMonthlyGemDailyRewardStatusSignal>().To<rot.command.Network.receive.OnClaimMonthlyGemDailyRewardStatusCommand>();
 
             //slot machine
             commandBinder.Bind<SendSlotMachineDoSpinSignal>().To<Assets.Scripts.command.Network.send.SendSlotMachineDoSpinCommand>();
             // Slot machine spin, session reset and period each bind a triple.
-            commandBinder.Bind<OnSlotMachineDoSpinSignal>().To<rot.command.Network.receive.OnSlotMachineDoSpinCommand>();
-            commandBinder.Bind<OnSlotMachineDoSpinStatusSignal>().To<rot.command.Network.receive.OnSlotMachineDoSpinStatusCommand>();
             commandBinder.Bind<SendSlotMachineResetOngoingSessionSignal>().To<Assets.Scripts.command.Network.send.SendSlotMachineResetOngoingSessionCommand>();
-            commandBinder.Bind<OnSlotMachineResetOngoingSessionSignal>().To<rot.command.Network.receive.OnSlotMachineResetOngoingSessionCommand>();
-            commandBinder.Bind<OnSlotMachineResetOngoingSessionStatusSignal>().To<rot.command.Network.receive.OnSlotMachineResetOngoingSessionStatusCommand>();
-            commandBinder.Bind<SendSlotMachinePeriodSignal>().To<Assets.Scripts.command.Network.send.SendSlotMachinePeriodCommand>();
-            commandBinder.Bind<OnSlotMachinePeriodSignal>().To<rot.command.Network.receive.OnSlotMachinePeriodCommand>();
-            commandBinder.Bind<OnSlotMachinePeriodStatusSignal>().To<rot.command.Network.receive.OnSlotMachinePeriodStatusCommand>();
-
-            //Daily Boss
-            commandBinder.Bind<SendDailyBossStartBattleSignal>().To<Assets.Scripts.command.Network.send.SendDailyBossStartBattleCommand>();
-            // Daily boss start, end and revive triples. Battle setup is the
-            // StartDailyDungeonSignal sequence.
-            commandBinder.Bind<OnDailyBossStartBattleSignal>().To<rot.command.Network.receive.OnDailyBossStartBattleCommand>();
-            commandBinder.Bind<OnDailyBossStartBattleStatusSignal>().To<rot.command.Network.receive.OnDailyBossStartBattleStatusCommand>();
-            commandBinder.Bind<SendDailyBossEndBattleSignal>().To<Assets.Scripts.command.Network.send.SendDailyBossEndBattleCommand>();
-            commandBinder.Bind<OnDailyBossEndBattleSignal>().To<rot.command.Network.receive.OnDailyBossEndBattleCommand>();
-            commandBinder.Bind<OnDailyBossEndBattleStatusSignal>().To<rot.command.Network.receive.OnDailyBossEndBattleStatusCommand>();
-
-            commandBinder.Bind<SendDailyBossReviveSignal>().To<Assets.Scripts.command.Network.send.SendDailyBossReviveCommand>();
-            commandBinder.Bind<OnDailyBossReviveSignal>().To<rot.command.Network.receive.OnDailyBossReviveCommand>();
-            commandBinder.Bind<OnDailyBossReviveStatusSignal>().To<rot.command.Network.receive.OnDailyBossReviveStatusCommand>();
-
-            commandBinder.Bind<OnNotificationSignal>().To<rot.command.Network.receive.OnNotificationCommand>();
-
-
-            // Defense Mode
-            commandBinder.Bind<SendDefenseModeStartBattleSignal>().To<Assets.Scripts.command.Network.send.SendDefenseModeStartBattleCommand>();
-            // Defense mode start, end, kill and skill triples.
-            commandBinder.Bind<OnDefenseModeStartBattleSignal>().To<rot.command.Network.receive.OnDefenseModeStartBattleCommand>();
-            commandBinder.Bind<OnDefenseModeStartBattleStatusSignal>().To<rot.command.Network.receive.OnDefenseModeStartBattleStatusCommand>();
-
-            commandBinder.Bind<SendDefenseModeEndBattleSignal>().To<Assets.Scripts.command.Network.send.SendDefenseModeEndBattleCommand>();
-            commandBinder.Bind<OnDefenseModeEndBattleSignal>().To<rot.command.Network.receive.OnDefenseModeEndBattleCommand>();
-            commandBinder.Bind<OnDefenseModeEndBattleStatusSignal>().To<rot.command.Network.receive.OnDefenseModeEndBattleStatusCommand>();
-
-            commandBinder.Bind<SendDefenseModeKillMonsterSignal>().To<Assets.Scripts.command.Network.send.SendDefenseModeKillMonsterCommand>();
-            commandBinder.Bind<OnDefenseModeKillMonsterSignal>().To<rot.command.Network.receive.OnDefenseModeKillMonsterCommand>();
-            commandBinder.Bind<OnDefenseModeKillMonsterStatusSignal>().To<rot.command.Network.receive.OnDefenseModeKillMonsterStatusCommand>();
-
-            commandBinder.Bind<SendDefenseModeUseSkillSignal>().To<Assets.Scripts.command.Network.send.SendDefenseModeUseSkillCommand>();
-            commandBinder.Bind<OnDefenseModeUseSkillSignal>().To<rot.command.Network.receive.OnDefenseModeUseSkillCommand>();
-            commandBinder.Bind<OnDefenseModeUseSkillStatusSignal>().To<rot.command.Network.receive.OnDefenseModeUseSkillStatusCommand>();
 
             commandBinder.Bind<SendScrollSummoningSignal>().To<Assets.Scripts.command.Network.send.SendScrollSummoningCommand>();
             commandBinder.Bind<OnScrollSummoningSignal>().To<rot.command.Network.receive.OnScrollSummoningCommand>();
-            commandBinder.Bind<OnScrollSummoningStatusSignal>().To<rot.command.Network.receive.OnScrollSummoningStatusCommand>();            
 
             commandBinder.Bind<SendClaimScenarioStarChestSignal>().To<Assets.Scripts.command.Network.send.SendClaimScenarioStarChestCommand>();
-            commandBinder.Bind<OnClaimScenarioStarChestSignal>().To<rot.command.Network.receive.OnClaimScenarioStarChestCommand>();
-            commandBinder.Bind<OnClaimScenarioStarChestStatusSignal>().To<rot.command.Network.receive.OnClaimScenarioStarChestStatusCommand>();
 
             commandBinder.Bind<SendScenarioClearEventClaimRewardSignal>().To<Assets.Scripts.command.Network.send.SendScenarioClearEventClaimRewardCommand>();
             commandBinder.Bind<OnScenarioClearEventClaimRewardSignal>().To<rot.command.Network.receive.OnScenarioClearEventClaimRewardCommand>();
@@ -1821,121 +1138,42 @@ namespace rot.main
             commandBinder.Bind<OnNotifyScenarioClearDataSignal>().To<rot.command.Network.receive.OnNotifyScenarioClearDataCommand>();       
 
             commandBinder.Bind<SendClaimGemAccumulationEventRewardSignal>().To<Assets.Scripts.command.Network.send.SendClaimGemAccumulationEventRewardCommand>();
-            commandBinder.Bind<OnClaimGemAccumulationEventRewardSignal>().To<rot.command.Network.receive.OnClaimGemAccumulationEventRewardCommand>();
-            commandBinder.Bind<OnClaimGemAccumulationEventRewardStatusSignal>().To<rot.command.Network.receive.OnClaimGemAccumulationEventRewardStatusCommand>();
             
             // Guild actions bind Send…, On… and On…Status. Actions that other members see add an
             // OnNotify… binding after the triple.
-            commandBinder.Bind<SendGuildCreateSignal>().To<Assets.Scripts.command.Network.send.SendGuildCreateCommand>();
-            commandBinder.Bind<OnGuildCreateSignal>().To<rot.command.Network.receive.OnGuildCreateCommand>();
-            commandBinder.Bind<OnGuildCreateStatusSignal>().To<rot.command.Network.receive.OnGuildCreateStatusCommand>();
-            commandBinder.Bind<SendGuildSuggestSignal>().To<Assets.Scripts.command.Network.send.SendGuildSuggestCommand>();
-            commandBinder.Bind<OnGuildSuggestSignal>().To<rot.command.Network.receive.OnGuildSuggestCommand>();
-            commandBinder.Bind<OnGuildSuggestStatusSignal>().To<rot.command.Network.receive.OnGuildSuggestStatusCommand>();
-            commandBinder.Bind<SendGuildSearchSignal>().To<Assets.Scripts.command.Network.send.SendGuildSearchCommand>();
-            commandBinder.Bind<OnGuildSearchSignal>().To<rot.command.Network.receive.OnGuildSearchCommand>();
-            commandBinder.Bind<OnGuildSearchStatusSignal>().To<rot.command.Network.receive.OnGuildSearchStatusCommand>();
-            commandBinder.Bind<SendGuildNameCheckSignal>().To<Assets.Scripts.command.Network.send.SendGuildNameCheckCommand>();
-            commandBinder.Bind<OnGuildNameCheckSignal>().To<rot.command.Network.receive.OnGuildNameCheckCommand>();
-            commandBinder.Bind<OnGuildNameCheckStatusSignal>().To<rot.command.Network.receive.OnGuildNameCheckStatusCommand>();
-            commandBinder.Bind<SendGuildSendJoiningRequestSignal>().To<Assets.Scripts.command.Network.send.SendGuildSendJoiningRequestCommand>();
-            commandBinder.Bind<OnGuildSendJoiningRequestSignal>().To<rot.command.Network.receive.OnGuildSendJoiningRequestCommand>();
-            commandBinder.Bind<OnGuildSendJoiningRequestStatusSignal>().To<rot.command.Network.receive.OnGuildSendJoiningRequestStatusCommand>();
             commandBinder.Bind<OnNotifyNewGuildJoiningRequestSignal>().To<rot.command.Network.receive.OnNotifyNewGuildJoiningRequestCommand>();
             commandBinder.Bind<SendCancelGuildJoiningSignal>().To<Assets.Scripts.command.Network.send.SendCancelGuildJoiningCommand>();
-            commandBinder.Bind<OnCancelGuildJoiningSignal>().To<rot.command.Network.receive.OnCancelGuildJoiningCommand>();
-            commandBinder.Bind<OnCancelGuildJoiningStatusSignal>().To<rot.command.Network.receive.OnCancelGuildJoiningStatusCommand>();
-            commandBinder.Bind<OnNotifyCanceledGuildJoiningRequestSignal>().To<rot.command.Network.receive.OnNotifyCanceledGuildJoiningRequestCommand>();
-            commandBinder.Bind<SendRespondGuildJoiningSignal>().To<Assets.Scripts.command.Network.send.SendRespondGuildJoiningCommand>();
-            commandBinder.Bind<OnRespondGuildJoiningSignal>().To<rot.command.Network.receive.OnRespondGuildJoiningCommand>();
-            commandBinder.Bind<OnRespondGuildJoiningStatusSignal>().To<rot.command.Network.receive.OnRespondGuildJoiningStatusCommand>();
             commandBinder.Bind<OnNotifyGuildJoiningRequestSignal>().To<rot.command.Network.receive.OnNotifyGuildJoiningRequestCommand>();
-            commandBinder.Bind<SendJoinGuildSignal>().To<Assets.Scripts.command.Network.send.SendJoinGuildCommand>();
-            commandBinder.Bind<OnJoinGuildSignal>().To<rot.command.Network.receive.OnJoinGuildCommand>();
-            commandBinder.Bind<OnJoinGuildStatusSignal>().To<rot.command.Network.receive.OnJoinGuildStatusCommand>();
             commandBinder.Bind<OnNotifyNewlyJoinedGuildMemberSignal>().To<rot.command.Network.receive.OnNotifyNewlyJoinedGuildMemberCommand>();
-            commandBinder.Bind<SendLeaveGuildSignal>().To<Assets.Scripts.command.Network.send.SendLeaveGuildCommand>();
-            commandBinder.Bind<OnLeaveGuildSignal>().To<rot.command.Network.receive.OnLeaveGuildCommand>();
-            commandBinder.Bind<OnLeaveGuildStatusSignal>().To<rot.command.Network.receive.OnLeaveGuildStatusCommand>();
             commandBinder.Bind<OnNotifyLeftGuildMemberSignal>().To<rot.command.Network.receive.OnNotifyLeftGuildMemberCommand>();
             commandBinder.Bind<SendEditGuildInfoSignal>().To<Assets.Scripts.command.Network.send.SendEditGuildInfoCommand>();
-            commandBinder.Bind<OnEditGuildInfoSignal>().To<rot.command.Network.receive.OnEditGuildInfoCommand>();
-            commandBinder.Bind<OnEditGuildInfoStatusSignal>().To<rot.command.Network.receive.OnEditGuildInfoStatusCommand>();
             commandBinder.Bind<OnNotifyNewlyEditedGuildInfoSignal>().To<rot.command.Network.receive.OnNotifyNewlyEditedGuildInfoCommand>();
-            commandBinder.Bind<SendKickGuildMemberSignal>().To<Assets.Scripts.command.Network.send.SendKickGuildMemberCommand>();
-            commandBinder.Bind<OnKickGuildMemberSignal>().To<rot.command.Network.receive.OnKickGuildMemberCommand>();
-            commandBinder.Bind<OnKickGuildMemberStatusSignal>().To<rot.command.Network.receive.OnKickGuildMemberStatusCommand>();
             commandBinder.Bind<OnNotifyKickedGuildMemberSignal>().To<rot.command.Network.receive.OnNotifyKickedGuildMemberCommand>();
-            commandBinder.Bind<SendDisbandGuildSignal>().To<Assets.Scripts.command.Network.send.SendDisbandGuildCommand>();
-            commandBinder.Bind<OnDisbandGuildSignal>().To<rot.command.Network.receive.OnDisbandGuildCommand>();
-            commandBinder.Bind<OnDisbandGuildStatusSignal>().To<rot.command.Network.receive.OnDisbandGuildStatusCommand>();
             commandBinder.Bind<OnNotifyDisbandedGuildSignal>().To<rot.command.Network.receive.OnNotifyDisbandedGuildCommand>();
-            commandBinder.Bind<SendWriteGuildNoticeSignal>().To<Assets.Scripts.command.Network.send.SendWriteGuildNoticeCommand>();
             commandBinder.Bind<OnWriteGuildNoticeSignal>().To<rot.command.Network.receive.OnWriteGuildNoticeCommand>();
             commandBinder.Bind<OnWriteGuildNoticeStatusSignal>().To<rot.command.Network.receive.OnWriteGuildNoticeStatusCommand>();
             commandBinder.Bind<OnNotifyNewGuildNoticeSignal>().To<rot.command.Network.receive.OnNotifyNewGuildNoticeCommand>();
-            commandBinder.Bind<SendPromoteGuildMemberSignal>().To<Assets.Scripts.command.Network.send.SendPromoteGuildMemberCommand>();
             commandBinder.Bind<OnPromoteGuildMemberSignal>().To<rot.command.Network.receive.OnPromoteGuildMemberCommand>();
             commandBinder.Bind<OnPromoteGuildMemberStatusSignal>().To<rot.command.Network.receive.OnPromoteGuildMemberStatusCommand>();
             commandBinder.Bind<OnNotifyGuildMemberPromotionSignal>().To<rot.command.Network.receive.OnNotifyGuildMemberPromotionCommand>();
-            commandBinder.Bind<SendDonateGuildCoinSignal>().To<Assets.Scripts.command.Network.send.SendDonateGuildCoinCommand>();
-            commandBinder.Bind<OnDonateGuildCoinSignal>().To<rot.command.Network.receive.OnDonateGuildCoinCommand>();
-            commandBinder.Bind<OnDonateGuildCoinStatusSignal>().To<rot.command.Network.receive.OnDonateGuildCoinStatusCommand>();
             commandBinder.Bind<OnNotifyNewlyDonatedGuildCoinSignal>().To<rot.command.Network.receive.OnNotifyNewlyDonatedGuildCoinCommand>();
-            commandBinder.Bind<SendLevelGuildUpSignal>().To<Assets.Scripts.command.Network.send.SendLevelGuildUpCommand>();
-            commandBinder.Bind<OnLevelGuildUpSignal>().To<rot.command.Network.receive.OnLevelGuildUpCommand>();
-            commandBinder.Bind<OnLevelGuildUpStatusSignal>().To<rot.command.Network.receive.OnLevelGuildUpStatusCommand>();
             commandBinder.Bind<OnNotifyGuildLeveledUpSignal>().To<rot.command.Network.receive.OnNotifyGuildLeveledUpCommand>();
             commandBinder.Bind<SendCheckInGuildSignal>().To<Assets.Scripts.command.Network.send.SendCheckInGuildCommand>();
-            commandBinder.Bind<OnCheckInGuildSignal>().To<rot.command.Network.receive.OnCheckInGuildCommand>();
-            commandBinder.Bind<OnCheckInGuildStatusSignal>().To<rot.command.Network.receive.OnCheckInGuildStatusCommand>();
             commandBinder.Bind<OnNotifyGuildCheckInSignal>().To<rot.command.Network.receive.OnNotifyGuildCheckInCommand>();
-            commandBinder.Bind<SendRegisterHeroForHireSignal>().To<Assets.Scripts.command.Network.send.SendRegisterHeroForHireCommand>();
-            commandBinder.Bind<OnRegisterHeroForHireSignal>().To<rot.command.Network.receive.OnRegisterHeroForHireCommand>();
-            commandBinder.Bind<OnRegisterHeroForHireStatusSignal>().To<rot.command.Network.receive.OnRegisterHeroForHireStatusCommand>();
             commandBinder.Bind<OnNotifyHeroAvailableForHireSignal>().To<rot.command.Network.receive.OnNotifyHeroAvailableForHireCommand>();
             commandBinder.Bind<SendCallHeroBackSignal>().To<Assets.Scripts.command.Network.send.SendCallHeroBackCommand>();
-            commandBinder.Bind<OnCallHeroBackSignal>().To<rot.command.Network.receive.OnCallHeroBackCommand>();
-            commandBinder.Bind<OnCallHeroBackStatusSignal>().To<rot.command.Network.receive.OnCallHeroBackStatusCommand>();
-            commandBinder.Bind<OnNotifyCalledBackHeroSignal>().To<rot.command.Network.receive.OnNotifyCalledBackHeroCommand>();
-            commandBinder.Bind<SendGetGuildMembersDataSignal>().To<Assets.Scripts.command.Network.send.SendGetGuildMembersDataCommand>();
-            commandBinder.Bind<OnGetGuildMembersDataSignal>().To<rot.command.Network.receive.OnGetGuildMembersDataCommand>();
-            commandBinder.Bind<OnGetGuildMembersDataStatusSignal>().To<rot.command.Network.receive.OnGetGuildMembersDataStatusCommand>();
             commandBinder.Bind<OnNotifyNewlyHiredHeroSignal>().To<rot.command.Network.receive.OnNotifyNewlyHiredHeroCommand>();
             // The guild scenario battle has start and end triples, plus a notify binding for boss
             // damage. Its setup is the StartGuildDungeonSignal sequence.
-            commandBinder.Bind<SendStartScenarioGuildBattleSignal>().To<Assets.Scripts.command.Network.send.SendStartScenarioGuildBattleCommand>();
-            commandBinder.Bind<OnStartScenarioGuildBattleSignal>().To<rot.command.Network.receive.OnStartScenarioGuildBattleCommand>();
-            commandBinder.Bind<OnStartScenarioGuildBattleStatusSignal>().To<rot.command.Network.receive.OnStartScenarioGuildBattleStatusCommand>();
-            commandBinder.Bind<SendEndScenarioGuildBattleSignal>().To<Assets.Scripts.command.Network.send.SendEndScenarioGuildBattleCommand>();
-            commandBinder.Bind<OnEndScenarioGuildBattleSignal>().To<rot.command.Network.receive.OnEndScenarioGuildBattleCommand>();
-            commandBinder.Bind<OnEndScenarioGuildBattleStatusSignal>().To<rot.command.Network.receive.OnEndScenarioGuildBattleStatusCommand>();
-            commandBinder.Bind<OnNotifyDamageDealtToScenarioGuildBossSignal>().To<rot.command.Network.receive.OnNotifyDamageDealtToScenarioGuildBossCommand>();
-            commandBinder.Bind<SendResetScenarioGuildWorldSignal>().To<Assets.Scripts.command.Network.send.SendResetScenarioGuildWorldCommand>();
-            commandBinder.Bind<OnResetScenarioGuildWorldSignal>().To<rot.command.Network.receive.OnResetScenarioGuildWorldCommand>();
-            commandBinder.Bind<OnResetScenarioGuildWorldStatusSignal>().To<rot.command.Network.receive.OnResetScenarioGuildWorldStatusCommand>();
             commandBinder.Bind<OnNotifyNewlyResetScenarioGuildWorldSignal>().To<rot.command.Network.receive.OnNotifyNewlyResetScenarioGuildWorldCommand>();
-            commandBinder.Bind<SendDisassembleHeroSignal>().To<Assets.Scripts.command.Network.send.SendDisassembleHeroCommand>();
-            commandBinder.Bind<OnDisassembleHeroSignal>().To<rot.command.Network.receive.OnDisassembleHeroCommand>();
-            commandBinder.Bind<OnDisassembleHeroStatusSignal>().To<rot.command.Network.receive.OnDisassembleHeroStatusCommand>();
             
             // Second arena start, end, season reward and leaderboard triples, with notify bindings
             // for a new season and a new rank.
             commandBinder.Bind<SendStartSecondArenaBattleSignal>().To<Assets.Scripts.command.Network.send.SendStartSecondArenaBattleCommand>();
-            commandBinder.Bind<OnStartSecondArenaBattleSignal>().To<rot.command.Network.receive.OnStartSecondArenaBattleCommand>();
-            commandBinder.Bind<OnStartSecondArenaBattleStatusSignal>().To<rot.command.Network.receive.OnStartSecondArenaBattleStatusCommand>();
             commandBinder.Bind<SendEndSecondArenaBattleSignal>().To<Assets.Scripts.command.Network.send.SendEndSecondArenaBattleCommand>();
-            commandBinder.Bind<OnEndSecondArenaBattleSignal>().To<rot.command.Network.receive.OnEndSecondArenaBattleCommand>();
-            commandBinder.Bind<OnEndSecondArenaBattleStatusSignal>().To<rot.command.Network.receive.OnEndSecondArenaBattleStatusCommand>();
-            commandBinder.Bind<SendClaimSecondArenaEndSeasonRewardSignal>().To<Assets.Scripts.command.Network.send.SendClaimSecondArenaEndSeasonRewardCommand>();
-            commandBinder.Bind<OnClaimSecondArenaEndSeasonRewardSignal>().To<rot.command.Network.receive.OnClaimSecondArenaEndSeasonRewardCommand>();
-            commandBinder.Bind<OnClaimSecondArenaEndSeasonRewardStatusSignal>().To<rot.command.Network.receive.OnClaimSecondArenaEndSeasonRewardStatusCommand>();
             commandBinder.Bind<OnNotifySecondArenaNewSeasonStartedSignal>().To<rot.command.Network.receive.OnNotifySecondArenaNewSeasonStartedCommand>();
             commandBinder.Bind<SendCheckOutSecondArenaLeaderBoardSignal>().To<Assets.Scripts.command.Network.send.SendCheckOutSecondArenaLeaderBoardCommand>();
-            commandBinder.Bind<OnCheckOutSecondArenaLeaderBoardSignal>().To<rot.command.Network.receive.OnCheckOutSecondArenaLeaderBoardCommand>();
-            commandBinder.Bind<OnCheckOutSecondArenaLeaderBoardStatusSignal>().To<rot.command.Network.receive.OnCheckOutSecondArenaLeaderBoardStatusCommand>();
             commandBinder.Bind<OnNotifyNewRankSignal>().To<rot.command.Network.receive.OnNotifyNewRankCommand>();
-            commandBinder.Bind<SendReadNewSeasonRankDownGradeNotificationSignal>().To<Assets.Scripts.command.Network.send.SendReadNewSeasonRankDownGradeNotificationCommand>();
             commandBinder.Bind<OnReadNewSeasonRankDownGradeNotificationSignal>().To<rot.command.Network.receive.OnReadNewSeasonRankDownGradeNotificationCommand>();
             commandBinder.Bind<OnReadNewSeasonRankDownGradeNotificationStatusSignal>().To<rot.command.Network.receive.OnReadNewSeasonRankDownGradeNotificationStatusCommand>();
                 
@@ -1943,107 +1181,49 @@ namespace rot.main
             commandBinder.Bind<FinishPvpBattleSignal>().To<FinishPvpBattleCmd>();
 
             commandBinder.Bind<SendExchangeReleaseNewHeroesRewardsSignal>().To<Assets.Scripts.command.Network.send.SendExchangeReleaseNewHeroesRewardsCommand>();
-            commandBinder.Bind<OnExchangeReleaseNewHeroesRewardsSignal>().To<rot.command.Network.receive.OnExchangeReleaseNewHeroesRewardsCommand>();
-            commandBinder.Bind<OnExchangeReleaseNewHeroesRewardsStatusSignal>().To<rot.command.Network.receive.OnExchangeReleaseNewHeroesRewardsStatusCommand>();
             
-            commandBinder.Bind<SendRandomCouponSamplingSignal>().To<Assets.Scripts.command.Network.send.SendRandomCouponSamplingCommand>();
             commandBinder.Bind<OnRandomCouponSamplingSignal>().To<rot.command.Network.receive.OnRandomCouponSamplingCommand>();
             commandBinder.Bind<OnRandomCouponSamplingStatusSignal>().To<rot.command.Network.receive.OnRandomCouponSamplingStatusCommand>();
             
             commandBinder.Bind<SendBindSocialAccountSignal>().To<Assets.Scripts.command.Network.send.SendBindSocialAccountCommand>();
             commandBinder.Bind<OnBindSocialAccountSignal>().To<rot.command.Network.receive.OnBindSocialAccountCommand>();
-            commandBinder.Bind<OnBindSocialAccountStatusSignal>().To<rot.command.Network.receive.OnBindSocialAccountStatusCommand>();
-            
-            commandBinder.Bind<SendInsertSocketGemToEquipmentSignal>().To<Assets.Scripts.command.Network.send.SendInsertSocketGemToEquipmentCommand>();
-            commandBinder.Bind<OnInsertSocketGemToEquipmentSignal>().To<rot.command.Network.receive.OnInsertSocketGemToEquipmentCommand>();
-            commandBinder.Bind<OnInsertSocketGemToEquipmentStatusSignal>().To<rot.command.Network.receive.OnInsertSocketGemToEquipmentStatusCommand>();
             
             commandBinder.Bind<SendRemoveSocketGemFromEquipmentSignal>().To<Assets.Scripts.command.Network.send.SendRemoveSocketGemFromEquipmentCommand>();
-            commandBinder.Bind<OnRemoveSocketGemFromEquipmentSignal>().To<rot.command.Network.receive.OnRemoveSocketGemFromEquipmentCommand>();
-            commandBinder.Bind<OnRemoveSocketGemFromEquipmentStatusSignal>().To<rot.command.Network.receive.OnRemoveSocketGemFromEquipmentStatusCommand>();
-            
-            commandBinder.Bind<SendSellSocketGemSignal>().To<Assets.Scripts.command.Network.send.SendSellSocketGemCommand>();
-            commandBinder.Bind<OnSellSocketGemSignal>().To<rot.command.Network.receive.OnSellSocketGemCommand>();
-            commandBinder.Bind<OnSellSocketGemStatusSignal>().To<rot.command.Network.receive.OnSellSocketGemStatusCommand>();
-            
-            commandBinder.Bind<SendFuseSocketGemSignal>().To<Assets.Scripts.command.Network.send.SendFuseSocketGemCommand>();
-            commandBinder.Bind<OnFuseSocketGemSignal>().To<rot.command.Network.receive.OnFuseSocketGemCommand>();
-            commandBinder.Bind<OnFuseSocketGemStatusSignal>().To<rot.command.Network.receive.OnFuseSocketGemStatusCommand>();
-            
-            commandBinder.Bind<SendReplaceSocketGemSignal>().To<Assets.Scripts.command.Network.send.SendReplaceSocketGemCommand>();
-            commandBinder.Bind<OnReplaceSocketGemSignal>().To<rot.command.Network.receive.OnReplaceSocketGemCommand>();
-            commandBinder.Bind<OnReplaceSocketGemStatusSignal>().To<rot.command.Network.receive.OnReplaceSocketGemStatusCommand>();
             
             // The out-game read binds no Status signal; the in-game read below binds all three.
-            commandBinder.Bind<SendReadSimplifiedUserDataOutgameSignal>().To<Assets.Scripts.command.Network.send.SendReadSimplifiedUserDataOutgameCommand>();
             commandBinder.Bind<OnReadSimplifiedUserDataOutgameSignal>().To<rot.command.Network.receive.OnReadSimplifiedUserDataOutgameCommand>();
             
-            commandBinder.Bind<SendReadSimplifiedUserDataIngameSignal>().To<Assets.Scripts.command.Network.send.SendReadSimplifiedUserDataIngameCommand>();
             commandBinder.Bind<OnReadSimplifiedUserDataIngameSignal>().To<rot.command.Network.receive.OnReadSimplifiedUserDataIngameCommand>();
             commandBinder.Bind<OnReadSimplifiedUserDataIngameStatusSignal>().To<rot.command.Network.receive.OnReadSimplifiedUserDataIngameStatusCommand>();
             
             commandBinder.Bind<SendSecondVipDailyCheckInSignal>().To<Assets.Scripts.command.Network.send.SendSecondVipDailyCheckInCommand>();
-            commandBinder.Bind<OnSecondVipDailyCheckInSignal>().To<rot.command.Network.receive.OnSecondVipDailyCheckInCommand>();
-            commandBinder.Bind<OnSecondVipDailyCheckInStatusSignal>().To<rot.command.Network.receive.OnSecondVipDailyCheckInStatusCommand>();
             
-            commandBinder.Bind<SendHopscotchxRollDiceSignal>().To<Assets.Scripts.command.Network.send.SendHopscotchxRollDiceCommand>();
-            commandBinder.Bind<OnHopscotchxRollDiceSignal>().To<rot.command.Network.receive.OnHopscotchxRollDiceCommand>();
-            commandBinder.Bind<OnHopscotchxRollDiceStatusSignal>().To<rot.command.Network.receive.OnHopscotchxRollDiceStatusCommand>();
-            commandBinder.Bind<SendHopscotchResetMapSignal>().To<Assets.Scripts.command.Network.send.SendHopscotchResetMapCommand>();
-            commandBinder.Bind<OnHopscotchResetMapSignal>().To<rot.command.Network.receive.OnHopscotchResetMapCommand>();
-            commandBinder.Bind<OnHopscotchResetMapStatusSignal>().To<rot.command.Network.receive.OnHopscotchResetMapStatusCommand>();
-
             // From here down, some reply commands live in Assets.Scripts.command.Network.receive
             // rather than rot.command.Network.receive.
             commandBinder.Bind<SendTwoOfAKindFlipCardSignal>().To<Assets.Scripts.command.Network.send.SendTwoOfAKindFlipCardCommand>();
-            commandBinder.Bind<OnTwoOfAKindFlipCardSignal>().To<Assets.Scripts.command.Network.receive.OnTwoOfAKindFlipCardCommand>();            
-            commandBinder.Bind<OnTwoOfAKindFlipCardStatusSignal>().To<Assets.Scripts.command.Network.receive.OnTwoOfAKindFlipCardStatusCommand>();
-
-            // Hero lock and unlock are two separate triples.
-            commandBinder.Bind<SendLockHeroSignal>().To<Assets.Scripts.command.Network.send.SendLockHeroCommand>();
-            commandBinder.Bind<OnLockHeroSignal>().To<Assets.Scripts.command.Network.receive.OnLockHeroCommand>();
-            commandBinder.Bind<OnLockHeroStatusSignal>().To<Assets.Scripts.command.Network.receive.OnLockHeroStatusCommand>();
-            commandBinder.Bind<SendUnlockHeroSignal>().To<Assets.Scripts.command.Network.send.SendUnlockHeroCommand>();
-            commandBinder.Bind<OnUnlockHeroSignal>().To<Assets.Scripts.command.Network.receive.OnUnlockHeroCommand>();
-            commandBinder.Bind<OnUnlockHeroStatusSignal>().To<Assets.Scripts.command.Network.receive.OnUnlockHeroStatusCommand>();
-
-            commandBinder.Bind<SendEnhanceHeroSkillSignal>().To<Assets.Scripts.command.Network.send.SendEnhanceHeroSkillCommand>();
-            commandBinder.Bind<OnEnhanceHeroSkillSignal>().To<Assets.Scripts.command.Network.receive.OnEnhanceHeroSkillCommand>();
-            commandBinder.Bind<OnEnhanceHeroSkillStatusSignal>().To<Assets.Scripts.command.Network.receive.OnEnhanceHeroSkillStatusCommand>();
 
             // The global:: prefix is required. Inside namespace rot.main, a bare command.Network…
             // is looked up through the enclosing namespaces first. Because rot.command exists, the
             // name would bind to rot.command.Network instead of the top-level command namespace
             // these two types live in. Metric progress binds only a status reply; no plain
             // OnMetricProgress signal sits beside it.
-            commandBinder.Bind<SendMetricProgressSignal>().To<global::command.Network.send.SendMetricProgressCommand>();
             commandBinder.Bind<OnMetricProgressStatusSignal>().To<global::command.Network.receive.OnMetricProgressStatusCommand>();
             
             commandBinder.Bind<SendAutoplaySignal>().To<Assets.Scripts.command.Network.send.SendAutoplayCommand>();
-            commandBinder.Bind<OnAutoplaySignal>().To<Assets.Scripts.command.Network.receive.OnAutoplayCommand>();
             commandBinder.Bind<OnAutoplayStatusSignal>().To<Assets.Scripts.command.Network.receive.OnAutoplayStatusCommand>();
-
-            commandBinder.Bind<OnApiStatusNotifiedSignal>().To<OnApiStatusNotifiedCommand>();
-
-            // Status for the config download whose request and reply are bound earlier.
-            commandBinder.Bind<OnDownloadConfigStatusReceivedSignal>().To<OnDownloadConfigStatusReceivedCommand>();
-
 
             commandBinder.Bind<TestCmdSignal>().To<TestCmdCommand>();
             //-----------------  SETTING ---------------
-
 
             commandBinder.Bind<InitSettingSignal>().To<InitSettingCmd>();
             // Settings commands. InitSettingCmd is also the last step of the
             // FinishDownloadConfigSignal sequence.
             commandBinder.Bind<ChangeGraphicsSettingSignal>().To<ChangeGraphicsSettingCmd>();
-            commandBinder.Bind<SetupBloomAndShadow>().To<SetupBloomAndShadowCmd>();
             commandBinder.Bind<ChangeLanguageSettingSignal>().To<ChangeLanguageSettingCmd>();
             commandBinder.Bind<SetSystemSleepSignal>().To<SetSystemSleepCmd>();
             commandBinder.Bind<SetNeverSleepSignal>().To<SetNeverSleepCmd>();
             commandBinder.Bind<ResetGameStaticDataSignal>().To<ResetGameStaticDataCmd>();
 
-			
 			commandBinder.Bind<NotEnoughGoldPopupSignal>().To<NotEnoughGoldCmd>();
 
 			//*** end ***  SETTING ---------------
@@ -2057,15 +1237,10 @@ namespace rot.main
             // no mediator.
             mediationBinder.Bind<UserInfoView>().To<UserInfoMediator>();
             mediationBinder.Bind<UserResourcesView>().To<UserResourcesMediator>();
-            mediationBinder.Bind<InventoryTabView>().To<InventoryTabMediator>();
             mediationBinder.Bind<MessagePopup>().To<MessageMediator>();
-            mediationBinder.Bind<LanguageSelectItemView>().To<LanguageSelectItemMediator>();
-            mediationBinder.Bind<ButtonFirstTopup>().To<ButtonFirstTopupMediator>();
-            mediationBinder.Bind<SelectHeroSceneView>().To<SelectHeroSceneMediator>();
             mediationBinder.Bind<ButtonControllerView>().To<ButtonControllerMediator>();
             mediationBinder.Bind<AutoButtonView>().To<AutoButtonMediator>();
             mediationBinder.Bind<AutoSkillButtonView>().To<AutoSkillButtonMediator>();
-            mediationBinder.Bind<RewardSelectionView>().To<RewardSelectionMediator>();
             mediationBinder.Bind<RewardCardView>().To<RewardCardMediator>();
             mediationBinder.Bind<ReviveSelectionView>().To<ReviveSelectionMediator>();
             mediationBinder.Bind<PausePanelView>().To<PausePanelMediator>();
@@ -2076,133 +1251,74 @@ namespace rot.main
             mediationBinder.Bind<SkillButtonView>().To<SkillButtonMediator>();
             mediationBinder.Bind<DungeonInterfaceView>().To<DungeonInterfaceMediator>();
             // view. resolves to rot.main.view from inside rot.main.
-            mediationBinder.Bind<EliteModeQuestView>().To<view.EliteModeQuestMediator>();
             mediationBinder.Bind<BossWarningView>().To<BossWarningMediator>();
-            mediationBinder.Bind<StartWarningView>().To<StartWarningMediator>();
             mediationBinder.Bind<LeaderShowCamView>().To<LeaderShowCamMediator>();
             mediationBinder.Bind<LeaderSkillCamView>().To<LeaderSkillCamMediator>();
-            mediationBinder.Bind<WarningMaskView>().To<WarningMaskMediator>();
             mediationBinder.Bind<PvpSpeedBtnView>().To<PvpSpeedBtnMediator>();
             mediationBinder.Bind<BossHealthBarView>().To<BossHealthBarMediator>();
             mediationBinder.Bind<HUDContainerView>().To<HUDContainerMediator>();
-            mediationBinder.Bind<MembersCurrentInfoView>().To<MembersCurrentInfoMediator>();
-            mediationBinder.Bind<LeaderAvatarView>().To<LeaderAvatarMediator>();
-            mediationBinder.Bind<FrameResultContainer>().To<FrameResultContainerMediator>();
-            mediationBinder.Bind<ChangeTeamArrowView>().To<ChangeTeamArrowMediator>();
             mediationBinder.Bind<TeamView>().To<TeamViewMediator>();
             mediationBinder.Bind<TeamFormationEditView>().To<ArenaTeamFormationMediator>();
             mediationBinder.Bind<ModifyTeamMaskPopup>().To<ModifyTeamMaskPopupMediator>();
             mediationBinder.Bind<CombineInventoryItemView>().To<CombineInventoryItemMediator>();
-            mediationBinder.Bind<UpgradeInventoryItemView>().To<UpgradeInventoryItemMediator>();
             mediationBinder.Bind<NormalInventoryItemView>().To<NormalInventoryItemMediator>();
-            mediationBinder.Bind<EquipmentInventoryTabView>().To<EquipmentInventoryTabMediator>();
-            mediationBinder.Bind<TeamFormationInventoryItemView>().To<TeamFormationInventoryItemMediator>();
-            mediationBinder.Bind<EquipmentInventoryItemView>().To<EquipmentInventoryItemMediator>();
             mediationBinder.Bind<SwitchMateRowView>().To<SwitchMateRowMediator>();
             mediationBinder.Bind<NormalInventoryView>().To<NormalInventoryMediator>();
-            mediationBinder.Bind<TeamFormationInventoryView>().To<TeamFormationInventoryMediator>();
-            mediationBinder.Bind<EquipmentPopup>().To<EquipmentPopupMediator>();
             mediationBinder.Bind<EquipmentInfoPopup>().To<EquipmentInfoPopupMediator>();
-            mediationBinder.Bind<HeroUpgradePopup>().To<HeroUpgradePopupMediator>();
-            mediationBinder.Bind<HeroCombinePopup>().To<HeroCombineMediator>();
-            mediationBinder.Bind<CombineConfirmPopup>().To<CombineConfirmPopupMediator>();
-            mediationBinder.Bind<WorldMapView>().To<WorldMapMediator>();
             mediationBinder.Bind<DungeonNodeView>().To<DungeonNodeMediator>();
-            mediationBinder.Bind<RegionView>().To<RegionMediator>();
             mediationBinder.Bind<WorldRegionView>().To<WorldRegionMediator>();
             mediationBinder.Bind<DungeonInfoView>().To<DungeonInfoMediator>();
             mediationBinder.Bind<DungeonInfoMobSlotView>().To<DungeonInfoMobSlotMediator>();
             mediationBinder.Bind<DungeonInfoRewardSlotView>().To<DungeonInfoRewardSlotMediator>();
             mediationBinder.Bind<EliteModeEffectView>().To<EliteModeEffectMediator>();
             mediationBinder.Bind<DifficultSelectionView>().To<DifficultSelectionMediator>();
-            mediationBinder.Bind<HeroInfoPopup>().To<HeroInfoPopupMediator>();
             mediationBinder.Bind<HeroAndItemPopup>().To<HeroAndItemMediator>();
             mediationBinder.Bind<EquipmentComparerPopup>().To<EquipmentComparerPopupMediator>();
             mediationBinder.Bind<BattleMenuPopup>().To<BattleMenuPopupMediator>();
             mediationBinder.Bind<ArenaFormationPopup>().To<ArenaFormationPopupMediator>();
             mediationBinder.Bind<DungeonBriefingPopup>().To<DungeonBriefingPopupMediator>();
             mediationBinder.Bind<BookPopup>().To<BookMediator>();
-            mediationBinder.Bind<StatisticsPopup>().To<StatisticsMediator>();
-            mediationBinder.Bind<WaitingResponsePopup>().To<WaitingResponseMediator>();
-            mediationBinder.Bind<VictoryCongratsView>().To<VictoryCongratsMediator>();
-            mediationBinder.Bind<SignInPopup>().To<SignInPopupMediator>();
             mediationBinder.Bind<SelectServerPopup>().To<SelectServerPopupMediator>();
             mediationBinder.Bind<ServerView>().To<ServerViewMediator>();
             mediationBinder.Bind<SelectedServerView>().To<SelectedServerMediator>();
-            mediationBinder.Bind<SelectHeroInfoPanel>().To<SelectHeroInfoPanelMediator>();
-            mediationBinder.Bind<SelectHeroMediaCtrl>().To<SelectHeroMediaCtrlMediator>();
-            mediationBinder.Bind<OfflineModePopup>().To<OfflineModeMediator>();
-            mediationBinder.Bind<CaveBattleResult>().To<CaveBattleResultMediator>();
-            mediationBinder.Bind<OfflineModeLogView>().To<OfflineModeLogMediator>();
-            mediationBinder.Bind<OfflineModeLogPopup>().To<OfflineModeLogPopupMediator>();
-            mediationBinder.Bind<TowerInterfaceView>().To<TowerInterfaceMediator>();
-            mediationBinder.Bind<TowerResultView>().To<TowerResultMediator>();
             mediationBinder.Bind<ToDTabView>().To<ToDTabMediator>();
             mediationBinder.Bind<ToDFloorView>().To<ToDFloorMediator>();
             mediationBinder.Bind<ToDFloorChallengerListView>().To<ToDFloorChallengerListMediator>();
             mediationBinder.Bind<ToDFloorMonsterInfoView>().To<ToDFloorMonsterInfoMediator>();
             mediationBinder.Bind<ToDFloorRewardView>().To<ToDFloorRewardMediator>();
-            mediationBinder.Bind<TowerOfDevilUI>().To<TowerOfDevilsUIMediator>();
-            mediationBinder.Bind<TowerFinalBossInfoView>().To<TowerFinalBossInfoMediator>();
             mediationBinder.Bind<ToDRoofView>().To<ToDRoofMediator>();
-            mediationBinder.Bind<NewFriendView>().To<NewFriendMediator>();
-            mediationBinder.Bind<FriendRequestView>().To<FriendRequestMediator>();
-            mediationBinder.Bind<GameFriendView>().To<GameFriendMediator>();
-            mediationBinder.Bind<MainScreenVisit>().To<MainScreenVisitMediator>();
-            mediationBinder.Bind<FriendInventoryPopup>().To<FriendInventoryPopupMediator>();
-            mediationBinder.Bind<FriendInventoryItemView>().To<FriendInventoryItemMediator>();
             mediationBinder.Bind<FriendInfoPopup>().To<FriendInfoPopupMediator>();
-
 
             // The inventory slot purchase runs a command, while OnBuyLuckyCoinSuccessSignal near
             // the top is bound for injection only.
-            commandBinder.Bind<shopsignals.OnBuyInventorySlotSuccessSignal>().To<rot.command.shop.OnBuyInventorySlotSuccessCmd>();
             mediationBinder.Bind<InventoryExpansionPopup>().To<InventoryExpansionPopupMediator>();
             
             mediationBinder.Bind<LoadingScreenView>().To<LoadingScreenMediator>();
-            mediationBinder.Bind<MessageItemView>().To<MessageItemMediator>();
-            mediationBinder.Bind<MoveParticlesOnPathView>().To<MoveParticleOnPathMediator>();
-            mediationBinder.Bind<MoveParticleLoopOnPath>().To<MoveParticleLoopOnPathMediator>();
 
             // signals.gameEvent resolves to rot.main.signals.gameEvent here. These four are bound
             // for injection only; the gameEvent signals after them run commands from
             // rot.command.gameEvent.
-            injectionBinder.Bind<signals.gameEvent.UpdateNewbieGiftStatusSignal>().ToSingleton();
-            injectionBinder.Bind<signals.gameEvent.UpdateLevelUpGiftStatusSignal>().ToSingleton();
             injectionBinder.Bind<signals.gameEvent.UpdateFreeKeyGiftStatusSignal>().ToSingleton();
             injectionBinder.Bind<signals.gameEvent.UpdateSigninGiftStatusSignal>().ToSingleton();
             commandBinder.Bind<signals.gameEvent.ShowEventPopupSignal>().To<rot.command.gameEvent.ShowEventPopupCmd>();
             commandBinder.Bind<signals.gameEvent.ShowReceiveGiftPopupSignal>().To<rot.command.gameEvent.ShowReceiveGiftPopupCmd>();
-            commandBinder.Bind<signals.gameEvent.ShowSerialMainQuestGiftPopupSignal>().To<ShowSerialMainquestGiftCmd>();
             commandBinder.Bind<signals.gameEvent.ShowReceiveGiftPopupWithDialogSignal>().To<rot.command.gameEvent.ShowReceiveGiftPopupWithDialogSignalCmd>();
             commandBinder.Bind<signals.gameEvent.ShowReceiveGiftPopupWithFollowedSignal>().To<rot.command.gameEvent.ShowReceiveGiftPopupWithFollowedSignalCmd>();
             commandBinder.Bind<signals.gameEvent.ShowCheckInPopupSignal>().To<rot.command.gameEvent.ShowCheckInPopupCmd>();
             commandBinder.Bind<ShowGiftCodeErrorPopupSignal>().To<ShowGiftCodeErrorPopupCmd>();
             commandBinder.Bind<ShowFirstTopupPopupSignal>().To<ShowFirstTopupPopupCmd>();
-            commandBinder.Bind<signals.gameEvent.NotifyPrepareHotTimeEventSignal>().To<NotifyPrepareHotTimeEventCmd>();
 
             mediationBinder.Bind<CheckInRewardView>().To<CheckInRewardMediator>();
             mediationBinder.Bind<CheckInPopup>().To<CheckInPopupMediator>();
-            mediationBinder.Bind<LevelUpGiftRowView>().To<LevelUpGiftRowMediator>();
             mediationBinder.Bind<NewbieGiftRowView>().To<NewbieGiftRowMediator>();
             mediationBinder.Bind<FreeKeyRowView>().To<FreeKeyRowMediator>();
 
             // Level-up, newbie, check-in and free key gift claims, each as a triple.
-            commandBinder.Bind<SendClaimLevelUpGiftEventSignal>().To<Assets.Scripts.command.Network.send.SendClaimLevelUpGiftEventCommand>();
-            commandBinder.Bind<OnClaimLevelUpGiftEventSignal>().To<rot.command.Network.receive.OnClaimLevelUpGiftEventCommand>();
-            commandBinder.Bind<OnClaimLevelUpGiftEventStatusSignal>().To<rot.command.Network.receive.OnClaimLevelUpGiftEventStatusCommand>();
-            commandBinder.Bind<SendClaimNewbieGiftSignal>().To<Assets.Scripts.command.Network.send.SendClaimNewbieGiftCommand>();
-            commandBinder.Bind<OnClaimNewbieGiftSignal>().To<rot.command.Network.receive.OnClaimNewbieGiftCommand>();
-            commandBinder.Bind<OnClaimNewbieGiftStatusSignal>().To<rot.command.Network.receive.OnClaimNewbieGiftStatusCommand>();
             commandBinder.Bind<SendClaimCheckInGiftSignal>().To<Assets.Scripts.command.Network.send.SendClaimCheckInGiftCommand>();
             commandBinder.Bind<OnClaimCheckInGiftSignal>().To<rot.command.Network.receive.OnClaimCheckInGiftCommand>();
-            commandBinder.Bind<OnClaimCheckInGiftStatusSignal>().To<rot.command.Network.receive.OnClaimCheckInGiftStatusCommand>();
             commandBinder.Bind<SendClaimFreeKeySignal>().To<Assets.Scripts.command.Network.send.SendClaimFreeKeyCommand>();
-            commandBinder.Bind<OnClaimFreeKeySignal>().To<rot.command.Network.receive.OnClaimFreeKeyCommand>();
-            commandBinder.Bind<OnClaimFreeKeyStatusSignal>().To<rot.command.Network.receive.OnClaimFreeKeyStatusCommand>();
 
             // Notify signals with no request side.
-            commandBinder.Bind<OnLevelUpEventRewardSignal>().To<rot.command.Network.receive.OnLevelUpEventRewardCommand>();
             commandBinder.Bind<OnNotifyFreeKeySignal>().To<rot.command.Network.receive.OnNotifyFreeKeyCommand>();
 
             //chat
@@ -2216,13 +1332,6 @@ namespace rot.main
             
             // Enhance signals bound for injection only; the commands that act on enhance come
             // after them.
-            injectionBinder.Bind<UpdateEnhanceMaterialViewSignal>().ToSingleton();
-            injectionBinder.Bind<UpdateEnhanceExpViewSignal>().ToSingleton();
-            injectionBinder.Bind<UpdateEnhanceGoldViewSignal>().ToSingleton();
-            injectionBinder.Bind<OnChangeEquipmentInventoryStateSignal>().ToSingleton();
-            injectionBinder.Bind<OnEnhanceResponseSignal>().ToSingleton();
-            injectionBinder.Bind<OnSetEquipEquipmentSignal>().ToSingleton();
-            injectionBinder.Bind<OnEnhanceExpActivatedSignal>().ToSingleton();
             injectionBinder.Bind<OnEnhanceProgressActivatedSignal>().ToSingleton();
 
             commandBinder.Bind<SetEquipEquipmentSignal>().To<SetEquipEquipmentCmd>();
@@ -2230,54 +1339,34 @@ namespace rot.main
             // These Send… signals run unqualified ChangeEquipment…Cmd commands, not commands from
             // a Network.send namespace.
             commandBinder.Bind<SendChangeEquipmentSelectedSignal>().To<ChangeEquipmentSelectedCmd>();
-            commandBinder.Bind<OnChangeEquipmentSelectedSignal>().To<OnChangeEquipmentSelectedCmd>();
             commandBinder.Bind<SendChangeEquipmentSlotSelectedSignal>().To<ChangeEquipmentSlotSelectCmd>();
-            commandBinder.Bind<OnChangeEquipmentSlotSelectedSignal>().To<OnChangeEquipmentSlotSelectedCmd>();
             commandBinder.Bind<SendChangeEquipmentSelectHeroSignal>().To<ChangeEquipmentSelectHeroCmd>();
             commandBinder.Bind<OnChangeEquipmentSelectHeroSignal>().To<OnChangeEquipmentSelectHeroCmd>();
             // UpdateEnhanceViewSignal runs FinishEnhanceCmd; no command with the signal's name is
             // bound here.
             commandBinder.Bind<UpdateEnhanceViewSignal>().To<FinishEnhanceCmd>();
             commandBinder.Bind<ChangeEquipmentInventoryStateSignal>().To<ChangeEquipmentInventoryStateCmd>();
-            commandBinder.Bind<ShowEnhanceSuccessPopupSignal>().To<ShowEnhanceSuccessPopupCmd>();
              
             commandBinder.Bind<SelectMainEquipmentEnhanceSignal>().To<SelectMainEquipmentEnhanceCmd>();
-            commandBinder.Bind<AddEquipmentToSellListSignal>().To<AddEquipmentToSellListCmd>();
-            commandBinder.Bind<RemoveEquipmentFromSellListSignal>().To<RemoveEquipmentFromSellListCmd>();
             // Multi-sell start, cancel and accept are separate commands; cancel runs
             // ClearMultiSellDataCmd.
             commandBinder.Bind<StartMultiSellSignal>().To<StartMultiSellCmd>();
             commandBinder.Bind<CancelMultiSellSignal>().To<ClearMultiSellDataCmd>();
-            commandBinder.Bind<AcceptMultiSellSignal>().To<AcceptMultiSellCmd>();
 
             commandBinder.Bind<SendEquipmentRankUpSignal>().To<Assets.Scripts.command.Network.send.SendEquipmentRankUpCommand>();
-            commandBinder.Bind<OnEquipmentRankUpSignal>().To<rot.command.Network.receive.OnEquipmentRankUpCommand>();
-            commandBinder.Bind<OnEquipmentRankUpStatusSignal>().To<rot.command.Network.receive.OnEquipmentRankUpStatusCommand>();
             
             // Adding, removing and resetting enhance materials each run alone.
-            commandBinder.Bind<AddEnhanceMaterialSignal>().To<AddEnhanceMaterialCmd>();
-            commandBinder.Bind<RemoveEnhanceMaterialSignal>().To<RemoveEnhanceMaterialCmd>();
             commandBinder.Bind<ResetEnhanceMaterialSignal>().To<ResetEnhanceMaterialCmd>();
 
-            commandBinder.Bind<ShowEnhanceConfirmPopupSignal>().To<ShowEnhanceConfirmPopupCmd>();
-            commandBinder.Bind<ShowEquipmentSelectHeroPopupSignal>().To<ShowEquipmentSelectHeroPopupCmd>();
             commandBinder.Bind<ShowEquipmentRankUpConfirmPopupSignal>().To<ShowEquipmentRankUpConfirmPopup>();
             commandBinder.Bind<OnEnhanceProgressDoneSignal>().To<OnEnhanceProgressDoneCmd>();
             commandBinder.Bind<ShowRegisterPopupSignal>().To<Assets.Scripts.command.ShowRegisterPopupCommand>();
             commandBinder.Bind<InitFontSignal>().To<InitFontCmd>();
 
-
-            mediationBinder.Bind<EnhanceView>().To<EnhanceMediator>();
             mediationBinder.Bind<EquipmentEnhanceView>().To<EquipmentEnhanceMediator>();
-            mediationBinder.Bind<EnhanceProgressBarView>().To<EnhanceProgressBarMediator>();
-            mediationBinder.Bind<EnhanceExpView>().To<EnhanceExpMediator>();
             mediationBinder.Bind<EnhanceGoldView>().To<EnhanceGoldMediator>();
-            mediationBinder.Bind<EnhanceStatsView>().To<EnhanceStatsMediator>();
             mediationBinder.Bind<EquipmentRankUpGoldView>().To<EquipmentRankUpGoldMediator>();
 
-            mediationBinder.Bind<EquipmentHeroSelectView>().To<EquipmentHeroSelectMediator>();
-            mediationBinder.Bind<SelectEquipmentMaskView>().To<SelectEquipmentMaskMediator>();
-            mediationBinder.Bind<EquipmentSlotView>().To<EquipmentSlotMediator>();
             mediationBinder.Bind<EquipmentSelectHeroInventoryItemView>().To<EquipmentSelectHeroInventoryItemMediator>();
             mediationBinder.Bind<EquipmentSelectTargetHeroPopup>().To<EquipmentSelectTargetHeroPopupMediator>();
 
@@ -2286,8 +1375,6 @@ namespace rot.main
             // Showing the block-input popup runs a command, while HideBlockInputPopupSignal just
             // above is bound for injection only.
             commandBinder.Bind<ShowBlockInputPopupSignal>().To<ShowBlockInputPopupCmd>();
-            mediationBinder.Bind<BlockInputPopup>().To<BlockInputPopupMediator>();
-
 
             #endregion
         
@@ -2304,38 +1391,23 @@ namespace rot.main
             commandBinder.Bind<SendPvpStartSignal>().To<rot.command.Network.send.SendPvpStartCommand>();
             commandBinder.Bind<OnPvpStartSignal>().To<rot.command.Network.receive.OnPvpStartCommand>();
             commandBinder.Bind<OnPvpStartStatusSignal>().To<rot.command.Network.receive.OnPvpStartStatusCommand>();
-            commandBinder.Bind<SendPvpEndSignal>().To<rot.command.Network.send.SendPvpEndCommand>();
             commandBinder.Bind<OnPvpEndSignal>().To<rot.command.Network.receive.OnPvpEndCommand>();
             commandBinder.Bind<OnPvpEndStatusSignal>().To<rot.command.Network.receive.OnPvpEndStatusCommand>();
             commandBinder.Bind<SendChangeTeamFormationIDSignal>().To<rot.command.Network.send.SendChangeTeamFormationIDCmd>();
-            commandBinder.Bind<OnChangeFormationSignal>().To<rot.command.Network.receive.OnChangeFormationCommand>();
-            commandBinder.Bind<OnChangeFormationStatusSignal>().To<rot.command.Network.receive.OnChangFormationStatusCommand>();
-            // Both leaderboard requests share the same reply and status bindings.
-            commandBinder.Bind<SendGetLeaderBoardSignal>().To<rot.command.Network.send.SendGetLeaderBoardCommand>();
-            commandBinder.Bind<SendGetCurrentLeaderBoardSignal>().To<rot.command.Network.send.SendGetCurrentLeaderBoardCommand>();
-            commandBinder.Bind<OnGetLeaderBoardSignal>().To<rot.command.Network.receive.OnGetLeaderBoardCommand>();
-            commandBinder.Bind<OnGetLeaderBoardStatusSignal>().To<rot.command.Network.receive.OnGetLeaderBoardStatusCommand>();
             // StartCaveBattleSignal runs a single command; cave battle setup is the
             // EnterCaveBattleArenaSignal sequence.
             commandBinder.Bind<StartCaveBattleSignal>().To<StartCaveBattleCmd>();
-            commandBinder.Bind<ShowArenaPopupSignal>().To<ShowArenaPopupCmd>();
             commandBinder.Bind<ShowSecondArenaPopupSignal>().To<ShowSecondArenaPopupCmd>();
-            commandBinder.Bind<ShowSecondArenaEndSeasonRewardSignal>().To<ShowSecondArenaEndSeasonRewardCmd>();
-            commandBinder.Bind<ShowSecondArenaDownRankSignal>().To<ShowSecondArenaDownRankCmd>();
             commandBinder.Bind<ShowTapAddFriendPopupSignal>().To<ShowTapAddFriendPopupCmd>();
             commandBinder.Bind<ShowArenaLeaderBoardPopupSignal>().To<ShowArenaLeaderBoardPopupCmd>();
             commandBinder.Bind<ShowArenaRecordPopupSignal>().To<ShowArenaRecordPopupCmd>();
-            commandBinder.Bind<ShowSecondArenaRecordPopupSignal>().To<ShowSecondArenaRecordPopupCmd>();
-            commandBinder.Bind<ShowArenaRewardPopupSignal>().To<ShowArenaRewardPopupCmd>();
             commandBinder.Bind<OnPvpUpdateRankSignal>().To<rot.command.Network.receive.OnPvpUpdateRankCommand>();
             commandBinder.Bind<SHowArenaUserInfoSignal>().To<ShowArenaUserInfoCmd>();
 
-            
             commandBinder.Bind<SendPvpEnhanceFormationSignal>().To<Assets.Scripts.command.Network.send.SendPvpEnhanceFormationCommand>();
             commandBinder.Bind<OnPvpEnhanceFormationSignal>().To<rot.command.Network.receive.OnPvpEnhanceFormationCommand>();
             commandBinder.Bind<OnPvpEnhanceFormationStatusSignal>().To<rot.command.Network.receive.OnPvpEnhanceFormationStatusCommand>();
             commandBinder.Bind<ShowFormationEnhanceConfirmPopupSignal>().To<ShowFormationEnhanceConfirmPopupCmd>();
-
 
             mediationBinder.Bind<FormationSelectionButtonView>().To<FormationSelectionButtonMediator>();
             mediationBinder.Bind<ArenaChangeTeamBtn>().To<ArenaChangeTeamBtnMediator>();
@@ -2345,37 +1417,20 @@ namespace rot.main
             mediationBinder.Bind<ArenaOpponentView>().To<ArenaOpponentMediator>();
             mediationBinder.Bind<ArenaPopup>().To<ArenaPopupMediator>();
             mediationBinder.Bind<FormationCard>().To<FormationCardMediator>();
-            mediationBinder.Bind<PvpPreBattleView>().To<PvpPreBattleMediator>();
             mediationBinder.Bind<SecondArenaPopup>().To<SecondArenaPopupMediator>();
             #endregion
 
             #region Crusade
             
-            injectionBinder.Bind<DisplayResultDataByNodeIdSignal>().ToSingleton();
             injectionBinder.Bind<RefreshCrusadeMapSignal>().ToSingleton();
             
             // The crusade battle start and finish run single commands; crusade battle setup is the
             // separate EnterCrusadeBattleSignal sequence.
-            commandBinder.Bind<StartCrusadeBattleSignal>().To<rot.command.StartCrusadeBattleCmd>();
             commandBinder.Bind<ShowCrusadeRulePopupSignal>().To<rot.command.ShowCrusadeModeRulePopupCmd>();
             commandBinder.Bind<FinishCrusadeBattleSignal>().To<rot.command.FinishCrusadeBattleCmd>();
             
-            mediationBinder.Bind<CrusadeResultView>().To<CrusadeResultMediator>();
-            mediationBinder.Bind<CrusadeScreenView>().To<CrusadeScreenMediator>();
-            mediationBinder.Bind<CrusadeMapView>().To<CrusadeMapMediator>();
             #endregion
 			
-            //download Assets
-            injectionBinder.Bind<InitDownloadAssetProgressBarSignal>().ToSingleton();
-			// Download progress signals are bound for injection only, with no command here.
-			injectionBinder.Bind<UpdateDownloadAssetProgressBarSignal>().ToSingleton();
-			injectionBinder.Bind<FinishDownloadAssetSignal>().ToSingleton();
-            
-            injectionBinder.Bind<HideDownloadAssetsProgressBarSignal>().ToSingleton();
-        
-            mediationBinder.Bind<DownloadAssetProgressBar>().To<DownloadAssetProgressBarMediator>();
-            
-            
             //Caveforce
             injectionBinder.Bind<ShowMineSelectModeSignal>().ToSingleton();		
 			injectionBinder.Bind<HideMineSelectModeSignal>().ToSingleton();		
@@ -2386,19 +1441,9 @@ namespace rot.main
             commandBinder.Bind<ShowMyMinePlunderPopupSignal>().To<ShowMyMinePlunderPopupCmd>();
 			commandBinder.Bind<ShowMyMineMemberTeamPopupSignal>().To<ShowMyMineMemberTeamPopupCmd>();
 
-            mediationBinder.Bind<MyMineProgressPopup>().To<MyMineProgressPopupMediator>();	
-            mediationBinder.Bind<MyMineView>().To<MyMineMediator>();	
-            mediationBinder.Bind<MyMineProducedView>().To<MyMineProducedMeditor>();	
-            
             injectionBinder.Bind<SetActiveInterfaceViewSignal>().ToSingleton();
 			
-			//TutorialMode
-			commandBinder.Bind<FinishSetupTowerTutorialSignal>().To<FinishSetupTowerTutorialCmd>();	
-			mediationBinder.Bind<TutorialDungeonStart>().To<TutorialDungeonStartMediato>();	
-			
 			//Sign In scene
-			commandBinder.Bind<ShowFadeScreenPopupSignal>().To<ShowFadeScreenPopupCmd>();	
-			commandBinder.Bind<PlaySilentNotiOnButton>().To<PlaySilentNotiOnButtonCmd>();	
 			commandBinder.Bind<StopSilentNotiOnButton>().To<StopSilentNotiOnButtonCmd>();	
 			
 			//Storyline
@@ -2413,9 +1458,7 @@ namespace rot.main
 			mediationBinder.Bind<SlotMachinePopup>().To<mediator.SlotMachineMediator>();
 			mediationBinder.Bind<BuySlotMachineTokenPopup>().To<mediator.BuySlotMachineTokenMediator>();
 			
-			
 			//others
-			injectionBinder.Bind<UpdateTutAnchorObjectSignal>().ToSingleton();
 			injectionBinder.Bind<HideTeamMofifyMaskPopupSignal>().ToSingleton();
 			injectionBinder.Bind<FinishLoadSceneWithAllRequirementSignal>().ToSingleton();
 			injectionBinder.Bind<OnChangeTeamTabSignal>().ToSingleton();	
@@ -2429,8 +1472,6 @@ namespace rot.main
             // ChangeTeamTabSignal runs a command, while OnChangeTeamTabSignal above is bound for
             // injection only.
             commandBinder.Bind<ChangeTeamTabSignal>().To<ChangeTeamTabCmd>();
-			commandBinder.Bind<PlayFullScreenVideoSignal>().To<PlayFullScreenVideoCmd>();
-			commandBinder.Bind<SendStepRewardSignal>().To<SendStepRewardCmd>();
 			commandBinder.Bind<CheckRewardPopupAndDispatchTutorialSignal>().To<CheckRewardPoupAndDispathTutorialCmd>();
 			commandBinder.Bind<ShowSecretShopAppearNotiSinal>().To<ShowSecretShopAppearNotiCmd>();
 			commandBinder.Bind<ShowNewEliteDungeonUnlockNotiSignal>().To<ShowNewEliteDungeonUnlockNotiCmd>();
@@ -2467,76 +1508,21 @@ namespace rot.main
 			commandBinder.Bind<NotifyServerMaintenanceSignal>().To<NotifyServerMaintenaceCmd>();			
 			commandBinder.Bind<ShowServerNotifyPopupSignal>().To<ShowServerNotifyPopupCmd>();	
 
-            //DailyBoss
-            injectionBinder.Bind<dailyboss.OnChangeDailyBossModeSgnal>().ToSingleton();
-            injectionBinder.Bind<dailyboss.OnChangeDailyBossDifficultySignal>().ToSingleton();
-            injectionBinder.Bind<dailyboss.HideDailyBossToolTipSignal>().ToSingleton();
-            injectionBinder.Bind<dailyboss.HideDailyBossBriefingSignal>().ToSingleton();
-            
-            
             // Daily boss mode and difficulty changes run commands; their On… versions above are
             // bound for injection only.
-            commandBinder.Bind<dailyboss.ChangeDailyBossModeSignal>().To<dailyboss.ChangeDailyBossModeCmd>();
-            commandBinder.Bind<dailyboss.ChangeDailyBossDifficultySignal>().To<dailyboss.ChangeDailyBossDifficultyCmd>();
             commandBinder.Bind<dailyboss.ShowDailyBossUISignal>().To<dailyboss.ShowDailyBossUICmd>();
-            commandBinder.Bind<FinishDailyBattleSignal>().To<FinishDailyBattleCmd>(); 
-            commandBinder.Bind<dailyboss.ShowDailyBossToolTipSignal>().To<dailyboss.ShowDailyBossToolTipCmd>();
             commandBinder.Bind<dailyboss.ValidateEnterDailyBossSignal>().To<dailyboss.ValidateEnterDailyBossCmd>();
-            commandBinder.Bind<dailyboss.ShowDailyBossBriefingSignal>().To<dailyboss.ShowDailyBossBriefingCmd>();
-            commandBinder.Bind<dailyboss.ShowDailyBossHeroPopupSignal>().To<dailyboss.ShowDailyBossHeroPopupCmd>();
-
-            mediationBinder.Bind<DailyBossUI>().To<dailyboss.DailyBossUIMediator>();
-            mediationBinder.Bind<dailyboss.DailyBossModeView>().To<dailyboss.DailyBossModeMediator>();
-            mediationBinder.Bind<dailyboss.DailyBossDifficultyView>().To<dailyboss.DailyBossDifficultyMediator>();
-            mediationBinder.Bind<dailyboss.DailyBossInfoView>().To<dailyboss.DailyBossInfoMediator>();
-            mediationBinder.Bind<DailyBossRewardView>().To<dailyboss.DailyBossRewardMediator>();
-            mediationBinder.Bind<dailyboss.DailyBossToolTip>().To<dailyboss.DailyBossToolTipMediator>();        
-            mediationBinder.Bind<dailyboss.DailyBossInventoryView>().To<ai.DailyBossInventoryMediator>();
-            mediationBinder.Bind<dailyboss.DailyBossHeroPopup>().To<dailyboss.DailyBossHeroMediator>();
-            mediationBinder.Bind<DailyBossInventoryItemView>().To<dailyboss.DailyBossInventoryItemMediator>();
-            mediationBinder.Bind<DailyBossBriefingPopup>().To<dailyboss.DailyBossBriefingPopupMediator>();
-
 
             //DefenseModeUI
-            injectionBinder.Bind<defense.OnChangeDefenseModeDifficultySignal>().ToSingleton();
-            injectionBinder.Bind<defense.HideDefenseModeUISignal>().ToSingleton();
-            injectionBinder.Bind<defense.HideDefenseModeChestTooltipSignal>().ToSingleton();
-            injectionBinder.Bind<defense.HideDefenseModeBriefingSignal>().ToSingleton();
             injectionBinder.Bind<ShowNextWaveSignal>().ToSingleton();
             injectionBinder.Bind<HideNextWaveSignal>().ToSingleton();
             injectionBinder.Bind<ShowMysticChestSignal>().ToSingleton();
             injectionBinder.Bind<UpdateDefensePointUISignal>().ToSingleton();
-            injectionBinder.Bind<OnSummonSubordinateMonsterSignal>().ToSingleton();
             
             // The defense difficulty change runs a command; its On… counterpart above is bound for
             // injection only.
-            commandBinder.Bind<defense.ChangeDefenseModeDifficultySignal>().To<defense.ChangeDefenseModeDifficultyCmd>();
             commandBinder.Bind<defense.ShowDefenseModeUISignal>().To<defense.ShowDefenseModeUICmd>();
-            commandBinder.Bind<defense.ShowDefenseModeChestTooltipSignal>().To<defense.ShowDenfenseModeChestTooltipCmd>();
-            commandBinder.Bind<defense.ShowDefenseModeBriefingSignal>().To<defense.ShowDefenseModeBriefingCmd>();
-            commandBinder.Bind<defense.ValidateDefenseModeTeamSignal>().To<defense.ValidateDefenseModeTeamCmd>();
             commandBinder.Bind<ValidateArenaTeamSignal>().To<ValidateArenaTeamCmd>();
-            commandBinder.Bind<defense.ShowDefenseModeHeroAndItemSignal>().To<defense.ShowDefenseModeHeroAndItemCmd>();
-            commandBinder.Bind<defense.ShowDefenseModeShopSignal>().To<defense.ShowDefenseModeShopCmd>();
-            commandBinder.Bind<FinishDefenseBattleSignal>().To<FinishDefenseBattleCmd>(); 
-            // Defense battle actions: chest spawn, item drop, chest removal and subordinate
-            // summon, each a single command.
-            commandBinder.Bind<SpawnDestructibleChestSignal>().To<SpawnDestructibleChestCmd>();
-            commandBinder.Bind<DropItemSignal>().To<DropDefenseItemCmd>();
-            commandBinder.Bind<RemoveChestSignal>().To<RemoveChestCmd>();
-            commandBinder.Bind<SummonSubordinateMob>().To<SummonSubordinateMobCmd>();
-            commandBinder.Bind<defense.ShowDefenseModeRulePopupSignal>().To<defense.ShowDefenseModeRulePopupCmd>();
-
-            mediationBinder.Bind<DefenseModeUI>().To<defense.DefenseModeUIMediator>();
-            mediationBinder.Bind<defense.DefenseModeDifficultyView>().To<defense.DefenseModeDifficultyMediator>();
-            mediationBinder.Bind<defense.DefenseModeInfoView>().To<defense.DefenseModeInfoMediator>();
-            mediationBinder.Bind<DefenseModeChestTooltip>().To<defense.DefenseModeChestTooltipMediator>();
-            mediationBinder.Bind<DefenseModeHeroAndItemPopup>().To<defense.DefenseModeHeroAndItemMediator>();
-            mediationBinder.Bind<defense.DefenseModeInventoryView>().To<defense.DefenseModeInventoryMediator>();
-            mediationBinder.Bind<defense.DefenseModeInventoryItemView>().To<defense.DefenseModeInventoryItemMediator>();
-            mediationBinder.Bind<DefenseModeBriefingPopup>().To<defense.DefenseModeBriefingMediator>();
-            // view. and mediator. resolve to rot.main.view and rot.main.mediator here.
-            mediationBinder.Bind<view.DefenseInterfaceView>().To<mediator.DefenseInterfaceMediator>();
 
             //ScrollSummon
             commandBinder.Bind<ShowScrollSummonInfoPopupSignal>().To<ShowScrollSummonInfoPopupCmd>();
@@ -2557,19 +1543,13 @@ namespace rot.main
             var halloweenBindingConfig = new HalloweenBindingConfig(injectionBinder, commandBinder, mediationBinder);
             // The scenario clear and in-charge event signals are bound for injection only.
             injectionBinder.Bind<signals.gameEvent.UpdateScenarioClearEventSignal>().ToSingleton();
-            injectionBinder.Bind<signals.gameEvent.UpdateInChargeEventSignal>().ToSingleton();
             mediationBinder.Bind<ScenarioClearView>().To<mediator.ScenarioClearMediator>();
-            mediationBinder.Bind<InChargeRewardView>().To<mediator.InChargeRewardMediator>();
             
             #region SOCKET GEM
             // Socket gem success signals are bound for injection only; the popup and
             // fusion-material commands follow.
-            injectionBinder.Bind<ShowSocketGemSelectedToEquipSignal>().ToSingleton();
             injectionBinder.Bind<UpdateSocketGemFusionMaterialSignal>().ToSingleton();
             injectionBinder.Bind<OnRemoveSocketGemSuccessSignal>().ToSingleton();
-            injectionBinder.Bind<OnInsertSocketGemSuccessSignal>().ToSingleton();
-            injectionBinder.Bind<OnReplaceSocketGemSuccessSignal>().ToSingleton();
-            injectionBinder.Bind<OnFusionSocketGemSuccessSignal>().ToSingleton();
             
             commandBinder.Bind<ShowSocketGemInfoPopupSignal>().To<rot.command.ShowSocketGemInfoPopupCmd>();
             commandBinder.Bind<ShowSocketGemEquipPopupSignal>().To<rot.command.ShowSocketGemEquipPopupCmd>();
@@ -2616,19 +1596,12 @@ namespace rot.main
             
             commandBinder.Bind<ShowTOAKPopupSignal>().To<rot.command.ShowTOAKPopupCmd>();
             commandBinder.Bind<ShowTOAKRulePopupSignal>().To<rot.command.ShowTOAKRulePopupCmd>();
-            commandBinder.Bind<ShowTOAKReceivePopupSignal>().To<rot.command.ShowTOAKReceivePopupCmd>();
             
             mediationBinder.Bind<TwoOfAKindPopup>().To<mediator.TwoOfAKindMediator>();
             mediationBinder.Bind<TOAKCardView>().To<mediator.TOAKCardMediator>();
             #endregion
             #region PASSIVE 
-            // Removing a passive only reaches listeners, while attaching one runs
-            // OnAttachPassiveCmd.
-            injectionBinder.Bind<OnRemovePassiveSignal>().ToSingleton();
 
-            commandBinder.Bind<OnAttachPassiveSignal>().To<OnAttachPassiveCmd>();
-
-            mediationBinder.Bind<rot.main.view.PassiveContainerView>().To<mediator.PassiveContainerMediator>();
             #endregion
             #region REWARD SELECTOR
             injectionBinder.Bind<OnChangeRewardInSelectorSignal>().ToSingleton();
@@ -2636,9 +1609,7 @@ namespace rot.main
             commandBinder.Bind<ShowResourceSelectorPopupSignal>().To<ShowResourceSelectorPopupCmd>();
             commandBinder.Bind<ChangeRewardInSelectorSignal>().To<ChangeRewardInSelectorCmd>();
             
-            mediationBinder.Bind<HeroSelectorPopup>().To<mediator.HeroSelectorPopupMediator>();
             mediationBinder.Bind<ResourceSelectorPopup>().To<mediator.ResourceSelectorPopupMediator>();
-            mediationBinder.Bind<HeroSelectorInventoryItemView>().To<mediator.HeroSelectorInventoryItemMediator>();
             mediationBinder.Bind<ResourceSelectorInventoryItemView>().To<mediator.ResourceSelectorInventoryItemMediator>();
             #endregion
         }
