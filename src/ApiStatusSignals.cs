@@ -34,3 +34,4 @@ public class TestCmdSignal : Signal<ISFSObject>
 {
 
 }
+public class OnBuyItemStatusSignal : Signal<rot.net.model.recv.RecNotifyApiStatus> { }

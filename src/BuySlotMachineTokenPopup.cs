@@ -1,3 +1,4 @@
+using rot.main.telvodexager;
 using UnityEngine;
 using System.Collections;
 using drataTo.Utils.Core;

@@ -1,3 +1,4 @@
+using rot.main.telvodexager;
 using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;

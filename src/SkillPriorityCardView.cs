@@ -1,3 +1,4 @@
+using rot.main.telvodexager;
 using drataTo.Utils.Extension;
 using rot;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using rot.main.telvodexager;
 using drataTo.Utils;
 using drataTo.Utils.Core;
 using rot.main.gamestate.state;

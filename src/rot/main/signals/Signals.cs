@@ -8,6 +8,11 @@ using rot.main.gen;
 using LitJson;
 using rot.net.model;
 using rot.logic.constant;
+using rot.net;
+using rot.net.model.send;
+using rot.net.model.receive;
+using rot.main.views.collect;
+using Sfs2X.Entities.Data;
 
 public class UserSyncGoldSignal : strange.extensions.signal.impl.Signal<UserSyncGoldParameter>{}
 public class UserSyncGemSignal : strange.extensions.signal.impl.Signal<UserSyncGemParameter>{}
@@ -20,6 +25,20 @@ public class LoginRequirementCompleteSignal : strange.extensions.signal.impl.Sig
 public class UserSetExpSignal : strange.extensions.signal.impl.Signal<int>{}
 public class UserLevelUpSignal : strange.extensions.signal.impl.Signal<int>{}
 public class ResetGameStaticDataSignal : strange.extensions.signal.impl.Signal { }
+public class SendHeroAddSignal : strange.extensions.signal.impl.Signal<SendHeroAddObject> { }
+public class SendHeroDismissSignal : strange.extensions.signal.impl.Signal<SendHeroDismissObject> { }
+public class SendHeroSwitchSignal : strange.extensions.signal.impl.Signal<SendHeroSwitchObject> { }
+public class SendHeroUpdateTeamSignal : strange.extensions.signal.impl.Signal<int[], int> { }
+public class SendDownloadConfigRequestSignal : strange.extensions.signal.impl.Signal<string> { }
+public class SendScenarioBattleStartSignal : strange.extensions.signal.impl.Signal<SendScenarioBattleStartObject> { }
+public class SendTeamSelectSignal : strange.extensions.signal.impl.Signal<Purpose> { }
+public class SendGetSwitchMatesSignal : strange.extensions.signal.impl.Signal { }
+public class SendRoomListSignal : strange.extensions.signal.impl.Signal { }
+public class OnReadSimplifiedUserDataOutgameSignal : strange.extensions.signal.impl.Signal<PromptData[]> { }
+public class OnLoginErrorSignal : strange.extensions.signal.impl.Signal<int, string> { }
+public class OnBindSocialAccountSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class AddCombineMaterialSignal : strange.extensions.signal.impl.Signal<int, EventDelegate> { }
+public class OnScrollSummoningSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 namespace rot.main.signals
 {
 	public class ShowVIPGiftPopupSignal : strange.extensions.signal.impl.Signal{}
@@ -174,4 +193,175 @@ namespace rot.main.signals
 			this.isStart = isStart;
 		}
 	}
+	public class OnConnectionLostSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class FinishGetUserDataSignal : strange.extensions.signal.impl.Signal<UserData> { }
+	public class FinishLoadSceneMainSinal : strange.extensions.signal.impl.Signal { }
+	public class SendUsingRaidTicketRequestSignal : strange.extensions.signal.impl.Signal<SendUsingRaidTicketObject> { }
+	public class SendUseMultipleRaidTicketSignal : strange.extensions.signal.impl.Signal<SendUsingMultipleRaidTicketObject> { }
+	public class SendScenarioEliteStartRequestSignal : strange.extensions.signal.impl.Signal<SendScenarioBattleStartObject> { }
+	public class SendScenarioBattleEndSignal : strange.extensions.signal.impl.Signal<SendScenarioBattleEndObject> { }
+	public class SendScenarioReviveSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class SendPvpStartSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class SendStartSecondArenaBattleSignal : strange.extensions.signal.impl.Signal { }
+	public class SendCheckOutSecondArenaLeaderBoardSignal : strange.extensions.signal.impl.Signal<SeasonId> { }
+	public class SendEquipmentSellSignal : strange.extensions.signal.impl.Signal<int[]> { }
+	public class SetupPvPResultSignal : strange.extensions.signal.impl.Signal<RecPvpEnd> { }
+	public class SetupSecondArenaResultSignal : strange.extensions.signal.impl.Signal<RecSecondArenaEnd> { }
+	public class RefreshCrusadeMapSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class UpdateSocketGemFusionMaterialSignal : strange.extensions.signal.impl.Signal<int[]> { }
+	public class SelectMateSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class ShowChatPreviewSignal : strange.extensions.signal.impl.Signal<PublicMessageObject> { }
+	public class UpdateChatRoomSignal : strange.extensions.signal.impl.Signal { }
+	public class UpdateEnhanceViewSignal : strange.extensions.signal.impl.Signal { }
+	public class OnChangeEquipmentSelectHeroSignal : strange.extensions.signal.impl.Signal { }
+	public class OnChangeTeamFormationIdSuccess : strange.extensions.signal.impl.Signal { }
+	public class OnClickInventoryTabSignal : strange.extensions.signal.impl.Signal { }
+	public class SaveInventoryScrollPointSignal : strange.extensions.signal.impl.Signal { }
+	public class ChangeInventoryTabSignal : strange.extensions.signal.impl.Signal<InventoryTabType> { }
+	public class StartMultiSellSignal : strange.extensions.signal.impl.Signal<CollectType> { }
+	public class CancelMultiSellSignal : strange.extensions.signal.impl.Signal { }
+	public class ChangeArenaTeamSelectSignal : strange.extensions.signal.impl.Signal<ArenaTeamType> { }
+	public class OnChangeArenaTeamSelectSignal : strange.extensions.signal.impl.Signal { }
+	public class ChangeToDFloorSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class ChangeToDTowerSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class QuickMoveToFloorSignal : strange.extensions.signal.impl.Signal<int[]> { }
+	public class FinishSaveStartPvpDataSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class DisableCamFollowSignal : strange.extensions.signal.impl.Signal<bool, int> { }
+	public class SetupCamPosOnLeaderSignal : strange.extensions.signal.impl.Signal<Transform, string> { }
+	public class ChangeGraphicsSettingSignal : strange.extensions.signal.impl.Signal<GraphicsLevel> { }
+	public class OnReadMessageFailSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class OnRemoveMessageSignal : strange.extensions.signal.impl.Signal<rot.net.model.ItemInfo> { }
+	public class MoveToWorldMapRegion : strange.extensions.signal.impl.Signal<int> { }
+	public class ActivateAutoSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class ActivateAutoSkillSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class AddBossIDSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class ConsumeCoinSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class ExitBattleSceneSignal : strange.extensions.signal.impl.Signal { }
+	public class FadeSceneSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class FinishBattleSignal : strange.extensions.signal.impl.Signal<int, float> { }
+	public class FlashScreenSignal : strange.extensions.signal.impl.Signal { }
+	public class FocusSkillSignal : strange.extensions.signal.impl.Signal { }
+	public class LoadLevelAssetNameSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class LoadLevelCompletedSignal : strange.extensions.signal.impl.Signal { }
+	public class LoadLevelUpdateProgressSignal : strange.extensions.signal.impl.Signal<float> { }
+	public class OnBattleReadySignal : strange.extensions.signal.impl.Signal { }
+	public class PauseGameTimeSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class RefreshPvpGameSpeedSignal : strange.extensions.signal.impl.Signal { }
+	public class SetActiveInterfaceViewSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class UITriggerBossEffectSignal : strange.extensions.signal.impl.Signal { }
+	public class OnStopReadMessageSignal : strange.extensions.signal.impl.Signal { }
+	public class OnTOAKFlipCardSuccessSignal : strange.extensions.signal.impl.Signal<OnTOAKFlipCardSuccessParameters> { }
+	public class OnReceiveResponseSignal : strange.extensions.signal.impl.Signal { }
+	public class RefreshTOAKSignal : strange.extensions.signal.impl.Signal { }
+	public class OnRemoveSocketGemSuccessSignal : strange.extensions.signal.impl.Signal { }
+	public class WorldMapChangeRegionSignal : strange.extensions.signal.impl.Signal { }
+	public class ChangeScenarioModeSignal : strange.extensions.signal.impl.Signal<DungeonMode> { }
+	public class AddHeroToTeamSignal : strange.extensions.signal.impl.Signal { }
+	public class SwapHeroInTeamSignal : strange.extensions.signal.impl.Signal { }
+	public class CancelAddHeroToTeamSignal : strange.extensions.signal.impl.Signal { }
+	public class DismissHeroSignal : strange.extensions.signal.impl.Signal { }
+	public class AddItemToInventorySignal : strange.extensions.signal.impl.Signal<AddItemToInventoryParameters> { }
+	public class SetupGuildBossInitHpSignal : strange.extensions.signal.impl.Signal<GuildBossInitHpParameter> { }
+	public class ChangeBattleSceneFinishSignal : strange.extensions.signal.impl.Signal { }
+	public class ChangeDungeonTeamIdSignal : strange.extensions.signal.impl.Signal<Purpose> { }
+	public class ChangeEquipmentInventoryStateSignal : strange.extensions.signal.impl.Signal<EquipmentInventoryState> { }
+	public class ChangeEquipmentInventoryTabSignal : strange.extensions.signal.impl.Signal<EquipmentType> { }
+	public class ChangeGameModeSignal : strange.extensions.signal.impl.Signal<GameMode> { }
+	public class ChangeLanguageSettingSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class CheckRewardPopupAndDispatchTutorialSignal : strange.extensions.signal.impl.Signal<SceneType, TutorialKey> { }
+	public class DisableAISignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class DissmissAllSignal : strange.extensions.signal.impl.Signal<SendDismissAllObject> { }
+	public class EnterTowerArenaSignal : strange.extensions.signal.impl.Signal { }
+	public class GoToNodeSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class HideBlockInputPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class InitNetworkConnectionSignal : strange.extensions.signal.impl.Signal<string, int> { }
+	public class InitSettingSignal : strange.extensions.signal.impl.Signal { }
+	public class InstantiateTeamFormationSignal : strange.extensions.signal.impl.Signal<UIPanel, SortingSource> { }
+	public class InstantiateTeamViewSignal : strange.extensions.signal.impl.Signal<InstantiateTeamViewParameter> { }
+	public class LoadDungeonDataSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class LoadSceneCrusadeMapSignal : strange.extensions.signal.impl.Signal { }
+	public class LoadSceneTeamEditorSignal : strange.extensions.signal.impl.Signal { }
+	public class LoadSceneWordMapSignal : strange.extensions.signal.impl.Signal { }
+	public class OnEnhanceProgressActivatedSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class OnFinishChangeSceneSignal : strange.extensions.signal.impl.Signal<SceneType> { }
+	public class OpenLoadingScreenSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class PlayVictoryAnimForTeamSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class QuickHeroAddToTeamSignal : strange.extensions.signal.impl.Signal<SendHeroAddObject> { }
+	public class QuickHeroDismissSignal : strange.extensions.signal.impl.Signal<SendHeroDismissObject> { }
+	public class ReShowMovePartcleLoopOnPathSignal : strange.extensions.signal.impl.Signal { }
+	public class ResetEnhanceMaterialSignal : strange.extensions.signal.impl.Signal { }
+	public class RetainSequenceByLoadModelSignal : strange.extensions.signal.impl.Signal<string, bool> { }
+	public class SHowArenaUserInfoSignal : strange.extensions.signal.impl.Signal<ArenaOpponentData> { }
+	public class SelectCombineScrollSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SelectMainEquipmentEnhanceSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendAutoplaySignal : strange.extensions.signal.impl.Signal<Barebones.Networking.SendAutoplay> { }
+	public class SendBindSocialAccountSignal : strange.extensions.signal.impl.Signal<SendBindSocialAccount> { }
+	public class SendBuyItemSignal : strange.extensions.signal.impl.Signal<SendBuyItem> { }
+	public class SendChangeEquipmentSelectHeroSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendChangeEquipmentSelectedSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendChangeEquipmentSlotSelectedSignal : strange.extensions.signal.impl.Signal<EquipmentSlot> { }
+	public class SendChangeRankingTitleSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendChangeTeamFormationIDSignal : strange.extensions.signal.impl.Signal<SendChangeFormation> { }
+	public class SendClaimCheckInGiftSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendClaimFreeKeySignal : strange.extensions.signal.impl.Signal { }
+	public class SendClaimQuestRewardSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendClaimQuestSerialRewardSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendClaimScenarioStarChestSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendCloverSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class SendEditGuildInfoSignal : strange.extensions.signal.impl.Signal<SendEditGuildInfo> { }
+	public class SendEndCrusadeSignal : strange.extensions.signal.impl.Signal<SendEndCrusade> { }
+	public class SendEndSecondArenaBattleSignal : strange.extensions.signal.impl.Signal<string, bool> { }
+	public class SendEquipEquipmentSignal : strange.extensions.signal.impl.Signal { }
+	public class SendEquipmentRankUpSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendFriendRequestSignal : strange.extensions.signal.impl.Signal<string> { }
+	public class SendHeroUnequipItemRequestSignal : strange.extensions.signal.impl.Signal<SendHeroUnequipItem> { }
+	public class SendJoinRoomSignal : strange.extensions.signal.impl.Signal<string[]> { }
+	public class SendLoginSignal : strange.extensions.signal.impl.Signal<ILoginParameter> { }
+	public class SendMiningReadDefenseRecordSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendPvpEnhanceFormationSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendRankingLeaderboardRequestSignal : strange.extensions.signal.impl.Signal { }
+	public class SendReadMessageSignal : strange.extensions.signal.impl.Signal<SendReadMessage> { }
+	public class SendReadUserDetailWithGoalSignal : strange.extensions.signal.impl.Signal<string, ReadUserDetailGoal> { }
+	public class SendRemoveSocketGemFromEquipmentSignal : strange.extensions.signal.impl.Signal<SendRemoveSocketGemFromEquipment> { }
+	public class SendScrollSummoningSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendSecondVipDailyCheckInSignal : strange.extensions.signal.impl.Signal<SendSecondVipDailyCheckIn> { }
+	public class SendSlotMachineDoSpinSignal : strange.extensions.signal.impl.Signal { }
+	public class SendSlotMachineResetOngoingSessionSignal : strange.extensions.signal.impl.Signal { }
+	public class SendTowerEndSignal : strange.extensions.signal.impl.Signal<bool, string, int> { }
+	public class SendTwoOfAKindFlipCardSignal : strange.extensions.signal.impl.Signal<SendTwoOfAKindFlipCard> { }
+	public class SendUpdateQuestMetricSignal : strange.extensions.signal.impl.Signal<SendUpdateQuestMetric> { }
+	public class SendWorshipSignal : strange.extensions.signal.impl.Signal<SendWorshipData> { }
+	public class SetEquipEquipmentSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class ShowArenaFormationPopupSignal : strange.extensions.signal.impl.Signal<rot.main.view.ArenaOpponentView> { }
+	public class ShowArenaLeaderBoardPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowArenaRecordPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowArenaRulePopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowBlockInputPopupSignal : strange.extensions.signal.impl.Signal<EventDelegate> { }
+	public class ShowEquipmentRankUpConfirmPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowFormationEnhanceConfirmPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowFormationInfoPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowKeyRecoveryInfoSignal : strange.extensions.signal.impl.Signal<UserData.KeyCode, Transform> { }
+	public class ShowSecondArenaPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowSocketGemAddedInfoPopupSignal : strange.extensions.signal.impl.Signal<ShowSocketGemAddedInfoParameters> { }
+	public class ShowSocketGemEquipPopupSignal : strange.extensions.signal.impl.Signal<ShowSocketGemEquipParameters> { }
+	public class ShowSocketGemInfoPopupSignal : strange.extensions.signal.impl.Signal<GemCollectData> { }
+	public class ShowStoryLineDialogSignal : strange.extensions.signal.impl.Signal<ShowDialogParameter> { }
+	public class ShowStoryLineRewardPopupSignal : strange.extensions.signal.impl.Signal<EventDelegate> { }
+	public class ShowTOAKPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowTOAKRulePopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowTapAddFriendPopupSignal : strange.extensions.signal.impl.Signal<CurrentLeaderBoardUserData> { }
+	public class StartPvpRequestCallback : strange.extensions.signal.impl.Signal<rot.main.parameter.StartPvPParameter> { }
+	public class UpdateLoadingProgressCompletedSignal : strange.extensions.signal.impl.Signal { }
+	public class SendCheckSocialDataSignal : strange.extensions.signal.impl.Signal<Action<PromptData[]>> { }
+	public class SendCheckUserDataSignal : strange.extensions.signal.impl.Signal { }
+	public class BindGameAccountToSocialSignal : strange.extensions.signal.impl.Signal<BindGameAccountToSocialParameter> { }
+	public class SendExchangeReleaseNewHeroesRewardsSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class ActiveOptimizeSignal : strange.extensions.signal.impl.Signal { }
+	public class FlipMapSignal : strange.extensions.signal.impl.Signal { }
+	public class MapCreatorGenerateSignal : strange.extensions.signal.impl.Signal { }
+	public class MapCreatorResetDimensionSignal : strange.extensions.signal.impl.Signal { }
+	public class OptimizeMapDataSignal : strange.extensions.signal.impl.Signal { }
+	public class SaveMapSignal : strange.extensions.signal.impl.Signal { }
+	public class LoadMapSignal : strange.extensions.signal.impl.Signal { }
+	public class SendScenarioClearEventClaimRewardSignal : strange.extensions.signal.impl.Signal<int> { }
 }

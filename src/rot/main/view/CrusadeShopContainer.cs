@@ -1,3 +1,4 @@
+using rot.main.telvodexager;
 using UnityEngine;
 using rot.config;
 using drataTo.Utils.Core;

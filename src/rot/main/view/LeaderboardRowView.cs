@@ -1,3 +1,4 @@
+using rot.main.telvodexager;
 using System;
 using io.jalnorex;
 using drataTo.Utils.Core;

@@ -1,0 +1,7 @@
+// Signals of rot.main.hopscotchX.
+using strange.extensions.signal.impl;
+
+namespace rot.main.hopscotchX
+{
+	public class ShowHopscotchXPopupSignal : Signal { }
+}
