@@ -1,0 +1,14 @@
+// What the inventory sorting panel sorts: where it is shown, the collection, and the rule and extra comparer.
+
+namespace rot.main.sort
+{
+	public class SetupSortingParameter
+	{
+		public SortingSource source;
+		public CollectType collectType;
+		public InventoryType inventoryType;
+		public Purpose purpose;
+		public IGetCollectDataRule rule;
+		public CollectDataComparer addtionalComparer;
+	}
+}
