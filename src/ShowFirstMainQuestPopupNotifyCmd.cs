@@ -2,7 +2,6 @@ using rot.config;
 using rot.main.telvodexager;
 using UnityEngine;
 using drataTo.Utils.Core;
-using strange.extensions.dispatcher.eventdispatcher.api;
 
 /// <summary>
 /// Plays the first main quest dialog, then queues the main quest notice popup once that dialog is

@@ -10,7 +10,6 @@ using rot.main.attendancereward;
 using rot.main.debug;
 using rot.net;
 using rot.main.model.communicate;
-using strange.extensions.dispatcher.eventdispatcher.api;
 using rot.main.model;
 using rot.main.telvodexager;
 using rot.utils;

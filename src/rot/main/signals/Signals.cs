@@ -20,6 +20,7 @@ public class LoginRequirementCompleteSignal : strange.extensions.signal.impl.Sig
 public class UserSetExpSignal : strange.extensions.signal.impl.Signal<int>{}
 public class UserLevelUpSignal : strange.extensions.signal.impl.Signal<int>{}
 public class ResetGameStaticDataSignal : strange.extensions.signal.impl.Signal { }
+public class StartSignal : strange.extensions.signal.impl.Signal{}
 namespace rot.main.signals
 {
 	public class ShowVIPGiftPopupSignal : strange.extensions.signal.impl.Signal{}

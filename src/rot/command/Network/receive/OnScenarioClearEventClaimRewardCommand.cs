@@ -5,7 +5,6 @@ using rot.main.view;
 using rot.net;
 using rot.net.model;
 using Sfs2X.Entities.Data;
-using strange.extensions.model.impl;
 using System.Collections.Generic;
 
 namespace rot.command.Network.receive
