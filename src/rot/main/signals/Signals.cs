@@ -25,6 +25,7 @@ public class LoginRequirementCompleteSignal : strange.extensions.signal.impl.Sig
 public class UserSetExpSignal : strange.extensions.signal.impl.Signal<int>{}
 public class UserLevelUpSignal : strange.extensions.signal.impl.Signal<int>{}
 public class ResetGameStaticDataSignal : strange.extensions.signal.impl.Signal { }
+public class StartSignal : strange.extensions.signal.impl.Signal{}
 public class SendHeroAddSignal : strange.extensions.signal.impl.Signal<SendHeroAddObject> { }
 public class SendHeroDismissSignal : strange.extensions.signal.impl.Signal<SendHeroDismissObject> { }
 public class SendHeroSwitchSignal : strange.extensions.signal.impl.Signal<SendHeroSwitchObject> { }
