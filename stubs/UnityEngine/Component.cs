@@ -13,6 +13,13 @@ namespace UnityEngine
         public string tag { get { return go.tag; } set { go.tag = value; } }
         public bool CompareTag(string t) { return go.tag == t; }
 
+        // The engine's old shortcuts to a sibling component.
+        public Animation animation { get { return go.GetComponent<Animation>(); } }
+        public Camera camera { get { return go.GetComponent<Camera>(); } }
+        public Collider collider { get { return go.GetComponent<Collider>(); } }
+        public Renderer renderer { get { return go.GetComponent<Renderer>(); } }
+        public ParticleSystem particleSystem { get { return go.GetComponent<ParticleSystem>(); } }
+
         public Component GetComponent(Type type) { return go.GetComponent(type); }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(string type) { return go.GetComponent(type); }

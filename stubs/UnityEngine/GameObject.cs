@@ -34,7 +34,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && !asset && (tr.parent == null || tr.parent.go.activeInHierarchy); } }
-        public bool isStatic { get; set; }
+        public Animation animation { get { return GetComponent<Animation>(); } }
 
         public void SetActive(bool value)
         {
