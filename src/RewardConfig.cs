@@ -11,7 +11,6 @@ using rot;
 using rot.net;
 using rot.net.model;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class RewardConfig : IConfig
 {

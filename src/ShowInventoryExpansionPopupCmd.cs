@@ -1,6 +1,5 @@
 using UnityEngine;
 using drataTo.Utils.Core;
-using UnityEngine.SocialPlatforms.Impl;
 
 /// <summary>
 /// Opens the inventory expansion popup for the injected collect type, on the UI_2 camera.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 [AddComponentMenu("NGUI/Custom Behaviour/Change Page")]
 public class UIChangePage : MonoBehaviour
