@@ -36,7 +36,6 @@ namespace UnityEngine
                         if (g.transform.parent == null && !g.keepOnLoad) Engine.DestroyNow(g);
                 if (!levels.Contains(p.Key)) levels.Add(p.Key);
                 loadedLevelName = p.Key;
-                Time.levelLoadTime = Time.time;
                 p.Value.progress = 1f;
                 p.Value.isDone = true;
                 Engine.ForEach(mb => { if (mb.isActiveAndEnabled) Engine.Call(mb, "OnLevelWasLoaded", levels.IndexOf(p.Key)); });

@@ -12,7 +12,7 @@ namespace UnityEngine
         public int cullingMask = -1;
 
         // The first enabled camera tagged MainCamera.
-        public static Camera main { get { return Array.Find(allCameras, c => c.CompareTag("MainCamera")); } }
+        public static Camera main { get { return Array.Find(allCameras, c => c.tag == "MainCamera"); } }
         public static Camera[] allCameras { get { return Engine.FindAll(typeof(Camera)).ConvertAll(o => (Camera)o).FindAll(c => c.enabled).ToArray(); } }
 
         // Viewport mapping as for a camera looking straight down +z with orthographicSize half-height.

@@ -11,15 +11,6 @@ namespace UnityEngine
         internal virtual bool Waiting { get { return false; } }
     }
 
-    public class CustomYieldInstruction : YieldInstruction, IEnumerator
-    {
-        public virtual bool keepWaiting { get { return false; } }
-        internal override bool Waiting { get { return keepWaiting; } }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
-
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal float seconds;

@@ -61,11 +61,6 @@ namespace UnityEngine
             return null;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
-            return null;
-        }
         public Component[] GetComponents(Type type) { var l = new List<Component>(); Collect(type, l, false, true); return l.ToArray(); }
         public T[] GetComponents<T>() { return Cast<T>(GetComponents(typeof(T))); }
 
@@ -80,8 +75,6 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { var l = new List<Component>(); Collect(type, l, true, includeInactive); return l.ToArray(); }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return Cast<T>(GetComponentsInChildren(typeof(T), includeInactive)); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); result.AddRange(GetComponentsInChildren<T>(includeInactive)); }
-        public void GetComponentsInChildren<T>(List<T> result) { GetComponentsInChildren(false, result); }
 
         public Component GetComponentInParent(Type type)
         {
@@ -90,13 +83,6 @@ namespace UnityEngine
             return null;
         }
         public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var l = new List<Component>();
-            for (Transform t = tr; t != null; t = t.parent)
-                if (includeInactive || t.go.activeInHierarchy) l.AddRange(t.go.GetComponents(typeof(T)));
-            return Cast<T>(l.ToArray());
-        }
 
         void Collect(Type type, List<Component> l, bool deep, bool includeInactive)
         {
@@ -105,8 +91,6 @@ namespace UnityEngine
             if (deep) foreach (Transform child in tr.children) child.go.Collect(type, l, true, includeInactive);
         }
         static T[] Cast<T>(Component[] a) { var r = new T[a.Length]; for (int i = 0; i < a.Length; i++) r[i] = (T)(object)a[i]; return r; }
-
-        public bool CompareTag(string t) { return tag == t; }
 
         // Active objects only; a path "a/b" looks below the root named a.
         public static GameObject Find(string name)
@@ -124,16 +108,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Engine.objects.FindAll(g => !g.destroyed && g.activeInHierarchy && g.tag == tag).ToArray();
-        }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -143,28 +117,17 @@ namespace UnityEngine
             if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool any = false;
-            foreach (MonoBehaviour mb in GetComponentsInChildren<MonoBehaviour>()) any |= mb.gameObject.Deliver(methodName, value, mb);
-            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
 
-        internal bool Deliver(string methodName, object value, MonoBehaviour only = null)
+        bool Deliver(string methodName, object value)
         {
             bool any = false;
             foreach (Component c in components.ToArray())
             {
-                if (!(c is MonoBehaviour) || c.destroyed || (only != null && c != only)) continue;
-                for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                {
-                    MethodInfo m = Array.Find(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly),
-                        x => x.Name == methodName && x.GetParameters().Length <= 1);
-                    if (m == null) continue;
-                    m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
-                    any = true;
-                    break;
-                }
+                if (!(c is MonoBehaviour mb) || c.destroyed) continue;
+                MethodInfo m = Engine.FindMethod(c.GetType(), methodName, 1) ?? Engine.FindMethod(c.GetType(), methodName, 0);
+                if (m == null) continue;
+                Engine.Call(mb, methodName, m.GetParameters().Length == 0 ? new object[0] : new[] { value });
+                any = true;
             }
             return any;
         }

@@ -10,7 +10,6 @@ namespace UnityEngine
         int id = ++nextId;
         string objName;
         internal bool destroyed;
-        internal HideFlags flags;
 
         public string name
         {
@@ -18,9 +17,6 @@ namespace UnityEngine
             set { if (this is Component c && c.gameObject != null) c.gameObject.name = value; else objName = value; }
         }
 
-        public HideFlags hideFlags { get { return flags; } set { flags = value; } }
-
-        public int GetInstanceID() { return id; }
 
         internal Object CopyAsset() { var o = (Object)MemberwiseClone(); o.id = ++nextId; return o; }
 
@@ -38,11 +34,8 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Object other ? this == other : (o == null && IsNull(this)); }
         public override int GetHashCode() { return id; }
 
-        public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, null, position, rotation); }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent, null, null); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, null, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent, null, null); }
+        public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation); }
 
         // Destroy takes effect at the end of the running frame (or after t seconds), as in the engine.
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
@@ -50,7 +43,6 @@ namespace UnityEngine
         {
             if (!IsNull(obj)) Engine.pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
         }
-        public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -67,7 +59,4 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type) { return Engine.FindAll(type).ToArray(); }
         public static T[] FindObjectsOfType<T>() where T : Object { return Engine.FindAll(typeof(T)).ConvertAll(o => (T)o).ToArray(); }
     }
-
-    [Flags]
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
 }

@@ -79,8 +79,13 @@ namespace UnityEngine
             {
                 string inner = value.Trim('[', ']').Trim();
                 string[] items = inner.Length == 0 ? new string[0] : inner.Split(',');
-                v = NewList(type, items.Length, owner, last);
-                for (int i = 0; i < items.Length; i++) ((IList)v)[i] = Parse(items[i].Trim(), ElementType(type));
+                IList list = NewList(type, items.Length);
+                for (int i = 0; i < items.Length; i++)
+                {
+                    object e = Parse(items[i].Trim(), ElementType(type));
+                    if (type.IsArray) list[i] = e; else list.Add(e);
+                }
+                v = list;
             }
             else if (IsList(type)) v = Resize((IList)GetMember(target, last), type, int.Parse(value), owner, last);
             else v = Parse(value, type);
@@ -136,14 +141,14 @@ namespace UnityEngine
         static bool IsList(Type t) { return t.IsArray || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)); }
         static Type ElementType(Type t) { return t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0]; }
 
-        static IList NewList(Type type, int n, GameObject owner, string name)
+        static IList NewList(Type type, int n)
         {
             return type.IsArray ? Array.CreateInstance(type.GetElementType(), n) : (IList)Activator.CreateInstance(type);
         }
         static IList Resize(IList old, Type type, int n, GameObject owner, string name)
         {
             Type et = ElementType(type);
-            IList list = NewList(type, n, owner, name);
+            IList list = NewList(type, n);
             for (int i = 0; i < n; i++)
             {
                 object e = old != null && i < old.Count ? old[i] : Make(et, owner, name + i, null);
@@ -156,7 +161,7 @@ namespace UnityEngine
         static object Make(Type type, GameObject owner, string name, HashSet<(object, string)> set)
         {
             if (type == typeof(string)) return "";
-            if (IsList(type)) return NewList(type, 0, owner, name);
+            if (IsList(type)) return NewList(type, 0);
             if (type == typeof(GameObject) || type == typeof(Transform)) return Child(owner, name, type);
             if (typeof(Component).IsAssignableFrom(type))
             {

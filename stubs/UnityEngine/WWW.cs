@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction
+    public class WWW : YieldInstruction
     {
         static readonly HttpClient http = new HttpClient();
         readonly Task<byte[]> task;
@@ -35,7 +35,7 @@ namespace UnityEngine
         }
 
         public bool isDone { get { return task.IsCompleted; } }
-        public override bool keepWaiting { get { return !isDone; } }
+        internal override bool Waiting { get { return !isDone; } }
         public float progress { get { return isDone ? 1f : 0f; } }
 
         public string error
