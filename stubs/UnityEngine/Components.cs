@@ -31,7 +31,7 @@ namespace UnityEngine
 
     public class Renderer : Behaviour
     {
-        Material mat;
+        [SerializeField] Material mat;
         // A renderer always has a material; a blank one until one is set.
         public Material material { get { return mat ?? (mat = new Material((Material)null)); } set { mat = value; } }
     }

@@ -29,12 +29,12 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
         // Lifecycle and message methods are found by name, private ones of base classes included, cached per type.
         internal static MethodInfo FindMethod(Type type, string name, int args)
         {
-            string key = type.FullName + ":" + name + ":" + args;
+            var key = (type, name, args);
             if (methods.TryGetValue(key, out MethodInfo m)) return m;
             for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 m = Array.Find(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly),
@@ -86,8 +86,9 @@ namespace UnityEngine
 
         internal static void FlushDestroys()
         {
-            foreach (var d in pendingDestroys.ToArray())
-                if (d.Value <= Time.time) { pendingDestroys.Remove(d); DestroyNow(d.Key); }
+            var due = pendingDestroys.FindAll(d => d.Value <= Time.time);
+            pendingDestroys.RemoveAll(d => d.Value <= Time.time);
+            foreach (var d in due) DestroyNow(d.Key);
         }
 
         internal static void Added(MonoBehaviour mb)

@@ -65,14 +65,13 @@ namespace UnityEngine
             foreach (Transform child in g.transform.children) Register(child.go);
         }
 
-        // Unity's rule: public or [SerializeField] fields of serializable types; all such fields of engine-side components.
+        // Unity's rule: public or [SerializeField] fields of serializable types.
         internal static IEnumerable<FieldInfo> SerializedFields(Type type)
         {
-            bool engine = type.Assembly == typeof(Object).Assembly;
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0 && Serializable(f.FieldType)
-                        && (engine || f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
+                        && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
                         yield return f;
         }
 
