@@ -1,0 +1,5 @@
+// Called when an asset load fails, with the caller's cookie.
+namespace drataTo.Assets
+{
+	public delegate void AssetFailureDelegate(object cookie);
+}
