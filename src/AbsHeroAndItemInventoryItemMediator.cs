@@ -1,8 +1,6 @@
 using UnityEngine;
 using rot.main.signals;
 using rot.main.telvodexager;
-using drataTo.Utils;
-using drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
 
 public abstract class AbsHeroAndItemInventoryItemMediator : Mediator

@@ -1,10 +1,7 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using rot.main.signals;
-using drataTo.Utils.Net;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using drataTo.Utils;
 
 public abstract class AbsHeroAndItemInventoryMediator : Mediator
 {

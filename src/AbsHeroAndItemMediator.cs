@@ -1,7 +1,6 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using rot.main.signals;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
 
 public abstract class AbsHeroAndItemMediator : Mediator

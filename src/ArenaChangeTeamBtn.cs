@@ -1,7 +1,5 @@
 using UnityEngine;
-using drataTo.Unity.UI;
 using rot.main.telvodexager;
-using drataTo.Utils;
 using strange.extensions.mediation.impl;
 using drataTo.Utils.Core;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Artemis;
 using rot.main.telvodexager;
-using drataTo.Utils;
 
 public class ArenaHeroView : MonoBehaviour
 {

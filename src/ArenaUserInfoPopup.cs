@@ -1,12 +1,9 @@
 using UnityEngine;
-using drataTo.Utils.components;
-using drataTo.Utils.Core;
 using System.Collections.Generic;
 using rot.main.telvodexager;
 using System.Linq;
 using PureMVC.Interfaces;
 using System;
-using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
 using rot.ConfigManager;

@@ -1,6 +1,5 @@
 using rot.main.login;
 using UnityEngine;
-using drataTo.Utils.Core;
 
 /// <summary>
 /// Login method popup that the Android back button never closes.

@@ -1,4 +1,3 @@
-using nFury.Utils.Core;
 using rot.main.components;
 
 using rot.utils;

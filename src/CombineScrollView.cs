@@ -1,7 +1,5 @@
 using UnityEngine;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using drataTo.Utils.Debug;
 
 	public class CombineScrollView : MonoBehaviour
 	{

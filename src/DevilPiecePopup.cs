@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using rot.main.telvodexager;
 using rot.main.utils;
-using drataTo.Manager;
 using drataTo.Utils.Core;
 
 /// <summary>

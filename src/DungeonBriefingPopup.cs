@@ -2,7 +2,6 @@ using UnityEngine;
 using rot.main.telvodexager;
 using rot.main.autoRepeat;
 using rot.main.view;
-using drataTo.Manager;
 using drataTo.Utils.Core;
 
 /// <summary>

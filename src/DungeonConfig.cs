@@ -1,5 +1,4 @@
 using System;
-using drataTo.Utils.Core;
 using rot;
 using System.Collections.Generic;
 using System.Linq;

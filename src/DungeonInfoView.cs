@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using drataTo.Utils;
+using Core = drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
 using rot.main.view;
 using rot.main.telvodexager;

@@ -3,7 +3,6 @@ using System.Collections;
 using rot.main.view;
 using System.Collections.Generic;
 using rot.main.telvodexager;
-using drataTo.Manager;
 using drataTo.Utils.Core;
 
 /// <summary>

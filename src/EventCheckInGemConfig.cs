@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using System.Collections.Generic;
 
 public class EventCheckInGemConfig: IConfig {

@@ -6,7 +6,6 @@ using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 using UnityEngine;
 using rot.main.signals.friend;
-using drataTo.Utils.Core;
 
 /// <summary>
 /// Forwards clover-send successes to the view while the mediator is registered.

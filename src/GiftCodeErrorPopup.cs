@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using UnityEngine;
 
 public class GiftCodeErrorPopup : BasePopup {

@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using rot.tools.gameEvent;
 using UnityEngine;
 

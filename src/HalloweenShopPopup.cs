@@ -1,7 +1,6 @@
 using rot.main.view;
 using rot.main.releaseNewHero;
 using rot.main.telvodexager;
-using drataTo;
 using drataTo.Utils.Core;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using strange.extensions.command.impl;
 using UnityEngine;
-using drataTo.Utils.Core;
 
 public class InitLocalizationCmd : Command
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
-using drataTo.Constants;
 using drataTo.Utils.Core;
 using rot.config;
-using drataTo.Logic.Dungeon.Scenario;
 using rot.net;
 using rot.main.telvodexager;
 using strange.extensions.signal.impl;

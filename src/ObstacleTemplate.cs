@@ -5,7 +5,6 @@ using rot.main.visitor;
 using Artemis;
 using Artemis.Attributes;
 using rot.utils;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.renderers.entitymaterial;
 

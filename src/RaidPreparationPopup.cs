@@ -1,5 +1,5 @@
 using UnityEngine;
-using drataTo.Utils;
+using Core = drataTo.Utils.Core;
 using rot.main.telvodexager;
 
 /// <summary>

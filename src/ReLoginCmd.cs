@@ -2,7 +2,6 @@ using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using UnityEngine;
 using OneVsAll;
-using drataTo.Utils.Config;
 using rot.main.telvodexager;
 using rot.net;
 

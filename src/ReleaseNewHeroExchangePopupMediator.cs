@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using rot.main.releaseNewHero;
 using rot.main.signals;
 using UnityEngine;

@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
-using drataTo.Constants;
-using drataTo.InGame.Constants;
-using drataTo.InGame.Data;
-using drataTo.Managers;
-using drataTo.UI.Reward;
 using drataTo.Utils.Core;
-using drataTo.Utils.Resource;
 using rot;
 using rot.net;
 using rot.net.model;

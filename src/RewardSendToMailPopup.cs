@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using drataTo.Utils.Debug;
 using rot.main.view;
 using UnityEngine;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using rot.config;
 using rot.core;
-using drataTo.Constants;
-using drataTo.Utils.Resource;
 
 public class ScenarioStarChestConfig : IConfig
 {

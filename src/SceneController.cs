@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using drataTo.Utils.Debug;
 
 public class SceneController : MonoBehaviour {
 	public SceneType scene;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Core;
-using drataTo.Utils.Debug;
 using rot.main.story;
 using utils.hudtext;
 using rot.main.sort;

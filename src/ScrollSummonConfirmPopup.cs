@@ -2,7 +2,6 @@ using UnityEngine;
 using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using rot.config;
-using drataTo.Utils.Debug;
 using rot.main.mediator;
 using strange.extensions.mediation.impl;
 using Sfs2X.Entities.Data;

@@ -2,7 +2,6 @@ using UnityEngine;
 using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using rot.config;
-using drataTo.Utils.Debug;
 using System.Collections.Generic;
 using rot.main.mediator;
 using rot.main.soloTV.model;

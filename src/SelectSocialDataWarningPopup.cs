@@ -1,6 +1,5 @@
 using rot.net.model;
 using UnityEngine;
-using drataTo.Utils.Core;
 
 /// <summary>
 /// Warns about switching account data and shows the current guest level and name.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Core;
 
 /// <summary>
 /// Mediator for the social data warning popup; it adds no behaviour.

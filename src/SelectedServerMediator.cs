@@ -1,7 +1,6 @@
 using rot.net;
 using strange.extensions.mediation.impl;
 using rot.main.telvodexager;
-using drataTo.Utils.Core;
 
 public class SelectedServerMediator : Mediator
 {

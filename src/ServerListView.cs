@@ -1,7 +1,6 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using rot.net;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using strange.extensions.mediation.impl;
 using rot.main.core;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.signals;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Core;
 using UnityEngine.SocialPlatforms.Impl;
 
 /// <summary>

@@ -7,10 +7,8 @@ using rot;
 using rot.main.telvodexager;
 using rot.main.gameInitAssets;
 using rot.config;
-using drataTo.Utils.Extension;
 using rot.net;
 using rot.net.command;
-using drataTo.debug.model;
 using AppgratorSDK;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
-using drataTo.Utils.Core;
 using rot;
 using rot.config;
-using drataTo.Utils.Extension;
 using rot.main.telvodexager;
 using rot.main.signals;
 

@@ -1,4 +1,3 @@
-using drataTo.Utils.Extension;
 using rot;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Extension;
 using rot;
 using drataTo.Utils.Core;
 

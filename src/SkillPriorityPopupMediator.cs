@@ -1,5 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Core;
 using rot;
 using rot.main.telvodexager;
 using rot.main.signals;

@@ -1,6 +1,5 @@
 using rot.main.telvodexager;
 using rot.main.signals;
-using drataTo.Utils.Core;
 using rot.main.story;
 using rot.setting;
 using UnityEngine;

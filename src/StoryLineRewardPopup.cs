@@ -1,6 +1,5 @@
 using rot.main.telvodexager;
 using rot.main.story;
-using drataTo.Utils.Core;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using strange.extensions.mediation.impl;
 using rot.main.telvodexager;
 using rot.main.signals;
-using drataTo.Utils.Core;
 
 /// <summary>
 /// Forwards tower and floor changes to the challenger list view.

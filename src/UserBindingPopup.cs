@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using drataTo;
 using rot.main.asset;
 using rot.main.core;
 using rot.main.signals;

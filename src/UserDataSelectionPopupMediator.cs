@@ -1,5 +1,4 @@
 using strange.extensions.mediation.impl;
-using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.net;

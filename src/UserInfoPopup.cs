@@ -4,7 +4,6 @@ using drataTo.Utils.Core;
 using UnityEngine;
 using rot.PublisherMaster;
 using rot.main.telvodexager;
-using drataTo;
 
 /// <summary>
 /// Profile popup: fills labels from UserData on each Show and routes its buttons to popups through

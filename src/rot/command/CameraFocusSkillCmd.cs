@@ -1,5 +1,4 @@
 using Artemis.System.EntitySystem;
-using drataTo.Utils.Core;
 using rot.main.gamestate;
 using rot.main.signals;
 using strange.extensions.command.impl;

@@ -1,6 +1,5 @@
 using Artemis;
 using Artemis.System.EntitySystem;
-using drataTo.Utils.Core;
 using rot.main.components;
 using rot.main.entities;
 using rot.main.gamestate;

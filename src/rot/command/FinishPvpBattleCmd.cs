@@ -1,6 +1,5 @@
 using UnityEngine;
 using drataTo.Utils.Core;
-using drataTo.Utils.Config;
 using rot.main.telvodexager;
 
 namespace rot.command

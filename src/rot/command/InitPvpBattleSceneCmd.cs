@@ -4,13 +4,10 @@ using rot.main.telvodexager;
 using rot.main.ai;
 using rot.net.battle;
 using rot.utils;
-using drataTo.Utils.Config;
 using rot.main.components;
 using Artemis;
 using Artemis.System;
 using drataTo.Utils.Core;
-using drataTo.Assets;
-using drataTo;
 
 namespace rot.command
 {

@@ -2,7 +2,6 @@ using strange.extensions.command.impl;
 using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using Artemis.System;
-using drataTo.Utils.Config;
 
 namespace rot.command
 {

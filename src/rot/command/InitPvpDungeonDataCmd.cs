@@ -2,7 +2,6 @@ using UnityEngine;
 using strange.extensions.command.impl;
 using rot.main.telvodexager;
 using drataTo.Utils.Core;
-using drataTo.Utils.Config;
 using Artemis.System;
 
 namespace rot.command

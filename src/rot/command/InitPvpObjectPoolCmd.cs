@@ -1,4 +1,3 @@
-using drataTo;
 using drataTo.Assets;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;

@@ -5,7 +5,6 @@ using Artemis.System;
 using Artemis.Manager;
 using Artemis;
 using drataTo.Utils.Core;
-using drataTo.Utils.Config;
 using rot.main.telvodexager;
 
 namespace rot.command

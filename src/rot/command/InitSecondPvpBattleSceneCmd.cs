@@ -4,11 +4,9 @@ using rot.main.telvodexager;
 using rot.main.ai;
 using rot.net.battle;
 using rot.utils;
-using drataTo.Utils.Config;
 using rot.main.components;
 using Artemis;
 using drataTo.Utils.Core;
-using drataTo.Assets;
 
 namespace rot.command
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Core;
 
 namespace rot.command
 {

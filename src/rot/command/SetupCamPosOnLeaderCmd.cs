@@ -1,5 +1,4 @@
 using Artemis;
-using drataTo.Utils;
 using drataTo.Utils.Core;
 using rot.main.components;
 using rot.main.systems;

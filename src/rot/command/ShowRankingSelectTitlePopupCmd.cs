@@ -1,7 +1,5 @@
 using UnityEngine;
 using strange.extensions.command.impl;
-using drataTo.Utils.Core;
-using drataTo.Utils.Config;
 using rot.main.view;
 using rot.main.telvodexager;
 

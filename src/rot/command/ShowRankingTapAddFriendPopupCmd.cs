@@ -1,7 +1,5 @@
 using UnityEngine;
 using strange.extensions.command.impl;
-using drataTo.Utils.Core;
-using drataTo.Utils.Config;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.main.view;

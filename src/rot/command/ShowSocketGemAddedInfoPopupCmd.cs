@@ -1,5 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
 
 namespace rot.command

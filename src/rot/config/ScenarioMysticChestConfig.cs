@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using drataTo.Constants;
-using drataTo.Managers;
-using drataTo.Utils.Core;
-using drataTo.Utils.Resource;
 using rot;
 using rot.core;
 

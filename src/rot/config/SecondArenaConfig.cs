@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using drataTo.Constants;
-using drataTo.Managers;
-using drataTo.Utils;
-using drataTo.Utils.Core;
 using rot.telvoDexager;
 using rot.net.model;
 

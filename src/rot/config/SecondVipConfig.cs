@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using rot.model;
-using drataTo.Utils.Core;
 
 namespace rot.config
 {

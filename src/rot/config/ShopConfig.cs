@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using drataTo.Utils.Core;
 using UnityEngine;
 
 namespace rot.config

@@ -4,7 +4,6 @@ using strange.extensions.signal.impl;
 using rot.main.telvodexager;
 using rot.main.view.popup;
 using rot.main.gamestate;
-using drataTo.Utils;
 using rot.main.loading;
 using rot.main.load;
 using rot.main.signals;

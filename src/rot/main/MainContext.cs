@@ -2,7 +2,6 @@ using rot.main.gamestate;
 using UnityEngine;
 using strange.extensions.context.impl;
 using strange.extensions.context.api;
-using drataTo.Utils;
 using drataTo.Utils.Core;
 using rot.main.logic;
 using rot.utils;

@@ -1,6 +1,5 @@
 using rot.main;
 using strange.extensions.context.impl;
-using drataTo.Utils;
 namespace rot.main
 {
     public class MapBoostrap : ContextView

@@ -1,4 +1,3 @@
-using drataTo.Utils;
 using drataTo.Utils.Core;
 using rot.command;
 using rot.main.gamestate;

@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using core.drataTo.Network;
 using Sfs2X.Entities.Data;
 

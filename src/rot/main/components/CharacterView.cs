@@ -2,8 +2,6 @@ using Artemis;
 using Artemis.Interface;
 using Artemis.System;
 using Artemis.Utils;
-using drataTo.Logger;
-using drataTo.Utils.Core;
 using rot.config;
 using rot.main.components;
 using rot.main.telvodexager;

@@ -1,6 +1,5 @@
 using strange.extensions.mediation.impl;
 using rot.main.telvodexager;
-using drataTo.Utils.Core;
 
 namespace rot.main.login
 {

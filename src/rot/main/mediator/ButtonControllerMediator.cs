@@ -1,4 +1,3 @@
-using drataTo.Utils;
 using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.systems;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Sfs2X.Entities.Data;
-using drataTo.Utils.Core;
-using drataTo.main.client;
 
 namespace rot.main.mediator
 {

@@ -1,7 +1,6 @@
 using rot.main.telvodexager;
 using rot.main.view;
 using strange.extensions.mediation.impl;
-using drataTo.Utils;
 using drataTo.Utils.Core;
 
 namespace rot.main.mediator

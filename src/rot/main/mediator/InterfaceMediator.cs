@@ -1,7 +1,6 @@
 using rot.main.signals;
 using rot.main.view;
 using strange.extensions.mediation.impl;
-using drataTo.Utils;
 
 namespace rot.main.mediator
 {

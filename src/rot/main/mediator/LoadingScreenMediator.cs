@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using rot.main.controller;
 using rot.main.telvodexager;
 using rot.main.signals;

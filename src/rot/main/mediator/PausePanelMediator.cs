@@ -2,7 +2,6 @@ using rot.main.telvodexager;
 using rot.main.view;
 using rot.main.signals;
 using strange.extensions.mediation.impl;
-using drataTo.Utils;
 using drataTo.Utils.Core;
 
 namespace rot.main.mediator

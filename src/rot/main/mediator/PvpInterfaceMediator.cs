@@ -1,4 +1,3 @@
-using drataTo.Utils;
 using rot.main.view;
 using rot.main.signals;
 using strange.extensions.mediation.impl;

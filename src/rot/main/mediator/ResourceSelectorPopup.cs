@@ -5,7 +5,6 @@ using rot.main.telvodexager;
 using rot.net.model;
 using rot.main.view;
 using System.Collections.Generic;
-using drataTo.Utils.Debug;
 using rot.config;
 using rot.net.model.send;
 
@@ -144,7 +143,6 @@ namespace rot.main.mediator
 	using UnityEngine;
 	using System.Collections.Generic;
 	using drataTo.Utils.Core;
-	using drataTo.Utils.Debug;
 	using strange.extensions.mediation.impl;
 	using rot.main.telvodexager;
 	using rot.main.signals;

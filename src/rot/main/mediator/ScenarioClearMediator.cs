@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using rot.main.view;
 using UnityEngine;
 using rot.main.signals.gameEvent;

@@ -1,5 +1,4 @@
 using strange.extensions.command.impl;
-using drataTo.Utils.Core;
 using UnityEngine;
 
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using strange.extensions.command.impl;
-using drataTo.Utils.Core;
 using UnityEngine;
 
 

@@ -7,7 +7,6 @@ using Artemis.System;
 using Artemis.Manager;
 using Artemis;
 using drataTo.Utils.Core;
-using drataTo.Utils.Config;
 using rot.main.telvodexager;
 using rot.main.components;
 

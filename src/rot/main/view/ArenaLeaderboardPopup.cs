@@ -1,16 +1,13 @@
 using UnityEngine;
-using drataTo.Utils.components;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using PureMVC.Interfaces;
 using System;
 using Assets.Scripts.net.model.userdata;
 using rot.net;
-using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
 using rot.ConfigManager;
-using drataTo.Utils.components.TableView;
 using rot.main.view;
 using rot;
 using rot.config;

@@ -1,10 +1,7 @@
-using drataTo.Utils.components.TableView;
-using drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
 using strange.extensions.signal.impl;
 using rot.main.signals;
-using drataTo.Utils.components;
 using UnityEngine;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.telvodexager;

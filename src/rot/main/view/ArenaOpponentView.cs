@@ -1,4 +1,3 @@
-using drataTo.Utils.components.TableView;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using PureMVC.Interfaces;
@@ -7,12 +6,9 @@ using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 using UnityEngine;
 using System.Diagnostics.CodeAnalysis;
-using Logger = drataTo.Utils.Logging.Logger;
 using rot.main.commands;
 using rot.net;
 using rot.ConfigManager;
-using drataTo.Utils.Core.services;
-using drataTo.Utils.components;
 
 namespace rot.main.view
 {

@@ -1,5 +1,4 @@
 using drataTo.Utils.Core;
-using drataTo.Utils.components.TableView;
 using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
@@ -14,10 +13,7 @@ using rot.main.commands;
 using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
-using drataTo.Utils.Logging;
-using Logger = drataTo.Utils.Logging.Logger;
 using rot.ConfigManager;
-using drataTo.Utils.components;
 using Facebook.MiniJSON;
 using LitJson;
 

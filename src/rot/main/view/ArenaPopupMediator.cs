@@ -1,10 +1,6 @@
 using strange.extensions.mediation.impl;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using drataTo.Utils.extensions;
 using UnityEngine;
-using drataTo.Utils.components;
-using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.net;
 using rot.main.signals;

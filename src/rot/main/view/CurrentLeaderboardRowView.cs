@@ -4,9 +4,7 @@ using rot.main.telvodexager;
 using rot.main.commands;
 using rot.main.signals;
 using rot.ConfigManager;
-using drataTo.Utils.components;
 using UnityEngine;
-using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.config;
 

@@ -1,12 +1,10 @@
 using rot.telvoDexager;
-using drataTo.Utils.components;
 using drataTo.Utils.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using rot.main.signals;
-using drataTo.Utils.components.TableView;
 using rot.main.telvodexager;
 using rot.config;
 

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using drataTo.Utils;
+using Core = drataTo.Utils.Core;
 using rot.config;
 using rot.net;
 using rot.net.model;

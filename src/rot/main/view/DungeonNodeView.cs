@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using drataTo.Utils;
+using Core = drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.config;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using drataTo.Utils;
+using Core = drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
 using rot.main.view;
 using rot.main.mediator;

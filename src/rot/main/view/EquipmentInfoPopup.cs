@@ -1,8 +1,6 @@
 using UnityEngine;
 using rot.main.telvodexager;
 using System.Collections.Generic;
-using drataTo.Utils;
-using drataTo.Manager;
 using drataTo.Utils.Core;
 
 namespace rot.main.view

@@ -1,4 +1,3 @@
-using drataTo.Utils.components.TableView;
 using drataTo.Utils.Core;
 using UnityEngine;
 using strange.extensions.mediation.impl;
@@ -6,9 +5,7 @@ using strange.extensions.signal.impl;
 using rot.ConfigManager;
 using rot.main.signals;
 using rot.main.telvodexager;
-using drataTo.Utils.components;
 using System.Diagnostics.CodeAnalysis;
-using Logger = drataTo.Utils.Logging.Logger;
 using rot.main.commands;
 
 namespace rot.main.view

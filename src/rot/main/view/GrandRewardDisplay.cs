@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using rot.config;
 using rot.utils;
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using strange.extensions.mediation.impl;
 

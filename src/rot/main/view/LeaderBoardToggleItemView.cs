@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using UnityEngine;
 
 namespace rot.main.view

@@ -1,5 +1,4 @@
 using System;
-using drataTo.Modules;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.mediator;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using drataTo.Assets;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.giftbox;

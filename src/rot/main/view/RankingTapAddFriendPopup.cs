@@ -1,7 +1,6 @@
 using UnityEngine;
 using rot.main.telvodexager;
 using drataTo.Utils.Core;
-using drataTo.Utils.Localization;
 
 namespace rot.main.view
 {

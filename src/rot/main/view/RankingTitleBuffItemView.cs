@@ -2,7 +2,6 @@ using UnityEngine;
 using rot.main.telvodexager;
 using rot.config;
 using drataTo.Utils.Core;
-using drataTo.Utils.Localization;
 
 namespace rot.main.view
 {

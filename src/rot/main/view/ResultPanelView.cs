@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using drataTo.Assets;
-using drataTo.Frameworks.NGUI.Controls;
-using drataTo.Utils;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.signals;

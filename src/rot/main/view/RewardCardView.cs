@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using rot.main;
 using rot.main.telvodexager;
 using strange.extensions.signal.impl;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using drataTo;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.guild;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using nFury.Utils.Core;
 
 namespace rot.tools.util
 {

@@ -1,5 +1,4 @@
 using rot.net;
-using drataTo.Utils.Core;
 using strange.extensions.command.impl;
 
 namespace rot.command.Network.receive

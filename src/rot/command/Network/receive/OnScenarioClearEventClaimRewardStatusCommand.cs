@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.net;
 using rot.net.model;

@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using rot;
 using rot.main;
 using rot.main.config;

@@ -1,5 +1,4 @@
 using System;
-using drataTo.Utils.Core;
 using rot;
 using rot.main;
 using rot.main.config;

@@ -1,4 +1,3 @@
-using drataTo.Utils.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
