@@ -1,13 +1,9 @@
 using UnityEngine;
 
 using Sfs2X;
-using Sfs2X.Bitswarm;
 
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
-using Sfs2X.Entities.Invitation;
-using Sfs2X.Entities.Match;
-using Sfs2X.Entities.Managers;
 using Sfs2X.Entities.Variables;
 using rot.net;
 
