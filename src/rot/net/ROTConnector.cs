@@ -9,6 +9,7 @@ using Sfs2X.Util;
 using rot.main.telvodexager;
 using rot.net.model.send;
 using Assets.Scripts.net;
+using UnityEngine;
 
 namespace rot.net
 {
