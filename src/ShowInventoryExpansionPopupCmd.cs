@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms.Impl;
 
 /// <summary>
 /// Opens the inventory expansion popup for the injected collect type, on the UI_2 camera.
