@@ -64,9 +64,9 @@ namespace Sfs2X.Entities.Data
         public void PutSFSObject(string key, ISFSObject value) { data[key] = value; }
         public void PutSFSArray(string key, ISFSArray value) { data[key] = value; }
 
-        public string ToJson() { return JsonSerializer.Serialize(Plain(this), Plain_); }
+        public string ToJson() { return JsonSerializer.Serialize(Plain(this), JsonOptions); }
 
-        static readonly JsonSerializerOptions Plain_ = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+        static readonly JsonSerializerOptions JsonOptions = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
         // Nested objects and arrays become plain dictionaries and lists, so the JSON holds values only.
         internal static object Plain(object value)
