@@ -1,5 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Core;
 
 /// <summary>
 /// Opens the inventory expansion popup for the injected collect type, on the UI_2 camera.

@@ -1,5 +1,4 @@
 using rot.main.telvodexager;
-using drataTo.Utils.Extension;
 using rot;
 using UnityEngine;
 using drataTo.Utils.Core;
