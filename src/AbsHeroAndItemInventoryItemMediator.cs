@@ -4,6 +4,7 @@ using rot.main.telvodexager;
 using drataTo.Utils;
 using drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
+using rot.main.views.collect;
 
 public abstract class AbsHeroAndItemInventoryItemMediator : Mediator
 {

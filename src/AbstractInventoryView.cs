@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.main.views.collect;
+using rot.main.story;
 
 /// <summary>
 /// Base for grid inventories that lay items out in rows of a fixed width and feed them to a

@@ -1,4 +1,5 @@
 using UnityEngine;
+using rot.main.config;
 
 /// <summary>
 /// Slides an achievement notice in and out by playing one position tween forward to hide and

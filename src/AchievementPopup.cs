@@ -7,6 +7,7 @@ using rot.main.telvodexager;
 using rot.config;
 using rot.utils;
 using drataTo.Utils.Core;
+using rot.main.config;
 
 /// <summary>
 /// Mission popup with daily, weekly, monthly and lifetime tabs, plus a button that collects every

@@ -1,5 +1,6 @@
 using rot.main.view;
 using UnityEngine;
+using rot.main.config;
 
 /// <summary>
 /// One tab button of the achievement popup. Clicking it shows the popup on this tab's curTab.

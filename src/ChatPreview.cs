@@ -2,6 +2,7 @@ using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using strange.extensions.mediation.impl;
 using UnityEngine;
+using rot.main.views.chat;
 
 /// <summary>
 /// A one-line preview of the latest public chat message. It hides itself when tapped or closed.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using rot.config;
 using drataTo.Utils.Core;
+using rot.main.config;
 
 /// <summary>
 /// Switches between two panes by playing both tweens together: forward shows the second pane,

@@ -3,6 +3,7 @@ using strange.extensions.mediation.impl;
 using rot.main.inventoryOverlay;
 using rot.main.lockFunction;
 using rot.main.telvodexager;
+using rot.main.views.collect;
 
 public class CombineInventoryItemMediator : Mediator
 {

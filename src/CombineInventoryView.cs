@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using rot.main.views.collect;
+using rot.main.story;
 
 /// <summary>
 /// Combine material grid, three cards per row. No extra work is needed when shown.

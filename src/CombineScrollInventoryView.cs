@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using rot.main.views.collect;
+using rot.main.story;
 
 /// <summary>
 /// Combine scroll grid, four entries per row. No extra work is needed when shown.

@@ -5,6 +5,7 @@ using rot.main.telvodexager;
 using rot.main.utils;
 using drataTo.Manager;
 using drataTo.Utils.Core;
+using rot.main.views.collect;
 
 /// <summary>
 /// Shows a creature's image as a 5x5 grid of pieces, darkening the ones not yet owned, and claims

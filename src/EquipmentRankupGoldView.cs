@@ -3,6 +3,7 @@ using UnityEngine;
 
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.main.config;
 
 /// <summary>
 /// Shows the gold needed to rank up and checks the player's gold before asking for confirmation.

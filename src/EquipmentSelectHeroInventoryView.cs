@@ -4,6 +4,8 @@ using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.net;
+using rot.main.views.collect;
+using rot.main.story;
 
 /// <summary>
 /// One hero card in the list for choosing which hero receives equipment.

@@ -2,6 +2,7 @@ using UnityEngine;
 
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.main.views.collect;
 
 /// <summary>
 /// Popup for choosing the target hero; it shows that hero's current equipment and 3D model.

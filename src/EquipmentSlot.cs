@@ -8,5 +8,8 @@ public enum EquipmentSlot
 	PRIMARY_ARMOR,
 	SECONDARY_ARMOR,
 	ACCESSORY,
-	UNKNOW
+	UNKNOW,
+	// Accessories share the one accessory slot.
+	PRIMARY_ACCESSSORY = ACCESSORY,
+	SECONDARY_ACCESSSORY = ACCESSORY
 }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using rot.tools.gameEvent;
 using rot.models;
+using assets.scripts.utils.hottimesbuff;
 
 /// <summary>
 /// Event tables keyed by string id. MapValue builds the hot-time days, the sorted free-key list and

@@ -1,5 +1,6 @@
 using drataTo.Utils.Core;
 using UnityEngine;
+using rot.main.config;
 
 /// <summary>
 /// Enhance button that shows its gold cost. It is hidden at the maximum enhance level or when the

@@ -1,3 +1,4 @@
+using rot.main.views.collect;
 /// <summary>
 /// Both collectID and ID are read and write.
 /// </summary>

@@ -1,6 +1,8 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.main.views.collect;
+using rot.main.story;
 
 /// <summary>
 /// Panel with a sell button and a cancel button for selling several inventory items at once, scoped

@@ -3,6 +3,7 @@ using rot.main.sort;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using UnityEngine;
+using rot.main.story;
 
 /// <summary>
 /// Dropdown of sort criteria plus an ascending/descending toggle; each change dispatches a request

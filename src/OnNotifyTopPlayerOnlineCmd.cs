@@ -4,6 +4,7 @@ using rot.main.telvodexager;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using UnityEngine;
+using rot.main.views.chat;
 
 /// <summary>
 /// Announces online a player who holds a ranking title, in public chat and the chat preview.

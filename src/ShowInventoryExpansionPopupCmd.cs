@@ -1,6 +1,7 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using UnityEngine.SocialPlatforms.Impl;
+using rot.main.views.collect;
 
 /// <summary>
 /// Opens the inventory expansion popup for the injected collect type, on the UI_2 camera.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.main.views.collect;
 
 /// <summary>
 /// Covers the inventory area with the sell mask popup so items of the injected type can be picked.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.main.views.collect;
 
 public class StartMultiSellCmd : strange.extensions.command.impl.Command {
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.net;
+using rot.main.views.chat;
 
 /// <summary>
 /// Popup that moves the player to another chat channel typed in by number.

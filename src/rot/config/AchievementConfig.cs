@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.signals;
+using rot.main.config;
 
 namespace rot.config
 {

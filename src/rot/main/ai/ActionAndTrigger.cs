@@ -4,6 +4,7 @@ using rot.ai.component;
 using rot.main.components;
 using rot.utils;
 using rot.effectEditor;
+using rot.main.config;
 
 namespace rot.main.ai
 {

@@ -2,6 +2,7 @@ using drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using rot.main.telvodexager;
+using rot.main.views.collect;
 
 namespace rot.main.lockFunction {
 	/// <summary>

@@ -8,6 +8,7 @@ using UnityEngine;
 using rot.main.releaseNewHero;
 using rot.main.halloween;
 using rot.main.hopscotchX;
+using rot.main.config;
 
 namespace rot.main.mediator
 {

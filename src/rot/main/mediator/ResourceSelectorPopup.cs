@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using drataTo.Utils.Debug;
 using rot.config;
 using rot.net.model.send;
+using rot.main.views.collect;
 
 	/// <summary>
 	/// Popup for choosing one resource from a mailed reward selector; confirming sends the chosen

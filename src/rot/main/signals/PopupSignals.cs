@@ -3,6 +3,9 @@ using UnityEngine;
 using strange.extensions.signal.impl;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
+using rot.main.views.chat;
+using rot.main.views.collect;
+using rot.main.config;
 
 namespace rot.main.signals
 {

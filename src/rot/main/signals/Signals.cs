@@ -8,6 +8,7 @@ using rot.main.gen;
 using LitJson;
 using rot.net.model;
 using rot.logic.constant;
+using rot.main.views.collect;
 
 public class UserSyncGoldSignal : strange.extensions.signal.impl.Signal<UserSyncGoldParameter>{}
 public class UserSyncGemSignal : strange.extensions.signal.impl.Signal<UserSyncGemParameter>{}

@@ -5,6 +5,7 @@ using rot.setting;
 using strange.extensions.mediation.impl;
 using System;
 using UnityEngine;
+using rot.main.views.collect;
 
 namespace rot.main.sort
 {

@@ -5,6 +5,7 @@ using drataTo;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.guild;
+using rot.main.config;
 
 namespace rot.main.view
 {

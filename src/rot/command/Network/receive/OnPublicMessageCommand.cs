@@ -9,6 +9,7 @@ using rot.net.model.userdata;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using UnityEngine;
+using rot.main.views.chat;
 
 namespace rot.command.Network.receive
 {

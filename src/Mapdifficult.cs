@@ -1,0 +1,7 @@
+// Scenario difficulty, easiest first.
+public enum Mapdifficult
+{
+    NORMAL,
+    HARD,
+    HELL
+}

@@ -1,0 +1,6 @@
+// Where the saved login name came from.
+public enum NameSource
+{
+    DeviceUniqueIdentifier,
+    SavedName
+}

@@ -1,0 +1,9 @@
+// Equipment quality, lowest first.
+public enum Quality
+{
+    White,
+    Green,
+    Blue,
+    Purple,
+    Orange
+}

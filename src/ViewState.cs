@@ -1,0 +1,6 @@
+// The inventory mode the player is in; NONE is the default.
+public enum ViewState
+{
+    NONE,
+    MULTI_SELL
+}

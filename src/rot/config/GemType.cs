@@ -1,0 +1,10 @@
+namespace rot.config
+{
+    // Socket gem kinds.
+    public enum GemType
+    {
+        Attack,
+        Defense,
+        Support
+    }
+}

@@ -1,0 +1,9 @@
+namespace rot.main.hopscotchX
+{
+    // Where a hopscotch roll chance came from.
+    public enum ReceiveRollChanceSource
+    {
+        ConsumeScenarioKey,
+        DailyQuest
+    }
+}

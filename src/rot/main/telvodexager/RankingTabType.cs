@@ -1,0 +1,12 @@
+namespace rot.main.telvodexager
+{
+    // Ranking board tabs.
+    public enum RankingTabType
+    {
+        LEVEL,
+        POWER,
+        ARENA,
+        FORTUNE,
+        ONLINE
+    }
+}
