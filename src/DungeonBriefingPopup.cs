@@ -155,7 +155,7 @@ public class DungeonBriefingPopup : BasePopup, Observer<UserData>
 		ConstantConfig configConstant = Service.Get<ConfigManager>().GetConstantConfig();
 
 		// Elite mode and normal mode read different key costs from the constant config.
-		int key = dungeonInfo.mode == ScenarioMode.NORMAL ? configConstant.dungeonKeyRequired : configConstant.eliteModeKeyRequired;
+		int key = dungeonInfo.mode == DungeonMode.NORMAL ? configConstant.dungeonKeyRequired : configConstant.eliteModeKeyRequired;
 
 		lb_key.text = key.ToString();
 	}

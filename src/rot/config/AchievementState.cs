@@ -1,10 +1,10 @@
 namespace rot.config
 {
-    // InProgress is the default; Hide marks a claimed achievement.
+    // InProgress is the default; Hide (1) marks a claimed achievement, RewardReady (2) a claimable one.
     public enum AchievementState
     {
         InProgress,
-        RewardReady,
-        Hide
+        Hide,
+        RewardReady
     }
 }

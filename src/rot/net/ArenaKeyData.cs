@@ -1,0 +1,7 @@
+namespace rot.net
+{
+    // The arena's key stack.
+    public class ArenaKeyData : KeyData
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace rot.net
+{
+    // The key stack for attacking mines.
+    public class MineAttackKeyData : KeyData
+    {
+    }
+}
