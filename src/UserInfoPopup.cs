@@ -5,6 +5,7 @@ using UnityEngine;
 using rot.PublisherMaster;
 using rot.main.telvodexager;
 using drataTo;
+using rot.main.login;
 
 /// <summary>
 /// Profile popup: fills labels from UserData on each Show and routes its buttons to popups through

@@ -6,7 +6,8 @@ namespace rot.net
         public string userId;
         public string displayName;
         public string avatar;
-        public int level;
+        public string exp = "0";
+        public Assets.Scripts.net.model.userdata.LeaderBoardRank secondArenaLeaderBoardRank;
         public TowerData towerData = new TowerData();
     }
 }

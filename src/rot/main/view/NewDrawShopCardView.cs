@@ -8,6 +8,7 @@ using rot.net.model;
 using rot.net.model.send;
 using Sfs2X.Entities.Data;
 using UnityEngine;
+using rot.net;
 
 namespace rot.main.view
 {
