@@ -2,6 +2,7 @@ using rot.main.signals;
 using rot.main.parameter;
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Stores the PvP start parameter globally, then reports which scene to load.

@@ -1,6 +1,7 @@
 using System.Collections;
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Holds the command sequence until the global retained-command list is empty.

@@ -2,6 +2,7 @@ using System;
 using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using System.Collections.Generic;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Pays out tower floor rewards: a first-conquest reward, a possible shard drop, and a clear reward

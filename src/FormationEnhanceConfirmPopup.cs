@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using UnityEngine;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Confirmation popup for a formation enhance; it previews the next level's bonuses and gold cost.

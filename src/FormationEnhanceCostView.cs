@@ -1,6 +1,7 @@
 using drataTo.Utils.Core;
 using UnityEngine;
 using rot.main.config;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Enhance button that shows its gold cost. It is hidden at the maximum enhance level or when the

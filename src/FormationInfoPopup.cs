@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using UnityEngine;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Popup showing the chosen team's formation, its heroes, power, per-cell buffs and enhance

@@ -3,6 +3,7 @@ using rot.main.view;
 using rot.net.model.send;
 using strange.extensions.mediation.impl;
 using UnityEngine;
+using rot.main.telvodexager;
 
 /// <summary>
 /// One button in the formation list. It shows the name and enhance level, and clicking it selects

@@ -1,6 +1,7 @@
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
 using UnityEngine;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Runs when a connection attempt finishes; on success it either logs in directly or first checks

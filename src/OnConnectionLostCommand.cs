@@ -6,6 +6,7 @@ using rot.command;
 using Sfs2X.Entities;
 using strange.extensions.command.impl;
 using UnityEngine;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Handles a dropped connection: it stops timed activity, then shows a reconnect countdown or an

@@ -9,6 +9,7 @@ using rot.main.signals.login;
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
 using UnityEngine;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Reacts to changed user variables, reading the user data and analytics data variables when they

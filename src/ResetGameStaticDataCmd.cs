@@ -1,5 +1,6 @@
 using strange.extensions.command.impl;
 using drataTo.Utils.Core;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Clears arena cache, shared static data and the monster-spawn override.

@@ -1,5 +1,6 @@
 using strange.extensions.command.impl;
 using drataTo.Utils.Core;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Sets or clears the retain flag for a key, such as "a0", that the spawn code uses to hold the

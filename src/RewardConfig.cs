@@ -12,6 +12,7 @@ using rot.net;
 using rot.net.model;
 using UnityEngine;
 using UnityEngine.UI;
+using rot.main.telvodexager;
 
 public class RewardConfig : IConfig
 {

@@ -1,6 +1,7 @@
 using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using rot.main.signals;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Builds the arena team-formation popup from the shared arena parameter and lets the edit button

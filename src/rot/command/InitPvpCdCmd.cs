@@ -1,6 +1,7 @@
 using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using System.Collections.Generic;
+using rot.main.telvodexager;
 
 namespace rot.command
 {

@@ -2,6 +2,7 @@ using drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
 using rot.main.signals;
 using rot.main.view;
+using rot.main.telvodexager;
 
 namespace rot.main.mediator
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using drataTo.Assets;
 using drataTo.Utils.Core;
+using rot.main.telvodexager;
 
 namespace rot.main.view
 {

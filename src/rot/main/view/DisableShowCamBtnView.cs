@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using drataTo.Utils.Core;
+using rot.main.telvodexager;
 
 namespace rot.main.view
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections .Generic ;
 using UnityEngine;
 using drataTo.Utils.Core;
+using rot.main.telvodexager;
 
 namespace rot.main.view
 {

@@ -3,6 +3,7 @@ using drataTo.Utils.Core;
 using rot.utils;
 using strange.extensions.mediation.impl;
 using UnityEngine;
+using rot.main.telvodexager;
 
 namespace rot.main.view {
 

@@ -5,6 +5,7 @@ using rot.main.components;
 using rot.main.configs;
 using strange.extensions.mediation.impl;
 using UnityEngine;
+using rot.main.telvodexager;
 
 namespace rot.main.view
 {
