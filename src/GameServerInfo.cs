@@ -1,0 +1,23 @@
+using rot.net;
+
+// The game servers offered, and which one the bootstrap picks by default.
+public class GameServerInfo
+{
+    public SocketData[] servers = new SocketData[0];
+    public Bootstrap bootstrap = new Bootstrap();
+
+    public class Bootstrap
+    {
+        public string serverSelectId;
+    }
+
+    /// <summary>Null when no server has the id.</summary>
+    public SocketData FindServerById(SocketData[] servers, string id)
+    {
+        for (int i = 0; i < servers.Length; i++)
+        {
+            if (servers[i].id == id) return servers[i];
+        }
+        return null;
+    }
+}
