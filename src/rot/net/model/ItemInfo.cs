@@ -79,6 +79,12 @@ namespace rot.net.model
             return id != -1 ? new EquipmentConfigId(id) : LitJson2.JsonMapper.ToObject<EquipmentConfigId>(configId);
         }
 
+        /// <summary>The icon of a resource type.</summary>
+        public string SpriteName(Type type)
+        {
+            return "icon_" + type.ToString().ToLower();
+        }
+
         public EquipmentData GetEquipmentData()
         {
             return new EquipmentData(GetEquipmentConfigId(), collectedId, 0);
