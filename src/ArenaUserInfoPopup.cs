@@ -9,7 +9,6 @@ using System;
 using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 using rot.main.signals;
 using rot.main.view;
 

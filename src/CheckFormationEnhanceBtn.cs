@@ -17,9 +17,9 @@ public class CheckFormationEnhanceBtn : MonoBehaviour
         string showText = string.Empty;
         // Requirements are looked up for the next level only while the current level is below the
         // configured maximum; at the maximum the max-level text is shown.
-        if (formation.enhanceLevel < Service.Get<rot.ConfigManager.ConfigManager>().GetConstantConfig().maxFormationEnhanceLv)
+        if (formation.enhanceLevel < Service.Get<ConfigManager>().GetConstantConfig().maxFormationEnhanceLv)
         {
-            FormationEnhanceRequirements requirement = Service.Get<rot.ConfigManager.ConfigManager>().GetArenaTeamFormationConfig().GetEnhanceRequirements(formation.enhanceLevel + 1);
+            FormationEnhanceRequirements requirement = Service.Get<ConfigManager>().GetArenaTeamFormationConfig().GetEnhanceRequirements(formation.enhanceLevel + 1);
             int userLevel = Service.Get<UserData>().GetLevel();
             int requireLevel = requirement.level;
             if (userLevel >= requireLevel)

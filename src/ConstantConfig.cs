@@ -12,7 +12,7 @@ public class ConstantConfig
     public int maxEnchantLevel { get; set; }
     public int maxFormationEnhanceLv { get; set; }
     public int crusadeUnlockLevel { get; set; }
-    public int towerUnlockLevel { get; set; }
+    public int[] towerUnlockLevel { get; set; }
     public int secondArenaUnlockLevel { get; set; }
     public int secondArenaUnlockInitPoint { get; set; }
     public int secondVipMaxDailyCheckIn { get; set; }

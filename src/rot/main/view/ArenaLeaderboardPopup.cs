@@ -9,7 +9,6 @@ using rot.net;
 using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 using drataTo.Utils.components.TableView;
 using rot.main.view;
 using rot;

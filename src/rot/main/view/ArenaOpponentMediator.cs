@@ -9,7 +9,6 @@ using UnityEngine;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.telvodexager;
 using rot.net;
-using rot.ConfigManager;
 
 
 namespace rot.main.view {

@@ -10,7 +10,6 @@ using System.Diagnostics.CodeAnalysis;
 using Logger = drataTo.Utils.Logging.Logger;
 using rot.main.commands;
 using rot.net;
-using rot.ConfigManager;
 using drataTo.Utils.Core.services;
 using drataTo.Utils.components;
 

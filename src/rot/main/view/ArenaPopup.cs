@@ -16,7 +16,6 @@ using rot.net;
 using System.Diagnostics.CodeAnalysis;
 using drataTo.Utils.Logging;
 using Logger = drataTo.Utils.Logging.Logger;
-using rot.ConfigManager;
 using drataTo.Utils.components;
 using Facebook.MiniJSON;
 using LitJson;

@@ -6,7 +6,6 @@ using PureMVC.Interfaces;
 using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 
 namespace rot.main.view
 {

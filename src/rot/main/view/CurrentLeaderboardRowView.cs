@@ -3,7 +3,6 @@ using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.commands;
 using rot.main.signals;
-using rot.ConfigManager;
 using drataTo.Utils.components;
 using UnityEngine;
 using Logger = drataTo.Utils.Logging.Logger;

@@ -3,7 +3,6 @@ using drataTo.Utils.Core;
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
-using rot.ConfigManager;
 using rot.main.signals;
 using rot.main.telvodexager;
 using drataTo.Utils.components;
@@ -48,7 +47,7 @@ namespace rot.main.view
         /// </summary>
         public void Show(HeroCollectData collectData) {
             this.collectData = collectData;
-            HeroAdvanceStats advanceStats = Service.Get<rot.ConfigManager.ConfigManager>().GetHeroConfig().FindHeroAdvanceStats(collectData.ID);
+            HeroAdvanceStats advanceStats = Service.Get<ConfigManager>().GetHeroConfig().FindHeroAdvanceStats(collectData.ID);
             sp_bg.spriteName = Utils.GetHeroQualityBg(advanceStats.grade);
             sp_icon.spriteName = Utils.GetHeroIcon(advanceStats, sp_icon);
             sp_star.spriteName = Utils.GetHeroStarSpriteName(advanceStats);
