@@ -40,7 +40,6 @@ public class ShopGeneralData
             product.actualMaxNumOfPurchase = product.maxPurchase;
             product.numOfPurchaseLeft = product.maxPurchase - Bought(user, product.id);
         }
-        user.NotifyObservers((int)UpdateEventType.MERCHANT_CHANGE);
     }
 
     private static int Bought(UserData user, int itemId)
