@@ -1,6 +1,6 @@
-// Where the saved login name came from.
+// How a new guest login name is made.
 public enum NameSource
 {
     DeviceUniqueIdentifier,
-    SavedName
+    Random
 }
