@@ -1,5 +1,4 @@
-// The third-party part of the app config (analytics and store keys); nothing here reads it yet.
+// The third-party part of the app config; nothing in this code base reads its entries.
 public class GameThirdPartyConfig
 {
-    public string analyticsKey;
 }
