@@ -87,7 +87,7 @@ public class EventConfig : IConfig {
         if (!this.hotTime.ContainsKey(id.ToString())) {
             HotTimeDayConfig hotTimeConfig = new HotTimeDayConfig();
             hotTimeConfig.id = id;
-            hotTimeConfig.time = new float[] { buff.fromHour, buff.toHour };
+            hotTimeConfig.time = new float[] { (float)buff.fromHour, (float)buff.toHour };
 
             this.hotTime.Add(id.ToString(), hotTimeConfig);
         }
