@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+// The "TowerOfDevilsConfig" table: each floor's rewards (keyed "tower_floor") and the shard-drop
+// lists by index.
+public class TowerOfDevilsConfig : IConfig
+{
+    public Dictionary<string, TowerRewardInfo> rewards = new Dictionary<string, TowerRewardInfo>();
+    public Dictionary<string, List<ShardDropChance>> shardDrops = new Dictionary<string, List<ShardDropChance>>();
+
+    public void MapValue()
+    {
+    }
+
+    /// <summary>Null for a floor the table lacks.</summary>
+    public TowerRewardInfo GetTowerRewardInfo(int tower, int floor)
+    {
+        TowerRewardInfo info;
+        rewards.TryGetValue(tower + "_" + floor, out info);
+        return info;
+    }
+
+    public List<ShardDropChance> GetShardDrops(int dropIndex)
+    {
+        List<ShardDropChance> drops;
+        return shardDrops.TryGetValue(dropIndex.ToString(), out drops) ? drops : new List<ShardDropChance>();
+    }
+}
