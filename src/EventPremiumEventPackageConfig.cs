@@ -1,0 +1,7 @@
+// The "EventPremiumEventPackageConfig" table; nothing in this code base reads its entries.
+public class EventPremiumEventPackageConfig : IConfig
+{
+    public void MapValue()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// The "DisassembleHeroConfig" table; nothing in this code base reads its entries.
+public class HeroDisassembleConfig : IConfig
+{
+    public void MapValue()
+    {
+    }
+}
