@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using rot.main.sort;
 using rot.main.views.chat;
 using rot.main.view;
 using UnityEngine;
