@@ -1,3 +1,5 @@
+using Assets.Scripts.net.model.userdata;
+
 namespace rot.net
 {
     // The player's state in the running events.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace rot.net
+namespace Assets.Scripts.net.model.userdata
 {
     // The scenario-clear event: rewards reached and rewards claimed, by id.
     public class ScenarioClearData
