@@ -1,5 +1,6 @@
 using strange.extensions.signal.impl;
 using Sfs2X.Entities.Data;
+using rot.net.model.recv;
 
 /// <summary>
 /// The three status signals share one payload type, so a listener bound to the wrong one still

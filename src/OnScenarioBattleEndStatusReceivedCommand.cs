@@ -3,6 +3,7 @@ using rot.net.config;
 using rot.net.test;
 using strange.extensions.command.impl;
 using UnityEngine;
+using rot.net.model.recv;
 
 /// <summary>
 /// Only logs the API status for the battle end request.

@@ -4,6 +4,7 @@ using rot.net;
 using rot.net.test;
 using strange.extensions.command.impl;
 using UnityEngine;
+using rot.net.model.recv;
 
 /// <summary>
 /// Handles a failed battle start: logs the status, stops auto-repeat, clears the pending wait and

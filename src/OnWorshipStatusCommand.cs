@@ -1,6 +1,7 @@
 using rot.config;
 using strange.extensions.command.impl;
 using UnityEngine;
+using rot.net.model.recv;
 
 /// <summary>
 /// Logs the status code for a failed worship request; nothing is shown to the player.

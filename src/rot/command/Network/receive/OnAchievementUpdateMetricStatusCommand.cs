@@ -1,6 +1,7 @@
 using rot.config;
 using rot.net;
 using strange.extensions.command.impl;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {

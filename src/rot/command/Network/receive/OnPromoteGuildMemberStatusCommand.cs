@@ -4,6 +4,7 @@ using rot.main.telvodexager;
 using rot.main.signals;
 using strange.extensions.command.impl;
 using rot.net;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {

@@ -1,5 +1,6 @@
 using Assets.Scripts.SFSExtensions;
 using strange.extensions.command.impl;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {

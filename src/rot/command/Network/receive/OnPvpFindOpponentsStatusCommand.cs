@@ -5,6 +5,7 @@ using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.net;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {

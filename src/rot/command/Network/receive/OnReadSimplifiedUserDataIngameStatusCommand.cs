@@ -5,6 +5,7 @@ using rot.main.signals;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using rot.net;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {

@@ -7,6 +7,7 @@ using strange.extensions.command.impl;
 using rot.main.signals;
 using Sfs2X.Entities.Data;
 using MovementEffects;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {

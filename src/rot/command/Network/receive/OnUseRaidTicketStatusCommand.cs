@@ -2,6 +2,7 @@ using rot.main.telvodexager;
 using rot.net;
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {

@@ -1,6 +1,7 @@
 using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {
