@@ -3,7 +3,6 @@ using rot.main.telvodexager;
 using PureMVC.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 
 /// <summary>
 /// Rules popup; the text is set from localization every time it opens.

@@ -6,7 +6,6 @@ using PureMVC.Interfaces;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 using rot.main.signals;
 using rot.main.view;
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using rot.tools.gameEvent;
 using rot.models;
+using assets.scripts.utils.hottimesbuff;
 
 /// <summary>
 /// Event tables keyed by string id. MapValue builds the hot-time days, the sorted free-key list and
@@ -86,7 +87,7 @@ public class EventConfig : IConfig {
         if (!this.hotTime.ContainsKey(id.ToString())) {
             HotTimeDayConfig hotTimeConfig = new HotTimeDayConfig();
             hotTimeConfig.id = id;
-            hotTimeConfig.time = new float[] { buff.fromHour, buff.toHour };
+            hotTimeConfig.time = new float[] { (float)buff.fromHour, (float)buff.toHour };
 
             this.hotTime.Add(id.ToString(), hotTimeConfig);
         }

@@ -7,6 +7,7 @@ using UnityEngine;
 using rot.main.releaseNewHero;
 using rot.main.halloween;
 using rot.main.hopscotchX;
+using rot.main.config;
 
 namespace rot.main.mediator
 {

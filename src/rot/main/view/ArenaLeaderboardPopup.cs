@@ -7,7 +7,6 @@ using Assets.Scripts.net.model.userdata;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 using rot.main.view;
 using rot;
 using rot.config;
