@@ -1,4 +1,5 @@
 // Base of the commands that open a popup: GetInstance builds the popup from its prefab once and reuses it while it is bound.
+using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
 using UnityEngine;
@@ -42,7 +43,7 @@ public abstract class BaseShowPopupCmd : Command
 		}
 		T popup = go.GetComponent<T>();
 		injectionBinder.Bind<T>().ToValue(popup).ToName(name);
-		Service.Get<GameStaticData>().SetCachePopup(typeof(T), go);
+		Service.Get<GameStaticData>().cachePopups[typeof(T)] = go;
 		return popup;
 	}
 }

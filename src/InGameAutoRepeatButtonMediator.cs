@@ -1,4 +1,3 @@
-using RotParameter.Signal;
 using UnityEngine;
 using rot.main.telvodexager;
 using rot.main.signals;

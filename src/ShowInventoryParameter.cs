@@ -1,5 +1,6 @@
 // Parameter of ShowInventoryPopupSignal: the inventory view to fill, what it lists and how it filters and sorts.
 using rot.main.views.collect;
+using rot.main.story;
 
 public class ShowInventoryParameter
 {

@@ -1,4 +1,5 @@
 // What the team formation popup shows: the team, the formation kind, the hero rule, whether changes go to the server, and its two buttons.
+using rot.main.story;
 
 public class ShowTeamFormationParameter
 {

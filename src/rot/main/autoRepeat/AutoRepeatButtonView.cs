@@ -1,6 +1,5 @@
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using RotParameter.View;
 using UnityEngine;
 
 namespace rot.main.autoRepeat

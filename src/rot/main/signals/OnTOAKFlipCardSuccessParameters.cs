@@ -1,4 +1,5 @@
 // Parameter of OnTOAKFlipCardSuccessSignal: the revealed card and what runs when it has turned.
+using rot.net;
 
 namespace rot.main.signals
 {

@@ -289,6 +289,7 @@ namespace rot.main.signals
 	public class PlayVictoryAnimForTeamSignal : strange.extensions.signal.impl.Signal<string> { }
 	public class QuickHeroAddToTeamSignal : strange.extensions.signal.impl.Signal<SendHeroAddObject> { }
 	public class QuickHeroDismissSignal : strange.extensions.signal.impl.Signal<SendHeroDismissObject> { }
+	public class QuickHeroSwitchSIgnal : strange.extensions.signal.impl.Signal<SendHeroSwitchObject> { }
 	public class ReShowMovePartcleLoopOnPathSignal : strange.extensions.signal.impl.Signal { }
 	public class ResetEnhanceMaterialSignal : strange.extensions.signal.impl.Signal { }
 	public class RetainSequenceByLoadModelSignal : strange.extensions.signal.impl.Signal<string, bool> { }

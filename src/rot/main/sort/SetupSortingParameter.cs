@@ -1,4 +1,6 @@
 // What the inventory sorting panel sorts: where it is shown, the collection, and the rule and extra comparer.
+using rot.main.views.collect;
+using rot.main.story;
 
 namespace rot.main.sort
 {

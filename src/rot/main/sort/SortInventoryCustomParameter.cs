@@ -1,4 +1,5 @@
 // Parameter of SorInventoryWithCustomRule: a rule and comparer that replace the panel's own when not null.
+using rot.main.story;
 
 namespace rot.main.sort
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using rot.main.sort;
 using rot.main.views.chat;
 using rot.main.view;
+using rot.main.parameter;
 using UnityEngine;
 
 namespace rot.main.telvodexager

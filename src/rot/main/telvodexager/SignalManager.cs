@@ -103,6 +103,7 @@ namespace rot.main.telvodexager
 		[Inject] public PopupRewardSignal popupRewardSignal { get; set; }
 		[Inject] public QuickHeroAddToTeamSignal quickHeroAddToTeamSignal { get; set; }
 		[Inject] public QuickHeroDismissSignal quickHeroDismissSignal { get; set; }
+		[Inject] public QuickHeroSwitchSIgnal quickHeroSwitchSIgnal { get; set; }
 		[Inject] public QuickMoveToFloorSignal quickMoveToFloorSignal { get; set; }
 		[Inject] public QuickShowChestShopSignal quickShowChestSignal { get; set; }
 		[Inject] public RefreshRankingSignal refreshRankingSignal { get; set; }

@@ -1,5 +1,4 @@
 // Signals of rot.main.signals.friend.
-using rot.net;
 using strange.extensions.signal.impl;
 
 namespace rot.main.signals.friend
