@@ -1,0 +1,4 @@
+// An entry of a list a SimpleWrapContent shows, one row view each.
+public class WrapContentData
+{
+}
