@@ -65,6 +65,12 @@ public abstract class BasePopup : View
 		NGUITools.SetActive(gameObject, false);
 	}
 
+	// The same, as a click listener.
+	public void Hide(GameObject o)
+	{
+		Hide();
+	}
+
 	// Hides this popup and shows again the popup that was highest when it opened, if that one was hidden meanwhile.
 	protected void BackPopup(GameObject o = null)
 	{
