@@ -293,7 +293,7 @@ namespace rot.main.signals
 	public class ReShowMovePartcleLoopOnPathSignal : strange.extensions.signal.impl.Signal { }
 	public class ResetEnhanceMaterialSignal : strange.extensions.signal.impl.Signal { }
 	public class RetainSequenceByLoadModelSignal : strange.extensions.signal.impl.Signal<string, bool> { }
-	public class SHowArenaUserInfoSignal : strange.extensions.signal.impl.Signal<ArenaOpponentData> { }
+	public class SHowArenaUserInfoSignal : strange.extensions.signal.impl.Signal<rot.main.telvodexager.ArenaOpponentData> { }
 	public class SelectCombineScrollSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SelectMainEquipmentEnhanceSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SendAutoplaySignal : strange.extensions.signal.impl.Signal<Barebones.Networking.SendAutoplay> { }
@@ -351,7 +351,7 @@ namespace rot.main.signals
 	public class ShowStoryLineRewardPopupSignal : strange.extensions.signal.impl.Signal<EventDelegate> { }
 	public class ShowTOAKPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowTOAKRulePopupSignal : strange.extensions.signal.impl.Signal { }
-	public class ShowTapAddFriendPopupSignal : strange.extensions.signal.impl.Signal<CurrentLeaderBoardUserData> { }
+	public class ShowTapAddFriendPopupSignal : strange.extensions.signal.impl.Signal<rot.telvoDexager.CurrentLeaderBoardUserData> { }
 	public class StartPvpRequestCallback : strange.extensions.signal.impl.Signal<rot.main.parameter.StartPvPParameter> { }
 	public class UpdateLoadingProgressCompletedSignal : strange.extensions.signal.impl.Signal { }
 	public class SendCheckSocialDataSignal : strange.extensions.signal.impl.Signal<Action<PromptData[]>> { }
