@@ -1,5 +1,5 @@
 using Artemis;
-using Artemis.System.EntitySystem;
+using static Artemis.System.EntitySystem;
 using drataTo.Utils.Core;
 using rot.main.gamestate;
 using rot.main.logic;

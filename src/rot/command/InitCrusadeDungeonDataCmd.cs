@@ -1,4 +1,4 @@
-using Artemis.System.EntitySystem;
+using static Artemis.System.EntitySystem;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using strange.extensions.command.impl;

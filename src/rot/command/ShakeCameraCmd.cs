@@ -1,4 +1,4 @@
-using Artemis.System.EntitySystem;
+using static Artemis.System.EntitySystem;
 using strange.extensions.command.impl;
 using utils.camshake;
 

@@ -1,0 +1,33 @@
+// Replacement for the Artemis entity system: components, templates and the template attribute.
+using System;
+
+namespace Artemis.Interface
+{
+    public interface IComponent { }
+
+    public interface IEntityTemplate
+    {
+        Entity BuildEntity(Entity entity, EntityWorld entityWorld, params object[] args);
+    }
+}
+
+namespace Artemis
+{
+    // A component meant to be reused: CleanUp readies it for the next entity.
+    public abstract class ComponentPoolable : Interface.IComponent
+    {
+        public virtual void Initialize() { }
+        public virtual void CleanUp() { }
+    }
+}
+
+namespace Artemis.Attributes
+{
+    // Marks an IEntityTemplate that a world made with processAttributes registers under Name.
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ArtemisEntityTemplate : Attribute
+    {
+        public ArtemisEntityTemplate(string name) { Name = name; }
+        public string Name { get; }
+    }
+}
