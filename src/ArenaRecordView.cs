@@ -1,11 +1,9 @@
 using UnityEngine;
-using PureMVC.Interfaces;
 using drataTo.Utils.Core;
 using rot.config;
 using rot.main.telvodexager;
 using rot.main.commands;
 using System.Diagnostics.CodeAnalysis;
-using Pathfinding;
 using rot.telvoDexager;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using drataTo.Utils.components;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using PureMVC.Interfaces;
 using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;

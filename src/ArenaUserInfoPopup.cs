@@ -4,7 +4,6 @@ using drataTo.Utils.Core;
 using System.Collections.Generic;
 using rot.main.telvodexager;
 using System.Linq;
-using PureMVC.Interfaces;
 using System;
 using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using rot.utils;
-using DG.Tweening;
 
 /// <summary>
 /// Scales the background to the configured aspect ratio closest to the screen's.

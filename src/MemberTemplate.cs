@@ -4,7 +4,6 @@ using Artemis;
 using Artemis.Attributes;
 using rot.utils;
 using rot.main.logic;
-using Entitas;
 using drataTo.Utils.Core;
 using rot.main.ai;
 using rot.main.renderers.entitymaterial;

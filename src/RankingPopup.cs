@@ -9,7 +9,6 @@ using rot.main.signals;
 using entity;
 using rot.Request.RequestResponse;
 using SimpleHUD;
-using SimpleJSON;
 using rot.main;
 
 public class RankingPopup : BasePopup 

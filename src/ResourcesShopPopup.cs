@@ -1,5 +1,3 @@
-using DarkTonic.MasterAudio;
-using Facebook.Unity;
 using drataTo.Utils.Core;
 using rot.command;
 using rot.main.gamepopup;
@@ -10,7 +8,6 @@ using strange.extensions.mediation.impl;
 using rot.main.mediator;
 using rot.main.signals;
 using rot.main.telvodexager;
-using LitJson2;
 using rot.net.model;
 using rot.net.model.send;
 using Sfs2X.Entities.Data;

@@ -11,7 +11,6 @@ using drataTo.Utils.Extension;
 using rot.net;
 using rot.net.command;
 using drataTo.debug.model;
-using AppgratorSDK;
 
 /// <summary>
 /// Sign-in popup. Drives startup config loading, language selection, the version label and the

@@ -1,6 +1,5 @@
 using UnityEngine;
 using rot.main.asset;
-using SmartLocalization;
 using strange.extensions.mediation.impl;
 using rot.main.signals;
 using rot.main.popup;

@@ -5,7 +5,6 @@ using rot.main.login;
 using rot.main.chat;
 using rot.main.model;
 using rot.main.gen;
-using LitJson;
 using rot.net.model;
 using rot.logic.constant;
 

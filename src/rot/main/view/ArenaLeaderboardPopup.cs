@@ -2,7 +2,6 @@ using UnityEngine;
 using drataTo.Utils.components;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using PureMVC.Interfaces;
 using System;
 using Assets.Scripts.net.model.userdata;
 using rot.net;

@@ -1,7 +1,6 @@
 using drataTo.Utils.components.TableView;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using PureMVC.Interfaces;
 using rot.main.signals;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;

@@ -6,8 +6,6 @@ using strange.extensions.context.api;
 using strange.extensions.signal.impl;
 using System;
 using UnityEngine;
-using WellFired;
-using PureMVC.Interfaces;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.main.commands;
@@ -18,8 +16,6 @@ using drataTo.Utils.Logging;
 using Logger = drataTo.Utils.Logging.Logger;
 using rot.ConfigManager;
 using drataTo.Utils.components;
-using Facebook.MiniJSON;
-using LitJson;
 
 namespace rot.main.view
 {

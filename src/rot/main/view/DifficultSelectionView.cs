@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Candlelight;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using strange.extensions.mediation.impl;

@@ -1,4 +1,3 @@
-using Facebook.Unity;
 using drataTo.Utils.Core;
 using rot.command.Network.receive;
 using rot.config;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using UnityEngine;
-using DG.Tweening;
 
 namespace rot.main.view
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using drataTo.Utils.Core;
 using rot.config;
 using UnityEngine;
-using DG.Tweening;
 
 namespace rot.main.view
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using DG.Tweening;
 using rot.telvoDexager;
 
 namespace rot.main.view {

@@ -11,7 +11,6 @@ using rot.utils;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using UnityEngine;
-using GameAnalyticsSDK;
 using rot.config;
 
 namespace rot.command.Network.receive

@@ -2,7 +2,6 @@ using Assets.Scripts.net.model.userdata;
 using Assets.Scripts.SFSExtensions;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
-using System.Runtime.Remoting.Messaging;
 using rot.main.telvodexager;
 using rot.main.signals;
 using UnityEngine;

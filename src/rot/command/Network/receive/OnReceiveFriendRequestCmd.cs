@@ -3,7 +3,6 @@ using drataTo.Utils.Core;
 using rot.net;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
-using System.Runtime.Remoting.Messaging;
 
 namespace rot.command.Network.receive
 {

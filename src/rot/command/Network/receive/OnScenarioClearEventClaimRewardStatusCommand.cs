@@ -6,7 +6,6 @@ using rot.net.test;
 using strange.extensions.command.impl;
 using rot.main.signals;
 using Sfs2X.Entities.Data;
-using MovementEffects;
 
 namespace rot.command.Network.receive
 {
