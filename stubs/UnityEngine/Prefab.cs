@@ -16,7 +16,8 @@ namespace UnityEngine
     //   rowPrefab = @GUIPrefabs/Row  a prefab or other asset loaded from Resources
     // Lines before the first component set the root object itself (active = false, layer = 5).
     // A serialized field of a component type that no line sets gets a fresh child object carrying
-    // that component (arrays: one a element), so a prefab lists only templates, sizes and values.
+    // that component (an array given a length: one for each element), so a prefab lists only
+    // templates, sizes and values. Strings come as "", arrays and lists empty, as the engine gives.
     internal static class Prefab
     {
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the screen (a landscape phone screen) and device facts
+// Stand-in for the Unity engine: the screen (a landscape phone screen), device facts, movies and random numbers
 using System;
 using System.Security.Cryptography;
 using System.Text;
