@@ -12,7 +12,7 @@ namespace UnityEngine
         public int cullingMask = -1;
 
         // The first enabled camera tagged MainCamera.
-        public static Camera main { get { return Array.Find(allCameras, c => c.CompareTag("MainCamera")); } }
+        public static Camera main { get { return Array.Find(allCameras, c => c.tag == "MainCamera"); } }
         public static Camera[] allCameras { get { return Engine.FindAll(typeof(Camera)).ConvertAll(o => (Camera)o).FindAll(c => c.enabled).ToArray(); } }
 
         // Viewport mapping as for a camera looking straight down +z with orthographicSize half-height.
@@ -31,7 +31,7 @@ namespace UnityEngine
 
     public class Renderer : Behaviour
     {
-        Material mat;
+        [SerializeField] Material mat;
         // A renderer always has a material; a blank one until one is set.
         public Material material { get { return mat ?? (mat = new Material((Material)null)); } set { mat = value; } }
     }
