@@ -39,20 +39,19 @@ public class UIPanel : UIRect
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum Movement { Horizontal, Vertical, Unrestricted }
     public enum DragEffect { None, Momentum, MomentumAndSpring }
 
     public Movement movement = Movement.Horizontal;
     public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-    public Vector2 customMovement = new Vector2(1f, 0f);
     public float momentumAmount = 35f;
     public Vector3 currentMomentum;
     Vector3 mStart;
     bool mStartSet;
 
     public UIPanel panel { get { return GetComponent<UIPanel>(); } }
-    public bool canMoveHorizontally { get { return movement == Movement.Horizontal || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.x != 0f); } }
-    public bool canMoveVertically { get { return movement == Movement.Vertical || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.y != 0f); } }
+    public bool canMoveHorizontally { get { return movement == Movement.Horizontal || movement == Movement.Unrestricted; } }
+    public bool canMoveVertically { get { return movement == Movement.Vertical || movement == Movement.Unrestricted; } }
 
     void Awake() { mStart = transform.localPosition; mStartSet = true; }
 
@@ -130,7 +129,6 @@ public class UIGrid : MonoBehaviour
     public float cellWidth = 200f;
     public float cellHeight = 200f;
     public bool hideInactive = true;
-    public bool repositionNow;
 
     // The children that take part in the layout, in layout order.
     public List<Transform> GetChildList()
@@ -170,7 +168,6 @@ public class UIGrid : MonoBehaviour
     }
 
     void Start() { Reposition(); }
-    void Update() { if (repositionNow) { repositionNow = false; Reposition(); } }
 }
 
 public class UITable : MonoBehaviour

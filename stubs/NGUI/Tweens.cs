@@ -79,17 +79,13 @@ public class TweenAlpha : UITweener
 {
     public float from = 1f;
     public float to = 1f;
-    float mValue = 1f;
 
-    public float value
+    protected override void OnUpdate(float factor, bool isFinished)
     {
-        get { UIRect r = Rect(); return r != null ? r.alpha : mValue; }
-        set { mValue = value; UIRect r = Rect(); if (r != null) r.alpha = value; }
+        UIRect r = GetComponent<UIRect>();
+        if (r == null) r = GetComponentInChildren<UIRect>();
+        if (r != null) r.alpha = Mathf.Lerp(from, to, factor);
     }
-
-    UIRect Rect() { UIRect r = GetComponent<UIRect>(); return r != null ? r : GetComponentInChildren<UIRect>(); }
-
-    protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
 }
 
 public class TweenColor : UITweener
@@ -97,13 +93,11 @@ public class TweenColor : UITweener
     public Color from = Color.white;
     public Color to = Color.white;
 
-    public Color value
+    protected override void OnUpdate(float factor, bool isFinished)
     {
-        get { UIWidget w = GetComponent<UIWidget>(); return w != null ? w.color : Color.white; }
-        set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.color = value; }
+        UIWidget w = GetComponent<UIWidget>();
+        if (w != null) w.color = Color.Lerp(from, to, factor);
     }
-
-    protected override void OnUpdate(float factor, bool isFinished) { value = Color.Lerp(from, to, factor); }
 }
 
 public class TweenFOV : UITweener
@@ -159,7 +153,6 @@ public class UIPlayTween : MonoBehaviour
     public GameObject tweenTarget;
     public int tweenGroup;
     public bool includeChildren;
-    public bool resetOnPlay;
 
     public void Play(bool forward)
     {
@@ -167,9 +160,7 @@ public class UIPlayTween : MonoBehaviour
         UITweener[] tweens = includeChildren ? go.GetComponentsInChildren<UITweener>(true) : go.GetComponents<UITweener>();
         foreach (UITweener tw in tweens)
         {
-            if (tw.tweenGroup != tweenGroup) continue;
-            if (resetOnPlay) tw.ResetToBeginning();
-            tw.Play(forward);
+            if (tw.tweenGroup == tweenGroup) tw.Play(forward);
         }
     }
 }

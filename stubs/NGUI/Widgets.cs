@@ -61,7 +61,7 @@ public class UIWidget : UIRect
     [SerializeField] protected int mHeight = 100;
     [SerializeField] protected int mDepth;
     [SerializeField] protected AspectRatioSource mKeepAspect;
-    public float aspectRatio = 1f;
+    [SerializeField] float aspectRatio = 1f;
 
     public Color color { get { return mColor; } set { mColor = value; } }
     public override float alpha { get { return mColor.a; } set { mColor.a = value; } }
