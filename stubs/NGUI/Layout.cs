@@ -107,7 +107,7 @@ public class SpringPanel : MonoBehaviour
 
     void Update()
     {
-        Vector3 p = Vector3.Lerp(transform.localPosition, target, Mathf.Clamp01(strength * Time.deltaTime));
+        Vector3 p = Vector3.Lerp(transform.localPosition, target, Mathf.Clamp01(strength * Time.unscaledDeltaTime));
         bool done = (p - target).sqrMagnitude < 0.01f;
         if (done) p = target;
         UIPanel panel = GetComponent<UIPanel>();

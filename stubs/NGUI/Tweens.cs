@@ -187,7 +187,7 @@ public class TypewriterEffect : MonoBehaviour
             mFullText = mLabel != null ? mLabel.text : "";
             mShown = 0f;
         }
-        mShown += Mathf.Max(1, charsPerSecond) * Time.deltaTime;
+        mShown += Mathf.Max(1, charsPerSecond) * Time.unscaledDeltaTime;
         int n = Mathf.Min(mFullText.Length, Mathf.FloorToInt(mShown));
         if (mLabel != null) mLabel.text = mFullText.Substring(0, n);
         if (n == mFullText.Length) Finish();
