@@ -29,19 +29,10 @@ namespace rot.main
 			injectionBinder.Bind<logic.GameEngine>().To<logic.GameEngine>().ToSingleton().CrossContext();
 			injectionBinder.Bind<logic.FrameTimeSubscriber>().ToSingleton().CrossContext();
 
-			injectionBinder.Bind<MapCreatorSignalManager>().ToSingleton().CrossContext();
-
 			// The serializer goes into the service locator rather than the injector, so commands
 			// reaching it through Service.Get find it there.
 			ISerialization serializer = new JsonSerialization();
 			Service.Set<ISerialization>(serializer);
-
-			// These signals are bound without CrossContext and stay local to the map editor
-			// context.
-			injectionBinder.Bind<MapCreatorResetDimensionSignal>().ToSingleton();
-			injectionBinder.Bind<MapCreatorGenerateSignal>().ToSingleton();
-			injectionBinder.Bind<FlipMapSignal>().ToSingleton();
-			injectionBinder.Bind<ActiveOptimizeSignal>().ToSingleton();
 
 			// The start-up steps run in order; the logger, state machine, entity world and map
 			// generator each come after the routine runner is set up.
@@ -56,21 +47,17 @@ namespace rot.main
 			// writes the flipped data.
 			commandBinder.Bind<LoadMapSignal>().InSequence()
 							.To<LoadMapCmd>()
-							.To<FlipMapDataCmd>()
 							.To<SaveMapCmd>();
 
 			// Optimizing reuses the load and save commands around the optimize step, so the data
 			// is read fresh and persisted in one sequence.
 			commandBinder.Bind<OptimizeMapDataSignal>().InSequence()
 							.To<LoadMapCmd>()
-							.To<OptimizeMapDataCmd>()
 							.To<SaveMapCmd>();
 
 			commandBinder.Bind<SaveMapSignal>()
 							.To<SaveMapCmd>();
 
-			mediationBinder.Bind<MapCreatorInputView>().To<MapCreatorInputMediator>();
-			mediationBinder.Bind<MapCreatorGridView>().To<MapCreatorGridMediator>();
 		}
 
 		protected override void postBindings ()
@@ -78,7 +65,6 @@ namespace rot.main
 			base.postBindings ();
 		}
 			
-
 		public override void Launch ()
 		{
 			base.Launch();
