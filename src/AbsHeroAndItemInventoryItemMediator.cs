@@ -2,6 +2,7 @@ using UnityEngine;
 using rot.main.signals;
 using rot.main.telvodexager;
 using strange.extensions.mediation.impl;
+using rot.main.views.collect;
 
 public abstract class AbsHeroAndItemInventoryItemMediator : Mediator
 {
