@@ -1,4 +1,5 @@
 using UnityEngine;
+using rot.main.views.collect;
 
 /// <summary>
 /// Opens the inventory expansion popup for the injected collect type, on the UI_2 camera.
