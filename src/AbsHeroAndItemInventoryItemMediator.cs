@@ -1,9 +1,8 @@
 using UnityEngine;
 using rot.main.signals;
 using rot.main.telvodexager;
-using drataTo.Utils;
-using drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
+using rot.main.views.collect;
 
 public abstract class AbsHeroAndItemInventoryItemMediator : Mediator
 {

@@ -1,4 +1,4 @@
-using drataTo.Utils.Extension;
+using rot.main.telvodexager;
 using rot;
 using UnityEngine;
 using drataTo.Utils.Core;

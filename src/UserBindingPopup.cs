@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using drataTo;
 using rot.main.asset;
 using rot.main.core;
 using rot.main.signals;
@@ -10,7 +9,6 @@ using rot.main.attendancereward;
 using rot.main.debug;
 using rot.net;
 using rot.main.model.communicate;
-using strange.extensions.dispatcher.eventdispatcher.api;
 using rot.main.model;
 using rot.main.telvodexager;
 using rot.utils;

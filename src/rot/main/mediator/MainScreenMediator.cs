@@ -1,4 +1,3 @@
-using drataTo.Utils;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.view;
@@ -8,6 +7,7 @@ using UnityEngine;
 using rot.main.releaseNewHero;
 using rot.main.halloween;
 using rot.main.hopscotchX;
+using rot.main.config;
 
 namespace rot.main.mediator
 {

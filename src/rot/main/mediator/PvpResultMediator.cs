@@ -1,4 +1,4 @@
-using drataTo.Utils;
+using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using rot.main.gamestate.state;
 using rot.main.view;

@@ -1,5 +1,4 @@
 using drataTo.Utils.Core;
-using drataTo.Utils.components.TableView;
 using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
@@ -12,10 +11,7 @@ using rot.main.commands;
 using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
-using drataTo.Utils.Logging;
-using Logger = drataTo.Utils.Logging.Logger;
 using rot.ConfigManager;
-using drataTo.Utils.components;
 
 namespace rot.main.view
 {

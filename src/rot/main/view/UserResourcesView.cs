@@ -1,10 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using drataTo;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.guild;
+using rot.main.config;
 
 namespace rot.main.view
 {
