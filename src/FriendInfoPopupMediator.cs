@@ -1,4 +1,3 @@
-using ps;
 using rot.main.telvodexager;
 using rot.main.signals;
 using strange.extensions.context.impl;

@@ -6,9 +6,7 @@ using drataTo.Utils.Core;
 using rot.main.view;
 using rot.main.telvodexager;
 using rot.main.signals;
-using entity;
 using rot.Request.RequestResponse;
-using SimpleHUD;
 using rot.main;
 
 public class RankingPopup : BasePopup 

@@ -1,7 +1,6 @@
 using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using UnityEngine;
-using OneVsAll;
 using rot.main.telvodexager;
 using rot.net;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using MobileMatch.Show;
 using drataTo.Utils.Core;
 using rot;
 using rot.main.telvodexager;

@@ -1,6 +1,5 @@
 using System;
 using drataTo.Utils.Core;
-using Com.ElmeNex.GameHandler;
 
 namespace rot.main.autoRepeat {
 

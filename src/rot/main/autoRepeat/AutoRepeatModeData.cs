@@ -1,6 +1,5 @@
 using Assets.Script.Common.Commands;
 using Barebones.Networking;
-using Com.ElmeNex.GameHandler;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.mediation;

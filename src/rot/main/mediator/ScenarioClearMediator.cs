@@ -3,7 +3,6 @@ using UnityEngine;
 using rot.main.signals.gameEvent;
 using rot.main.telvodexager;
 using strange.extensions.signal.impl;
-using ps;
 
 namespace rot.main.mediator
 {

@@ -1,6 +1,5 @@
 using rot.main.telvodexager;
 using System;
-using io.jalnorex;
 using drataTo.Utils.Core;
 using rot.telvoDexager;
 using strange.extensions.mediation.impl;
