@@ -7,7 +7,7 @@ namespace Artemis.Utils
     {
         public T Get(int index) => index < Count ? this[index] : default(T);
 
-        public void Set(int index, T item)
+        internal void Set(int index, T item)
         {
             while (Count <= index) Add(default(T));
             this[index] = item;

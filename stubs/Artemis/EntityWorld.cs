@@ -28,6 +28,7 @@ namespace Artemis
             if (!processAttributes) return;
             foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
             {
+                if (asm.IsDynamic) continue;
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
                 foreach (Type t in types)
@@ -112,10 +113,9 @@ namespace Artemis
 
         internal Entity(EntityWorld world, int id) { EntityWorld = world; Id = id; }
 
-        public EntityWorld EntityWorld { get; }
+        internal EntityWorld EntityWorld { get; }
+        internal bool IsDeleted { get; set; }
         public int Id { get; }
-        public bool IsDeleted { get; internal set; }
-        public bool IsActive => !IsDeleted;
 
         public string Tag
         {
@@ -131,7 +131,6 @@ namespace Artemis
 
         // Components are keyed by T, so a component added as a base type is read back as that type.
         public void AddComponent<T>(T component) where T : IComponent { components[typeof(T)] = component; Refresh(); }
-        public void AddComponent(IComponent component) { components[component.GetType()] = component; Refresh(); }
 
         public T GetComponent<T>() where T : IComponent => components.TryGetValue(typeof(T), out var c) ? (T)c : default(T);
         public bool HasComponent<T>() where T : IComponent => components.ContainsKey(typeof(T));

@@ -11,16 +11,6 @@ namespace Artemis.Interface
     }
 }
 
-namespace Artemis
-{
-    // A component meant to be reused: CleanUp readies it for the next entity.
-    public abstract class ComponentPoolable : Interface.IComponent
-    {
-        public virtual void Initialize() { }
-        public virtual void CleanUp() { }
-    }
-}
-
 namespace Artemis.Attributes
 {
     // Marks an IEntityTemplate that a world made with processAttributes registers under Name.

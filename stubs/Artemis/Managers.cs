@@ -20,7 +20,6 @@ namespace Artemis.Manager
         readonly Dictionary<string, Entity> tagged = new Dictionary<string, Entity>();
 
         public Entity GetEntity(string tag) => tag != null && tagged.TryGetValue(tag, out var e) ? e : null;
-        public bool IsRegistered(string tag) => tagged.ContainsKey(tag);
         internal void Register(string tag, Entity e) => tagged[tag] = e;
 
         internal void Unregister(Entity e)

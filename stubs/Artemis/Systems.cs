@@ -17,32 +17,26 @@ namespace Artemis.System
         }
 
         readonly Dictionary<int, Entity> actives = new Dictionary<int, Entity>();
+        readonly Aspect aspect;
 
         protected EntitySystem() : this(Aspect.Empty()) { }
         protected EntitySystem(params Type[] types) : this(Aspect.All(types)) { }
-        protected EntitySystem(Aspect aspect) { Aspect = aspect; }
+        protected EntitySystem(Aspect aspect) { this.aspect = aspect; }
 
-        public Aspect Aspect { get; }
         public EntityWorld EntityWorld { get; internal set; }
         public bool IsEnabled { get; set; } = true;
-        public IDictionary<int, Entity> ActiveEntities => actives;
 
         public virtual void LoadContent() { }
         public virtual void UnloadContent() { }
         public virtual void OnAdded(Entity entity) { }
         public virtual void OnRemoved(Entity entity) { }
-        protected virtual void Begin() { }
-        protected virtual void End() { }
-        protected virtual bool CheckProcessing() => IsEnabled;
         protected virtual void ProcessEntities(IDictionary<int, Entity> entities) { }
-        protected virtual bool Interests(Entity entity) => Aspect.Interests(entity);
+        protected virtual bool Interests(Entity entity) => aspect.Interests(entity);
 
+        // Runs once a world update for each enabled system.
         public virtual void Process()
         {
-            if (!CheckProcessing()) return;
-            Begin();
-            ProcessEntities(actives);
-            End();
+            if (IsEnabled) ProcessEntities(actives);
         }
 
         // Called when an entity is refreshed or deleted: it joins or leaves this system.
@@ -81,25 +75,17 @@ namespace Artemis.System
 
 namespace Artemis
 {
-    // Which components an entity must have (All), needs one of (One) and must not have (Exclude).
+    // The components an entity must all have for a system to process it.
     public class Aspect
     {
-        readonly List<Type> all = new List<Type>(), one = new List<Type>(), exclude = new List<Type>();
+        readonly Type[] all;
 
-        public static Aspect Empty() => new Aspect();
-        public static Aspect All(params Type[] types) => new Aspect().GetAll(types);
-        public static Aspect One(params Type[] types) => new Aspect().GetOne(types);
-        public static Aspect Exclude(params Type[] types) => new Aspect().GetExclude(types);
+        Aspect(Type[] all) { this.all = all; }
 
-        public Aspect GetAll(params Type[] types) { all.AddRange(types); return this; }
-        public Aspect GetOne(params Type[] types) { one.AddRange(types); return this; }
-        public Aspect GetExclude(params Type[] types) { exclude.AddRange(types); return this; }
+        public static Aspect Empty() => new Aspect(new Type[0]);
+        public static Aspect All(params Type[] types) => new Aspect(types);
 
         // An empty aspect selects no entity.
-        public bool Interests(Entity e) =>
-            (all.Count > 0 || one.Count > 0)
-            && all.TrueForAll(e.HasComponent)
-            && (one.Count == 0 || one.Exists(e.HasComponent))
-            && !exclude.Exists(e.HasComponent);
+        public bool Interests(Entity e) => all.Length > 0 && Array.TrueForAll(all, e.HasComponent);
     }
 }
