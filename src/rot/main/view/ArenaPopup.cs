@@ -5,16 +5,12 @@ using strange.extensions.context.api;
 using strange.extensions.signal.impl;
 using System;
 using UnityEngine;
-using WellFired;
-using PureMVC.Interfaces;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.main.commands;
 using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
-using Facebook.MiniJSON;
-using LitJson;
 
 namespace rot.main.view
 {
