@@ -1,0 +1,6 @@
+// A chest-shop purchase: the product and how many.
+public class ChestShopBuyRequestData
+{
+    public int productId;
+    public int quantity = 1;
+}

@@ -1,0 +1,5 @@
+// A second-arena season.
+public class SeasonId
+{
+    public int id;
+}
