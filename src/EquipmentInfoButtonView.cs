@@ -2,6 +2,7 @@ using UnityEngine;
 
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.net.model.send;
 
 /// <summary>
 /// Button on the equipment info popup; its action and label depend on the type set in the

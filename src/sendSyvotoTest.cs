@@ -12,6 +12,7 @@ using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using Assets.Scripts.net.model.userdata;
+using rot.net.model.send;
 
 /// <summary>
 /// Test behaviour: pressing V dispatches a worship request for the fortune leaderboard.

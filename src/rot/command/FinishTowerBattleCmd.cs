@@ -1,6 +1,7 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.net.model.send;
 
 namespace rot.command
 {

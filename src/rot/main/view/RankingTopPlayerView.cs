@@ -4,6 +4,7 @@ using drataTo.Utils.Core;
 using Assets.Scripts.net.model.userdata;
 using strange.extensions.mediation.impl;
 using UnityEngine;
+using rot.net.model.send;
 
 namespace rot.main.view
 {

@@ -1,5 +1,6 @@
 using rot.net;
 using strange.extensions.command.impl;
+using rot.net.model.send;
 
 namespace Assets.Scripts.command.Network.send
 {
