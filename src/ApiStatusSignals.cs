@@ -35,3 +35,4 @@ public class TestCmdSignal : Signal<ISFSObject>
 {
 
 }
+public class OnBuyItemStatusSignal : Signal<rot.net.model.recv.RecNotifyApiStatus> { }

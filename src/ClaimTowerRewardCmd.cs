@@ -2,6 +2,7 @@ using System;
 using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using System.Collections.Generic;
+using UnityEngine;
 using rot.main.telvodexager;
 
 /// <summary>

@@ -1,6 +1,7 @@
 using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using rot.main.signals;
+using UnityEngine;
 using rot.main.telvodexager;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using drataTo.Utils.Core;
-using UnityEngine.SocialPlatforms.Impl;
 using rot.main.views.collect;
 
 /// <summary>

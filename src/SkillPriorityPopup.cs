@@ -1,5 +1,5 @@
+using rot.main.telvodexager;
 using UnityEngine;
-using drataTo.Utils.Extension;
 using rot;
 using drataTo.Utils.Core;
 

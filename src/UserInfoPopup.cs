@@ -4,7 +4,6 @@ using drataTo.Utils.Core;
 using UnityEngine;
 using rot.PublisherMaster;
 using rot.main.telvodexager;
-using drataTo;
 using rot.main.login;
 
 /// <summary>

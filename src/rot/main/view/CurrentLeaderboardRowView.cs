@@ -3,9 +3,7 @@ using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.commands;
 using rot.main.signals;
-using drataTo.Utils.components;
 using UnityEngine;
-using Logger = drataTo.Utils.Logging.Logger;
 using System.Diagnostics.CodeAnalysis;
 using rot.config;
 
