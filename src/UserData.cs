@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
+using rot.config;
 using rot.net;
 using rot.telvoDexager.userData;
 

@@ -37,7 +37,7 @@ namespace rot.main.telvodexager
         /// <summary>Seconds until the server refreshes the boards (0 when due).</summary>
         public long GetNextUpdate()
         {
-            long left = nextUpdateTime - Utils.GetCurrentTimeUTC();
+            long left = nextUpdateTime - RotTime.GetCurrentTimeInSeconds();
             return left > 0 ? left : 0;
         }
 
@@ -85,7 +85,7 @@ namespace rot.main.telvodexager
         public static bool IsTitleActivated(RankingTitleData data)
         {
             rot.config.RankingTitleInfo info = Service.Get<ConfigManager>().GetRankingConfig().GetTitleInfoByIndex(data.typeIndex);
-            return info != null && Utils.GetCurrentTimeUTC() - data.startTime >= info.delayToActivate;
+            return info != null && RotTime.GetCurrentTimeInSeconds() - data.startTime >= info.delayToActivate;
         }
 
         public void SetCacheWorshipReceive(RankingWorshipReceiveParameters parameters)

@@ -44,25 +44,17 @@ namespace rot.net.model
         {
         }
 
-        /// <summary>Reads "type", "configId", "quantity" and "collectedId"; a missing key keeps the default.</summary>
+        /// <summary>Reads "type" (by name), "configId", "quantity" and "collectedId"; a missing key keeps the default.</summary>
         public ItemInfo(ISFSObject obj)
         {
-            if (obj.ContainsKey("type"))
+            string typeName = obj.GetUtfString("type");
+            if (typeName != null)
             {
-                type = (Type)Enum.Parse(typeof(Type), obj.GetUtfString("type"));
+                type = (Type)Enum.Parse(typeof(Type), typeName);
             }
-            if (obj.ContainsKey("configId"))
-            {
-                configId = obj.GetUtfString("configId");
-            }
-            if (obj.ContainsKey("quantity"))
-            {
-                quantity = obj.GetInt("quantity");
-            }
-            if (obj.ContainsKey("collectedId"))
-            {
-                collectedId = obj.GetInt("collectedId");
-            }
+            configId = obj.GetUtfString("configId") ?? string.Empty;
+            quantity = obj.GetInt("quantity");
+            collectedId = obj.GetInt("collectedId");
         }
 
         /// <summary>-1 when configId is not a number.</summary>

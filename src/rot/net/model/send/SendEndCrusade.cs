@@ -28,10 +28,10 @@ namespace rot.net.model.send
             param.PutUtfString("battleId", battleId);
             param.PutBool("result", result);
             param.PutIntArray("deadHeroes", deadHeroes);
-            ISFSArray status = SFSArray.NewInstance();
+            ISFSArray status = new SFSArray();
             for (int i = 0; i < opponentHeroStatus.Length; i++)
             {
-                ISFSObject hero = SFSObject.NewInstance();
+                ISFSObject hero = new SFSObject();
                 hero.PutInt("heroId", opponentHeroStatus[i].heroId);
                 hero.PutInt("hp", opponentHeroStatus[i].hp);
                 status.AddSFSObject(hero);
