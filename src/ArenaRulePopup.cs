@@ -1,6 +1,5 @@
 using UnityEngine;
 using rot.main.telvodexager;
-using PureMVC.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
 using rot.ConfigManager;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using MobileMatch.Show;
 using drataTo.Utils.Core;
 using rot;
 using rot.main.telvodexager;
@@ -9,7 +8,6 @@ using rot.main.gameInitAssets;
 using rot.config;
 using rot.net;
 using rot.net.command;
-using AppgratorSDK;
 
 /// <summary>
 /// Sign-in popup. Drives startup config loading, language selection, the version label and the

@@ -1,7 +1,6 @@
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using PureMVC.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
 using rot.ConfigManager;
