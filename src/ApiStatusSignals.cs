@@ -35,3 +35,18 @@ public class TestCmdSignal : Signal<ISFSObject>
 
 }
 public class OnBuyItemStatusSignal : Signal<rot.net.model.recv.RecNotifyApiStatus> { }
+public class OnPublicMessageStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnAchievementUpdateMetricStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnAchievementClaimStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnOpenCrusadeTreasureStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnUpdateQuestMetrisStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnScenarioClearEventClaimRewardStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnWriteGuildNoticeStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPromoteGuildMemberStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadNewSeasonRankDownGradeNotificationStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnRandomCouponSamplingStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadSimplifiedUserDataIngameStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPvpFindOpponentsStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPvpStartStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPvpEndStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPvpEnhanceFormationStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -40,6 +40,47 @@ public class OnLoginErrorSignal : strange.extensions.signal.impl.Signal<int, str
 public class OnBindSocialAccountSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class AddCombineMaterialSignal : strange.extensions.signal.impl.Signal<int, EventDelegate> { }
 public class OnScrollSummoningSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnPublicMessageSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnAchievementUpdateMetricSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnAchievementClaimSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnOpenCrusadeTreasureSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewCrusadeNodesSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnUpdateQuestMetricSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnScenarioClearEventClaimRewardSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyScenarioClearDataSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewGuildJoiningRequestSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyGuildJoiningRequestSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewlyJoinedGuildMemberSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyLeftGuildMemberSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewlyEditedGuildInfoSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyKickedGuildMemberSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyDisbandedGuildSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnWriteGuildNoticeSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewGuildNoticeSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnPromoteGuildMemberSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyGuildMemberPromotionSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewlyDonatedGuildCoinSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyGuildLeveledUpSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyGuildCheckInSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyHeroAvailableForHireSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewlyHiredHeroSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewlyResetScenarioGuildWorldSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifySecondArenaNewSeasonStartedSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyNewRankSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnReadNewSeasonRankDownGradeNotificationSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnRandomCouponSamplingSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnReadSimplifiedUserDataIngameSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyFreeKeySignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnPvpFindOpponentsSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnPvpStartSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnPvpEndSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnPvpUpdateRankSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnPvpEnhanceFormationSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class SendChangeDisplayNameSignal : strange.extensions.signal.impl.Signal<string> { }
+public class SendClaimGemAccumulationEventRewardSignal : strange.extensions.signal.impl.Signal<int> { }
+public class SendCancelGuildJoiningSignal : strange.extensions.signal.impl.Signal<string> { }
+public class SendCheckInGuildSignal : strange.extensions.signal.impl.Signal<SendCheckInGuild> { }
+public class SendCallHeroBackSignal : strange.extensions.signal.impl.Signal<string> { }
 namespace rot.main.signals
 {
 	public class ShowVIPGiftPopupSignal : strange.extensions.signal.impl.Signal{}
@@ -210,6 +251,12 @@ namespace rot.main.signals
 	public class SetupSecondArenaResultSignal : strange.extensions.signal.impl.Signal<RecSecondArenaEnd> { }
 	public class RefreshCrusadeMapSignal : strange.extensions.signal.impl.Signal<bool> { }
 	public class UpdateSocketGemFusionMaterialSignal : strange.extensions.signal.impl.Signal<int[]> { }
+	public class ShowSocketGemInventoryInfoPopupSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class ShowSocketGemFusionPopupSignal : strange.extensions.signal.impl.Signal<int[]> { }
+	public class ShowSocketGemFusionSuccessPopupSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class ShowSocketGemPlacePopupSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class AddSocketGemFusionMaterialSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class RemoveSocketGemFusionMaterialSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SelectMateSignal : strange.extensions.signal.impl.Signal<string> { }
 	public class ShowChatPreviewSignal : strange.extensions.signal.impl.Signal<PublicMessageObject> { }
 	public class UpdateChatRoomSignal : strange.extensions.signal.impl.Signal { }
@@ -246,6 +293,14 @@ namespace rot.main.signals
 	public class LoadLevelCompletedSignal : strange.extensions.signal.impl.Signal { }
 	public class LoadLevelUpdateProgressSignal : strange.extensions.signal.impl.Signal<float> { }
 	public class OnBattleReadySignal : strange.extensions.signal.impl.Signal { }
+	public class SetSystemSleepSignal : strange.extensions.signal.impl.Signal { }
+	public class SetNeverSleepSignal : strange.extensions.signal.impl.Signal { }
+	public class OnEnhanceProgressDoneSignal : strange.extensions.signal.impl.Signal { }
+	public class ChangeTeamFormationIdWithouServerSignal : strange.extensions.signal.impl.Signal<Purpose, int> { }
+	public class FinishPvpBattleSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class FinishCrusadeBattleSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class StopSilentNotiOnButton : strange.extensions.signal.impl.Signal<int> { }
+	public class ShowSecretShopAppearNotiSinal : strange.extensions.signal.impl.Signal<ShowPopupNotifyParameter> { }
 	public class PauseGameTimeSignal : strange.extensions.signal.impl.Signal<bool> { }
 	public class RefreshPvpGameSpeedSignal : strange.extensions.signal.impl.Signal { }
 	public class SetActiveInterfaceViewSignal : strange.extensions.signal.impl.Signal<bool> { }
