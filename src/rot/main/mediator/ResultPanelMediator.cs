@@ -1,0 +1,68 @@
+// Shows the battle result when the result popup is asked for, and carries out its buttons.
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.main.view;
+using strange.extensions.mediation.impl;
+
+namespace rot.main.mediator
+{
+    public class ResultPanelMediator : Mediator
+    {
+        [Inject]
+        public ResultPanelView view { get; set; }
+
+        [Inject]
+        public FinishBattleSignal finishBattleSignal { get; set; }
+
+        [Inject]
+        public PopupResultSignal popupResultSignal { get; set; }
+
+        [Inject]
+        public OnResultTitleAnimEndSignal onResultTitleAnimEndSignal { get; set; }
+
+        [Inject]
+        public AutoClickReplaySignal autoClickReplaySignal { get; set; }
+
+        public override void OnRegister()
+        {
+            finishBattleSignal.AddListener(view.SetResult);
+            popupResultSignal.AddListener(view.Show);
+            onResultTitleAnimEndSignal.AddListener(view.ShowExpAndLevel);
+            autoClickReplaySignal.AddListener(Replay);
+            view.replayBtn.clickSignal.AddListener(Replay);
+            view.mapBtn.clickSignal.AddListener(view.GotoMap);
+            view.homeBtn.clickSignal.AddListener(GotoMain);
+            // The panel is built hidden and stays hidden until the result popup signal shows it.
+            view.Init();
+            view.Hide();
+        }
+
+        public override void OnRemove()
+        {
+            finishBattleSignal.RemoveListener(view.SetResult);
+            popupResultSignal.RemoveListener(view.Show);
+            onResultTitleAnimEndSignal.RemoveListener(view.ShowExpAndLevel);
+            autoClickReplaySignal.RemoveListener(Replay);
+            view.replayBtn.clickSignal.RemoveListener(Replay);
+            view.mapBtn.clickSignal.RemoveListener(view.GotoMap);
+            view.homeBtn.clickSignal.RemoveListener(GotoMain);
+        }
+
+        void OnDestroy()
+        {
+            OnRemove();
+        }
+
+        // Plays the same dungeon again.
+        private void Replay()
+        {
+            Service.Get<SignalManager>().checkAndStartScenarioSignal.Dispatch();
+        }
+
+        private void GotoMain()
+        {
+            Service.Get<GoToTakenPlaceManager>().OnClick(GoToTakenPlaceManager.MAIN);
+        }
+    }
+}
