@@ -1,0 +1,44 @@
+// Handles the reply to a crusade shop purchase, as the defense shop reply does: points, purchase count, items, then the open popup.
+using Sfs2X.Entities.Data;
+using UnityEngine;
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.net.model;
+using strange.extensions.command.impl;
+
+namespace rot.command.Network.receive
+{
+    public class OnCrusadeShopBuyRespondCmd : Command
+    {
+        [Inject]
+        public ISFSObject obj { get; set; }
+
+        [Inject]
+        public AddItemToInventorySignal addToInventorySignal { get; set; }
+
+        public override void Execute()
+        {
+            Service.Get<UserData>().SetCP(obj.GetInt("currentCp"));
+            Service.Get<ConfigManager>().GetCrusadeShopConfig().crusadeProducts[WaitResponseShopData.Instance.cookie.ToString()].purchasedCount++;
+            AddRewards();
+            GameObject popupObj = Service.Get<GameStaticData>().GetCachePopup(typeof(CrusadeShopPopup));
+            // Only an open popup is redrawn; a closed one reads the new state when it opens again.
+            if (popupObj != null && NGUITools.GetActive(popupObj))
+            {
+                popupObj.GetComponent<CrusadeShopPopup>().UpdateData(false);
+            }
+        }
+
+        // The bought items, added with the reason the shop set before buying.
+        private void AddRewards()
+        {
+            ISFSArray result = obj.GetSFSArray("result");
+            Reasons reason = Service.Get<GameStaticData>().currentFeatureTracking;
+            for (int i = 0; i < result.Count; i++)
+            {
+                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(new ItemInfo(result.GetSFSObject(i)), true, reason));
+            }
+        }
+    }
+}
