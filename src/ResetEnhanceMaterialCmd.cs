@@ -1,11 +1,9 @@
-// Empties the materials chosen for the next enhance.
-using drataTo.Utils.Core;
+// Enhancing takes gold alone in this code base (EquipmentTelvoDexager keeps no chosen materials), so there is nothing to empty.
 using strange.extensions.command.impl;
 
 public class ResetEnhanceMaterialCmd : Command
 {
     public override void Execute()
     {
-        Service.Get<EquipmentTelvoDexager>().ResetEnhanceMaterial();
     }
 }

@@ -1,4 +1,4 @@
-// Makes an equipment the one to enhance and switches the inventory to enhancing.
+// Makes an equipment the one to enhance (the picked item is the one enhanced) and switches the inventory to enhancing.
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using strange.extensions.command.impl;
@@ -10,7 +10,7 @@ public class SelectMainEquipmentEnhanceCmd : Command
 
     public override void Execute()
     {
-        Service.Get<EquipmentTelvoDexager>().SetEquipmentMain(equipmentCollectID);
+        Service.Get<EquipmentTelvoDexager>().GetSelectedData().SetEquipmentSelected(equipmentCollectID);
         Service.Get<SignalManager>().changeEquipmentInventoryStateSignal.Dispatch(EquipmentInventoryState.ENHANCE);
     }
 }
