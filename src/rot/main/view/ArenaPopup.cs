@@ -5,8 +5,6 @@ using strange.extensions.context.api;
 using strange.extensions.signal.impl;
 using System;
 using UnityEngine;
-using WellFired;
-using PureMVC.Interfaces;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.main.commands;
@@ -14,8 +12,6 @@ using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
 using rot.ConfigManager;
-using Facebook.MiniJSON;
-using LitJson;
 
 namespace rot.main.view
 {
