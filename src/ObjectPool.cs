@@ -52,10 +52,11 @@ public static class ObjectPool
 	public static void Recycle(GameObject obj, Transform parent = null)
 	{
 		GameObject prefab;
-		if (obj == null) return;
-		if (!spawned.TryGetValue(obj, out prefab))
+		if (ReferenceEquals(obj, null)) return;
+		if (obj == null || !spawned.TryGetValue(obj, out prefab))
 		{
-			Object.Destroy(obj);
+			spawned.Remove(obj);
+			if (obj != null) Object.Destroy(obj);
 			return;
 		}
 		spawned.Remove(obj);
