@@ -8,10 +8,10 @@ using rot.main.gen;
 using LitJson;
 using rot.net.model;
 using rot.logic.constant;
+using rot.main.views.collect;
 using rot.net;
 using rot.net.model.send;
 using rot.net.model.receive;
-using rot.main.views.collect;
 using Sfs2X.Entities.Data;
 
 public class UserSyncGoldSignal : strange.extensions.signal.impl.Signal<UserSyncGoldParameter>{}
