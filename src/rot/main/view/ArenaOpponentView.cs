@@ -8,7 +8,6 @@ using UnityEngine;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
 using rot.net;
-using rot.ConfigManager;
 
 namespace rot.main.view
 {

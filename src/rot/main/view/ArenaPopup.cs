@@ -13,7 +13,6 @@ using rot.main.commands;
 using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
-using rot.ConfigManager;
 using Facebook.MiniJSON;
 using LitJson;
 

@@ -4,7 +4,6 @@ using rot.main.telvodexager;
 using PureMVC.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 
 namespace rot.main.view
 {
