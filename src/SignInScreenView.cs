@@ -9,7 +9,6 @@ using rot.main.gameInitAssets;
 using rot.config;
 using rot.net;
 using rot.net.command;
-using AppgratorSDK;
 
 /// <summary>
 /// Sign-in popup. Drives startup config loading, language selection, the version label and the
