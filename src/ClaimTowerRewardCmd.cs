@@ -3,6 +3,7 @@ using strange.extensions.command.impl;
 using drataTo.Utils.Core;
 using System.Collections.Generic;
 using UnityEngine;
+using rot.main.telvodexager;
 
 /// <summary>
 /// Pays out tower floor rewards: a first-conquest reward, a possible shard drop, and a clear reward

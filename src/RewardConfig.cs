@@ -5,6 +5,7 @@ using rot;
 using rot.net;
 using rot.net.model;
 using UnityEngine;
+using rot.main.telvodexager;
 
 public class RewardConfig : IConfig
 {

@@ -4,6 +4,7 @@ using drataTo.Utils.Core;
 using UnityEngine;
 using rot.PublisherMaster;
 using rot.main.telvodexager;
+using rot.main.login;
 
 /// <summary>
 /// Profile popup: fills labels from UserData on each Show and routes its buttons to popups through

@@ -7,6 +7,7 @@ using rot.main.view;
 using System.Collections.Generic;
 using rot.config;
 using rot.net.model.send;
+using rot.main.views.collect;
 
 	/// <summary>
 	/// Popup for choosing one resource from a mailed reward selector; confirming sends the chosen
