@@ -20,7 +20,7 @@ public static class ObjectPool
 		Stack<GameObject> stack = Waiting(prefab);
 		while (stack.Count < initialSize)
 		{
-			GameObject obj = Object.Instantiate(prefab);
+			GameObject obj = (GameObject)Object.Instantiate(prefab);
 			Park(obj, null);
 			stack.Push(obj);
 		}
@@ -34,7 +34,7 @@ public static class ObjectPool
 	public static GameObject Spawn(GameObject prefab, Transform parent)
 	{
 		Stack<GameObject> stack = Waiting(prefab);
-		GameObject obj = stack.Count > 0 ? stack.Pop() : Object.Instantiate(prefab);
+		GameObject obj = stack.Count > 0 ? stack.Pop() : (GameObject)Object.Instantiate(prefab);
 		obj.transform.SetParent(parent, false);
 		obj.SetActive(true);
 		spawned[obj] = prefab;

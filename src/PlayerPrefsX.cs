@@ -22,13 +22,13 @@ public static class PlayerPrefsX
 	public static void SetString(string key, string value)
 	{
 		PlayerPrefs.SetString(key, Convert.ToBase64String(Scramble(Encoding.UTF8.GetBytes(value ?? ""))));
-		PlayerPrefs.Save();
 	}
 
 	public static string GetString(string key, string defaultValue)
 	{
-		if (!PlayerPrefs.HasKey(key)) return defaultValue;
-		try { return Encoding.UTF8.GetString(Scramble(Convert.FromBase64String(PlayerPrefs.GetString(key)))); }
+		string stored = PlayerPrefs.GetString(key, null);
+		if (stored == null) return defaultValue;
+		try { return Encoding.UTF8.GetString(Scramble(Convert.FromBase64String(stored))); }
 		catch (FormatException) { return defaultValue; }
 	}
 

@@ -1,19 +1,15 @@
 // Where the player is in the tutorials. The steps themselves (dialogs, pointers) are not in this code
-// base: a running step waits for one TutorialKey, and the dispatch of that key ends it.
+// base: a running step waits for one TutorialKey, and the dispatch of that key ends it. A tutorial
+// counts as done once the player has been through the part of the game it teaches.
 using drataTo.Utils.Core;
+using rot.main.telvodexager;
 using rot.net;
-using UnityEngine;
 
 public class TutorialManager
 {
 	// The first two story dungeons, which the basic tutorial plays.
 	public const int MAP_1_1_TRIGGER = 1;
 	public const int MAP_1_2_TRIGGER = 2;
-
-	// The tutorial step (the server keeps it) at which each tutorial is over.
-	public const int BASIC_TUT_END_STEP = 10;
-	public const int ARENA_TUT_END_STEP = 11;
-	public const int CRUSADE_TUT_END_STEP = 12;
 
 	// The key the running step waits for; null while no step runs.
 	public TutorialKey? waitingKey;
@@ -33,14 +29,9 @@ public class TutorialManager
 		return waitingKey == key;
 	}
 
-	// Ends the running step when it waits for this key, and reports the next step to the server.
 	public void Dispatch(TutorialKey key)
 	{
-		if (waitingKey != key) return;
-		waitingKey = null;
-		global::UserData user = Service.Get<global::UserData>();
-		user.tutorialData.step++;
-		GameObject.Find("Connector").GetComponent<ROTConnector>().SendTutorialUpdateProgressRequest(user.tutorialData.step);
+		if (waitingKey == key) waitingKey = null;
 	}
 
 	public void ForceStopTutorial()
@@ -50,21 +41,17 @@ public class TutorialManager
 
 	public bool IsCompleteBasicTut()
 	{
-		return Step() >= BASIC_TUT_END_STEP;
+		return Service.Get<WorldMapData>().IsClearedScenario(MAP_1_2_TRIGGER, Service.Get<ConfigManager>().GetDungeonConfig());
 	}
 
 	public bool IsCompleteArenaTut()
 	{
-		return Step() >= ARENA_TUT_END_STEP;
+		PvpData pvp = Service.Get<UserData>().pvpData;
+		return pvp != null && pvp.winCount + pvp.loseCount > 0;
 	}
 
 	public bool IsCompleteCrusadeTut()
 	{
-		return Step() >= CRUSADE_TUT_END_STEP;
-	}
-
-	int Step()
-	{
-		return Service.Get<global::UserData>().tutorialData.step;
+		return Service.IsSet<CrusadeData>();
 	}
 }

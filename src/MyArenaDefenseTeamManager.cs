@@ -1,0 +1,4 @@
+// The player's arena defence team, with its formation's buffs.
+public class MyArenaDefenseTeamManager : TeamWithFormationBuffTelvoDexager
+{
+}
