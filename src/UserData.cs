@@ -30,6 +30,7 @@ public class UserData : Observable<UserData>
     public int autoplayUsageCountOfDay;
     public Purpose dungeonTeamID = Purpose.SCENARIO_1;
     public PvpData pvpData;
+    public TowerData towerData = new TowerData();
     public EventData eventData;
     public FormationData formationData;
     public rot.net.FriendData friendData;
@@ -73,6 +74,7 @@ public class UserData : Observable<UserData>
         autoplayUsageCountOfDay = data.autoplayUsageCountOfDay;
         dungeonTeamID = data.scenarioTeamId == Purpose.UNDEFINED ? Purpose.SCENARIO_1 : data.scenarioTeamId;
         pvpData = data.pvpData;
+        towerData = data.towerData ?? new TowerData();
         eventData = data.eventData;
         formationData = data.formationData;
         friendData = data.friendData;
