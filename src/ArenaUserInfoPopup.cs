@@ -5,7 +5,6 @@ using System.Linq;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 using rot.main.signals;
 using rot.main.view;
 

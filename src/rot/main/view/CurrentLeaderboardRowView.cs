@@ -3,7 +3,6 @@ using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.commands;
 using rot.main.signals;
-using rot.ConfigManager;
 using UnityEngine;
 using System.Diagnostics.CodeAnalysis;
 using rot.config;
