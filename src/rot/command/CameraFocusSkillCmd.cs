@@ -1,4 +1,4 @@
-using Artemis.System.EntitySystem;
+using static Artemis.System.EntitySystem;
 using rot.main.gamestate;
 using rot.main.signals;
 using strange.extensions.command.impl;
