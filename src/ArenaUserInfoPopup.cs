@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using rot.main.telvodexager;
 using System.Linq;
-using PureMVC.Interfaces;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
