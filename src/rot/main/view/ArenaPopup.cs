@@ -11,7 +11,6 @@ using rot.main.commands;
 using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
-using rot.ConfigManager;
 
 namespace rot.main.view
 {
