@@ -11,6 +11,7 @@ using rot.main.commands;
 using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
+using LitJson;
 
 namespace rot.main.view
 {
