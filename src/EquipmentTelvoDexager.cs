@@ -38,6 +38,11 @@ public class EquipmentTelvoDexager
 		return inventoryState;
 	}
 
+	public void SetEquipmentInventoryState(EquipmentInventoryState state)
+	{
+		inventoryState = state;
+	}
+
 	// The collect id of the item being enhanced or ranked up.
 	public int GetEquipmentMain()
 	{

@@ -1,12 +1,29 @@
 using core.drataTo.Network;
+using Sfs2X.Entities.Data;
 
 namespace rot.net.model.send
 {
-    // The request "HERO_EQUIP_ITEM"; nothing in this code base builds one with parameters.
+    // Putting an equipment on a hero: heroCollectId, slot, equipmentCollectId.
     public class SendHeroEquipItem : BaseReq
     {
-        public SendHeroEquipItem() : base(CmdId.HERO_EQUIP_ITEM.ToString())
+        public int heroCollectId;
+        public EquipmentSlot slot;
+        public int equipmentCollectId;
+
+        public SendHeroEquipItem(int heroCollectId, EquipmentSlot slot, int equipmentCollectId) : base(CmdId.HERO_EQUIP_ITEM.ToString())
         {
+            this.heroCollectId = heroCollectId;
+            this.slot = slot;
+            this.equipmentCollectId = equipmentCollectId;
+        }
+
+        public override ISFSObject GetParams()
+        {
+            ISFSObject param = base.GetParams();
+            param.PutInt("heroCollectId", heroCollectId);
+            param.PutInt("slot", (int)slot);
+            param.PutInt("equipmentCollectId", equipmentCollectId);
+            return param;
         }
     }
 }
