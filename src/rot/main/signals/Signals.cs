@@ -70,6 +70,7 @@ public class OnReadNewSeasonRankDownGradeNotificationSignal : strange.extensions
 public class OnRandomCouponSamplingSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnReadSimplifiedUserDataIngameSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnNotifyFreeKeySignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnClaimCheckInGiftSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnPvpFindOpponentsSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnPvpStartSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnPvpEndSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
