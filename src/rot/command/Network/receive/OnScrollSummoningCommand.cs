@@ -1,0 +1,34 @@
+// Applies a scroll summoning reply: what it summoned goes to the inventory and is shown.
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.net.model;
+using Sfs2X.Entities.Data;
+using strange.extensions.command.impl;
+
+namespace rot.command.Network.receive
+{
+    public class OnScrollSummoningCommand : Command
+    {
+        [Inject]
+        public ISFSObject obj { get; set; }
+
+        [Inject]
+        public AddItemToInventorySignal addToInventorySignal { get; set; }
+
+        public override void Execute()
+        {
+            GameLog.NetworkPacketLog(CmdId.SCROLL_SUMMONING.ToString(), obj);
+            ISFSArray result = obj.GetSFSArray("result");
+            List<GiftInfo> gifts = new List<GiftInfo>();
+            for (int i = 0; i < result.Size(); i++)
+            {
+                ItemInfo item = new ItemInfo(result.GetSFSObject(i));
+                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(item, true, Reasons.SCROLL_SUMMON));
+                gifts.Add(Utils.ConvertItemToGift(item));
+            }
+            Service.Get<SignalManager>().showReceiveGiftPopupSignal.Dispatch(gifts);
+        }
+    }
+}
