@@ -1,0 +1,16 @@
+// Tells the player of what arrives while its screen is closed: a chat message shows in the chat preview.
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+
+public class NotificationSystemManager
+{
+	public NotificationSystemManager()
+	{
+		Service.Set(this);
+	}
+
+	public void NotifyChat(PublicMessageObject message)
+	{
+		Service.Get<SignalManager>().showChatPreviewSignal.Dispatch(message);
+	}
+}
