@@ -1,3 +1,4 @@
+using rot.main.telvodexager;
 using rot;
 using UnityEngine;
 using drataTo.Utils.Core;
