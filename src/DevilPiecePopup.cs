@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using rot.main.telvodexager;
 using rot.main.utils;
 using drataTo.Utils.Core;
+using rot.main.views.collect;
 
 /// <summary>
 /// Shows a creature's image as a 5x5 grid of pieces, darkening the ones not yet owned, and claims

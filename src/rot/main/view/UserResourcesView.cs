@@ -4,6 +4,7 @@ using System.Collections;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.guild;
+using rot.main.config;
 
 namespace rot.main.view
 {
