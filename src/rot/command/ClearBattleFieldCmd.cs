@@ -1,5 +1,5 @@
 using Artemis;
-using Artemis.System.EntitySystem;
+using static Artemis.System.EntitySystem;
 using rot.main.components;
 using rot.main.entities;
 using rot.main.gamestate;

@@ -5,13 +5,12 @@ using rot.main.login;
 using rot.main.chat;
 using rot.main.model;
 using rot.main.gen;
-using LitJson;
 using rot.net.model;
 using rot.logic.constant;
+using rot.main.views.collect;
 using rot.net;
 using rot.net.model.send;
 using rot.net.model.receive;
-using rot.main.views.collect;
 using Sfs2X.Entities.Data;
 
 public class UserSyncGoldSignal : strange.extensions.signal.impl.Signal<UserSyncGoldParameter>{}
