@@ -19,6 +19,13 @@ public class OnAutoplayStatusSignal : Signal<RecNotifyApiStatus>
 {
 
 }
+public class OnScenarioBattleStartStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
+public class OnScenarioBattleEndStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
+public class OnUseRaidTicketStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnUseMultipleRaidTicketStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadMessageStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadUserDetailInfoStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadHeroBookStatusSignal : Signal<RecNotifyApiStatus> { }
 
 public class InitAnalyticsServiceSignal : Signal<rot.net.AnalyticsInitData>
 {

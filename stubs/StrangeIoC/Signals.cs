@@ -1,4 +1,4 @@
-// Replacement for StrangeIoC: signals with up to three arguments.
+// Replacement for StrangeIoC: signals with up to four arguments.
 using System;
 
 namespace strange.extensions.signal.impl
@@ -44,5 +44,14 @@ namespace strange.extensions.signal.impl
 		public void AddListener(Action<T, U, V> a) { listener -= a; listener += a; }
 		public void RemoveListener(Action<T, U, V> a) { listener -= a; }
 		public void Dispatch(T a, U b, V c) { listener?.Invoke(a, b, c); RunCommands(types, new object[] { a, b, c }); }
+	}
+
+	public class Signal<T, U, V, W> : BaseSignal
+	{
+		static readonly Type[] types = { typeof(T), typeof(U), typeof(V), typeof(W) };
+		Action<T, U, V, W> listener;
+		public void AddListener(Action<T, U, V, W> a) { listener -= a; listener += a; }
+		public void RemoveListener(Action<T, U, V, W> a) { listener -= a; }
+		public void Dispatch(T a, U b, V c, W d) { listener?.Invoke(a, b, c, d); RunCommands(types, new object[] { a, b, c, d }); }
 	}
 }

@@ -19,4 +19,13 @@ namespace rot.main.signals
     public class OpenTeamEditorSignal : Signal { }
     public class StartBattleArenaSignal : Signal { }
     public class StartTutorialDungeonSignal : Signal { }
+    public class StartDailyDungeonSignal : Signal { }
+    public class EnterPvPArenaSignal : Signal { }
+    public class EnterCaveBattleArenaSignal : Signal { }
+    public class EnterCrusadeBattleSignal : Signal { }
+    public class EnterTowerTutorialSignal : Signal { }
+    public class StartDefenseDungeonSignal : Signal { }
+    public class StartGuildDungeonSignal : Signal { }
+    public class ChangeBattleSceneSignal : Signal { }
+    public class GotoNextTowerWaveSignal : Signal { }
 }

@@ -25,6 +25,27 @@ public class UserSetExpSignal : strange.extensions.signal.impl.Signal<int>{}
 public class UserLevelUpSignal : strange.extensions.signal.impl.Signal<int>{}
 public class ResetGameStaticDataSignal : strange.extensions.signal.impl.Signal { }
 public class StartSignal : strange.extensions.signal.impl.Signal{}
+public class OnReceiveChangeRankingTitleSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnWorshipSuccessfullySignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyTopPlayerOnlineSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyWorshipRewardSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnNotifyUpdateRankingSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnConnectionSignal : strange.extensions.signal.impl.Signal<bool> { }
+public class OnLoginSignal : strange.extensions.signal.impl.Signal<Sfs2X.Entities.User, ISFSObject> { }
+public class OnUserUpdateVariablesSignal : strange.extensions.signal.impl.Signal<Sfs2X.Entities.User, System.Collections.ArrayList> { }
+public class OnRoomJoinSignal : strange.extensions.signal.impl.Signal<Sfs2X.Entities.Room> { }
+public class OnUserEnterRoomSignal : strange.extensions.signal.impl.Signal<Sfs2X.Entities.Room, Sfs2X.Entities.User> { }
+public class OnUserExitRoomSignal : strange.extensions.signal.impl.Signal<Sfs2X.Entities.Room, Sfs2X.Entities.User> { }
+public class OnExtensionResponseSignal : strange.extensions.signal.impl.Signal<string, int, ISFSObject, long> { }
+public class OnScenarioBattleStartSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnScenarioBattleEndSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class ReceiveSyvotoSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnUsingRaidTicketReceivedSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnUseMultipleRaidTicketSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnReadMessageSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnReadUserDetailInfoSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnReceiveFriendRequestSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnReadHeroBookSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class SendHeroAddSignal : strange.extensions.signal.impl.Signal<SendHeroAddObject> { }
 public class SendHeroDismissSignal : strange.extensions.signal.impl.Signal<SendHeroDismissObject> { }
 public class SendHeroSwitchSignal : strange.extensions.signal.impl.Signal<SendHeroSwitchObject> { }
@@ -237,6 +258,13 @@ namespace rot.main.signals
 	public class AddBossIDSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class ConsumeCoinSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class ExitBattleSceneSignal : strange.extensions.signal.impl.Signal { }
+	public class ShakeCameraSignal : strange.extensions.signal.impl.Signal { }
+	public class ClaimTowerRewardSignal : strange.extensions.signal.impl.Signal<ClaimTowerRewardParamater> { }
+	public class FinishTowerBattleSignal : strange.extensions.signal.impl.Signal<SendTowerEnd> { }
+	public class InitTeamDataSignal : strange.extensions.signal.impl.Signal { }
+	public class ResetSelectMateSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowCurrentArenaFormationPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class CheckCombineRequiredSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class FadeSceneSignal : strange.extensions.signal.impl.Signal<bool> { }
 	public class FinishBattleSignal : strange.extensions.signal.impl.Signal<int, float> { }
 	public class FlashScreenSignal : strange.extensions.signal.impl.Signal { }
