@@ -215,7 +215,7 @@ namespace rot.main.signals
 		}
 	}
 	public class OnConnectionLostSignal : strange.extensions.signal.impl.Signal<string> { }
-	public class FinishGetUserDataSignal : strange.extensions.signal.impl.Signal<UserData> { }
+	public class FinishGetUserDataSignal : strange.extensions.signal.impl.Signal<rot.net.UserData> { }
 	public class FinishLoadSceneMainSinal : strange.extensions.signal.impl.Signal { }
 	public class SendUsingRaidTicketRequestSignal : strange.extensions.signal.impl.Signal<SendUsingRaidTicketObject> { }
 	public class SendUseMultipleRaidTicketSignal : strange.extensions.signal.impl.Signal<SendUsingMultipleRaidTicketObject> { }

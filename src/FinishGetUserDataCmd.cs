@@ -1,0 +1,33 @@
+// Takes the user data the server sent at login: the player, the collection, the teams, the world and crusade maps become the program's services, then achievements and team managers are built from them.
+using drataTo.Utils.Core;
+using rot.main.signals;
+using strange.extensions.command.impl;
+
+public class FinishGetUserDataCmd : Command
+{
+	[Inject]
+	public rot.net.UserData data { get; set; }
+
+	[Inject]
+	public PopulateAchievementFromUserDataSignal populateAchievementFromUserDataSignal { get; set; }
+
+	[Inject]
+	public InitTeamDataSignal initTeamDataSignal { get; set; }
+
+	public override void Execute()
+	{
+		Service.Set<UserData>(data.ToUserData());
+		Service.Set<UserCollectData>(data.ToUserCollectData());
+		Service.Set<UserTeam>(data.ToUserTeam());
+		if (data.mapData != null)
+		{
+			Service.Set<WorldMapData>(data.mapData);
+		}
+		if (data.crusadeData != null)
+		{
+			Service.Set<rot.net.CrusadeData>(data.crusadeData);
+		}
+		populateAchievementFromUserDataSignal.Dispatch(data.achievementData);
+		initTeamDataSignal.Dispatch();
+	}
+}

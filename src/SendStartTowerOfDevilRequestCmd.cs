@@ -1,0 +1,14 @@
+// Asks the server to start a Tower of Devils battle.
+using rot.net;
+using strange.extensions.command.impl;
+
+public class SendStartTowerOfDevilRequestCmd : Command
+{
+	[Inject]
+	public ROTConnector connector { get; set; }
+
+	public override void Execute()
+	{
+		connector.SendTowerStart(new SendTowerStart());
+	}
+}
