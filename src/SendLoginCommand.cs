@@ -14,25 +14,14 @@ public class SendLoginCommand : Command
 
 	public override void Execute()
 	{
-		LoginTelvoDexager login = Service.Get<LoginTelvoDexager>();
-		SaveSelectUserDataSource source = login.selectUserDataSource;
-		GuestLoginParameter guest = parameter as GuestLoginParameter;
-		string buildVersion = ScriptableObjectData.buildConfigTool.bundleVersion;
-		if (guest != null)
+		string userName, password, token = string.Empty;
+		SocialNetwork social = SocialNetwork.Email;
+		if (parameter is GuestLoginParameter)
 		{
-			if (source == null)
-			{
-				connector.GuestLogin(guest.userName, guest.password);
-			}
-			else
-			{
-				connector.Login(guest.userName, guest.password, buildVersion, string.Empty, source.social.ToString(), source.mode.ToString(), source.src.ToString(), source.select, false);
-			}
-			return;
+			GuestLoginParameter p = (GuestLoginParameter)parameter;
+			userName = p.userName; password = p.password;
 		}
-		string userName, password, token;
-		SocialNetwork social;
-		if (parameter is FacebookLoginParameter)
+		else if (parameter is FacebookLoginParameter)
 		{
 			FacebookLoginParameter p = (FacebookLoginParameter)parameter;
 			userName = p.userName; password = p.password; token = p.token; social = SocialNetwork.Facebook;
@@ -45,15 +34,21 @@ public class SendLoginCommand : Command
 		else
 		{
 			TelroLioLoginParameter p = (TelroLioLoginParameter)parameter;
-			userName = p.userName; password = p.password; token = p.token; social = SocialNetwork.Email;
+			userName = p.userName; password = p.password; token = p.token;
 		}
-		if (source == null)
+		string buildVersion = ScriptableObjectData.buildConfigTool.bundleVersion;
+		SaveSelectUserDataSource source = Service.Get<LoginTelvoDexager>().selectUserDataSource;
+		if (source != null)
 		{
-			connector.Login(userName, password, buildVersion, token, social.ToString(), LoginMode.SocialNetwork.ToString(), UserDataSource.Undefined.ToString(), false, false);
+			connector.Login(userName, password, buildVersion, token, source.social.ToString(), source.mode.ToString(), source.src.ToString(), source.select, false);
+		}
+		else if (parameter is GuestLoginParameter)
+		{
+			connector.GuestLogin(userName, password);
 		}
 		else
 		{
-			connector.Login(userName, password, buildVersion, token, source.social.ToString(), source.mode.ToString(), source.src.ToString(), source.select, false);
+			connector.Login(userName, password, buildVersion, token, social.ToString(), LoginMode.SocialNetwork.ToString(), UserDataSource.Undefined.ToString(), false, false);
 		}
 	}
 }
