@@ -1,0 +1,20 @@
+// After a won scenario battle, puts the victory rewards the server granted into the inventory.
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.net.model;
+using strange.extensions.command.impl;
+
+public class ReceiveVictoryRewardCmd : Command
+{
+	[Inject]
+	public AddItemToInventorySignal addItemToInventorySignal { get; set; }
+
+	public override void Execute()
+	{
+		ItemInfo[] rewards = Service.Get<TemporaryCollectedRewardData>().GetVictoryRewards();
+		for (int i = 0; i < rewards.Length; i++)
+		{
+			addItemToInventorySignal.Dispatch(new AddItemToInventoryParameters(rewards[i], false, Reasons.DUNGEON_REWARD));
+		}
+	}
+}
