@@ -3,7 +3,6 @@ using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 
 namespace rot.main.view
 {
