@@ -1,4 +1,4 @@
-// Puts a battle reward into the inventory, as a dungeon reward shown by its own popup.
+// Puts a battle reward into the inventory, as a dungeon reward.
 using rot.main.signals;
 using rot.net.model;
 using strange.extensions.command.impl;

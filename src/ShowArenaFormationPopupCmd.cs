@@ -1,0 +1,37 @@
+// Opens the team formation for a fight against the picked opponent; its view stored the arena parameter before dispatching.
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.main.view;
+
+public class ShowArenaFormationPopupCmd : BaseShowPopupCmd
+{
+	[Inject]
+	public ArenaOpponentView opponentView { get; set; }
+
+	public override void Execute()
+	{
+		GameStaticData gameStaticData = Service.Get<GameStaticData>();
+		Purpose team = gameStaticData.showArenaFormationParameter.team;
+		// The back button is given a delegate so Confirm closes the popup.
+		gameStaticData.showTeamFormationParameter = new ShowTeamFormationParameter(
+			team,
+			TeamFormationType.ARENA,
+			new DefaultGetCollectDataRule(),
+			true,
+			new ButtonDelegate(LocalizationText.ATTACK_TEAM, new EventDelegate()),
+			new ButtonDelegate(LocalizationText.FIGHT, null)
+		);
+		gameStaticData.heroInfoTeamID = team;
+		GetInstance<ArenaFormationPopup>().Show();
+	}
+
+	protected override string GetAssetPath()
+	{
+		return "GUIPrefabs/Popup/ArenaFormationPopup";
+	}
+
+	protected override string GetInjectName()
+	{
+		return "ArenaFormaionPopup";
+	}
+}
