@@ -9,7 +9,7 @@ public class ShowArenaRulePopupCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/ArenaRulePopup";
+		return "GUIPrefabs/Arena/ArenaRulePopup";
 	}
 
 	protected override string GetInjectName()

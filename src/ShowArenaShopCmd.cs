@@ -10,7 +10,7 @@ public class ShowArenaShopCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/ArenaShopPopup";
+		return "GUIPrefabs/Shop/ArenaShopPopup";
 	}
 
 	protected override string GetInjectName()

@@ -18,7 +18,7 @@ public class ShowCombineScrollBuyConfirmPopupCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/CombineScrollBuyConfirmPopup";
+		return "GUIPrefabs/Shop/CombineScrollBuyConfirmPopup";
 	}
 
 	protected override string GetInjectName()

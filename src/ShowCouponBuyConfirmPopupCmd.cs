@@ -18,7 +18,7 @@ public class ShowCouponBuyConfirmPopupCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/CouponBuyConfirmPopup";
+		return "GUIPrefabs/Shop/CouponBuyConfirmPopup";
 	}
 
 	protected override string GetInjectName()

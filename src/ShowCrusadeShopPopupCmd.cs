@@ -9,7 +9,7 @@ public class ShowCrusadeShopPopupCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/CrusadeShopPopup";
+		return "GUIPrefabs/Shop/CrusadeShopPopup";
 	}
 
 	protected override string GetInjectName()

@@ -12,7 +12,7 @@ public class ShowGemShopCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/GemShopPopup";
+		return "GUIPrefabs/Shop/GemShopPopup";
 	}
 
 	protected override string GetInjectName()

@@ -18,7 +18,7 @@ public class ShowHeroBuyConfirmPopupCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/HeroBuyConfirmPopup";
+		return "GUIPrefabs/Shop/HeroBuyConfirmPopup";
 	}
 
 	protected override string GetInjectName()

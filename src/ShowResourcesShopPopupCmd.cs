@@ -9,7 +9,7 @@ public class ShowResourcesShopPopupCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/ResourcesShopPopup";
+		return "GUIPrefabs/Shop/ResourcesShopPopup";
 	}
 
 	protected override string GetInjectName()

@@ -9,7 +9,7 @@ public class ShowSecretShopPopupCmd : BaseShowPopupCmd
 
 	protected override string GetAssetPath()
 	{
-		return "GUIPrefabs/Popup/SecretShopPopup";
+		return "GUIPrefabs/Shop/SecretShopPopup";
 	}
 
 	protected override string GetInjectName()
