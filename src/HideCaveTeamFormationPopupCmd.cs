@@ -1,0 +1,17 @@
+// Closes the team formation of a cave battle if it is open; the popup itself is not in this code base.
+using strange.extensions.command.impl;
+
+public class HideCaveTeamFormationPopupCmd : Command
+{
+	public override void Execute()
+	{
+		if (injectionBinder.GetBinding<BasePopup>("CaveTeamFormationPopup") != null)
+		{
+			BasePopup popup = injectionBinder.GetInstance<BasePopup>("CaveTeamFormationPopup");
+			if (popup != null)
+			{
+				popup.Hide();
+			}
+		}
+	}
+}

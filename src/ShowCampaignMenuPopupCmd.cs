@@ -1,0 +1,24 @@
+// Opens the campaign menu; the popup itself is not in this code base, so its prefab is opened as it stands.
+using UnityEngine;
+
+public class ShowCampaignMenuPopupCmd : BaseShowPopupCmd
+{
+	public override void Execute()
+	{
+		BasePopup popup = GetInstance<BasePopup>();
+		if (popup != null)
+		{
+			NGUITools.SetActive(popup.gameObject, true);
+		}
+	}
+
+	protected override string GetAssetPath()
+	{
+		return "GUIPrefabs/Popup/CampaignMenuPopup";
+	}
+
+	protected override string GetInjectName()
+	{
+		return "CampaignMenuPopup";
+	}
+}

@@ -1,0 +1,24 @@
+// Opens the notice of a completed main quest; the popup itself is not in this code base, so its prefab is opened as it stands.
+using UnityEngine;
+
+public class ShowCompleteMainQuestNotiPopupCmd : BaseShowPopupCmd
+{
+	public override void Execute()
+	{
+		BasePopup popup = GetInstance<BasePopup>();
+		if (popup != null)
+		{
+			NGUITools.SetActive(popup.gameObject, true);
+		}
+	}
+
+	protected override string GetAssetPath()
+	{
+		return "GUIPrefabs/Popup/CompleteMainQuestNotiPopup";
+	}
+
+	protected override string GetInjectName()
+	{
+		return "CompleteMainQuestNotiPopup";
+	}
+}

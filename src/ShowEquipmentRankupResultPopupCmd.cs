@@ -1,0 +1,24 @@
+// Opens the result of an equipment rank-up; the popup itself is not in this code base, so its prefab is opened as it stands.
+using UnityEngine;
+
+public class ShowEquipmentRankupResultPopupCmd : BaseShowPopupCmd
+{
+	public override void Execute()
+	{
+		BasePopup popup = GetInstance<BasePopup>();
+		if (popup != null)
+		{
+			NGUITools.SetActive(popup.gameObject, true);
+		}
+	}
+
+	protected override string GetAssetPath()
+	{
+		return "GUIPrefabs/Popup/EquipmentRankupResultPopup";
+	}
+
+	protected override string GetInjectName()
+	{
+		return "EquipmentRankupResultPopup";
+	}
+}

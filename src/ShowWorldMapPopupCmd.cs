@@ -1,0 +1,24 @@
+// Opens the world map; the popup itself is not in this code base, so its prefab is opened as it stands.
+using UnityEngine;
+
+public class ShowWorldMapPopupCmd : BaseShowPopupCmd
+{
+	public override void Execute()
+	{
+		BasePopup popup = GetInstance<BasePopup>();
+		if (popup != null)
+		{
+			NGUITools.SetActive(popup.gameObject, true);
+		}
+	}
+
+	protected override string GetAssetPath()
+	{
+		return "GUIPrefabs/Popup/WorldMapPopup";
+	}
+
+	protected override string GetInjectName()
+	{
+		return "WorldMapPopup";
+	}
+}
