@@ -5,6 +5,7 @@ using rot.net.test;
 using strange.extensions.command.impl;
 using rot.main.signals;
 using Sfs2X.Entities.Data;
+using rot.net.model.recv;
 
 namespace rot.command.Network.receive
 {
