@@ -1,4 +1,4 @@
-// Takes a hero out of every team it is in, as combining it requires, and reports the success.
+// Takes a hero out of every team it is in, as combining it requires, then runs the success callback and reports it.
 using drataTo.Utils.Core;
 using rot.main.signals;
 using strange.extensions.command.impl;
@@ -13,7 +13,11 @@ public class DissmissAllCmd : Command
 
 	public override void Execute()
 	{
-		Service.Get<UserTeam>().DissmissAll(param.collectID);
+		Service.Get<UserTeam>().DissmissAll(param.collectedHeroId);
+		if (param.onSuccess != null)
+		{
+			param.onSuccess.Execute();
+		}
 		onHeroDismissAllSuccessSignal.Dispatch();
 	}
 }

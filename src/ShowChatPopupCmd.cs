@@ -1,6 +1,7 @@
 // Opens the chat on the given group.
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.main.views.chat;
 using UnityEngine;
 
 public class ShowChatPopupCmd : BaseShowPopupCmd
