@@ -1,0 +1,5 @@
+// The character speaking in a dialog, by the portrait number the dialog config gives.
+public enum TutorialNpc
+{
+    NONE
+}
