@@ -46,8 +46,8 @@ namespace rot.main.giftbox
 			// The type must be stored before the lookups below, because they read this field.
 			this.type = type;
 
-			config.PremiumProductValueInfo premiumProductValueInfo = GetPremiumProductValueInfo ();
-			config.PremiumProductInfo premiumProductInfo = GetPremiumProductInfo ();
+			rot.config.PremiumProductValueInfo premiumProductValueInfo = GetPremiumProductValueInfo ();
+			rot.config.PremiumProductInfo premiumProductInfo = GetPremiumProductInfo ();
 
             lb_desc.text = string.Format(LocalizationText.SPECIAL_TREASURE_POPUP_PACK_DESC , Localization.Get (premiumProductInfo.priceLocalizationKey));
 			lb_dayGems.text = string.Format (LocalizationText.SPECIAL_TREASURE_DAILY_GEM_INFO, premiumProductValueInfo.dailyGem);
@@ -89,7 +89,7 @@ namespace rot.main.giftbox
 				MonthlyPackStatus monthlyPackStatus = giftBoxEventTelvoDexager.GetMonthlyPackStatus(type);
 				if (monthlyPackStatus != MonthlyPackStatus.AVAILABLE)
 				{
-					config.PremiumProductValueInfo valueInfo = giftBoxEventTelvoDexager.GetPremiumProductValueInfoByTreasurePackType(type);
+					rot.config.PremiumProductValueInfo valueInfo = giftBoxEventTelvoDexager.GetPremiumProductValueInfoByTreasurePackType(type);
 					net.BoughtMonthlyGem boughtMonthlyGem = giftBoxEventTelvoDexager.GetBoughtMonthlyGem (type);
 
 					sp_mask.alpha = 70 / 255f;
@@ -110,12 +110,12 @@ namespace rot.main.giftbox
 
 
 
-		private config.PremiumProductValueInfo GetPremiumProductValueInfo()
+		private rot.config.PremiumProductValueInfo GetPremiumProductValueInfo()
 		{
 			return drataTo.Utils.Core.Service.Get<GiftBoxEventTelvoDexager> ().GetPremiumProductValueInfoByTreasurePackType (type);
 		}
 
-		private config.PremiumProductInfo GetPremiumProductInfo()
+		private rot.config.PremiumProductInfo GetPremiumProductInfo()
 		{
 			return drataTo.Utils.Core.Service.Get<GiftBoxEventTelvoDexager> ().GetPremiumProductInfoByTreasurePackType (type);
 		}

@@ -1,6 +1,0 @@
-// The screen a purchase was started from, for tracking.
-public enum IapActionSource
-{
-    Old_BuyGem,
-    Special_Treasure
-}
