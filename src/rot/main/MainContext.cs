@@ -395,7 +395,7 @@ namespace rot.main
             commandBinder.Bind<UserSyncGoldSignal>().To<UserSyncGoldCmd>();
             // These are plain bindings without InSequence. Dispatching the signal runs its single
             // command with the signal's values injected, and no other command waits on it.
-            commandBinder.Bind<UnlockNextFloorSignal>().To<UnlockNextFloorCmd>();
+            commandBinder.Bind<UnlockNextFloorSignal>();
             commandBinder.Bind<UserSyncGemSignal>().To<UserSyncGemCmd>();
             commandBinder.Bind<SavePlayFloorSignal>().To<SavePlayFloorCmd>();
             commandBinder.Bind<UserSetExpSignal>().To<UserSetExpCmd>();
@@ -940,14 +940,11 @@ namespace rot.main
 
             // Gold cave list and plunder are two separate commands, and neither waits for the
             // other.
-            commandBinder.Bind<AddNewGoldCaveSignal>()
-                .To<AddNewGoldCaveCmd>();
+            commandBinder.Bind<AddNewGoldCaveSignal>();
             
-            commandBinder.Bind<AddNewGoldCavePlunderSignal>()
-                .To<AddNewGoldCavePlunderCmd>();
+            commandBinder.Bind<AddNewGoldCavePlunderSignal>();
 
-            commandBinder.Bind<UpdateCaveArrowAndTittleSignal>()
-                .To<UpdateCaveArrowAndTittleCmd>();
+            commandBinder.Bind<UpdateCaveArrowAndTittleSignal>();
 
             commandBinder.Bind<ShowCaveTeamFormationPopupSignal>()
                 .To<ShowCaveTeamFormationPopupCmd>();
@@ -1103,7 +1100,7 @@ namespace rot.main
 
             // The crusade map popup, followed by the crusade start, end, treasure and reset
             // triples. Battle setup is the separate EnterCrusadeBattleSignal sequence.
-            commandBinder.Bind<ShowCrusadeMapPopupSignal>().To<ShowCrusadeMapPopupCmd>();
+            commandBinder.Bind<ShowCrusadeMapPopupSignal>();
             commandBinder.Bind<SendEndCrusadeSignal>().To<Assets.Scripts.command.Network.send.SendEndCrusadeCommand>();
 
             commandBinder.Bind<OnOpenCrusadeTreasureSignal>().To<rot.command.Network.receive.OnOpenCrusadeTreasureCommand>();
@@ -1425,7 +1422,7 @@ namespace rot.main
             
             // The crusade battle start and finish run single commands; crusade battle setup is the
             // separate EnterCrusadeBattleSignal sequence.
-            commandBinder.Bind<ShowCrusadeRulePopupSignal>().To<rot.command.ShowCrusadeModeRulePopupCmd>();
+            commandBinder.Bind<ShowCrusadeRulePopupSignal>();
             commandBinder.Bind<FinishCrusadeBattleSignal>().To<rot.command.FinishCrusadeBattleCmd>();
             
             #endregion
@@ -1436,9 +1433,9 @@ namespace rot.main
 			injectionBinder.Bind<UpdateMyMineViewSignal>().ToSingleton();
 			injectionBinder.Bind<GoldCavePlunderResultSignal>().ToSingleton();
 
-            commandBinder.Bind<ShowMyMineProgressPopupSignal>().To<ShowMyMineProgressPopupCmd>();	
-            commandBinder.Bind<ShowMyMinePlunderPopupSignal>().To<ShowMyMinePlunderPopupCmd>();
-			commandBinder.Bind<ShowMyMineMemberTeamPopupSignal>().To<ShowMyMineMemberTeamPopupCmd>();
+            commandBinder.Bind<ShowMyMineProgressPopupSignal>();	
+            commandBinder.Bind<ShowMyMinePlunderPopupSignal>();
+			commandBinder.Bind<ShowMyMineMemberTeamPopupSignal>();
 
             injectionBinder.Bind<SetActiveInterfaceViewSignal>().ToSingleton();
 			
@@ -1478,14 +1475,14 @@ namespace rot.main
             commandBinder.Bind<ShowFirstMainQuestPopupNotifySignal>().To<ShowFirstMainQuestPopupNotifyCmd>();
             commandBinder.Bind<InstantiateChatPreviewSignal>().To<InstantiateChatPreviewCmd>();
             commandBinder.Bind<ValidateInventorySlotSignal>().To<ValidateInventorySlotCmd>();
-            commandBinder.Bind<ShowElementCounterPopupSignal>().To<ShowElementCounterPopupCmd>();
+            commandBinder.Bind<ShowElementCounterPopupSignal>();
             commandBinder.Bind<ShowTooltipAtPositionSignal>().To<ShowTooltipAtPositionCmd>();
             commandBinder.Bind<ValidateDungeonEnterCountSignal>().To<ValidateDungeonEnterCountCmd>();
             commandBinder.Bind<ShowSellItemMaskPopupSignal>().To<ShowSellItemMaskPopupCmd>();
             commandBinder.Bind<InitAtlasDynamicSignal>().To<InitAtlasDynamicCmd>();
     
             commandBinder.Bind<ShowInventoryCardTooltipSignal>().To<ShowInventoryCardTooltipCmd>();
-            commandBinder.Bind<ShowHeroRankUpInfoPopupSignal>().To<ShowHeroRankUpInfoPopupCmd>();
+            commandBinder.Bind<ShowHeroRankUpInfoPopupSignal>();
             commandBinder.Bind<ShowScrollDescriptionPopupSignal>().To<ShowScrollDescriptionPopupCmd>();
             commandBinder.Bind<ReShowCaveTeamFormationPopupSignal>().To<ReShowCaveTeamFormationPopupCmd>();
             commandBinder.Bind<InstantiateInventorySortingPanelSignal>().To<sort.InstantiateInventorySortingPanelCmd>();
@@ -1509,8 +1506,8 @@ namespace rot.main
 
             // Daily boss mode and difficulty changes run commands; their On… versions above are
             // bound for injection only.
-            commandBinder.Bind<dailyboss.ShowDailyBossUISignal>().To<dailyboss.ShowDailyBossUICmd>();
-            commandBinder.Bind<dailyboss.ValidateEnterDailyBossSignal>().To<dailyboss.ValidateEnterDailyBossCmd>();
+            commandBinder.Bind<dailyboss.ShowDailyBossUISignal>();
+            commandBinder.Bind<dailyboss.ValidateEnterDailyBossSignal>();
 
             //DefenseModeUI
             injectionBinder.Bind<ShowNextWaveSignal>().ToSingleton();
@@ -1520,8 +1517,8 @@ namespace rot.main
             
             // The defense difficulty change runs a command; its On… counterpart above is bound for
             // injection only.
-            commandBinder.Bind<defense.ShowDefenseModeUISignal>().To<defense.ShowDefenseModeUICmd>();
-            commandBinder.Bind<ValidateArenaTeamSignal>().To<ValidateArenaTeamCmd>();
+            commandBinder.Bind<defense.ShowDefenseModeUISignal>();
+            commandBinder.Bind<ValidateArenaTeamSignal>();
 
             //ScrollSummon
             commandBinder.Bind<ShowScrollSummonInfoPopupSignal>().To<ShowScrollSummonInfoPopupCmd>();
@@ -1604,7 +1601,7 @@ namespace rot.main
             #endregion
             #region REWARD SELECTOR
             injectionBinder.Bind<OnChangeRewardInSelectorSignal>().ToSingleton();
-            commandBinder.Bind<ShowHeroSelectorPopupSignal>().To<ShowHeroSelectorPopupCmd>();
+            commandBinder.Bind<ShowHeroSelectorPopupSignal>();
             commandBinder.Bind<ShowResourceSelectorPopupSignal>().To<ShowResourceSelectorPopupCmd>();
             commandBinder.Bind<ChangeRewardInSelectorSignal>().To<ChangeRewardInSelectorCmd>();
             
