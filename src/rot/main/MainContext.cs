@@ -485,6 +485,7 @@ namespace rot.main
 
             // Scene loaders. Each is bound apart from the FinishLoad…Signal sequences above, and
             // this method does not chain a load to its finish sequence.
+            commandBinder.Bind<LoadSceneTeamEditorSignal>().To<LoadSceneTeamEditorCmd>();
             commandBinder.Bind<LoadSignInSceneSignal>().To<LoadSignInSceneCmd>();
             commandBinder.Bind<LoadSceneWordMapSignal>().To<LoadSceneWorldMapCmd>();
             commandBinder.Bind<LoadSceneCrusadeMapSignal>().To<LoadSceneCrusadeMapCmd>();
