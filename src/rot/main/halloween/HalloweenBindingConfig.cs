@@ -1,0 +1,16 @@
+// The Halloween event's bindings: its signal manager, and its popup signal for injection only (the popup is not in this code base).
+using strange.extensions.command.api;
+using strange.extensions.injector.impl;
+using strange.extensions.mediation.impl;
+
+namespace rot.main.halloween
+{
+	public class HalloweenBindingConfig
+	{
+		public HalloweenBindingConfig(InjectionBinder injectionBinder, ICommandBinder commandBinder, MediationBinder mediationBinder)
+		{
+			injectionBinder.Bind<HalloweenSignalManager>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ShowHalloweenPopupSignal>().ToSingleton();
+		}
+	}
+}
