@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using drataTo.Utils.Core;
 using UnityEngine;
 using rot.main.telvodexager;
+using rot.main.view;
 
 /// <summary>
 /// Popup showing the chosen team's formation, its heroes, power, per-cell buffs and enhance

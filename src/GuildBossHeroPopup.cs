@@ -1,3 +1,4 @@
+using rot.main.view;
 /// <summary>
 /// Hero and item screen for the guild boss team purpose.
 /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using rot.config;
 using drataTo.Utils.Core;
 using UnityEngine;
+using rot.main.view;
 
 /// <summary>
 /// Shop listing merchant items whose availability code starts with 'E'; it observes UserData so
