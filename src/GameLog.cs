@@ -2,6 +2,7 @@
 using System;
 using System.Text.Json;
 using UnityEngine;
+using rot.net.model.recv;
 
 public static class GameLog
 {

@@ -2,6 +2,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using rot.main.config;
 
 public class NotificationManager
 {

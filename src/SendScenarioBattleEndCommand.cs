@@ -2,6 +2,7 @@
 using drataTo.Utils.Core;
 using rot.net;
 using strange.extensions.command.impl;
+using rot.main.telvodexager;
 
 public class SendScenarioBattleEndCommand : Command
 {

@@ -1,5 +1,6 @@
 // Opens the add-friend popup for a leaderboard player.
 using rot.main.view;
+using rot.telvoDexager;
 
 public class ShowTapAddFriendPopupCmd : BaseShowPopupCmd
 {
