@@ -1,6 +1,7 @@
 // Asks the server to take a piece of equipment off a hero.
 using rot.net;
 using strange.extensions.command.impl;
+using rot.net.model.send;
 
 public class SendHeroUnequipItemRequestCommand : Command
 {

@@ -1,6 +1,7 @@
 // Sends the worship of the top players of the given leaderboards.
 using rot.net;
 using strange.extensions.command.impl;
+using rot.net.model.send;
 
 public class SendWorshipCommand : Command
 {

@@ -1,6 +1,7 @@
 // Asks the server for the ranking leaderboards.
 using rot.net;
 using strange.extensions.command.impl;
+using rot.net.model.send;
 
 namespace rot.command.Network.send
 {
