@@ -18,9 +18,8 @@ public class ShardCollectData : ICollectData
         return ID / 100;
     }
 
-    /// <summary>The piece number, 1 to 25.</summary>
-    public int GetShardInfo()
+    public ShardInfo GetShardInfo()
     {
-        return ID % 100;
+        return new ShardInfo(ID);
     }
 }
