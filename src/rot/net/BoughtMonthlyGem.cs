@@ -1,11 +1,9 @@
 namespace rot.net
 {
-    // A monthly gem pack bought: the pack, when bought and when its gems were last claimed
-    // (seconds, as text).
+    // A monthly gem pack the user bought: the product and the days it keeps giving gems.
     public class BoughtMonthlyGem
     {
-        public string packType;
-        public string boughtTimeInSeconds = "0";
-        public string lastClaimTimeInSeconds = "0";
+        public int productId;
+        public int remainingDays;
     }
 }
