@@ -15,7 +15,7 @@ public class EquipmentRewardInfo : RewardInfo
         this.type = ItemInfo.Type.RandomEquipment.ToString();
     }
 
-    public EquipmentRewardInfo SetType(EquipmentType type)
+    public EquipmentRewardInfo SetType(rot.net.EquipmentType type)
     {
         this.equipmentType = type;
         return this;
@@ -33,7 +33,7 @@ public class EquipmentRewardInfo : RewardInfo
         return this;
     }
 
-    public EquipmentType equipmentType = EquipmentType.Weapon;
+    public rot.net.EquipmentType equipmentType = rot.net.EquipmentType.Weapon;
 
     /// <summary>
     /// Two-element grade pair, defaulting to 1 and 1. Setters store the caller's array, not a copy.

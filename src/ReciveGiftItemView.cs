@@ -148,7 +148,7 @@ public class ReciveGiftItemView : MonoBehaviour
 			// null and the next lines fail.
 			RandomEquipmentGiftInfo randomEquipmentGiftInfo = giftInfo as RandomEquipmentGiftInfo;
 			sp_icon.atlas = Utils.GetTeamUIAtlas ();
-			sp_icon.spriteName = randomEquipmentGiftInfo.equipmentType == EquipmentType.Weapon ? "weapon" : randomEquipmentGiftInfo.equipmentType == EquipmentType.Armor ? "armor" : "accessory";
+			sp_icon.spriteName = randomEquipmentGiftInfo.equipmentType == rot.net.EquipmentType.Weapon ? "weapon" : randomEquipmentGiftInfo.equipmentType == rot.net.EquipmentType.Armor ? "armor" : "accessory";
 			int[] gradeArray = randomEquipmentGiftInfo.gradeArray;
 			// Equal bounds show one value with ICON_STAR appended. Otherwise it shows a range, for
 			// example 3★~5★.

@@ -82,7 +82,7 @@ namespace rot.main.view
 				}
 
 				icon.atlas = Utils.GetTeamUIAtlas ();
-				string iconName = er.equipmentType == EquipmentType.Weapon ? "weapon" : (er.equipmentType == EquipmentType.Accessory ? "accessory" : "armor");
+				string iconName = er.equipmentType == rot.net.EquipmentType.Weapon ? "weapon" : (er.equipmentType == rot.net.EquipmentType.Accessory ? "accessory" : "armor");
 
 				icon.spriteName = iconName;
 
