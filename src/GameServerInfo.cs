@@ -1,9 +1,11 @@
 using rot.net;
 
-// The game servers offered, and which one the bootstrap picks by default.
+// The game servers offered, which one the bootstrap picks by default, and whether the game
+// servers are down for maintenance.
 public class GameServerInfo
 {
     public SocketData[] servers = new SocketData[0];
+    public bool isGameServerMaintain;
     public Bootstrap bootstrap = new Bootstrap();
 
     public class Bootstrap
