@@ -51,6 +51,8 @@ namespace rot.main.telvodexager
         public UIWidget inventoryBound;
         public NFRandom NFRandom = new NFRandom(0);
         public EventDelegate signalWhenBackToSignInScreen;
+        /// <summary>Where the asset-version file and the asset bundles are downloaded from.</summary>
+        public string staticUrl = string.Empty;
         public InitUIAtlasMode initUIAtlasMode;
 
         /// <summary>Popups shown once stay here by type, so they are reused.</summary>
@@ -115,9 +117,23 @@ namespace rot.main.telvodexager
             sortingData[source] = data;
         }
 
+        /// <summary>Runs once, the next time the sign-in screen finishes loading.</summary>
+        public void AddEventWhenBackToSignInScreen(EventDelegate signal)
+        {
+            signalWhenBackToSignInScreen = signal;
+        }
+
+        /// <summary>Hands the waiting event over once: the next return to the screen starts plainly.</summary>
         public EventDelegate GetSignalWhenBackToSignInScreen()
         {
-            return signalWhenBackToSignInScreen;
+            EventDelegate signal = signalWhenBackToSignInScreen;
+            signalWhenBackToSignInScreen = null;
+            return signal;
+        }
+
+        public string GetStaticUrl()
+        {
+            return staticUrl;
         }
 
         public InitUIAtlasMode GetInitUIAtlasMode()
