@@ -209,6 +209,14 @@ public class UserData : Observable<UserData>
         NotifyObservers((int)UpdateType.DUNGEON_KEY);
     }
 
+    /// <summary>The keys of the offline (mining) mode, as the server counted them after reading raid logs.</summary>
+    public int offlineModeKey { get; private set; }
+
+    public void SetOfflineModeKey(int count)
+    {
+        offlineModeKey = count;
+    }
+
     public void SubDungeonKey(int count)
     {
         AddKeys(KeyCode.Dungeon, -count);

@@ -1,12 +1,8 @@
 namespace rot.net
 {
-    // A raid on one of the player's mines, kept until it is read.
+    // A raid on one of the player's mines; reading it claims the key bonus once.
     public class MineDefenseRecord
     {
-        public int id;
-        public int mineId;
-        public string attackerName;
-        public bool win;
-        public bool isRead;
+        public bool isClaimed;
     }
 }
