@@ -19,6 +19,11 @@ public class MultiSellData
         sellList.Clear();
     }
 
+    public void ClearSellList()
+    {
+        sellList.Clear();
+    }
+
     public int SellListCount()
     {
         return sellList.Count;
