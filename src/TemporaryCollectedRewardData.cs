@@ -20,6 +20,11 @@ public class TemporaryCollectedRewardData
         victoryRewards = rewards ?? new ItemInfo[0];
     }
 
+    public ItemInfo[] GetVictoryRewards()
+    {
+        return victoryRewards;
+    }
+
     public void SetPickupReward(ItemInfo reward)
     {
         pickupReward = reward;
