@@ -1,6 +1,12 @@
-// How a label's text is styled: its colour (hex, as NGUI colour tags take it) and effect colour.
+// A text colour of the colour tools (equipment quality, formation buffs, bonus stats): the colour
+// as six hex digits, given to a label as an NGUI colour tag.
 public class TextFormatData
 {
-    public string color;
-    public string effectColor;
+    public string color = "ffffff";
+
+    /// <summary>"[rrggbb]"; the text after it ends with "[-]".</summary>
+    public string GetColor()
+    {
+        return "[" + color + "]";
+    }
 }
