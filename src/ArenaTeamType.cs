@@ -9,5 +9,8 @@ public enum ArenaTeamType
     /// ATTACK is 0, so an unset team type reads as ATTACK.
     /// </summary>
     ATTACK,
-    DEFENSE
+    DEFENSE,
+
+    /// <summary>The arena popup's name for ATTACK, the attack team being the one selected.</summary>
+    ATTACK_TEAM_SELECTION = ATTACK
 }

@@ -1,5 +1,6 @@
 /// <summary>
-/// MAIN is 0; TOWER is last at 13, separate from IN_TOWER at 3.
+/// MAIN is 0; TOWER is at 13, separate from IN_TOWER at 3. LOADING (14, added after them) is the
+/// loading scene between two others; CITY is the secret-shop notice's name for MAIN.
 /// </summary>
 public enum SceneType
 {
@@ -16,5 +17,7 @@ public enum SceneType
     LOGIN,
     GUILD_HOME_TOWN,
     GUILD_MAP,
-    TOWER
+    TOWER,
+    LOADING,
+    CITY = MAIN
 }

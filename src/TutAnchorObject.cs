@@ -194,4 +194,8 @@ public enum TutAnchorObject
 	/// This is the last member. New anchors go after it so earlier members keep their numbers.
 	/// </summary>
 	HERO_TO_LEADER,	// 영웅에서 지휘관 설정하기
+
+	// The new user's first shop products (NewDrawShopCardView): the item card and the equipment card.
+	NEW_USER_SHOP_ITEM,
+	NEW_USER_SHOP_EQUIP,
 }
