@@ -1,5 +1,6 @@
 // A text colour of the colour tools (equipment quality, formation buffs, bonus stats): the colour
 // as six hex digits, given to a label as an NGUI colour tag.
+[System.Serializable]
 public class TextFormatData
 {
     public string color = "ffffff";

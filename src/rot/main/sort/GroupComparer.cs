@@ -5,6 +5,7 @@ namespace rot.main.sort
     // A sort criterion offered by an inventory's sort tabs: the kind of item it sorts and the
     // localization key of its tab. This one orders by the item's config id; other criteria
     // override Compare.
+    [System.Serializable]
     public class GroupComparer : CollectDataComparer
     {
         public CollectType collectType;

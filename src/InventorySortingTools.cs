@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using rot.main.sort;
+using rot.main.views.collect;
+using UnityEngine;
+
+// The sort criteria the inventories offer, each for one kind of item.
+public class InventorySortingTools : MonoBehaviour
+{
+    public GroupComparer[] groupComparers = new GroupComparer[0];
+
+    /// <summary>The criteria for the kind, in the asset's order (the first is the default).</summary>
+    public List<GroupComparer> GetGroupComparerByCollectType(CollectType type)
+    {
+        List<GroupComparer> list = new List<GroupComparer>();
+        foreach (GroupComparer comparer in groupComparers)
+        {
+            if (comparer.collectType == type) list.Add(comparer);
+        }
+        return list;
+    }
+}
