@@ -2,9 +2,6 @@ using System;
 using rot;
 using System.Collections.Generic;
 using System.Linq;
-using rot.dungeon;
-using rot.gui.mission;
-using rot.models;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using drataTo.Utils.Core;
 using System;
 using System.Collections.Generic;
 using rot.tools.gameEvent;
-using rot.models;
 using assets.scripts.utils.hottimesbuff;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using rot.config;
-using rot.core;
 
 public class ScenarioStarChestConfig : IConfig
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using rot.core;
 
 public class ScrollSummoningConfig : IConfig
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
-using rot.model;
 using UnityEngine;
 
 namespace rot.config

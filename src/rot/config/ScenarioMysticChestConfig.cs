@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using rot;
-using rot.core;
 
 namespace rot.config
 {
