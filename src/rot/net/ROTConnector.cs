@@ -10,6 +10,7 @@ using rot.main.telvodexager;
 using rot.net.model.send;
 using Assets.Scripts.net;
 using UnityEngine;
+using Barebones.Networking;
 
 namespace rot.net
 {

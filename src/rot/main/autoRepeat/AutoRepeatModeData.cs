@@ -1,9 +1,6 @@
-using Assets.Script.Common.Commands;
 using Barebones.Networking;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using rot.main.mediation;
-using rot.main.service;
 using UnityEngine;
 
 namespace rot.main.autoRepeat

@@ -1,6 +1,7 @@
 using rot.net;
 using strange.extensions.command.impl;
 using rot.net.model.send;
+using Barebones.Networking;
 
 namespace Assets.Scripts.command.Network.send
 {
