@@ -4,17 +4,10 @@ using UnityEngine;
 using rot.main.telvodexager;
 using rot.net;
 using rot.config;
-using rot.main.exp;
 using rot.net.model.send;
 using rot.net.model;
 using rot.net.model.receive;
-using rot.main.inbox;
-using rot.config.reward;
 using rot.utils;
-using rot.scene;
-using rot.main.boss;
-using rot.config.gem;
-using rot.config.quest;
 
 namespace rot.utils
 {
