@@ -375,7 +375,7 @@ namespace rot.main.signals
 	public class SHowArenaUserInfoSignal : strange.extensions.signal.impl.Signal<rot.main.telvodexager.ArenaOpponentData> { }
 	public class SelectCombineScrollSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SelectMainEquipmentEnhanceSignal : strange.extensions.signal.impl.Signal<int> { }
-	public class SendAutoplaySignal : strange.extensions.signal.impl.Signal<SendAutoplay> { }
+	public class SendAutoplaySignal : strange.extensions.signal.impl.Signal<Barebones.Networking.SendAutoplay> { }
 	public class SendBindSocialAccountSignal : strange.extensions.signal.impl.Signal<SendBindSocialAccount> { }
 	public class SendBuyItemSignal : strange.extensions.signal.impl.Signal<SendBuyItem> { }
 	public class SendChangeEquipmentSelectHeroSignal : strange.extensions.signal.impl.Signal<int> { }
