@@ -1,0 +1,22 @@
+// The reward the player picked in a reward selector (its reward id), empty while none is.
+using drataTo.Utils.Core;
+
+public class RewardSelectorManager
+{
+	public string targetReward = string.Empty;
+
+	public RewardSelectorManager()
+	{
+		Service.Set(this);
+	}
+
+	public string GetTargetReward()
+	{
+		return targetReward;
+	}
+
+	public void ResetTargetReward()
+	{
+		targetReward = string.Empty;
+	}
+}
