@@ -1,5 +1,6 @@
 using strange.extensions.signal.impl;
 using Sfs2X.Entities.Data;
+using rot.net.model.recv;
 
 /// <summary>
 /// The three status signals share one payload type, so a listener bound to the wrong one still
@@ -19,6 +20,13 @@ public class OnAutoplayStatusSignal : Signal<RecNotifyApiStatus>
 {
 
 }
+public class OnScenarioBattleStartStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
+public class OnScenarioBattleEndStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
+public class OnUseRaidTicketStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnUseMultipleRaidTicketStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadMessageStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadUserDetailInfoStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadHeroBookStatusSignal : Signal<RecNotifyApiStatus> { }
 
 public class InitAnalyticsServiceSignal : Signal<rot.net.AnalyticsInitData>
 {
@@ -35,3 +43,18 @@ public class TestCmdSignal : Signal<ISFSObject>
 
 }
 public class OnBuyItemStatusSignal : Signal<rot.net.model.recv.RecNotifyApiStatus> { }
+public class OnPublicMessageStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnAchievementUpdateMetricStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnAchievementClaimStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnOpenCrusadeTreasureStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnUpdateQuestMetrisStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnScenarioClearEventClaimRewardStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnWriteGuildNoticeStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPromoteGuildMemberStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadNewSeasonRankDownGradeNotificationStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnRandomCouponSamplingStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnReadSimplifiedUserDataIngameStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPvpFindOpponentsStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPvpStartStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPvpEndStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnPvpEnhanceFormationStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -1,26 +1,26 @@
-// The items picked to sell together, all of one collect type.
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using rot.main.views.collect;
 
+// The items picked for selling together: their kind and collect ids.
 public class MultiSellData
 {
-	public CollectType collectType;
-	public readonly List<int> sellList = new List<int>();
+    public CollectType collectType;
+    public List<int> sellList = new List<int>();
 
-	public MultiSellData()
-	{
-		Service.Set(this);
-	}
+    public MultiSellData()
+    {
+        Service.Set(this);
+    }
 
-	public void NewSellList(CollectType type)
-	{
-		collectType = type;
-		sellList.Clear();
-	}
+    public void NewSellList(CollectType type)
+    {
+        collectType = type;
+        sellList.Clear();
+    }
 
-	public int SellListCount()
-	{
-		return sellList.Count;
-	}
+    public int SellListCount()
+    {
+        return sellList.Count;
+    }
 }

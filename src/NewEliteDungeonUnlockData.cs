@@ -1,22 +1,22 @@
-// The elite dungeon the player has just opened, until the notice of it has been shown (0: none).
 using drataTo.Utils.Core;
 
+// An elite dungeon the player just unlocked, waiting to be announced (-1 when none).
 public class NewEliteDungeonUnlockData
 {
-	public int newEliteDungeon;
+    public int newEliteDungeon = -1;
 
-	public NewEliteDungeonUnlockData()
-	{
-		Service.Set(this);
-	}
+    public NewEliteDungeonUnlockData()
+    {
+        Service.Set(this);
+    }
 
-	public int GetNewEliteDungeon()
-	{
-		return newEliteDungeon;
-	}
+    public int GetNewEliteDungeon()
+    {
+        return newEliteDungeon;
+    }
 
-	public void Reset()
-	{
-		newEliteDungeon = 0;
-	}
+    public void Reset()
+    {
+        newEliteDungeon = -1;
+    }
 }

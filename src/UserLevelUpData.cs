@@ -1,24 +1,24 @@
-// The player's last level-up: the levels before and after and its gem and key rewards.
 using drataTo.Utils.Core;
-using rot.main.telvodexager;
 
+// The player's last level-up: the levels and the gems and dungeon keys it gives.
 public class UserLevelUpData
 {
-	public int lvBefore;
-	public int lvAfter;
-	public int gemReward;
-	public int keyReward;
+    public int lvBefore;
+    public int lvAfter;
+    public int gemReward;
+    public int keyReward;
 
-	public UserLevelUpData()
-	{
-		Service.Set(this);
-	}
+    public UserLevelUpData()
+    {
+        Service.Set(this);
+    }
 
-	// Gives the player the gems (through the gem sync, so the resource bar shows them) and the dungeon keys.
-	public void ClaimReward()
-	{
-		UserData user = Service.Get<UserData>();
-		Service.Get<SignalManager>().userSyncGemSignal.Dispatch(new UserSyncGemParameter(gemReward, user.gem + gemReward, Reasons.LEVEL_UP_REWARD));
-		user.AddKeys(UserData.KeyCode.Dungeon, keyReward);
-	}
+    /// <summary>Adds the rewards to the player's gems and dungeon keys.</summary>
+    public void ClaimReward()
+    {
+        UserData user = Service.Get<UserData>();
+        user.gem += gemReward;
+        user.NotifyObservers((int)UpdateType.GEM);
+        user.AddKeys(UserData.KeyCode.Dungeon, keyReward);
+    }
 }

@@ -1,11 +1,11 @@
 namespace rot.net
 {
-    // A monthly gem pack the player has bought: the days it still gives gems and whether today's
-    // gems have been taken.
+    // A monthly gem pack bought: the pack, when bought and when its gems were last claimed
+    // (seconds, as text).
     public class BoughtMonthlyGem
     {
-        public int productId;
-        public int remainingDays;
-        public bool claimedToday;
+        public string packType;
+        public string boughtTimeInSeconds = "0";
+        public string lastClaimTimeInSeconds = "0";
     }
 }

@@ -12,6 +12,7 @@ using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
 
+
 namespace rot.main.view
 {
     /// <summary>
