@@ -2,7 +2,6 @@ using UnityEngine;
 using rot.main.telvodexager;
 using System.Diagnostics.CodeAnalysis;
 using rot.main.commands;
-using rot.ConfigManager;
 
 /// <summary>
 /// Rules popup; the text is set from localization every time it opens.

@@ -1,4 +1,3 @@
-using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using UnityEngine;
 using rot.main.config;

@@ -1,4 +1,3 @@
-using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using rot.main.view;
 using rot.net.model.send;
