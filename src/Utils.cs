@@ -750,9 +750,9 @@ public static class Utils
 		return NGUITools.AddChild(parent, Resources.Load<GameObject>("GUIPrefabs/PvPResourcesView")).GetComponent<PvPResourcesView>();
 	}
 
-	public static GameObject SpawnParticleRunAroundFx(GameObject parent)
+	public static ParticleRunAroundFx SpawnParticleRunAroundFx(GameObject parent)
 	{
-		return NGUITools.AddChild(parent, Resources.Load<GameObject>("Effect/Effect_UI/Misc/ParticleRunAround"));
+		return NGUITools.AddChild(parent, Resources.Load<GameObject>("Effect/Effect_UI/Misc/ParticleRunAround")).GetComponent<ParticleRunAroundFx>();
 	}
 
 	// Each call puts the panel above every panel shown this way before.

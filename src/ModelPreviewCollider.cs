@@ -1,0 +1,4 @@
+// The touch area of a hero model preview, handed to Utils.LoadModelReview with the model.
+public class ModelPreviewCollider
+{
+}
