@@ -55,11 +55,10 @@ namespace rot.main.giftbox
 			return pack == null ? 0 : pack.remainingDays;
 		}
 
-		// Today's gems of a running pack come tomorrow once taken.
+		// A running pack has given today's gems; its next come tomorrow.
 		public MonthlyPackStatus GetMonthlyPackStatus(TreasurePackType type)
 		{
-			BoughtMonthlyGem pack = GetBoughtMonthlyGem(type);
-			return pack != null && pack.claimedToday ? MonthlyPackStatus.AVAILABLE_TOMORROW : MonthlyPackStatus.AVAILABLE;
+			return GetBoughtMonthlyGem(type) != null ? MonthlyPackStatus.AVAILABLE_TOMORROW : MonthlyPackStatus.AVAILABLE;
 		}
 	}
 }
