@@ -2,7 +2,6 @@ using Assets.Scripts.net.model.userdata;
 using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.telvoDexager;
-using rot.GameAnalytics.Buildings;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.net;
