@@ -1,17 +1,24 @@
-using System.Collections.Generic;
-
+// One analytics event: its category, action, label and value.
 namespace rot.net.analytics
 {
-    // An analytics event the game tracks (SendTrackSignal hands it to the analytics wrapper): its
-    // name and values.
-    public class TrackingData
-    {
-        public string eventName;
-        public Dictionary<string, object> values = new Dictionary<string, object>();
+	public class TrackingData
+	{
+		public readonly string category;
+		public readonly string action;
+		public readonly string label;
+		public readonly long value;
 
-        public TrackingData(string eventName)
-        {
-            this.eventName = eventName;
-        }
-    }
+		public TrackingData(string category, string action, string label = "", long value = 0)
+		{
+			this.category = category;
+			this.action = action;
+			this.label = label;
+			this.value = value;
+		}
+
+		public override string ToString()
+		{
+			return category + "/" + action + "/" + label + "/" + value;
+		}
+	}
 }
