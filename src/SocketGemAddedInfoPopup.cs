@@ -1,7 +1,6 @@
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.net.model.send;
-using rot.tools.blackmarket;
 using UnityEngine;
 
 /// <summary>
