@@ -2,11 +2,7 @@ using UnityEngine;
 using System;
 using rot.main.sort;
 using rot.main.login;
-using rot.main.chat;
-using rot.main.model;
-using rot.main.gen;
 using rot.net.model;
-using rot.logic.constant;
 using rot.main.views.collect;
 using rot.net;
 using rot.net.model.send;
@@ -379,7 +375,7 @@ namespace rot.main.signals
 	public class SHowArenaUserInfoSignal : strange.extensions.signal.impl.Signal<rot.main.telvodexager.ArenaOpponentData> { }
 	public class SelectCombineScrollSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SelectMainEquipmentEnhanceSignal : strange.extensions.signal.impl.Signal<int> { }
-	public class SendAutoplaySignal : strange.extensions.signal.impl.Signal<Barebones.Networking.SendAutoplay> { }
+	public class SendAutoplaySignal : strange.extensions.signal.impl.Signal<SendAutoplay> { }
 	public class SendBindSocialAccountSignal : strange.extensions.signal.impl.Signal<SendBindSocialAccount> { }
 	public class SendBuyItemSignal : strange.extensions.signal.impl.Signal<SendBuyItem> { }
 	public class SendChangeEquipmentSelectHeroSignal : strange.extensions.signal.impl.Signal<int> { }
