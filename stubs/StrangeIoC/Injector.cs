@@ -12,6 +12,10 @@ public class Inject : Attribute
 	public Inject(object name) { this.name = name; }
 }
 
+// Marks a method run once the [Inject] properties are filled.
+[AttributeUsage(AttributeTargets.Method)]
+public class PostConstruct : Attribute { }
+
 namespace strange.extensions.injector.impl
 {
 	public class InjectionBinding
@@ -86,6 +90,8 @@ namespace strange.extensions.injector.impl
 				if (a == null) continue;
 				p.SetValue(o, a.name == null && values != null && values.TryGetValue(p.PropertyType, out object v) ? v : GetInstance(p.PropertyType, a.name));
 			}
+			foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+				if (m.IsDefined(typeof(PostConstruct))) m.Invoke(o, null);
 			return o;
 		}
 

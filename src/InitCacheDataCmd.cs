@@ -1,0 +1,11 @@
+// START step: the shop state the shop popups and replies read and update (Service.Get<ShopGeneralData>()).
+using drataTo.Utils.Core;
+using strange.extensions.command.impl;
+
+public class InitCacheDataCmd : Command
+{
+	public override void Execute()
+	{
+		Service.Set(new ShopGeneralData());
+	}
+}

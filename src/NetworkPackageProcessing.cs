@@ -1,0 +1,190 @@
+// Turns an extension response into its command's signal: the reply's On...Signal, or its On...StatusSignal
+// when the server reports a failed status (NOTIFY_API_STATUS naming the command in "cmdId").
+using System;
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using LitJson2;
+using rot.main.signals;
+using rot.main.telvodexager;
+using Sfs2X.Entities.Data;
+using strange.extensions.signal.impl;
+
+public class NetworkPackageProcessing
+{
+	[Inject] public TestCmdSignal testCmdSignal { get; set; }
+	[Inject] public OnScenarioBattleStartSignal onScenarioBattleStartSignal { get; set; }
+	[Inject] public OnScenarioBattleStartStatusReceivedSignal onScenarioBattleStartStatusReceivedSignal { get; set; }
+	[Inject] public OnScenarioBattleEndSignal onScenarioBattleEndSignal { get; set; }
+	[Inject] public OnScenarioBattleEndStatusReceivedSignal onScenarioBattleEndStatusReceivedSignal { get; set; }
+	[Inject] public OnReadMessageSignal onReadMessageSignal { get; set; }
+	[Inject] public OnReadMessageStatusSignal onReadMessageStatusSignal { get; set; }
+	[Inject] public OnAchievementUpdateMetricSignal onAchievementUpdateMetricSignal { get; set; }
+	[Inject] public OnAchievementUpdateMetricStatusSignal onAchievementUpdateMetricStatusSignal { get; set; }
+	[Inject] public OnAchievementClaimSignal onAchievementClaimSignal { get; set; }
+	[Inject] public OnAchievementClaimStatusSignal onAchievementClaimStatusSignal { get; set; }
+	[Inject] public ReceiveSyvotoSignal receiveSyvotoSignal { get; set; }
+	[Inject] public OnUsingRaidTicketReceivedSignal onUsingRaidTicketReceivedSignal { get; set; }
+	[Inject] public OnUseRaidTicketStatusSignal onUseRaidTicketStatusSignal { get; set; }
+	[Inject] public OnUseMultipleRaidTicketSignal onUseMultipleRaidTicketSignal { get; set; }
+	[Inject] public OnUseMultipleRaidTicketStatusSignal onUseMultipleRaidTicketStatusSignal { get; set; }
+	[Inject] public OnReceiveFriendRequestSignal onReceiveFriendRequestSignal { get; set; }
+	[Inject] public OnReadUserDetailInfoSignal onReadUserDetailInfoSignal { get; set; }
+	[Inject] public OnReadUserDetailInfoStatusSignal onReadUserDetailInfoStatusSignal { get; set; }
+	[Inject] public OnReadHeroBookSignal onReadHeroBookSignal { get; set; }
+	[Inject] public OnReadHeroBookStatusSignal onReadHeroBookStatusSignal { get; set; }
+	[Inject] public OnScenarioClearEventClaimRewardSignal onScenarioClearEventClaimRewardSignal { get; set; }
+	[Inject] public OnScenarioClearEventClaimRewardStatusSignal onScenarioClearEventClaimRewardStatusSignal { get; set; }
+	[Inject] public OnNotifyScenarioClearDataSignal onNotifyScenarioClearDataSignal { get; set; }
+	[Inject] public OnNotifyFreeKeySignal onNotifyFreeKeySignal { get; set; }
+	[Inject] public OnPublicMessageSignal onPublicMessageSignal { get; set; }
+	[Inject] public OnPublicMessageStatusSignal onPublicMessageStatusSignal { get; set; }
+	[Inject] public OnOpenCrusadeTreasureSignal onOpenCrusadeTreasureSignal { get; set; }
+	[Inject] public OnOpenCrusadeTreasureStatusSignal onOpenCrusadeTreasureStatusSignal { get; set; }
+	[Inject] public OnNotifyNewCrusadeNodesSignal onNotifyNewCrusadeNodesSignal { get; set; }
+	[Inject] public OnUpdateQuestMetricSignal onUpdateQuestMetricSignal { get; set; }
+	[Inject] public OnUpdateQuestMetrisStatusSignal onUpdateQuestMetrisStatusSignal { get; set; }
+	[Inject] public OnScrollSummoningSignal onScrollSummoningSignal { get; set; }
+	[Inject] public OnNotifyGuildJoiningRequestSignal onNotifyGuildJoiningRequestSignal { get; set; }
+	[Inject] public OnNotifyNewGuildJoiningRequestSignal onNotifyNewGuildJoiningRequestSignal { get; set; }
+	[Inject] public OnNotifyNewlyJoinedGuildMemberSignal onNotifyNewlyJoinedGuildMemberSignal { get; set; }
+	[Inject] public OnNotifyLeftGuildMemberSignal onNotifyLeftGuildMemberSignal { get; set; }
+	[Inject] public OnNotifyNewlyEditedGuildInfoSignal onNotifyNewlyEditedGuildInfoSignal { get; set; }
+	[Inject] public OnNotifyKickedGuildMemberSignal onNotifyKickedGuildMemberSignal { get; set; }
+	[Inject] public OnNotifyDisbandedGuildSignal onNotifyDisbandedGuildSignal { get; set; }
+	[Inject] public OnWriteGuildNoticeSignal onWriteGuildNoticeSignal { get; set; }
+	[Inject] public OnWriteGuildNoticeStatusSignal onWriteGuildNoticeStatusSignal { get; set; }
+	[Inject] public OnNotifyNewGuildNoticeSignal onNotifyNewGuildNoticeSignal { get; set; }
+	[Inject] public OnPromoteGuildMemberSignal onPromoteGuildMemberSignal { get; set; }
+	[Inject] public OnPromoteGuildMemberStatusSignal onPromoteGuildMemberStatusSignal { get; set; }
+	[Inject] public OnNotifyGuildMemberPromotionSignal onNotifyGuildMemberPromotionSignal { get; set; }
+	[Inject] public OnNotifyNewlyDonatedGuildCoinSignal onNotifyNewlyDonatedGuildCoinSignal { get; set; }
+	[Inject] public OnNotifyGuildLeveledUpSignal onNotifyGuildLeveledUpSignal { get; set; }
+	[Inject] public OnNotifyGuildCheckInSignal onNotifyGuildCheckInSignal { get; set; }
+	[Inject] public OnNotifyHeroAvailableForHireSignal onNotifyHeroAvailableForHireSignal { get; set; }
+	[Inject] public OnNotifyNewlyHiredHeroSignal onNotifyNewlyHiredHeroSignal { get; set; }
+	[Inject] public OnNotifyNewlyResetScenarioGuildWorldSignal onNotifyNewlyResetScenarioGuildWorldSignal { get; set; }
+	[Inject] public OnNotifySecondArenaNewSeasonStartedSignal onNotifySecondArenaNewSeasonStartedSignal { get; set; }
+	[Inject] public OnNotifyNewRankSignal onNotifyNewRankSignal { get; set; }
+	[Inject] public OnReadNewSeasonRankDownGradeNotificationSignal onReadNewSeasonRankDownGradeNotificationSignal { get; set; }
+	[Inject] public OnReadNewSeasonRankDownGradeNotificationStatusSignal onReadNewSeasonRankDownGradeNotificationStatusSignal { get; set; }
+	[Inject] public OnRandomCouponSamplingSignal onRandomCouponSamplingSignal { get; set; }
+	[Inject] public OnRandomCouponSamplingStatusSignal onRandomCouponSamplingStatusSignal { get; set; }
+	[Inject] public OnBindSocialAccountSignal onBindSocialAccountSignal { get; set; }
+	[Inject] public OnReadSimplifiedUserDataIngameSignal onReadSimplifiedUserDataIngameSignal { get; set; }
+	[Inject] public OnReadSimplifiedUserDataIngameStatusSignal onReadSimplifiedUserDataIngameStatusSignal { get; set; }
+	[Inject] public OnPvpFindOpponentsSignal onPvpFindOpponentsSignal { get; set; }
+	[Inject] public OnPvpFindOpponentsStatusSignal onPvpFindOpponentsStatusSignal { get; set; }
+	[Inject] public OnPvpStartSignal onPvpStartSignal { get; set; }
+	[Inject] public OnPvpStartStatusSignal onPvpStartStatusSignal { get; set; }
+	[Inject] public OnPvpEndSignal onPvpEndSignal { get; set; }
+	[Inject] public OnPvpEndStatusSignal onPvpEndStatusSignal { get; set; }
+	[Inject] public OnPvpUpdateRankSignal onPvpUpdateRankSignal { get; set; }
+	[Inject] public OnPvpEnhanceFormationSignal onPvpEnhanceFormationSignal { get; set; }
+	[Inject] public OnPvpEnhanceFormationStatusSignal onPvpEnhanceFormationStatusSignal { get; set; }
+	[Inject] public OnReceiveChangeRankingTitleSignal onReceiveChangeRankingTitleSignal { get; set; }
+	[Inject] public OnWorshipSuccessfullySignal onWorshipSuccessfullySignal { get; set; }
+	[Inject] public OnWorshipStatusSignal onWorshipStatusSignal { get; set; }
+	[Inject] public OnNotifyUpdateRankingSignal onNotifyUpdateRankingSignal { get; set; }
+	[Inject] public OnNotifyWorshipRewardSignal onNotifyWorshipRewardSignal { get; set; }
+	[Inject] public OnNotifyTopPlayerOnlineSignal onNotifyTopPlayerOnlineSignal { get; set; }
+	[Inject] public OnMetricProgressStatusSignal onMetricProgressStatusSignal { get; set; }
+	[Inject] public OnAutoplayStatusSignal onAutoplayStatusSignal { get; set; }
+
+	readonly Dictionary<CmdId, Signal<ISFSObject>> replies = new Dictionary<CmdId, Signal<ISFSObject>>();
+	readonly Dictionary<CmdId, Signal<RecNotifyApiStatus>> statuses = new Dictionary<CmdId, Signal<RecNotifyApiStatus>>();
+
+	// Reads a reply into its model: the reply's keys are the model's fields.
+	public T processReceivedPackage<T>(ISFSObject param)
+	{
+		return JsonMapper.ToObject<T>(param.ToJson());
+	}
+
+	// A command the game has no reply command for is only logged (OnExtensionResponseCommand does).
+	public void Process(string cmd, ISFSObject param)
+	{
+		if (replies.Count == 0) MapCommands();
+		CmdId id;
+		if (!Enum.TryParse(cmd, out id)) return;
+		if (id == CmdId.NOTIFY_API_STATUS)
+		{
+			RecNotifyApiStatus status = processReceivedPackage<RecNotifyApiStatus>(param);
+			Signal<RecNotifyApiStatus> statusSignal;
+			if (status.statusCode != StatusCode.OK && Enum.TryParse(param.GetUtfString("cmdId"), out id) && statuses.TryGetValue(id, out statusSignal))
+			{
+				Service.Get<WaitResponseManager>().OnServerResponse(id.ToString());
+				statusSignal.Dispatch(status);
+			}
+			return;
+		}
+		Service.Get<WaitResponseManager>().OnServerResponse(id.ToString());
+		Signal<ISFSObject> reply;
+		if (replies.TryGetValue(id, out reply)) reply.Dispatch(param);
+	}
+
+	void Map(CmdId id, Signal<ISFSObject> reply, Signal<RecNotifyApiStatus> status = null)
+	{
+		if (reply != null) replies[id] = reply;
+		if (status != null) statuses[id] = status;
+	}
+
+	void MapCommands()
+	{
+		Map(CmdId.TEST_CMD, testCmdSignal);
+		Map(CmdId.SCENARIO_START_BATTLE, onScenarioBattleStartSignal, onScenarioBattleStartStatusReceivedSignal);
+		Map(CmdId.SCENARIO_ELITE_START_BATTLE, onScenarioBattleStartSignal, onScenarioBattleStartStatusReceivedSignal);
+		Map(CmdId.SCENARIO_END_BATTLE, onScenarioBattleEndSignal, onScenarioBattleEndStatusReceivedSignal);
+		Map(CmdId.SCENARIO_ELITE_END_BATTLE, onScenarioBattleEndSignal, onScenarioBattleEndStatusReceivedSignal);
+		Map(CmdId.READ_MESSAGE, onReadMessageSignal, onReadMessageStatusSignal);
+		Map(CmdId.ACHIEVEMENT_UPDATE_METRIC, onAchievementUpdateMetricSignal, onAchievementUpdateMetricStatusSignal);
+		Map(CmdId.ACHIEVEMENT_CLAIM, onAchievementClaimSignal, onAchievementClaimStatusSignal);
+		Map(CmdId.SYVOTO_TEST, receiveSyvotoSignal);
+		Map(CmdId.USE_RAID_TICKET, onUsingRaidTicketReceivedSignal, onUseRaidTicketStatusSignal);
+		Map(CmdId.USE_MULTIPLE_RAID_TICKET, onUseMultipleRaidTicketSignal, onUseMultipleRaidTicketStatusSignal);
+		Map(CmdId.RECEIVE_FRIEND_REQUEST, onReceiveFriendRequestSignal);
+		Map(CmdId.READ_USER_DETAIL_INFO, onReadUserDetailInfoSignal, onReadUserDetailInfoStatusSignal);
+		Map(CmdId.READ_HERO_BOOK, onReadHeroBookSignal, onReadHeroBookStatusSignal);
+		Map(CmdId.CLAIM_SCENARIO_CLEAR_EVENT_REWARD, onScenarioClearEventClaimRewardSignal, onScenarioClearEventClaimRewardStatusSignal);
+		Map(CmdId.NOTIFY_SCENARIO_CLEAR_DATA, onNotifyScenarioClearDataSignal);
+		Map(CmdId.NOTIFY_FREE_KEY, onNotifyFreeKeySignal);
+		Map(CmdId.PUBLIC_MESSAGE, onPublicMessageSignal, onPublicMessageStatusSignal);
+		Map(CmdId.OPEN_TREASURE, onOpenCrusadeTreasureSignal, onOpenCrusadeTreasureStatusSignal);
+		Map(CmdId.NOTIFY_NEW_CRUSADE_NODES, onNotifyNewCrusadeNodesSignal);
+		Map(CmdId.UPDATE_QUEST_METRIC, onUpdateQuestMetricSignal, onUpdateQuestMetrisStatusSignal);
+		Map(CmdId.SCROLL_SUMMONING, onScrollSummoningSignal);
+		Map(CmdId.NOTIFY_GUILD_JOINING_REQUEST_STATUS, onNotifyGuildJoiningRequestSignal);
+		Map(CmdId.NOTIFY_NEW_GUILD_JOINING_REQUEST, onNotifyNewGuildJoiningRequestSignal);
+		Map(CmdId.NOTIFY_NEWLY_JOINED_GUILD_MEMBER, onNotifyNewlyJoinedGuildMemberSignal);
+		Map(CmdId.NOTIFY_LEFT_GUILD_MEMBER, onNotifyLeftGuildMemberSignal);
+		Map(CmdId.NOTIFY_NEWLY_EDITED_GUILD_INFO, onNotifyNewlyEditedGuildInfoSignal);
+		Map(CmdId.NOTIFY_KICKED_GUILD_MEMBER, onNotifyKickedGuildMemberSignal);
+		Map(CmdId.NOTIFY_DISBANDED_GUILD, onNotifyDisbandedGuildSignal);
+		Map(CmdId.WRITE_GUILD_NOTICE, onWriteGuildNoticeSignal, onWriteGuildNoticeStatusSignal);
+		Map(CmdId.NOTIFY_NEW_GUILD_NOTICE, onNotifyNewGuildNoticeSignal);
+		Map(CmdId.PROMOTE_GUILD_MEMBER, onPromoteGuildMemberSignal, onPromoteGuildMemberStatusSignal);
+		Map(CmdId.NOTIFY_GUILD_MEMBER_PROMOTION, onNotifyGuildMemberPromotionSignal);
+		Map(CmdId.NOTIFY_NEWLY_DONATED_GUILD_COIN, onNotifyNewlyDonatedGuildCoinSignal);
+		Map(CmdId.NOTIFY_GUILD_LEVELED_UP, onNotifyGuildLeveledUpSignal);
+		Map(CmdId.NOTIFY_GUILD_CHECK_IN, onNotifyGuildCheckInSignal);
+		Map(CmdId.NOTIFY_HERO_AVAILABLE_FOR_HIRE, onNotifyHeroAvailableForHireSignal);
+		Map(CmdId.NOTIFY_NEWLY_HIRED_HERO, onNotifyNewlyHiredHeroSignal);
+		Map(CmdId.NOTIFY_NEWLY_RESET_SCENARIO_GUILD_WORLD, onNotifyNewlyResetScenarioGuildWorldSignal);
+		Map(CmdId.NOTIFY_SECOND_ARENA_NEW_SEASON_STARTED, onNotifySecondArenaNewSeasonStartedSignal);
+		Map(CmdId.NOTIFY_NEW_RANK, onNotifyNewRankSignal);
+		Map(CmdId.READ_NEW_SEASON_RANK_DOWN_GRADE_NOTIFICATION, onReadNewSeasonRankDownGradeNotificationSignal, onReadNewSeasonRankDownGradeNotificationStatusSignal);
+		Map(CmdId.RANDOM_COUPON_SAMPLING, onRandomCouponSamplingSignal, onRandomCouponSamplingStatusSignal);
+		Map(CmdId.BIND_SOCIAL_ACCOUNT, onBindSocialAccountSignal);
+		Map(CmdId.READ_SIMPLIFIED_USER_DATA, onReadSimplifiedUserDataIngameSignal, onReadSimplifiedUserDataIngameStatusSignal);
+		Map(CmdId.PVP_FIND_OPPONENTS, onPvpFindOpponentsSignal, onPvpFindOpponentsStatusSignal);
+		Map(CmdId.PVP_START_BATTLE, onPvpStartSignal, onPvpStartStatusSignal);
+		Map(CmdId.PVP_END_BATTLE, onPvpEndSignal, onPvpEndStatusSignal);
+		Map(CmdId.PVP_UPDATE_RANK, onPvpUpdateRankSignal);
+		Map(CmdId.PVP_ENHANCE_FORMATION, onPvpEnhanceFormationSignal, onPvpEnhanceFormationStatusSignal);
+		Map(CmdId.CHANGE_RANKING_TITLE, onReceiveChangeRankingTitleSignal);
+		Map(CmdId.WORSHIP, onWorshipSuccessfullySignal, onWorshipStatusSignal);
+		Map(CmdId.NOTIFY_UPDATE_RANKING_LEADERBOARD, onNotifyUpdateRankingSignal);
+		Map(CmdId.NOTIFY_DAILY_WORSHIP_REWARD, onNotifyWorshipRewardSignal);
+		Map(CmdId.NOTIFY_TOP_PLAYER_ONLINE, onNotifyTopPlayerOnlineSignal);
+		Map(CmdId.METRIC_PROGRESS, null, onMetricProgressStatusSignal);
+		Map(CmdId.AUTOPLAY, null, onAutoplayStatusSignal);
+	}
+}

@@ -1,0 +1,14 @@
+// The start scene's context view: it creates MainContext, which maps the game's bindings and runs START.
+using strange.extensions.context.impl;
+
+namespace rot.main
+{
+	public class MainBoostrap : ContextView
+	{
+		// In Awake, so the bindings exist before any view's Start registers with the context.
+		void Awake()
+		{
+			context = new MainContext();
+		}
+	}
+}
