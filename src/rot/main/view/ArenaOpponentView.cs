@@ -1,6 +1,5 @@
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using PureMVC.Interfaces;
 using rot.main.signals;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
