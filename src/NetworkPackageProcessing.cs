@@ -1,11 +1,12 @@
 // Turns an extension response into its command's signal: the reply's On...Signal, or its On...StatusSignal
-// when the server reports a failed status (NOTIFY_API_STATUS naming the command in "cmdId").
+// when the server reports a failed status (NOTIFY_API_STATUS, naming the command in "cmd").
 using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using LitJson2;
 using rot.main.signals;
 using rot.main.telvodexager;
+using rot.net.model.recv;
 using Sfs2X.Entities.Data;
 using strange.extensions.signal.impl;
 
@@ -107,9 +108,9 @@ public class NetworkPackageProcessing
 		if (!Enum.TryParse(cmd, out id)) return;
 		if (id == CmdId.NOTIFY_API_STATUS)
 		{
-			RecNotifyApiStatus status = processReceivedPackage<RecNotifyApiStatus>(param);
+			RecNotifyApiStatus status = new RecNotifyApiStatus(param);
 			Signal<RecNotifyApiStatus> statusSignal;
-			if (status.statusCode != StatusCode.OK && Enum.TryParse(param.GetUtfString("cmdId"), out id) && statuses.TryGetValue(id, out statusSignal))
+			if (status.statusCode != StatusCode.OK && Enum.TryParse(status.cmd, out id) && statuses.TryGetValue(id, out statusSignal))
 			{
 				Service.Get<WaitResponseManager>().OnServerResponse(id.ToString());
 				statusSignal.Dispatch(status);
