@@ -54,7 +54,7 @@ namespace rot.command
 
 			string path = Path.Combine(Application.persistentDataPath, "Config/Maps/" + mapData.mapName + ".txt");
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
-			File.WriteAllText(path, LitJson.JsonMapper.ToJson(map));
+			File.WriteAllText(path, System.Text.Json.JsonSerializer.Serialize(map));
 			DLog.Log("map saved: " + path);
 		}
 
