@@ -1,4 +1,3 @@
-using rot.main.telvodexager;
 using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
