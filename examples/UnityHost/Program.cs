@@ -30,6 +30,7 @@ namespace UnityHost
             }
             GameServer server = Host.StartGame();
             UserData user = Service.Get<UserData>();
+            foreach (GameServer.Request request in server.Requests) Console.WriteLine("UnityHost: the game asked the server " + request.Command + " " + request.Params.ToJson());
             Console.WriteLine("UnityHost: logged in as " + server.Logins[0].UserName + " (" + server.Logins[0].Params.GetUtfString("loginMode") + "), user data of " + (user == null ? "nobody" : user.name));
             server.Stop();
             return user == null ? 1 : 0;
@@ -56,12 +57,15 @@ namespace UnityHost
             MakeTools();
             new GameObject("Connector").AddComponent<ROTConnector>().zone = "rot";
             new GameObject("MainBoostrap").AddComponent<MainBoostrap>();
-            if (!RunUntil(() => Service.Get<LoginTelvoDexager>()?.GetCurrentSelectServer() != null))
+            // START's last step registers the effect paths.
+            if (!RunUntil(() => Service.Get<EffectPathManager>() != null))
                 throw new InvalidOperationException("START did not reach its end");
             SocketData address = Service.Get<LoginTelvoDexager>().GetCurrentSelectServer();
             GameServer server = GameServer.Listen(address.ip, address.port);
+            Console.WriteLine("UnityHost: START ran to its end; the server stand-in listens on " + address.ip + ":" + address.port);
             Service.Get<LoginTelvoDexager>().Login(LoginType.Guest, false, GuestName, "!");
             if (!RunUntil(() => server.Logins.Count > 0)) throw new InvalidOperationException("no login reached the server");
+            Console.WriteLine("UnityHost: the server takes the login of " + server.Logins[0].UserName + " and sends its user data");
             server.PushUserVariable("UserData", ToSFSObject(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GuestUserData.json"))).RootElement));
             RunUntil(() => Service.Get<UserData>() != null, 100);
             return server;
