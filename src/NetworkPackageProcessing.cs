@@ -90,6 +90,9 @@ public class NetworkPackageProcessing
 	[Inject] public OnNotifyTopPlayerOnlineSignal onNotifyTopPlayerOnlineSignal { get; set; }
 	[Inject] public OnMetricProgressStatusSignal onMetricProgressStatusSignal { get; set; }
 	[Inject] public OnAutoplayStatusSignal onAutoplayStatusSignal { get; set; }
+	[Inject] public OnMerchantShopBuyRespondSignal onMerchantShopBuyRespondSignal { get; set; }
+	[Inject] public OnBuyItemStatusSignal onBuyItemStatusSignal { get; set; }
+	[Inject] public OnClaimCheckInGiftSignal onClaimCheckInGiftSignal { get; set; }
 
 	readonly Dictionary<CmdId, Signal<ISFSObject>> replies = new Dictionary<CmdId, Signal<ISFSObject>>();
 	readonly Dictionary<CmdId, Signal<RecNotifyApiStatus>> statuses = new Dictionary<CmdId, Signal<RecNotifyApiStatus>>();
@@ -187,5 +190,8 @@ public class NetworkPackageProcessing
 		Map(CmdId.NOTIFY_TOP_PLAYER_ONLINE, onNotifyTopPlayerOnlineSignal);
 		Map(CmdId.METRIC_PROGRESS, null, onMetricProgressStatusSignal);
 		Map(CmdId.AUTOPLAY, null, onAutoplayStatusSignal);
+		Map(CmdId.BUY_MERCHANT_ITEM, onMerchantShopBuyRespondSignal);
+		Map(CmdId.BUY_ITEM, null, onBuyItemStatusSignal);
+		Map(CmdId.CLAIM_CHECK_IN_GIFT, onClaimCheckInGiftSignal);
 	}
 }
