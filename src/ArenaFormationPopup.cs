@@ -1,6 +1,5 @@
 using rot.main.telvodexager;
 using rot.main.view;
-using rot.main.view.resources;
 using drataTo.Utils.Core;
 using UnityEngine;
 

@@ -730,14 +730,14 @@ public static class Utils
 
 	// ---- views and models ----
 
-	public static EquipmentStatContainer InstantiateEquipmentStatContainer(GameObject parent, string prefab = "GUIPrefabs/EquipmentStatContainer")
+	public static EquipmentStatContainer InstantiateEquipmentStatContainer(UIWidget parent, string prefab = "GUIPrefabs/EquipmentStatContainer")
 	{
-		return NGUITools.AddChild(parent, Resources.Load<GameObject>(prefab)).GetComponent<EquipmentStatContainer>();
+		return NGUITools.AddChild(parent.gameObject, Resources.Load<GameObject>(prefab)).GetComponent<EquipmentStatContainer>();
 	}
 
-	public static HeroInfoOverviewContainer InstantiateHeroInfoOverviewContainer(GameObject parent)
+	public static HeroInfoOverviewContainer InstantiateHeroInfoOverviewContainer(UIWidget parent)
 	{
-		return NGUITools.AddChild(parent, Resources.Load<GameObject>("GUIPrefabs/HeroInfoOverviewContainer")).GetComponent<HeroInfoOverviewContainer>();
+		return NGUITools.AddChild(parent.gameObject, Resources.Load<GameObject>("GUIPrefabs/HeroInfoOverviewContainer")).GetComponent<HeroInfoOverviewContainer>();
 	}
 
 	public static rot.main.autoRepeat.AutoRepeatButtonView InstantiateAutoRepeatButtonView(GameObject parent)
@@ -745,9 +745,9 @@ public static class Utils
 		return NGUITools.AddChild(parent, Resources.Load<GameObject>("GUIPrefabs/AutoRepeatButtonView")).GetComponent<rot.main.autoRepeat.AutoRepeatButtonView>();
 	}
 
-	public static PvPResourcesView InstantiatePvPResourcesView(GameObject parent)
+	public static PvPResourcesView InstantiatePvPResourcesView(UIWidget parent)
 	{
-		return NGUITools.AddChild(parent, Resources.Load<GameObject>("GUIPrefabs/PvPResourcesView")).GetComponent<PvPResourcesView>();
+		return NGUITools.AddChild(parent.gameObject, Resources.Load<GameObject>("GUIPrefabs/PvPResourcesView")).GetComponent<PvPResourcesView>();
 	}
 
 	public static ParticleRunAroundFx SpawnParticleRunAroundFx(GameObject parent)
@@ -792,7 +792,7 @@ public static class Utils
 	// The hero's model under the preview container, scaled and turned by rotation degrees (none when
 	// negative), playing its idle animation when asked; clear first removes the model shown before.
 	// The collider (the touch area that turns the model) needs no set-up here.
-	public static void LoadModelReview(HeroData hero, GameObject anchor, GameObject container, ModelPreviewCollider collider, float scale, bool playIdle, float rotation = -1f, bool clear = false)
+	public static void LoadModelReview(HeroData hero, GameObject anchor, GameObject container, ModelPreviewCollider collider, float scale, bool playIdle = false, float rotation = -1f, bool clear = false)
 	{
 		if (clear) ClearModel(container);
 		UniversalAssetLoader.Instance.LoadGameObject(hero, (asset, cookie) =>
