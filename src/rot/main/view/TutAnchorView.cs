@@ -1,0 +1,10 @@
+// Marks an object as the one a tutorial step points at; type says which anchor it is.
+using strange.extensions.mediation.impl;
+
+namespace rot.main.view
+{
+	public class TutAnchorView : View
+	{
+		public TutAnchorObject type;
+	}
+}
