@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using rot.main.telvodexager;
-using rot.main.utils;
 using drataTo.Utils.Core;
 using rot.main.views.collect;
 

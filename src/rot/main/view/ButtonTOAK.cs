@@ -1,6 +1,4 @@
 using drataTo.Utils.Core;
-using rot.main.utils;
-using rot.main.utils.Notify;
 using rot.tools.gameEvent;
 using rot.utils;
 
