@@ -1,8 +1,10 @@
 namespace rot.net
 {
-    // A raid on one of the player's mines; reading it claims the key bonus once.
+    // A raid on one of the player's mines (id as the server numbers it); reading it claims the key
+    // bonus once.
     public class MineDefenseRecord
     {
+        public int id;
         public bool isClaimed;
     }
 }
