@@ -1,8 +1,5 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using rot.net.datamapper;
-using rot.net.datamapper.config;
-using rot.net.datamapper.user;
 using rot.net.model.send;
 using rot.main.view;
 using drataTo.Utils.Core;

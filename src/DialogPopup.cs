@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using rot.main.utils;
 using UnityEngine;
 
 /// <summary>

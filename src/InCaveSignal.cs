@@ -1,7 +1,6 @@
 using strange.extensions.signal.impl;
 using UnityEngine;
 using Sfs2X.Entities.Data;
-using rot.net.message;
 using Sfs2X.Entities;
 
 /// <summary>

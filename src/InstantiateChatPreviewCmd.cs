@@ -1,7 +1,6 @@
 using strange.extensions.command.impl;
 using UnityEngine;
 using rot.main.telvodexager;
-using rot.main.network;
 
 class InstantiateChatPreviewCmd : Command
 {

@@ -1,6 +1,4 @@
 using rot.net;
-using rot.net.config;
-using rot.net.test;
 using strange.extensions.command.impl;
 using UnityEngine;
 using rot.net.model.recv;

@@ -2,7 +2,6 @@ using rot.main.telvodexager;
 using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.net;
-using rot.net.test;
 using strange.extensions.command.impl;
 using UnityEngine;
 using rot.net.model.recv;

@@ -5,7 +5,6 @@ using Sfs2X.Entities.Variables;
 using Sfs2X.Entities.Data;
 using rot.main.signals;
 using rot.net.model;
-using rot.main.signals.login;
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
 using UnityEngine;

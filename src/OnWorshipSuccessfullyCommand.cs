@@ -2,7 +2,6 @@ using rot.main.telvodexager;
 using rot.main.view;
 using rot.net.model;
 using rot.utils;
-using rot.view.controller;
 using System.Collections.Generic;
 using Sfs2X.Entities.Data;
 using UnityEngine;

@@ -3,7 +3,6 @@ using UnityEngine;
 using drataTo.Utils.Core;
 
 using rot.main.telvodexager;
-using rot.main.db;
 
 /// <summary>
 /// Preview panel shown before a rank-up or summon: the hero's name, star, model and how many

@@ -6,7 +6,6 @@ using rot.net.model.send;
 using rot.main.view;
 using rot.utils;
 using rot.config;
-using rot.main.signals.shopsignals;
 
 /// <summary>
 /// Popup for the secret shop. It counts down to closing unless the shop is always available, and it

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using rot.net;
-using rot.main.core;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.signals;

@@ -1,5 +1,4 @@
 using strange.extensions.mediation.impl;
-using rot.main.core;
 using rot.main.telvodexager;
 using rot.main.signals;
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.model;
 using drataTo.Utils.Core;
 using rot.main.autoRepeat;
 using strange.extensions.command.impl;

@@ -2,7 +2,6 @@ using strange.extensions.mediation.impl;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.net;
-using rot.main.debug;
 
 public class UserDataSelectionPopupMediator : Mediator {
 	[Inject]

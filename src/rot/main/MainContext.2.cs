@@ -2,10 +2,7 @@ using UnityEngine;
 using strange.extensions.context.impl;
 using strange.extensions.signal.impl;
 using rot.main.telvodexager;
-using rot.main.view.popup;
 using rot.main.gamestate;
-using rot.main.loading;
-using rot.main.load;
 using rot.main.signals;
 
 namespace rot.main

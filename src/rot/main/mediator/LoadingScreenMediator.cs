@@ -1,4 +1,3 @@
-using rot.main.controller;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.main.view;

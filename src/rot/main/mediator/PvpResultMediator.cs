@@ -1,6 +1,5 @@
 using rot.main.telvodexager;
 using drataTo.Utils.Core;
-using rot.main.gamestate.state;
 using rot.main.view;
 using rot.main.signals;
 using strange.extensions.mediation.impl;

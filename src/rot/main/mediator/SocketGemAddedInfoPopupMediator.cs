@@ -1,5 +1,4 @@
 using rot.main.signals;
-using rot.tools.blackmarket;
 using UnityEngine;
 
 namespace rot.main.mediator

@@ -1,5 +1,4 @@
 using strange.extensions.mediation.impl;
-using rot.main.SignalCommands.CommonCommands;
 using rot.main.signals;
 
 

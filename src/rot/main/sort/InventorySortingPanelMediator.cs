@@ -1,7 +1,6 @@
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.main.sort;
-using rot.setting;
 using strange.extensions.mediation.impl;
 using System;
 using UnityEngine;

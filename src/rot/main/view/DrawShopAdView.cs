@@ -1,7 +1,6 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using rot.main.shopsignals;
-using rot.net.datamapper;
 using drataTo.Utils.Core;
 
 namespace rot.main.view

@@ -5,7 +5,6 @@ using strange.extensions.signal.impl;
 using rot.main.signals;
 using rot.main.telvodexager;
 using System.Diagnostics.CodeAnalysis;
-using rot.main.commands;
 
 namespace rot.main.view
 {

@@ -1,5 +1,4 @@
 using rot.config;
-using rot.main.gamepopup;
 using rot.main.shopsignals;
 using strange.extensions.mediation.impl;
 using UnityEngine;

@@ -3,7 +3,6 @@ using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using Sfs2X.Entities.Data;
 using UnityEngine;
-using rot.config.enumerators;
 
 namespace rot.main.view
 {

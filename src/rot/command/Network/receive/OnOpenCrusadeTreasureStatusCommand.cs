@@ -1,4 +1,3 @@
-using Assets.Scripts.SFSExtensions;
 using strange.extensions.command.impl;
 using rot.net.model.recv;
 

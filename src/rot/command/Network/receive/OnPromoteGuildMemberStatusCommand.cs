@@ -1,4 +1,3 @@
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.signals;

@@ -1,6 +1,5 @@
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
-using Assets.Scripts.SFSExtensions;
 using rot.net;
 using rot.net.model.recv;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.net;

@@ -1,6 +1,5 @@
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.main.signals;

@@ -1,5 +1,4 @@
 using Assets.Scripts.net.model.userdata;
-using Assets.Scripts.SFSExtensions;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using rot.main.telvodexager;

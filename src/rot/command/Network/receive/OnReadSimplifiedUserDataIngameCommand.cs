@@ -1,4 +1,3 @@
-using Assets.Scripts.SFSExtensions;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 

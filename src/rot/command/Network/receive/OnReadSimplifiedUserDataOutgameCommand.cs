@@ -1,5 +1,4 @@
 using Assets.Scripts.net.model.userdata;
-using Assets.Scripts.SFSExtensions;
 using rot.main.telvodexager;
 using rot.main.signals;
 using Sfs2X.Entities.Data;

@@ -3,7 +3,6 @@ using rot.main.telvodexager;
 using rot.main.signals;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
-using Assets.Scripts.SFSExtensions;
 using rot.net;
 using rot.net.model.recv;
 

@@ -1,7 +1,6 @@
 using rot.main.telvodexager;
 using rot.net;
 using rot.net.model;
-using rot.net.test;
 using strange.extensions.command.impl;
 using rot.main.signals;
 using Sfs2X.Entities.Data;

@@ -1,5 +1,4 @@
 using core.drataTo.Network;
-using rot.main.command;
 using rot.net;
 using Sfs2X.Entities.Data;
 using Assets.Scripts.net;
