@@ -1,11 +1,10 @@
+// The player entered a story dungeon.
 namespace rot.net.analytics
 {
-    // The player entered a normal scenario dungeon.
-    public class TrackNormalScenarioEnter : TrackingData
-    {
-        public TrackNormalScenarioEnter(int scenarioId) : base("normal_scenario_enter")
-        {
-            values["scenarioId"] = scenarioId;
-        }
-    }
+	public class TrackNormalScenarioEnter : TrackingData
+	{
+		public TrackNormalScenarioEnter(int scenarioId) : base("Scenario", "Enter", scenarioId.ToString())
+		{
+		}
+	}
 }

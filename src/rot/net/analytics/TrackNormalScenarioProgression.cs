@@ -1,11 +1,10 @@
+// The player reached a new story dungeon.
 namespace rot.net.analytics
 {
-    // The player's normal scenario progress reached a new dungeon.
-    public class TrackNormalScenarioProgression : TrackingData
-    {
-        public TrackNormalScenarioProgression(int scenarioId) : base("normal_scenario_progression")
-        {
-            values["scenarioId"] = scenarioId;
-        }
-    }
+	public class TrackNormalScenarioProgression : TrackingData
+	{
+		public TrackNormalScenarioProgression(int scenarioId) : base("Scenario", "Progression", scenarioId.ToString())
+		{
+		}
+	}
 }
