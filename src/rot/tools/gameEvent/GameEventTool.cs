@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using drataTo.Utils.Core;
 using rot.net;
 using UnityEngine;
+using Assets.Scripts.net.model.userdata;
 
 namespace rot.tools.gameEvent
 {
