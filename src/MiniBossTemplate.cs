@@ -6,6 +6,7 @@ using Artemis;
 using Artemis.Attributes;
 using rot.utils;
 using rot.main.telvodexager;
+using rot.main.logic;
 using rot.main.renderers.entitymaterial;
 
 [ArtemisEntityTemplate(MiniBossTemplate.Name)]

@@ -15,6 +15,11 @@ public class RewardSelectorManager
 		return targetReward;
 	}
 
+	public void SetTargetReward(string rewardId)
+	{
+		targetReward = rewardId;
+	}
+
 	public void ResetTargetReward()
 	{
 		targetReward = string.Empty;

@@ -1,4 +1,4 @@
-// The helpers start-up code names under rot.utils: the language and its fonts, the build, gem purchases.
+// The helpers code names under rot.utils; all but the font configs are the global Utils' own.
 using UnityEngine;
 
 namespace rot.utils
@@ -24,6 +24,16 @@ namespace rot.utils
 		public static void BuyItemByGem(int gem, EventDelegate buy)
 		{
 			global::Utils.BuyItemByGem(gem, buy);
+		}
+
+		public static void CheckAndLoadAllAtlasInObject(GameObject obj)
+		{
+			global::Utils.CheckAndLoadAllAtlasInObject(obj);
+		}
+
+		public static bool IsPvpTypeMode()
+		{
+			return global::Utils.IsPvpTypeMode();
 		}
 	}
 }
