@@ -6,15 +6,12 @@ using drataTo.Utils.Core;
 using rot.main.logic;
 using rot.utils;
 using rot.command;
-using rot.command.tutorial;
 using rot.main.telvodexager;
 using rot.telvoDexager.userData;
 using rot.main.systems;
 using rot.main.view; 
 using rot.main.mediator;
 using rot.main.signals;
-using rot.main.signals.login;
-using rot.main.tutorialSignal;
 using rot.net;
 using strange.extensions.signal.impl;
 using rot.main.guild;
@@ -485,6 +482,7 @@ namespace rot.main
 
             // Scene loaders. Each is bound apart from the FinishLoad…Signal sequences above, and
             // this method does not chain a load to its finish sequence.
+            commandBinder.Bind<LoadSceneTeamEditorSignal>().To<LoadSceneTeamEditorCmd>();
             commandBinder.Bind<LoadSignInSceneSignal>().To<LoadSignInSceneCmd>();
             commandBinder.Bind<LoadSceneWordMapSignal>().To<LoadSceneWorldMapCmd>();
             commandBinder.Bind<LoadSceneCrusadeMapSignal>().To<LoadSceneCrusadeMapCmd>();
