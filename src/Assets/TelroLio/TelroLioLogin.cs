@@ -1,5 +1,4 @@
-// Sign-in with a TelroLio account: the name and password the player typed must be the account
-// signed in with TelroLio.
+// Sign-in with a TelroLio account, by the name and password the player typed.
 using System;
 using rot.main.login;
 using SignIn;
@@ -12,7 +11,7 @@ namespace Assets.TelroLio
 
 		public override void Authenticate(Action<bool> onResult, string userName, string password)
 		{
-			onResult(SignInService.User(Platform) == userName);
+			onResult(SignInService.Authenticate(Platform, userName, password));
 		}
 	}
 }
