@@ -1,6 +1,7 @@
 // The game's events: which runs now, the free-key windows of the day, and which event gifts wait
 // to be claimed.
 using System;
+using Assets.Scripts.net.model.userdata;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
 using rot.net;
