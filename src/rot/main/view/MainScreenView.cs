@@ -10,6 +10,7 @@ using rot.main.hopscotchX;
 using rot.main.releaseNewHero;
 using rot.main.view.popup;
 using rot.tools.gameEvent;
+using rot.battle.HUD;
 
 namespace rot.main.view
 {
