@@ -1,4 +1,4 @@
-// The floating-text styles, one for each HUDTextType, set on the config object in the editor.
+// The battle HUD's looks, set on the config object in the editor: a floating-text style for each HUDTextType, the boss's crowd-control icons and its hit flash.
 using System;
 using UnityEngine;
 
@@ -7,10 +7,23 @@ namespace utils.hudtext
 	public class HUDConfig : MonoBehaviour
 	{
 		public HUDTextInfo[] infos;
+		public HUDCCInfo[] ccInfos;
+		public HUDFlashInfo flashInfo;
 
 		public HUDTextInfo GetHUDTextInfo(HUDTextType type)
 		{
 			return Array.Find(infos, i => i.type == type);
+		}
+
+		// Null for an effect that shows no icon.
+		public HUDCCInfo GetCCData(Type type)
+		{
+			return Array.Find(ccInfos, c => c.GetCCType() == type);
+		}
+
+		public HUDFlashInfo GetFlashInfo()
+		{
+			return flashInfo;
 		}
 	}
 }
