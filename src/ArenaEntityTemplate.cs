@@ -3,7 +3,6 @@ using Artemis;
 using rot.main.components;
 using rot.utils;
 using drataTo.Utils.Core;
-using rot.logic.constant;
 using rot.main.ai;
 using rot.main.logic;
 using rot.effectEditor;
@@ -56,7 +55,7 @@ public class ArenaEntityTemplate : BaseEntityTemplate {
 		if( isAlly ) OnAllianceGroupBuild( entity, args );
 		else OnEnemyGroupBuild( entity, args );
 
-		AttackType atkType = baseHeroTemplateArgs.heroData.HeroAdvanceStats.ATTACKTYPE;
+		ATTACKTYPE atkType = baseHeroTemplateArgs.heroData.HeroAdvanceStats.ATTACKTYPE;
 		AIEditorTools config = ScriptableObjectData.aiEditorTools;
 		// Attack type 0 takes the melee threshold and knockback time, any other value takes the
 		// ranged pair.

@@ -6,7 +6,6 @@ using rot.utils;
 using rot.main.logic;
 using drataTo.Utils.Core;
 using rot.main.ai;
-using rot.main.renderers.entitymaterial;
 
 [ArtemisEntityTemplate(MemberTemplate.Name)]
 public class MemberTemplate : BaseEntityTemplate

@@ -1,12 +1,11 @@
 using rot.main.components;
 using rot.main.ai;
 using UnityEngine;
-using rot.main.visitor;
+using rot.main.logic;
 using Artemis;
 using Artemis.Attributes;
 using rot.utils;
 using rot.main.telvodexager;
-using rot.main.renderers.entitymaterial;
 
 [ArtemisEntityTemplate(MiniBossTemplate.Name)]
 public class MiniBossTemplate : BaseMonsterTemplate

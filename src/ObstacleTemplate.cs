@@ -1,12 +1,10 @@
 using rot.main.components;
 using rot.main.ai;
 using UnityEngine;
-using rot.main.visitor;
 using Artemis;
 using Artemis.Attributes;
 using rot.utils;
 using rot.main.telvodexager;
-using rot.main.renderers.entitymaterial;
 
 [ArtemisEntityTemplate(ObstacleTemplate.Name)]
 public class ObstacleTemplate : BaseMonsterTemplate

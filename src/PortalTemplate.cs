@@ -1,11 +1,9 @@
 using rot.main.components;
 using rot.main.ai;
 using UnityEngine;
-using rot.main.visitor;
 using Artemis;
 using Artemis.Attributes;
 using rot.utils;
-using rot.main.renderers.entitymaterial;
 
 [ArtemisEntityTemplate(PortalTemplate.Name)]
 public class PortalTemplate : BaseEntityTemplate

@@ -1,12 +1,10 @@
 using rot.main.components;
 using rot.main.ai;
 using UnityEngine;
-using rot.main.visitor;
 using Artemis;
 using Artemis.Attributes;
 using rot.utils;
 using drataTo.Utils.Core;
-using rot.main.renderers.entitymaterial;
 
 [ArtemisEntityTemplate(SwapperTemplate.Name)]
 public class SwapperTemplate : BaseEntityTemplate

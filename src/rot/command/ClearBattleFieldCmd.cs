@@ -1,7 +1,6 @@
 using Artemis;
 using static Artemis.System.EntitySystem;
 using rot.main.components;
-using rot.main.entities;
 using rot.main.gamestate;
 using strange.extensions.command.impl;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using Artemis;
 using drataTo.Utils.Core;
 using rot.main.components;
-using rot.main.entities;
-using rot.main.mediators;
 using rot.main.systems;
 using strange.extensions.command.impl;
 

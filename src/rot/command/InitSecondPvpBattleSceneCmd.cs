@@ -2,7 +2,6 @@ using UnityEngine;
 using strange.extensions.command.impl;
 using rot.main.telvodexager;
 using rot.main.ai;
-using rot.net.battle;
 using rot.utils;
 using rot.main.components;
 using Artemis;

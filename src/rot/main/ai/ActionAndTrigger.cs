@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using rot.ai.component;
 using rot.main.components;
 using rot.utils;
 using rot.effectEditor;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Artemis;
 using drataTo.Utils.Core;
 using rot.main.components;
-using rot.main.configs;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using rot.main.telvodexager;
