@@ -1,42 +1,46 @@
+// The skill-priority screen: the team shown, and the skill order picked first; picking a second one
+// swaps the two heroes' places in the casting order.
 using drataTo.Utils.Core;
+using rot.main.telvodexager;
 
-// The skill-priority screen's state: the team shown and the skill order picked to move; picking
-// a target order swaps the two slots' orders.
 public class ChangeSkillPrioritySaveUIData
 {
-    private TeamData team;
-    private int mainSkillOrderIndex = -1;
+	TeamData team;
+	int mainSkillOrderIndex = -1;
 
-    public ChangeSkillPrioritySaveUIData()
-    {
-        Service.Set(this);
-    }
+	public ChangeSkillPrioritySaveUIData()
+	{
+		Service.Set(this);
+	}
 
-    public void SetTeamSelect(TeamData team)
-    {
-        this.team = team;
-        mainSkillOrderIndex = -1;
-    }
+	public void SetTeamSelect(TeamData teamData)
+	{
+		team = teamData;
+		mainSkillOrderIndex = -1;
+	}
 
-    public void SetMainSkillPriorityIndex(int order)
-    {
-        mainSkillOrderIndex = order;
-    }
+	public int GetMainSkillOrderIndex()
+	{
+		return mainSkillOrderIndex;
+	}
 
-    public int GetMainSkillOrderIndex()
-    {
-        return mainSkillOrderIndex;
-    }
+	// The picked order waits for the one to swap with.
+	public void SetMainSkillPriorityIndex(int skillOrder)
+	{
+		mainSkillOrderIndex = skillOrder;
+		Service.Get<SignalManager>().changeUiToChangeSkilPrioritySignal.Dispatch(true);
+	}
 
-    public void SetTargetSkillPriorityIndex(int order)
-    {
-        if (team == null || mainSkillOrderIndex < 0 || order == mainSkillOrderIndex) return;
-        int main = System.Array.IndexOf(team.skillOrders, mainSkillOrderIndex);
-        int target = System.Array.IndexOf(team.skillOrders, order);
-        if (main < 0 || target < 0) return;
-        team.skillOrders[main] = order;
-        team.skillOrders[target] = mainSkillOrderIndex;
-        mainSkillOrderIndex = order;
-        Service.Get<UserTeam>().NotifyObservers((int)UpdateType.SKILL_PRIORITY);
-    }
+	public void SetTargetSkillPriorityIndex(int skillOrder)
+	{
+		int mainSlot = team.GetHeroInSkillOrder(mainSkillOrderIndex), targetSlot = team.GetHeroInSkillOrder(skillOrder);
+		if (mainSlot >= 0 && targetSlot >= 0 && mainSlot != targetSlot)
+		{
+			team.skillOrders[mainSlot] = skillOrder;
+			team.skillOrders[targetSlot] = mainSkillOrderIndex;
+			Service.Get<UserTeam>().NotifyObservers((int)UpdateType.SKILL_PRIORITY);
+		}
+		mainSkillOrderIndex = -1;
+		Service.Get<SignalManager>().changeUiToChangeSkilPrioritySignal.Dispatch(false);
+	}
 }

@@ -1,12 +1,17 @@
-// A scene component there is one of: the instance is the last one to wake.
+// A scene script of which one is in use: the last one awake, else the first found in the scene.
 using UnityEngine;
 
-public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
+public abstract class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
 {
-	public static T instance;
+	static T current;
+
+	public static T instance
+	{
+		get { return current != null ? current : (current = FindObjectOfType<T>()); }
+	}
 
 	protected virtual void Awake()
 	{
-		instance = (T)this;
+		current = (T)this;
 	}
 }
