@@ -2,7 +2,6 @@ using UnityEngine;
 using drataTo.Utils.Core;
 using rot.config;
 using rot.main.telvodexager;
-using rot.main.commands;
 using System.Diagnostics.CodeAnalysis;
 using rot.telvoDexager;
 

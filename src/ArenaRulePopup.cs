@@ -1,7 +1,6 @@
 using UnityEngine;
 using rot.main.telvodexager;
 using System.Diagnostics.CodeAnalysis;
-using rot.main.commands;
 
 /// <summary>
 /// Rules popup; the text is set from localization every time it opens.
@@ -31,6 +30,6 @@ public class ArenaRulePopup : BasePopup {
     }
 
     protected override MethodClickAndroidBack MethodClickAndroidBack() {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 }

@@ -4,7 +4,6 @@ using rot.main.telvodexager;
 using System.Linq;
 using System;
 using System.Diagnostics.CodeAnalysis;
-using rot.main.commands;
 using rot.main.signals;
 using rot.main.view;
 
@@ -91,6 +90,6 @@ public class ArenaUserInfoPopup : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 }

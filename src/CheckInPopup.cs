@@ -20,7 +20,7 @@ public class CheckInPopup : BasePopup {
     }
 
     protected override MethodClickAndroidBack MethodClickAndroidBack() {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class EventPopup : BasePopup {
     }
 
     protected override MethodClickAndroidBack MethodClickAndroidBack() {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     public void Show() {

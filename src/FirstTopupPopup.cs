@@ -18,7 +18,7 @@ public class FirstTopupPopup : BasePopup {
     }
 
     protected override MethodClickAndroidBack MethodClickAndroidBack() {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     protected override void OnAndroidBack() {

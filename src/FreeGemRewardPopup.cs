@@ -70,7 +70,7 @@ public class FreeGemRewardPopup : BasePopup
     /// Back is handled by OnAndroidBack, which acts like OK so the queue continues.
     /// </summary>
     protected override MethodClickAndroidBack MethodClickAndroidBack() {
-        return MethodClickAndroidBack.None;
+        return global::MethodClickAndroidBack.None;
     }
 
     protected override void OnAndroidBack() {

@@ -14,7 +14,7 @@ public class GiftCodeErrorPopup : BasePopup {
     }
 
     protected override MethodClickAndroidBack MethodClickAndroidBack() {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     public void Show(string text) {

@@ -8,7 +8,6 @@ using rot.main.view;
 using rot.net;
 using rot.net.analytics;
 using rot.net.model;
-using rot.net.test;
 using rot.utils;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;

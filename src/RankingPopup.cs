@@ -1,12 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using rot.main.view.rq;
 using drataTo.Utils.Core;
 using rot.main.view;
 using rot.main.telvodexager;
 using rot.main.signals;
-using rot.Request.RequestResponse;
 using rot.main;
 
 public class RankingPopup : BasePopup 

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using drataTo.Utils.Core;
 
-using rot.lobby.database;
 using rot.main.telvodexager;
 
 /// <summary>
@@ -56,7 +55,7 @@ public class RankupResultPopup : BasePopup
     /// </summary>
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.None;
+        return global::MethodClickAndroidBack.None;
     }
 
     public void Show(RankupResultParameters param)

@@ -37,7 +37,7 @@ public class RegisterPopup : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     protected override void OnAndroidBack()

@@ -1,6 +1,5 @@
 using drataTo.Utils.Core;
 using rot.command;
-using rot.main.gamepopup;
 using rot.main.shopsignals;
 using rot.main.view;
 using UnityEngine;

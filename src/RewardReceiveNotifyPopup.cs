@@ -2,7 +2,6 @@ using UnityEngine;
 
 using drataTo.Utils.Core;
 
-using rot.lobby.signals;
 
 /// <summary>
 /// Shows the pending rewards in a fixed set of slots and continues the popup queue when closed.
@@ -56,7 +55,7 @@ public class RewardReceiveNotifyPopup : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     protected override void OnAndroidBack()

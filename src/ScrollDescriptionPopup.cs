@@ -27,7 +27,7 @@ public class ScrollDescriptionPopup : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     public void Show(int scrollId)

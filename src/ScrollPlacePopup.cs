@@ -5,7 +5,6 @@ using UnityEngine;
 using drataTo.Utils.Core;
 
 using rot.config;
-using rot.lobby.database;
 using rot.main.telvodexager;
 
 /// <summary>
@@ -40,7 +39,7 @@ public class ScrollPlacePopup : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     public void Show(int id)

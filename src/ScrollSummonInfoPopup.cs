@@ -4,7 +4,6 @@ using drataTo.Utils.Core;
 using rot.config;
 using System.Collections.Generic;
 using rot.main.mediator;
-using rot.main.soloTV.model;
 
 	/// <summary>
 	/// Shows a scroll's summon cost, the scroll count and a preview of the lowest hero the scroll

@@ -1,7 +1,6 @@
 using System;
 
 using rot.config;
-using rot.lobby.database;
 
 using UnityEngine;
 
@@ -39,7 +38,7 @@ public class SecondArenaDownRankPopup : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     public void Show(SecondArenaDownRankConfirmPopupParameter parameter)

@@ -1,5 +1,4 @@
 using rot.config;
-using rot.lobby.database;
 
 using UnityEngine;
 
@@ -38,7 +37,7 @@ public class SecondArenaEndSeasonRewardPopup : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     public void Show(SecondArenaEndSeasonRewardPopupParameter parameter)

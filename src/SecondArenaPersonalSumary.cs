@@ -30,7 +30,7 @@ public class SecondArenaPersonalSumary : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.None;
+        return global::MethodClickAndroidBack.None;
     }
 
     private void Init()

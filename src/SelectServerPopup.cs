@@ -4,7 +4,6 @@ using UnityEngine;
 
 using drataTo.Utils.Core;
 
-using rot.lobby.database;
 using rot.main.telvodexager;
 using rot.net;
 
@@ -106,7 +105,7 @@ public class SelectServerPopup : BasePopup
 
     protected override MethodClickAndroidBack MethodClickAndroidBack()
     {
-        return MethodClickAndroidBack.Close;
+        return global::MethodClickAndroidBack.Close;
     }
 
     protected override void OnAndroidBack()

@@ -7,7 +7,6 @@ using rot.main.telvodexager;
 using rot.main.gameInitAssets;
 using rot.config;
 using rot.net;
-using rot.net.command;
 
 /// <summary>
 /// Sign-in popup. Drives startup config loading, language selection, the version label and the

@@ -1,21 +1,8 @@
 using UnityEngine;
-using rot.main.asset;
 using strange.extensions.mediation.impl;
 using rot.main.signals;
-using rot.main.popup;
-using rot.main.command;
-using rot.main.tutorial;
-using rot.main.mainquest;
-using rot.main.model.factory;
-using rot.main.model.communicate;
-using rot.main.model;
-using rot.main.core;
-using rot.main.debug;
-using rot.main.analytics;
-using rot.main.mainhero;
 using rot.net;
 using rot.utils;
-using rot.main.battle;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 

@@ -1,7 +1,6 @@
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.main.story;
-using rot.setting;
 using UnityEngine;
 
 /// <summary>

@@ -1,15 +1,8 @@
 using System;
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using rot.main.asset;
-using rot.main.core;
 using rot.main.signals;
-using rot.main.popup;
-using rot.main.attendancereward;
-using rot.main.debug;
 using rot.net;
-using rot.main.model.communicate;
-using rot.main.model;
 using rot.main.telvodexager;
 using rot.utils;
 using drataTo.Utils.Core;

@@ -3,8 +3,6 @@ using drataTo.Utils.Core;
 using strange.extensions.mediation.impl;
 using rot.main.telvodexager;
 using rot.net;
-using rot.main.asset;
-using rot.main.popup;
 
 /// <summary>
 /// Lets the player pick guest or social saved progress when a login finds both.

@@ -69,12 +69,11 @@ public static class Utils
 		NGUITools.SetActive(sprite.gameObject, !string.IsNullOrEmpty(name));
 	}
 
-	// An avatar is the config id of the hero whose icon stands for the player.
-	public static void GetAvatar(string avatar, UISprite sprite)
+	// An avatar is the config id of the hero whose picture stands for the player.
+	public static void GetAvatar(string avatar, UITexture texture)
 	{
 		int heroId;
-		sprite.atlas = Atlas(HERO_ICON_ATLAS);
-		sprite.spriteName = int.TryParse(avatar, out heroId) ? "hero_" + heroId : DEFAULT_AVATAR;
+		texture.mainTexture = Resources.Load<Texture>("Textures/" + (int.TryParse(avatar, out heroId) ? "avatar_" + heroId : DEFAULT_AVATAR));
 	}
 
 	// ---- heroes ----

@@ -1,6 +1,5 @@
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using rot.main.view.popup;
 using rot.main.signals;
 using strange.extensions.mediation.impl; 
 

@@ -3,7 +3,6 @@ using strange.extensions.mediation.impl;
 using rot.main.view;
 using rot.main.telvodexager;
 using rot.main.signals;
-using rot.proto.common;
 using rot.net.model;
 
 namespace rot.main.mediator {

@@ -5,7 +5,6 @@ using System;
 using Assets.Scripts.net.model.userdata;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
-using rot.main.commands;
 using rot.main.view;
 using rot;
 using rot.config;
@@ -44,7 +43,7 @@ namespace rot.main.view
         }
 
         protected override MethodClickAndroidBack MethodClickAndroidBack() {
-            return MethodClickAndroidBack.Close;
+            return global::MethodClickAndroidBack.Close;
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 using UnityEngine;
 using System.Diagnostics.CodeAnalysis;
-using rot.main.commands;
 using rot.net;
 
 namespace rot.main.view

@@ -7,7 +7,6 @@ using System;
 using UnityEngine;
 using rot.main.telvodexager;
 using rot.main.signals;
-using rot.main.commands;
 using System.Linq;
 using rot.net;
 using System.Diagnostics.CodeAnalysis;
@@ -89,7 +88,7 @@ namespace rot.main.view
             Service.Get<TutorialManager>().Dispatch(TutorialKey.ARENA_POPUP);
         }
         protected override MethodClickAndroidBack MethodClickAndroidBack() {
-            return MethodClickAndroidBack.Back;
+            return global::MethodClickAndroidBack.Back;
         }
 
         /// <summary>

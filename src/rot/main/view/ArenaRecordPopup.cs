@@ -2,7 +2,6 @@ using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using System.Diagnostics.CodeAnalysis;
-using rot.main.commands;
 
 namespace rot.main.view
 {
@@ -25,7 +24,7 @@ namespace rot.main.view
 
         protected override MethodClickAndroidBack MethodClickAndroidBack()
         {
-            return MethodClickAndroidBack.Close;
+            return global::MethodClickAndroidBack.Close;
         }
 
         /// <summary>

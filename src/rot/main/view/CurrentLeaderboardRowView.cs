@@ -1,7 +1,6 @@
 using rot.telvoDexager;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
-using rot.main.commands;
 using rot.main.signals;
 using UnityEngine;
 using System.Diagnostics.CodeAnalysis;

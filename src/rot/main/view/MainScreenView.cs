@@ -8,7 +8,6 @@ using rot.main.guild;
 using rot.main.halloween;
 using rot.main.hopscotchX;
 using rot.main.releaseNewHero;
-using rot.main.view.popup;
 using rot.tools.gameEvent;
 using rot.battle.HUD;
 

@@ -7,7 +7,7 @@ namespace rot.main.view
 	public class PlayerDataView : MonoBehaviour
 	{
 		public UIWidget bg;
-		public UISprite avatar;
+		public UITexture avatar;
 		public UILabel lb_name;
 		public UILabel lb_level;
 

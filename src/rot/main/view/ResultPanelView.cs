@@ -8,13 +8,8 @@ using rot.main.signals;
 using rot.utils;
 using UnityEngine;
 using rot.main;
-using rot.main.input;
-using rot.models.verification;
-using rot.main.model;
 using rot.main.autoRepeat;
 using rot.net;
-using rot.main.dungeon.battle;
-using rot.main.dungeon.mainview;
 
 namespace rot.main.view
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.config;
 using rot.main.telvodexager;
 using rot.main.signals;
-using rot.main.signals.town;
 using rot.net;
-using rot.net.model.userdata;
 using rot.utils;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;

@@ -1,11 +1,9 @@
 using Assets.Scripts.net.model.userdata;
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.config;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.net;
-using rot.net.model.userdata;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using UnityEngine;

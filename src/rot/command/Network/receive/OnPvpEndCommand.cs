@@ -1,5 +1,4 @@
 using Assets.Scripts.net.model.userdata;
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.telvoDexager;
 using rot.main.telvodexager;

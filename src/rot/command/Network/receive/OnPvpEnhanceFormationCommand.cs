@@ -1,4 +1,3 @@
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.config;
 using rot.telvoDexager;

@@ -1,7 +1,5 @@
 using Assets.Scripts.net.model.userdata;
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
-using rot.command.Network.send.trigger;
 using rot.main.telvodexager;
 using rot.main.parameter;
 using rot.main.signals;
@@ -11,7 +9,6 @@ using rot.net.model.receive;
 using rot.utils;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
-using rot.net.model.userdata;
 
 namespace rot.command.Network.receive
 {

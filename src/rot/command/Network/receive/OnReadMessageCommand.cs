@@ -1,12 +1,10 @@
 using Assets.Scripts.net.model.userdata;
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.telvoDexager;
 using rot.main.telvodexager;
 using rot.main.signals;
 using rot.net;
 using rot.net.model;
-using rot.popup.windows;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 using UnityEngine;

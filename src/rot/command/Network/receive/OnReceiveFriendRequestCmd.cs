@@ -1,4 +1,3 @@
-using Assets.Scripts.SFSExtensions;
 using drataTo.Utils.Core;
 using rot.net;
 using Sfs2X.Entities.Data;
