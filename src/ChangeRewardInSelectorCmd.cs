@@ -13,7 +13,7 @@ public class ChangeRewardInSelectorCmd : Command
 
     public override void Execute()
     {
-        Service.Get<RewardSelectorManager>().SetTargetReward(rewardId);
+        Service.Get<RewardSelectorManager>().SetTargetReward(Service.Get<ConfigManager>().GetRewardSelectorConfig().GetRewardByConvertedId(rewardId).id);
         onChangeRewardInSelectorSignal.Dispatch();
     }
 }

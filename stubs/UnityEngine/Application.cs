@@ -16,6 +16,8 @@ namespace UnityEngine
         public static string loadedLevelName { get; private set; } = "";
 
         public static void LoadLevel(string name) { Queue(name, false); }
+        // By index: the level loaded index-th first (0 is the start scene).
+        public static void LoadLevel(int index) { Queue(index < levels.Count ? levels[index] : index.ToString(), false); }
         public static AsyncOperation LoadLevelAsync(string name) { return Queue(name, false); }
         public static AsyncOperation LoadLevelAdditiveAsync(string name) { return Queue(name, true); }
 

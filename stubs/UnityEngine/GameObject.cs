@@ -31,6 +31,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return tr; } }
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && !asset && (tr.parent == null || tr.parent.go.activeInHierarchy); } }

@@ -19,10 +19,10 @@ namespace rot.main.hopscotchX
 			return Service.Get<ConfigManager>().GetHopscotchXConfig() != null && Service.Get<TutorialManager>().IsCompleteBasicTut();
 		}
 
-		public void AddRemainChances(int quantity, ReceiveRollChanceSource source)
+		public void AddRemainChances(long quantity, ReceiveRollChanceSource source)
 		{
-			remainChances += quantity;
-			Service.Get<HopscotchXReceiveRollChanceCacheData>().Add(quantity, source);
+			remainChances += (int)quantity;
+			Service.Get<HopscotchXReceiveRollChanceCacheData>().Add((int)quantity, source);
 		}
 
 		public void AddScenarioKeyConsumed(int keys)

@@ -100,7 +100,7 @@ namespace Assets.Scripts.net.model.userdata
             heroPapers = list.ToArray();
         }
 
-        public HeroPaper GetHeroPaper(int paperId)
+        public HeroPaper GetHeroPaper(string paperId)
         {
             for (int i = 0; i < heroPapers.Length; i++)
             {

@@ -5,7 +5,7 @@ namespace Assets.Scripts.net.model.userdata
     // A hero a guild member puts up for hire, and its price in guild coin.
     public class HeroPaper
     {
-        public int paperId;
+        public string paperId;
         public string ownerUserId;
         public string ownerName;
         public int heroCollectId;
@@ -20,7 +20,7 @@ namespace Assets.Scripts.net.model.userdata
 
         public HeroPaper(ISFSObject obj)
         {
-            paperId = obj.GetInt("paperId");
+            paperId = obj.GetUtfString("paperId");
             ownerUserId = obj.GetUtfString("ownerUserId");
             ownerName = obj.GetUtfString("ownerName");
             heroCollectId = obj.GetInt("heroCollectId");
