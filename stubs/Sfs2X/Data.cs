@@ -26,7 +26,7 @@ namespace Sfs2X.Entities.Data
         string ToJson();
     }
 
-    public interface ISFSArray
+    public interface ISFSArray : System.Collections.IEnumerable
     {
         int Count { get; }
         int Size();
@@ -92,6 +92,7 @@ namespace Sfs2X.Entities.Data
         public int Count { get { return items.Count; } }
         public int Size() { return items.Count; }
         public object GetElementAt(int index) { return items[index]; }
+        public System.Collections.IEnumerator GetEnumerator() { return items.GetEnumerator(); }
         public ISFSObject GetSFSObject(int index) { return (ISFSObject)items[index]; }
         public void AddSFSObject(ISFSObject value) { items.Add(value); }
     }
