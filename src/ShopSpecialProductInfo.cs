@@ -7,7 +7,7 @@ public class ShopSpecialProductInfo
     public ShopSpecialProductType type { get; set; }
     public string name { get; set; }
     public string icon { get; set; }
-    public bool hotDeal { get; set; }
+    public int hotDeal { get; set; }
     public string priceLocalizationKey { get; set; }
     public string descLocalizationKey { get; set; }
 }
