@@ -10,8 +10,14 @@ public abstract class BasePopup : View
 		base.Awake();
 		if (AutoInitAtlas())
 		{
-			Utils.CheckAndLoadAllAtlasInObject(gameObject);
+			InitAtlas();
 		}
+	}
+
+	// Loads the atlases the popup's sprites name.
+	protected void InitAtlas()
+	{
+		Utils.CheckAndLoadAllAtlasInObject(gameObject);
 	}
 
 	// Unity's OnEnable; subclasses hook onEnable instead.

@@ -21,6 +21,8 @@ namespace Sfs2X
         public bool Debug { get; private set; }
         public bool IsConnected { get { return server != null; } }
         public User MySelf { get; internal set; }
+        // The server hands each connection a token of its own; null while not connected.
+        public string SessionToken { get; private set; }
 
         public void AddEventListener(string type, EventListenerDelegate listener)
         {
@@ -41,6 +43,7 @@ namespace Sfs2X
                 return;
             }
             server.Accept(this);
+            SessionToken = Guid.NewGuid().ToString("N");
             Raise(SFSEvent.CONNECTION, "success", true);
         }
 
@@ -96,6 +99,7 @@ namespace Sfs2X
             server.Leave(this);
             server = null;
             MySelf = null;
+            SessionToken = null;
             Raise(SFSEvent.CONNECTION_LOST, "reason", reason);
         }
     }

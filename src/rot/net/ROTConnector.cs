@@ -295,6 +295,12 @@ namespace rot.net
         }
 
 
+        // The session token of the current connection, for the web pages that sign in with it.
+        public string SmartFoxToken()
+        {
+            return smartFox.SessionToken;
+        }
+
         /// <summary>
         /// Clears every social field to an empty string and restores the Login action before
         /// logging in. This keeps values left by a social or read-data call out of a guest login.

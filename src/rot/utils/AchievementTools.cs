@@ -216,7 +216,7 @@ namespace rot.utils
 	    /// is dispatched only when the metric matters to the current or a tracked quest; metric ids
 	    /// of 34 and above are also logged.
 	    /// </summary>
-	    public static void SendMainQuestMetric(MainQuestMetric mainQuestMetric, int value, params int[] cookies)
+	    public static void SendMainQuestMetric(MainQuestMetric mainQuestMetric, int value = 1, params int[] cookies)
 	    {
 	        if ((int)mainQuestMetric >= 34)
 	        {

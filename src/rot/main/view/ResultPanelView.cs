@@ -358,7 +358,7 @@ namespace rot.main.view
         {
             DungeonInfo dInfo = Service.Get<DungeonData>().CurrentDungeon;
             //Tutorial 1.1
-            if (dInfo.mode == GameMode.DUNGEON)
+            if (dInfo.mode == DungeonMode.NORMAL)
             {
                 if (dInfo.id == TutorialManager.MAP_1_1_TRIGGER)
                 {

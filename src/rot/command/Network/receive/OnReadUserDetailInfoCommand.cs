@@ -22,7 +22,7 @@ namespace rot.command.Network.receive
 
         public override void Execute()
         {
-            UserData data;
+            rot.net.UserData data;
             data = LitJson2.JsonMapper.ToObject<rot.net.UserData>(obj.GetSFSObject("result").ToJson());
             GameLog.NetworkPacketLog("user data: ", obj.GetSFSObject("result"));
             GameLog.NetworkPacketLog(CmdId.READ_USER_DETAIL_INFO.ToString(), obj);
