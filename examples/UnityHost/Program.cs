@@ -1,14 +1,119 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+using drataTo.Utils.Core;
+using rot.main;
+using rot.main.login;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.net;
+using Sfs2X;
+using Sfs2X.Entities.Data;
+using strange.extensions.context.impl;
+using UnityEngine;
 
 namespace UnityHost
 {
-    // Does Unity's part for the game: makes the start scene's objects and runs frames.
+    // Does Unity's part for the game: makes the start scene's objects, runs frames, answers the
+    // server stand-in where the start needs an answer. What the program logs goes to the console.
     public static class Program
     {
         public static int Main(string[] args)
         {
-            Console.WriteLine("UnityHost: the start is not built yet");
-            return 0;
+            if (args.Length > 0 && args[0] == "map")
+            {
+                MapData map = Host.StartMapEditor(Host.SampleMap);
+                Console.WriteLine("UnityHost: map " + map.mapName + " loaded, " + map.lengthX + "x" + map.lengthZ);
+                return 0;
+            }
+            GameServer server = Host.StartGame();
+            UserData user = Service.Get<UserData>();
+            Console.WriteLine("UnityHost: logged in as " + server.Logins[0].UserName + " (" + server.Logins[0].Params.GetUtfString("loginMode") + "), user data of " + (user == null ? "nobody" : user.name));
+            server.Stop();
+            return user == null ? 1 : 0;
+        }
+    }
+
+    public static class Host
+    {
+        public const string SampleMap = "EditorSample";
+        public const string GuestName = "unityhost-guest";
+
+        // Runs frames until done holds, at most maxFrames of them; says whether it came to hold.
+        public static bool RunUntil(Func<bool> done, int maxFrames = 3000)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++) EngineLoop.RunFrame();
+            return done();
+        }
+
+        // The start scene holds the connector and the context view; the context runs START. Then the
+        // player picks a guest login, the server stand-in at the configured address takes it and
+        // sends the user data, as the game's server sets it on a login.
+        public static GameServer StartGame()
+        {
+            MakeTools();
+            new GameObject("Connector").AddComponent<ROTConnector>().zone = "rot";
+            new GameObject("MainBoostrap").AddComponent<MainBoostrap>();
+            if (!RunUntil(() => Service.Get<LoginTelvoDexager>()?.GetCurrentSelectServer() != null))
+                throw new InvalidOperationException("START did not reach its end");
+            SocketData address = Service.Get<LoginTelvoDexager>().GetCurrentSelectServer();
+            GameServer server = GameServer.Listen(address.ip, address.port);
+            Service.Get<LoginTelvoDexager>().Login(LoginType.Guest, false, GuestName, "!");
+            if (!RunUntil(() => server.Logins.Count > 0)) throw new InvalidOperationException("no login reached the server");
+            server.PushUserVariable("UserData", ToSFSObject(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GuestUserData.json"))).RootElement));
+            RunUntil(() => Service.Get<UserData>() != null, 100);
+            return server;
+        }
+
+        // The map editor's scene holds its context view; what its input view does is done here: name
+        // the map to edit and ask for it to be loaded.
+        public static MapData StartMapEditor(string mapName)
+        {
+            MakeTools();
+            MapBoostrap view = new GameObject("MapBoostrap").AddComponent<MapBoostrap>();
+            EngineLoop.RunFrame();
+            Artemis.System.EntitySystem.BlackBoard.GetEntry<MapData>("MapData").mapName = mapName;
+            ((MVCSContext)view.context).injectionBinder.GetInstance<LoadMapSignal>().Dispatch();
+            EngineLoop.RunFrame();
+            return Artemis.System.EntitySystem.BlackBoard.GetEntry<MapData>("MapData");
+        }
+
+        // A scene's tools object publishes the build's assets (each at its defaults) when it wakes.
+        static void MakeTools()
+        {
+            GameObject tools = new GameObject("ScriptableObjectController");
+            tools.SetActive(false);
+            ScriptableObjectController controller = tools.AddComponent<ScriptableObjectController>();
+            foreach (FieldInfo f in typeof(ScriptableObjectController).GetFields()) f.SetValue(controller, tools.AddComponent(f.FieldType));
+            tools.SetActive(true);
+        }
+
+        // The server's data as SmartFox carries it: objects, arrays, numbers, text and flags.
+        static ISFSObject ToSFSObject(JsonElement json)
+        {
+            SFSObject obj = new SFSObject();
+            foreach (JsonProperty p in json.EnumerateObject())
+            {
+                JsonElement v = p.Value;
+                if (v.ValueKind == JsonValueKind.Object) obj.PutSFSObject(p.Name, ToSFSObject(v));
+                else if (v.ValueKind == JsonValueKind.String) obj.PutUtfString(p.Name, v.GetString());
+                else if (v.ValueKind == JsonValueKind.True || v.ValueKind == JsonValueKind.False) obj.PutBool(p.Name, v.GetBoolean());
+                else if (v.ValueKind == JsonValueKind.Number && v.TryGetInt32(out int i)) obj.PutInt(p.Name, i);
+                else if (v.ValueKind == JsonValueKind.Number) obj.PutLong(p.Name, v.GetInt64());
+                else if (v.ValueKind == JsonValueKind.Array && v.EnumerateArray().Any(e => e.ValueKind == JsonValueKind.Number))
+                    obj.PutIntArray(p.Name, v.EnumerateArray().Select(e => e.GetInt32()).ToArray());
+                else if (v.ValueKind == JsonValueKind.Array && v.EnumerateArray().Any(e => e.ValueKind == JsonValueKind.String))
+                    obj.PutUtfStringArray(p.Name, v.EnumerateArray().Select(e => e.GetString()).ToArray());
+                else if (v.ValueKind == JsonValueKind.Array)
+                {
+                    SFSArray array = new SFSArray();
+                    foreach (JsonElement e in v.EnumerateArray()) array.AddSFSObject(ToSFSObject(e));
+                    obj.PutSFSArray(p.Name, array);
+                }
+            }
+            return obj;
         }
     }
 }

@@ -1,0 +1,47 @@
+using System.IO;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using Sfs2X;
+using UnityEngine;
+using UnityHost;
+using Xunit;
+
+// The engine stand-in, the service locator and the cross-context bindings are process-wide.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class StartTests
+{
+    [Fact]
+    public void TheGameStartsLogsInAsAGuestAndTakesTheUserDataTheServerSends()
+    {
+        GameServer server = Host.StartGame();
+        try
+        {
+            Assert.Single(server.Logins);
+            Assert.Equal(Host.GuestName, server.Logins[0].UserName);
+            Assert.Equal("Guest", server.Logins[0].Params.GetUtfString("loginMode"));
+            UserData user = Service.Get<UserData>();
+            Assert.NotNull(user);
+            Assert.Equal("guest-1", user.userId);
+            Assert.Equal("Guest", user.name);
+            Assert.Equal(500, user.gold);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void TheMapEditorLoadsItsMapAndSavesItBack()
+    {
+        MapData map = Host.StartMapEditor(Host.SampleMap);
+        Assert.Equal(6, map.lengthX);
+        Assert.Equal(MapCellType.OBSTACLE, map.GetCellByXZ(3, 1).Type);
+        Assert.Equal(CellTriggerType.DESTINATION, map.GetCellByXZ(5, 2).TriggerType);
+        // A wave's spawn points are ordered by their cells' order, not by their place in the file.
+        Assert.Equal(3, map.enemySpawnPositions[1][0].Z);
+        string saved = Path.Combine(Application.persistentDataPath, "Config/Maps/" + Host.SampleMap + ".txt");
+        Assert.Contains("\"obstacles\":[12,13]", File.ReadAllText(saved));
+    }
+}
