@@ -1,4 +1,3 @@
-using assets.scripts.game.controller;
 using rot;
 
 /// <summary>
