@@ -14,7 +14,7 @@ public abstract class AbsLoadMapAndCharacterCmd : Command
 		EntitySystem.BlackBoard.SetEntry("BattleEnvironmentView", map.GetComponent<BattleEnvironmentView>());
 		foreach (AbstractTeamTelvoDexager team in TeamTelvoDexagers())
 			foreach (HeroData hero in team.GetListMemberData()) PoolModel(hero);
-		foreach (MobSpawnInfo mob in MobSpawnInfos()) PoolModel(new HeroData(mob.id, mob.level));
+		foreach (MobSpawnInfo mob in MobSpawnInfos()) PoolModel(new MonsterData(mob.id, mob.level));
 	}
 
 	static void PoolModel(HeroData hero)

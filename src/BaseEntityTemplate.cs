@@ -28,7 +28,7 @@ public abstract class BaseEntityTemplate : IEntityTemplate
 		CachingComponent caching = new CachingComponent(view.GetCharacterObject());
 		entity.AddComponent(caching);
 		entity.AddComponent(new HUDMediatorComponent(CreateHUD(a, caching.GetSpine())));
-		ObjectPool.SpawnEffect(GetShadowPath()).transform.SetParent(view.gameObject.transform, false);
+		ObjectPool.Spawn(GetShadowPath(), view.gameObject.transform);
 
 		onBuild(entity, a);
 		lastSetup(entity, a);
@@ -40,7 +40,7 @@ public abstract class BaseEntityTemplate : IEntityTemplate
 	{
 		HUDConfigInScene config = MonoSingleton<HUDConfigInScene>.instance;
 		GameObject hud = ObjectPool.Spawn(config.HUDPrefab, config.HUDRoot);
-		UIFollowTarget follow = hud.GetComponent<UIFollowTarget>();
+		UIFollowTarget follow = hud.GetComponent<UIFollowTarget>() ?? hud.AddComponent<UIFollowTarget>();
 		follow.target = spine;
 		follow.gameCamera = Camera.main;
 		HUDView view = hud.GetComponent<HUDView>();
