@@ -4,14 +4,14 @@ namespace rot.main.parameter
 {
 	public class StartPvPParameter
 	{
-		public TeamWithFormationBuffTelvoDexager playerTeam;
-		public TeamWithFormationBuffTelvoDexager opponentTeam;
+		public TeamWithFormationBuffTelvoDexager myTeamTelvoDexager;
+		public TeamWithFormationBuffTelvoDexager enemyTeamTelvoDexager;
 		public string sceneName;
 
 		public StartPvPParameter(TeamWithFormationBuffTelvoDexager playerTeam, TeamWithFormationBuffTelvoDexager opponentTeam, string sceneName)
 		{
-			this.playerTeam = playerTeam;
-			this.opponentTeam = opponentTeam;
+			myTeamTelvoDexager = playerTeam;
+			enemyTeamTelvoDexager = opponentTeam;
 			this.sceneName = sceneName;
 		}
 	}
