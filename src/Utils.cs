@@ -77,6 +77,13 @@ public static class Utils
 		sprite.spriteName = int.TryParse(avatar, out heroId) ? "hero_" + heroId : DEFAULT_AVATAR;
 	}
 
+	// The avatar as a texture: the hero's icon texture by the same name.
+	public static void GetAvatar(string avatar, UITexture texture)
+	{
+		int heroId;
+		texture.mainTexture = Resources.Load<Texture>("Textures/Avatar/" + (int.TryParse(avatar, out heroId) ? "hero_" + heroId : DEFAULT_AVATAR));
+	}
+
 	// ---- heroes ----
 
 	static HeroAdvanceStats HeroStats(int heroId)
