@@ -113,6 +113,9 @@ namespace rot.main.signals
 	public class ShowServerNotifyPopupSignal : strange.extensions.signal.impl.Signal<string>{}
 	public class InstantiateChatPreviewSignal : strange.extensions.signal.impl.Signal<GameObject>{}
 	public class FinishLoadSelectHeroSceneSignal : strange.extensions.signal.impl.Signal{}
+	public class FinishLoadSceneVisitSignal : strange.extensions.signal.impl.Signal{}
+	public class FinishLoadWorldMapSignal : strange.extensions.signal.impl.Signal{}
+	public class OpenWorldmapByLoadingSignal : strange.extensions.signal.impl.Signal<string>{}
 	public class FinishLoadSceneWithAllRequirementSignal : strange.extensions.signal.impl.Signal{}
 	public class ChangeTeamTabSignal : strange.extensions.signal.impl.Signal<Purpose>{}
 	public class OnChangeTeamTabSignal : strange.extensions.signal.impl.Signal<Purpose>{}
