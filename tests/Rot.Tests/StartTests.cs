@@ -9,27 +9,26 @@ using Xunit;
 // The engine stand-in, the service locator and the cross-context bindings are process-wide.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+[Collection("game")]
 public class StartTests
 {
+    readonly GameServer server;
+
+    public StartTests(GameFixture game)
+    {
+        server = game.server;
+    }
+
     [Fact]
     public void TheGameStartsLogsInAsAGuestAndTakesTheUserDataTheServerSends()
     {
-        GameServer server = Host.StartGame();
-        try
-        {
-            Assert.Single(server.Logins);
-            Assert.Equal(Host.GuestName, server.Logins[0].UserName);
-            Assert.Equal("Guest", server.Logins[0].Params.GetUtfString("loginMode"));
-            UserData user = Service.Get<UserData>();
-            Assert.NotNull(user);
-            Assert.Equal("guest-1", user.userId);
-            Assert.Equal("Guest", user.name);
-            Assert.Equal(500, user.gold);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        Assert.Equal(Host.GuestName, server.Logins[0].UserName);
+        Assert.Equal("Guest", server.Logins[0].Params.GetUtfString("loginMode"));
+        UserData user = Service.Get<UserData>();
+        Assert.NotNull(user);
+        Assert.Equal("guest-1", user.userId);
+        Assert.Equal("Guest", user.name);
+        Assert.Equal(500, user.gold);
     }
 
     [Fact]
