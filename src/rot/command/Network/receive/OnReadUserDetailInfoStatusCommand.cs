@@ -19,9 +19,7 @@ namespace rot.command.Network.receive
         public override void Execute()
         {
             GameLog.NetworkApiStatusLog(status);
-            // Unlike sibling handlers, the key is the whole status object as text, not its status
-            // code.
-            Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.ToString()), LocalizationText.OK));
+            Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.statusCode.ToString()), LocalizationText.OK));
         }
     }
 }
