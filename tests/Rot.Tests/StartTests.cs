@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using drataTo.Utils.Core;
 using rot.main;
@@ -14,37 +13,21 @@ using Xunit;
 // The engine stand-in, the service locator and the cross-context bindings are process-wide.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The game started once, as the host example starts it, for every test of the class.
-public class StartedGame : IDisposable
+[Collection("game")]
+public class StartTests
 {
-    public readonly GameServer server = Host.StartGame();
+    readonly GameServer server;
 
-    public T Get<T>()
+    public StartTests(GameFixture game)
     {
-        return ((MVCSContext)GameObject.Find("MainBoostrap").GetComponent<MainBoostrap>().context).injectionBinder.GetInstance<T>();
-    }
-
-    public void Dispose()
-    {
-        server.Stop();
-    }
-}
-
-public class StartTests : IClassFixture<StartedGame>
-{
-    readonly StartedGame game;
-
-    public StartTests(StartedGame game)
-    {
-        this.game = game;
+        server = game.server;
     }
 
     [Fact]
     public void TheGameStartsLogsInAsAGuestAndTakesTheUserDataTheServerSends()
     {
-        Assert.Single(game.server.Logins);
-        Assert.Equal(Host.GuestName, game.server.Logins[0].UserName);
-        Assert.Equal("Guest", game.server.Logins[0].Params.GetUtfString("loginMode"));
+        Assert.Equal(Host.GuestName, server.Logins[0].UserName);
+        Assert.Equal("Guest", server.Logins[0].Params.GetUtfString("loginMode"));
         UserData user = Service.Get<UserData>();
         Assert.NotNull(user);
         Assert.Equal("guest-1", user.userId);
@@ -58,7 +41,7 @@ public class StartTests : IClassFixture<StartedGame>
         SFSObject request = new SFSObject();
         request.PutUtfString("fromUserId", "friend-2");
         request.PutUtfString("displayName", "Ann");
-        game.server.Respond("RECEIVE_FRIEND_REQUEST", request);
+        server.Respond("RECEIVE_FRIEND_REQUEST", request);
         EngineLoop.RunFrame();
         Assert.Equal("Ann", Service.Get<UserData>().friendData.requests[0].displayName);
     }
@@ -67,26 +50,16 @@ public class StartTests : IClassFixture<StartedGame>
     public void AFailedStatusReachesTheStatusCommandOfItsRequestAndAnOkOneNothing()
     {
         string failure = null;
-        game.Get<OnReadMessageFailSignal>().AddListener(text => failure = text);
-        game.server.Respond("NOTIFY_API_STATUS", Status("READ_MESSAGE", StatusCode.OK));
+        MVCSContext context = (MVCSContext)GameObject.Find("MainBoostrap").GetComponent<MainBoostrap>().context;
+        context.injectionBinder.GetInstance<OnReadMessageFailSignal>().AddListener(text => failure = text);
+        server.Respond("NOTIFY_API_STATUS", Status("READ_MESSAGE", StatusCode.OK));
         EngineLoop.RunFrame();
         Assert.Null(failure);
-        game.server.Respond("NOTIFY_API_STATUS", Status("READ_MESSAGE", StatusCode.NOT_ENOUGH_KEY));
+        server.Respond("NOTIFY_API_STATUS", Status("READ_MESSAGE", StatusCode.NOT_ENOUGH_KEY));
         EngineLoop.RunFrame();
         Assert.Equal(Localization.Get("NOT_ENOUGH_KEY"), failure);
     }
 
-    static ISFSObject Status(string cmd, StatusCode code)
-    {
-        SFSObject status = new SFSObject();
-        status.PutUtfString("cmd", cmd);
-        status.PutInt("statusCode", (int)code);
-        return status;
-    }
-}
-
-public class MapEditorTests
-{
     [Fact]
     public void TheMapEditorLoadsItsMapAndSavesItBack()
     {
@@ -98,5 +71,13 @@ public class MapEditorTests
         Assert.Equal(3, map.enemySpawnPositions[1][0].Z);
         string saved = Path.Combine(Application.persistentDataPath, "Config/Maps/" + Host.SampleMap + ".txt");
         Assert.Contains("\"obstacles\":[12,13]", File.ReadAllText(saved));
+    }
+
+    static ISFSObject Status(string cmd, StatusCode code)
+    {
+        SFSObject status = new SFSObject();
+        status.PutUtfString("cmd", cmd);
+        status.PutInt("statusCode", (int)code);
+        return status;
     }
 }

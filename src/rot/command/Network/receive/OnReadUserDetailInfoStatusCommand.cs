@@ -3,7 +3,6 @@ using rot.main.telvodexager;
 using rot.main.signals;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
-using Assets.Scripts.SFSExtensions;
 using rot.net;
 using rot.net.model.recv;
 
@@ -20,9 +19,7 @@ namespace rot.command.Network.receive
         public override void Execute()
         {
             GameLog.NetworkApiStatusLog(status);
-            // Unlike sibling handlers, the key is the whole status object as text, not its status
-            // code.
-            Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.ToString()), LocalizationText.OK));
+            Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.statusCode.ToString()), LocalizationText.OK));
         }
     }
 }
