@@ -106,7 +106,6 @@ public class NetworkPackageProcessing
 	// A command the game has no reply command for is only logged (OnExtensionResponseCommand does).
 	public void Process(string cmd, ISFSObject param)
 	{
-		if (replies.Count == 0) MapCommands();
 		CmdId id;
 		if (!Enum.TryParse(cmd, out id)) return;
 		if (id == CmdId.NOTIFY_API_STATUS)
@@ -131,7 +130,8 @@ public class NetworkPackageProcessing
 		if (status != null) statuses[id] = status;
 	}
 
-	void MapCommands()
+	[PostConstruct]
+	public void MapCommands()
 	{
 		Map(CmdId.TEST_CMD, testCmdSignal);
 		Map(CmdId.SCENARIO_START_BATTLE, onScenarioBattleStartSignal, onScenarioBattleStartStatusReceivedSignal);
