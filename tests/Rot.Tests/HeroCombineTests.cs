@@ -1,0 +1,128 @@
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using Xunit;
+
+// Hero combine: the rules checked before the combine popup opens, and the scroll pick.
+[Collection("game")]
+public class HeroCombineTests : Observer<HeroCombineManager>
+{
+    int told = -1;
+
+    public void UpdateObserver(HeroCombineManager manager, int type)
+    {
+        told = type;
+    }
+
+    static HeroCollectData Hero()
+    {
+        return Service.Get<UserCollectData>().GetHeroCollectData(1);
+    }
+
+    [Fact]
+    public void AHeroBelowMaxLevelOrEnchantGetsTheErrorInsteadOfTheCombine()
+    {
+        SignalManager signals = Service.Get<SignalManager>();
+        HeroCollectData hero = Hero();
+        int lv = hero.lv, enchant = hero.enchantLv;
+        hero.lv = 60;
+        hero.enchantLv = 9;
+        ErrorPopupParameter error = null;
+        bool combine = false;
+        System.Action<ErrorPopupParameter> onError = p => error = p;
+        System.Action<int> onCombine = id => combine = true;
+        signals.showErrorPopupSignal.AddListener(onError);
+        signals.showHeroCombinePopupSignal.AddListener(onCombine);
+        try
+        {
+            SessionStateTests.Signal<CheckCombineRequiredSignal>().Dispatch(1);
+            Assert.Equal(LocalizationText.NEED_ENCHANT_AND_LV_MAX, error.content);
+            error = null;
+            hero.lv = 59;
+            hero.enchantLv = 10;
+            SessionStateTests.Signal<CheckCombineRequiredSignal>().Dispatch(1);
+            Assert.NotNull(error);
+            Assert.False(combine);
+        }
+        finally
+        {
+            signals.showErrorPopupSignal.RemoveListener(onError);
+            signals.showHeroCombinePopupSignal.RemoveListener(onCombine);
+            hero.lv = lv;
+            hero.enchantLv = enchant;
+        }
+    }
+
+    [Fact]
+    public void AMaxedHeroInATeamIsDismissedFromEveryTeamAndNotCombinedYet()
+    {
+        SignalManager signals = Service.Get<SignalManager>();
+        HeroCollectData hero = Hero();
+        int lv = hero.lv, enchant = hero.enchantLv;
+        hero.lv = 60;
+        hero.enchantLv = 10;
+        UserTeam teams = Service.Get<UserTeam>();
+        int slot = teams.GetSlotInTeam(Purpose.SCENARIO_1, 1);
+        int old = teams.GetHeroCollectIdInSlot(Purpose.SCENARIO_2, 0);
+        teams.AddHeroToTeam(Purpose.SCENARIO_2, 0, 1);
+        bool combine = false;
+        System.Action<int> onCombine = id => combine = true;
+        signals.showHeroCombinePopupSignal.AddListener(onCombine);
+        try
+        {
+            SessionStateTests.Signal<CheckCombineRequiredSignal>().Dispatch(1);
+            Assert.False(teams.InTeam(Purpose.SCENARIO_1, 1));
+            Assert.False(teams.InTeam(Purpose.SCENARIO_2, 1));
+            Assert.False(combine);
+        }
+        finally
+        {
+            signals.showHeroCombinePopupSignal.RemoveListener(onCombine);
+            teams.GetTeamData(Purpose.SCENARIO_1).heroes[slot] = 1;
+            teams.GetTeamData(Purpose.SCENARIO_2).heroes[0] = old;
+            hero.lv = lv;
+            hero.enchantLv = enchant;
+        }
+    }
+
+    [Fact]
+    public void AMaxedHeroInNoTeamOpensTheCombine()
+    {
+        SignalManager signals = Service.Get<SignalManager>();
+        HeroCollectData hero = Hero();
+        int lv = hero.lv, enchant = hero.enchantLv;
+        hero.lv = 60;
+        hero.enchantLv = 10;
+        UserTeam teams = Service.Get<UserTeam>();
+        int slot = teams.GetSlotInTeam(Purpose.SCENARIO_1, 1);
+        teams.GetTeamData(Purpose.SCENARIO_1).heroes[slot] = -1;
+        int combined = 0;
+        System.Action<int> onCombine = id => combined = id;
+        signals.showHeroCombinePopupSignal.AddListener(onCombine);
+        try
+        {
+            SessionStateTests.Signal<CheckCombineRequiredSignal>().Dispatch(1);
+            Assert.Equal(1, combined);
+        }
+        finally
+        {
+            signals.showHeroCombinePopupSignal.RemoveListener(onCombine);
+            teams.GetTeamData(Purpose.SCENARIO_1).heroes[slot] = 1;
+            hero.lv = lv;
+            hero.enchantLv = enchant;
+        }
+    }
+
+    [Fact]
+    public void APickedScrollIsHeldForTheCombineAndItsObserversAreTold()
+    {
+        HeroCombineManager combine = Service.Get<HeroCombineManager>();
+        int before = combine.GetCombineScroll();
+        combine.AddObserver(this, UpdateType.COMBINE_SCROLL_SELECTED.GetHashCode());
+        Service.Get<SignalManager>().selectCombineScrollSignal.Dispatch(7);
+        combine.RemoveObserver(this);
+        Assert.Equal(7, combine.GetCombineScroll());
+        Assert.Equal((int)UpdateType.COMBINE_SCROLL_SELECTED, told);
+        combine.SetCombineScroll(before);
+    }
+}
