@@ -88,7 +88,7 @@ namespace UnityEngine
                 }
                 v = list;
             }
-            else if (IsList(type)) v = Resize((IList)GetMember(target, last), type, int.Parse(value), owner, last);
+            else if (IsList(type)) v = Resize((IList)GetMember(target, last), type, int.Parse(value), owner, last, set);
             else v = Parse(value, type);
             SetMember(target, last, v);
         }
@@ -146,13 +146,13 @@ namespace UnityEngine
         {
             return type.IsArray ? Array.CreateInstance(type.GetElementType(), n) : (IList)Activator.CreateInstance(type);
         }
-        static IList Resize(IList old, Type type, int n, GameObject owner, string name)
+        static IList Resize(IList old, Type type, int n, GameObject owner, string name, HashSet<(object, string)> set)
         {
             Type et = ElementType(type);
             IList list = NewList(type, n);
             for (int i = 0; i < n; i++)
             {
-                object e = old != null && i < old.Count ? old[i] : Make(et, owner, name + i, null);
+                object e = old != null && i < old.Count ? old[i] : Make(et, owner, name + i, set);
                 if (type.IsArray) list[i] = e; else list.Add(e);
             }
             return list;

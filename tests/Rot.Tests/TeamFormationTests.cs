@@ -67,4 +67,17 @@ public class TeamFormationTests
         Assert.Equal(sent, server.Requests.Count);
         team.formationID = before;
     }
+
+    [Fact]
+    public void TheTeamViewShowsTheTeamsHeroesAndHidesEmptySlots()
+    {
+        UnityEngine.GameObject parent = new UnityEngine.GameObject("TeamParent");
+        Service.Get<SignalManager>().instantiateTeamViewSignal.Dispatch(new InstantiateTeamViewParameter(parent, Purpose.SCENARIO_1, TeamViewType.SCENARIO, true));
+        TeamView view = parent.GetComponentInChildren<TeamView>();
+        int slot = Service.Get<UserTeam>().GetSlotInTeam(Purpose.SCENARIO_1, 1);
+        Assert.True(view.cards[slot].gameObject.activeSelf);
+        Assert.Equal(Utils.GetHeroQualityBg(Service.Get<ConfigManager>().GetHeroConfig().FindHeroAdvanceStats(1).grade), view.cards[slot].sp_bg.spriteName);
+        Assert.False(view.cards[(slot + 1) % 5].gameObject.activeSelf);
+        UnityEngine.Object.Destroy(parent);
+    }
 }
