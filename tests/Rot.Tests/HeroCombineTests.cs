@@ -125,4 +125,59 @@ public class HeroCombineTests : Observer<HeroCombineManager>
         Assert.Equal((int)UpdateType.COMBINE_SCROLL_SELECTED, told);
         combine.SetCombineScroll(before);
     }
+
+    [Fact]
+    public void TheScrollCostFallsWithEachChosenHeroTheScrollAcceptsAndTruncates()
+    {
+        HeroCombineManager combine = Service.Get<HeroCombineManager>();
+        CombineScrollConfig config = Service.Get<ConfigManager>().GetCombineScrollConfig();
+        UserCollectData collect = Service.Get<UserCollectData>();
+        CombineScrollRequirements requirement;
+        CombineScrollDiscount one, two;
+        config.scrollRequirements.TryGetValue("0", out requirement);
+        config.scrollDiscount.TryGetValue("0", out one);
+        config.scrollDiscount.TryGetValue("1", out two);
+        int first = combine.GetFirstHero(), second = combine.GetSeconHero(), scroll = combine.GetCombineScroll();
+        config.scrollRequirements["0"] = new CombineScrollRequirements { resultHeroStar = 2, requiredCount = 10 };
+        config.scrollDiscount["0"] = new CombineScrollDiscount { discount = 15 };
+        config.scrollDiscount["1"] = new CombineScrollDiscount { discount = 50 };
+        collect.combineScroll["9500"] = new CombineScrollCollectData { collectID = 9500, ID = 1, quantity = 10 };
+        collect.hero["9501"] = new HeroCollectData { collectID = 9501, ID = 1 };
+        collect.hero["9502"] = new HeroCollectData { collectID = 9502, ID = 999 };
+        try
+        {
+            combine.SetFirstHero(1);
+            combine.SetCombineScroll(9500);
+            string error = null;
+            combine.Reset();
+            combine.SetCombineScroll(9500);
+            Assert.False(combine.CheckCombine(ref error));
+            Assert.Equal(LocalizationText.NEED_TWO_HERO, error);
+            combine.SetSecondHero(9502);
+            Assert.True(combine.CheckCombine(ref error));
+            Assert.Equal(15, combine.GetScrollDiscountPercent());
+            Assert.Equal(9, combine.GetScrollRequireWithDiscount());
+            combine.SetSecondHero(9501);
+            Assert.Equal(5, combine.GetScrollRequireWithDiscount());
+            Assert.Equal(2, combine.GetCombineResultStar());
+            Assert.Equal(new System.Collections.Generic.List<int> { 1 }, combine.GetCombineResultId());
+        }
+        finally
+        {
+            Restore(config.scrollRequirements, "0", requirement);
+            Restore(config.scrollDiscount, "0", one);
+            Restore(config.scrollDiscount, "1", two);
+            collect.combineScroll.Remove("9500");
+            collect.hero.Remove("9501");
+            collect.hero.Remove("9502");
+            combine.SetFirstHero(first);
+            combine.SetSecondHero(second);
+            combine.SetCombineScroll(scroll);
+        }
+    }
+
+    static void Restore<T>(System.Collections.Generic.Dictionary<string, T> d, string key, T value) where T : class
+    {
+        if (value == null) d.Remove(key); else d[key] = value;
+    }
 }
