@@ -10,13 +10,13 @@ using Xunit;
 
 // Missions: the claim sent to the server and the rules that keep each tab's list in order.
 [Collection("game")]
-public class AchievementTests : System.IDisposable
+public class MissionTests : System.IDisposable
 {
     readonly GameServer server;
     readonly AchievementConfig config = Service.Get<ConfigManager>().GetAchievementConfig();
     readonly List<AchievementStats> added = new List<AchievementStats>();
 
-    public AchievementTests(GameFixture game)
+    public MissionTests(GameFixture game)
     {
         server = game.server;
     }
