@@ -80,4 +80,20 @@ public class TeamFormationTests
         Assert.False(view.cards[(slot + 1) % 5].gameObject.activeSelf);
         UnityEngine.Object.Destroy(parent);
     }
+
+    [Fact]
+    public void TheRebuiltDungeonTeamHoldsTheChosenTeamAndFollowsItsEdits()
+    {
+        UserTeam teams = Service.Get<UserTeam>();
+        int slot = teams.GetSlotInTeam(Purpose.SCENARIO_1, 1);
+        DungeonTeamTelvoDexager before = Service.Get<DungeonTeamTelvoDexager>();
+        SessionStateTests.Signal<InitTeamDataSignal>().Dispatch();
+        DungeonTeamTelvoDexager team = Service.Get<DungeonTeamTelvoDexager>();
+        Assert.NotSame(before, team);
+        Assert.Equal(new[] { 1 }, team.GetListId());
+        teams.DismissHeroInTeam(Purpose.SCENARIO_1, 1);
+        Assert.Empty(team.GetListId());
+        teams.AddHeroToTeam(Purpose.SCENARIO_1, slot, 1);
+        Assert.Equal(new[] { 1 }, team.GetListId());
+    }
 }
