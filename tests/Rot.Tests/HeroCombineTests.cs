@@ -176,6 +176,20 @@ public class HeroCombineTests : Observer<HeroCombineManager>
         }
     }
 
+    [Fact]
+    public void EveryScrollIdBelow200HasAnEntryAndItsPlacesLeaveOutZero()
+    {
+        CombineScrollConfig config = Service.Get<ConfigManager>().GetCombineScrollConfig();
+        Assert.Equal(150, config.GetCombineScrollInfo(150).id);
+        Assert.Empty(config.GetCombineScrollInfo(150).GetTakenPlaceID());
+        Assert.Null(config.GetCombineScrollInfo(200));
+        CombineScrollInfo info = config.GetCombineScrollInfo(1);
+        System.Collections.Generic.List<int> places = info.placeID;
+        info.placeID = new System.Collections.Generic.List<int> { 0, 4, 0, 7 };
+        Assert.Equal(new[] { 4, 7 }, info.GetTakenPlaceID());
+        info.placeID = places;
+    }
+
     static void Restore<T>(System.Collections.Generic.Dictionary<string, T> d, string key, T value) where T : class
     {
         if (value == null) d.Remove(key); else d[key] = value;
