@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using Sfs2X;
+using UnityEngine;
+using Xunit;
+
+// The arena screens: the attack/defence team tabs, the rules text and the season leaderboard request.
+[Collection("game")]
+public class ArenaScreenTests : IDisposable
+{
+    readonly GameServer server;
+    readonly GameStaticData statics = Service.Get<GameStaticData>();
+    readonly ArenaTeamType savedType;
+    readonly GameObject root = new GameObject("ArenaTabs");
+
+    public ArenaScreenTests(GameFixture game)
+    {
+        server = game.server;
+        savedType = statics.arenaTeamType;
+        root.transform.parent = GameObject.Find("MainBoostrap").transform;
+    }
+
+    public void Dispose()
+    {
+        UnityEngine.Object.Destroy(root);
+        EngineLoop.RunFrame();
+        statics.arenaTeamType = savedType;
+    }
+
+    ArenaChangeTeamBtn Tab(ArenaTeamType type)
+    {
+        GameObject go = new GameObject(type.ToString());
+        go.SetActive(false);
+        go.transform.parent = root.transform;
+        ArenaChangeTeamBtn tab = go.AddComponent<ArenaChangeTeamBtn>();
+        tab.type = type;
+        tab.sp = go.AddComponent<UISprite>();
+        tab.lb = go.AddComponent<UILabel>();
+        tab.color = Color.gray;
+        go.SetActive(true);
+        return tab;
+    }
+
+    [Fact]
+    public void ClickingTheOtherTabSelectsItsTeamAndRestylesBothTabs()
+    {
+        statics.arenaTeamType = ArenaTeamType.ATTACK;
+        ArenaChangeTeamBtn attack = Tab(ArenaTeamType.ATTACK);
+        ArenaChangeTeamBtn defence = Tab(ArenaTeamType.DEFENSE);
+        EngineLoop.RunFrame();
+        Assert.Equal("btnAttackTop", attack.sp.spriteName);
+        Assert.Equal("btnDefBot", defence.sp.spriteName);
+
+        UICamera.Click(defence.gameObject);
+        Assert.Equal(ArenaTeamType.DEFENSE, statics.arenaTeamType);
+        Assert.Equal("btnDefTop", attack.sp.spriteName);
+        Assert.Equal(-8, attack.sp.depth);
+        Assert.Equal(Color.gray, attack.lb.color);
+        Assert.Equal("btnAttackBot", defence.sp.spriteName);
+        Assert.Equal(-7, defence.sp.depth);
+        Assert.Equal(Color.white, defence.lb.color);
+    }
+
+    [Fact]
+    public void ClickingTheSelectedTabSendsNoChange()
+    {
+        statics.arenaTeamType = ArenaTeamType.DEFENSE;
+        ArenaChangeTeamBtn defence = Tab(ArenaTeamType.DEFENSE);
+        EngineLoop.RunFrame();
+        int changes = 0;
+        Action<ArenaTeamType> listen = t => changes++;
+        Service.Get<SignalManager>().changeArenaTeamSelectSignal.AddListener(listen);
+        UICamera.Click(defence.gameObject);
+        Service.Get<SignalManager>().changeArenaTeamSelectSignal.RemoveListener(listen);
+        Assert.Equal(0, changes);
+    }
+
+    [Fact]
+    public void TheRulesPopupShowsTheRulesText()
+    {
+        Service.Get<SignalManager>().showArenaRulePopupSignal.Dispatch();
+        ArenaRulePopup popup = (ArenaRulePopup)UnityEngine.Object.FindObjectOfType(typeof(ArenaRulePopup));
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal(LocalizationText.PVP_RULE, popup.lb_rule.text);
+        Assert.False(string.IsNullOrEmpty(popup.lb_rule.text));
+        popup.gameObject.SetActive(false);
+    }
+
+    [Fact]
+    public void ALeaderboardIsAskedForBySeason()
+    {
+        SessionStateTests.Signal<SendCheckOutSecondArenaLeaderBoardSignal>().Dispatch(new SeasonId { id = 3 });
+        EngineLoop.RunFrame();
+        Assert.Equal(3, server.Requests.Last(r => r.Command == "CHECK_OUT_SECOND_ARENA_LEADER_BOARD").Params.GetInt("seasonId"));
+    }
+}
