@@ -1,4 +1,4 @@
-// Takes the user data the server sent at login: the player, the collection, the teams, the world and crusade maps become the program's services, then achievements and team managers are built from them.
+// Takes the user data the server sent at login: the player, the collection, the teams, the world and crusade maps (and the data as sent) become the program's services, then achievements and team managers are built from them.
 using drataTo.Utils.Core;
 using rot.main.signals;
 using strange.extensions.command.impl;
@@ -17,6 +17,8 @@ public class FinishGetUserDataCmd : Command
 	public override void Execute()
 	{
 		Service.Set<UserData>(data.ToUserData());
+		// The achievement replies read and update the achievements on the data as sent.
+		Service.Set<rot.net.UserData>(data);
 		Service.Set<UserCollectData>(data.ToUserCollectData());
 		Service.Set<UserTeam>(data.ToUserTeam());
 		if (data.mapData != null)
