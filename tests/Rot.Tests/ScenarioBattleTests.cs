@@ -1,6 +1,8 @@
 using System;
 using drataTo.Utils.Core;
+using rot.main.signals;
 using rot.main.telvodexager;
+using rot.net;
 using Sfs2X;
 using Sfs2X.Entities.Data;
 using UnityEngine;
@@ -84,5 +86,84 @@ public class ScenarioBattleTests : IDisposable
             statics.isInLoadingScene = false;
             foreach (rot.main.view.LoadingScreenView screen in GameObject.FindObjectsOfType<rot.main.view.LoadingScreenView>()) GameObject.Destroy(screen.gameObject);
         }
+    }
+
+    // Ends a battle of dungeon 101 with the given stars; returns (stars, time) of the finish signal.
+    int[] End(int star, Action<ScenarioProgress> check)
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        UserData user = Service.Get<UserData>();
+        WorldMapData map = Service.Get<WorldMapData>();
+        int gold = user.gold;
+        long exp = user.exp;
+        EventData events = user.eventData;
+        user.eventData = new EventData();
+        ScenarioProgress[] progresses = map.scenarioProgresses;
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 101 } };
+        int[] finished = null;
+        Action<int, float> onFinish = (s, t) => finished = new[] { s, (int)t };
+        SessionStateTests.Signal<FinishBattleSignal>().AddListener(onFinish);
+        SFSObject reply = new SFSObject();
+        reply.PutInt("star", star);
+        reply.PutInt("battleDuration", 50);
+        reply.PutUtfString("gold", "900");
+        reply.PutUtfString("userExp", exp.ToString());
+        try
+        {
+            server.Respond("SCENARIO_END_BATTLE", reply);
+            EngineLoop.RunFrame();
+            check(map.GetScenarioProgress(101));
+            Assert.Equal(900, user.gold);
+            return finished;
+        }
+        finally
+        {
+            SessionStateTests.Signal<FinishBattleSignal>().RemoveListener(onFinish);
+            user.gold = gold;
+            user.eventData = events;
+            map.scenarioProgresses = progresses;
+        }
+    }
+
+    [Fact]
+    public void AWonBattleCountsAClearKeepsTheBestTimeUnlocksTheNextDungeonAndShowsTheRewards()
+    {
+        int rewards = 0;
+        Action onReward = () => rewards++;
+        Service.Get<SignalManager>().popupRewardSignal.AddListener(onReward);
+        System.Collections.Generic.List<rot.net.analytics.TrackingData> sent = SessionStateTests.Signal<rot.net.AnalyticsWrapper>().sent;
+        int before = sent.Count;
+        int[] finished = End(3, p =>
+        {
+            Assert.Equal(1, p.clearCount);
+            Assert.Equal(50, p.bestTime);
+            Assert.True(Service.Get<WorldMapData>().IsScenarioUnlocked(102));
+        });
+        Service.Get<SignalManager>().popupRewardSignal.RemoveListener(onReward);
+        Assert.Equal(new[] { 3, 50 }, finished);
+        Assert.Equal(1, rewards);
+        Assert.Contains(sent.GetRange(before, sent.Count - before), t => t.action == "Complete" && t.label == "101");
+    }
+
+    [Fact]
+    public void ALostBattleCountsNoClearLeavesTheBattleAndStopsAutoRepeat()
+    {
+        int exits = 0, results = 0;
+        Action onExit = () => exits++, onResult = () => results++;
+        Service.Get<SignalManager>().exitBattleSceneSignal.AddListener(onExit);
+        Service.Get<SignalManager>().popupResultSignal.AddListener(onResult);
+        Service.Get<SignalManager>().startAutoRepeatSignal.Dispatch();
+        GameObject camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        int[] finished = End(0, p => Assert.Equal(0, p.clearCount));
+        GameObject.Destroy(camera);
+        Service.Get<SignalManager>().exitBattleSceneSignal.RemoveListener(onExit);
+        Service.Get<SignalManager>().popupResultSignal.RemoveListener(onResult);
+        Assert.Equal(0, finished[0]);
+        Assert.Equal(1, exits);
+        Assert.Equal(1, results);
+        Assert.False(Service.Get<rot.main.autoRepeat.AutoRepeatManager>().IsAutoRepeat);
+        Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(102));
     }
 }
