@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.main.views.collect;
+using UnityEngine;
+using Xunit;
+
+// Starting a multi-sell and picking socket gems to fuse.
+[Collection("game")]
+public class InventoryTests
+{
+    static T Signal<T>()
+    {
+        return GuildAccountRequestTests.Signal<T>();
+    }
+
+    // Starts a sale with the inventory (the widget its view would set) open or closed; returns the mask, if shown.
+    static GameObject StartSale(bool inventoryOpen, out UIWidget inventory)
+    {
+        GameStaticData statics = Service.Get<GameStaticData>();
+        inventory = new GameObject("inventory").AddComponent<UIWidget>();
+        inventory.gameObject.SetActive(inventoryOpen);
+        UIWidget kept = statics.inventoryBound;
+        statics.inventoryBound = inventory;
+        Service.Get<SignalManager>().startMultiSellSignal.Dispatch(CollectType.EQUIPMENT);
+        EngineLoop.RunFrame();
+        statics.inventoryBound = kept;
+        GameObject mask;
+        statics.cachePopups.TryGetValue(typeof(SellItemMaskPopup), out mask);
+        bool shown = mask != null && NGUITools.GetActive(mask);
+        if (shown) NGUITools.SetActive(mask, false);
+        UnityEngine.Object.Destroy(inventory.gameObject);
+        return shown ? mask : null;
+    }
+
+    [Fact]
+    public void AMultiSellStartsAnEmptyListOfItsKindUnderAMaskOverTheInventory()
+    {
+        SocketGemTelvoDexager gems = Service.Get<SocketGemTelvoDexager>();
+        MultiSellData sell = Service.Get<MultiSellData>();
+        gems.SetSocketGemInventoryState(SocketGemInventoryState.UPGRADE);
+        sell.sellList.Add(9);
+        UIWidget inventory;
+        GameObject mask = StartSale(true, out inventory);
+        Assert.Equal(SocketGemInventoryState.NONE, gems.inventoryState);
+        Assert.Equal(CollectType.EQUIPMENT, sell.collectType);
+        Assert.Empty(sell.sellList);
+        Assert.NotNull(mask);
+        Assert.Same(inventory.transform, mask.GetComponent<SellItemMaskPopup>().hole.leftAnchor.target);
+    }
+
+    [Fact]
+    public void NoMaskOpensWhileTheInventoryIsClosed()
+    {
+        UIWidget inventory;
+        Assert.Null(StartSale(false, out inventory));
+    }
+
+    [Fact]
+    public void AFusionMaterialIsAddedOnceAndTheWholeListSent()
+    {
+        List<int> picked = Service.Get<SocketGemTelvoDexager>().GetFusionMaterials();
+        List<int[]> sent = new List<int[]>();
+        Action<int[]> onUpdate = l => sent.Add(l);
+        UpdateSocketGemFusionMaterialSignal update = Signal<UpdateSocketGemFusionMaterialSignal>();
+        update.AddListener(onUpdate);
+        Signal<AddSocketGemFusionMaterialSignal>().Dispatch(4);
+        Signal<AddSocketGemFusionMaterialSignal>().Dispatch(6);
+        Signal<AddSocketGemFusionMaterialSignal>().Dispatch(4);
+        update.RemoveListener(onUpdate);
+        picked.Clear();
+        Assert.Equal(3, sent.Count);
+        Assert.Equal(new[] { 4, 6 }, sent[1]);
+        Assert.Equal(new[] { 4, 6 }, sent[2]);
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using UserRankingTitleData = Assets.Scripts.net.model.userdata.UserRankingTitleData;
+using WorshipData = Assets.Scripts.net.model.userdata.WorshipData;
+using RankingTitleType = Assets.Scripts.net.model.userdata.RankingTitleType;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.main.view;
+using Sfs2X;
+using Sfs2X.Entities.Data;
+using UnityEngine;
+using Xunit;
+
+// Ranking notices and the worship reply, as the server stand-in sends them.
+[Collection("game")]
+public class RankingTests
+{
+    readonly GameServer server;
+
+    public RankingTests(GameFixture game)
+    {
+        server = game.server;
+    }
+
+    void Send(string cmd, ISFSObject data)
+    {
+        server.Respond(cmd, data);
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+    }
+
+    [Fact]
+    public void ARankingNoticeReplacesMyTitles()
+    {
+        UserData user = Service.Get<UserData>();
+        UserRankingTitleData kept = user.userRankingTitleData;
+        user.userRankingTitleData = new UserRankingTitleData();
+        SFSObject push = new SFSObject();
+        push.PutInt("availableTitles", 5);
+        push.PutInt("curTitleId", 2);
+        push.PutIntArray("titleStartTime", new int[] { 0, 0, 100 });
+        Send("NOTIFY_UPDATE_RANKING_LEADERBOARD", push);
+        UserRankingTitleData titles = user.userRankingTitleData;
+        user.userRankingTitleData = kept;
+        Assert.Equal(2, titles.curTitleId);
+        Assert.Equal(new[] { (RankingTitleType)0, (RankingTitleType)2 }, titles.GetAvailableTitles());
+        Assert.Equal(100, titles.GetTitleStartTime((RankingTitleType)2));
+    }
+
+    [Fact]
+    public void CloversReceivedAreCountedInWholeWorships()
+    {
+        SFSObject push = new SFSObject();
+        push.PutInt("clover", 25);
+        Send("NOTIFY_DAILY_WORSHIP_REWARD", push);
+        RankingCacheData cache = Service.Get<RankingCacheData>();
+        RankingWorshipReceiveParameters notice = cache.GetCacheWorshipReceive();
+        cache.RemoveCacheWorshipReceive();
+        Assert.Equal(25, notice.clover);
+        Assert.Equal(2, notice.worshipTime);
+    }
+
+    [Fact]
+    public void AWorshipShowsItsGoldAndRefreshesTheBoards()
+    {
+        UserData user = Service.Get<UserData>();
+        WorshipData kept = user.worshipData;
+        user.worshipData = new WorshipData();
+        SignalManager signals = Service.Get<SignalManager>();
+        List<CollectGiftParameter> popups = new List<CollectGiftParameter>();
+        Action<CollectGiftParameter> onPopup = p => popups.Add(p);
+        int refreshed = 0;
+        Action onRefresh = () => refreshed++;
+        signals.showCollectGiftPopupSignal.AddListener(onPopup);
+        signals.refreshRankingSignal.AddListener(onRefresh);
+        SFSObject reply = new SFSObject();
+        reply.PutInt("goldReward", 300);
+        reply.PutIntArray("lastWorshipTime", new int[] { 7, 8 });
+        Send("WORSHIP", reply);
+        signals.showCollectGiftPopupSignal.RemoveListener(onPopup);
+        signals.refreshRankingSignal.RemoveListener(onRefresh);
+        int[] times = user.worshipData.lastWorshipTime;
+        user.worshipData = kept;
+        Assert.Equal(new[] { 7, 8 }, times);
+        GiftInfo gift = Assert.Single(Assert.Single(popups).gifts);
+        Assert.Equal(300, gift.quantity);
+        Assert.Equal(1, refreshed);
+    }
+}
