@@ -5,6 +5,7 @@ using WorshipData = Assets.Scripts.net.model.userdata.WorshipData;
 using RankingTitleType = Assets.Scripts.net.model.userdata.RankingTitleType;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
+using rot.main.views.chat;
 using rot.main.view;
 using Sfs2X;
 using Sfs2X.Entities.Data;
@@ -84,5 +85,28 @@ public class RankingTests
         GiftInfo gift = Assert.Single(Assert.Single(popups).gifts);
         Assert.Equal(300, gift.quantity);
         Assert.Equal(1, refreshed);
+    }
+
+    [Fact]
+    public void ATopPlayerOnlineIsAnnouncedInPublicChatByTitleAndName()
+    {
+        List<PublicMessageObject> chat = Service.Get<ChatTelvoDexager>().messages[ChatGroupType.NORMAL];
+        int before = chat.Count;
+        List<PublicMessageObject> previews = new List<PublicMessageObject>();
+        Action<PublicMessageObject> onPreview = m => previews.Add(m);
+        Service.Get<SignalManager>().showChatPreviewSignal.AddListener(onPreview);
+        SFSObject push = new SFSObject();
+        push.PutUtfString("name", "Zed");
+        push.PutInt("titleId", 1);
+        Send("NOTIFY_TOP_PLAYER_ONLINE", push);
+        push.PutInt("titleId", 99);
+        Send("NOTIFY_TOP_PLAYER_ONLINE", push);
+        Service.Get<SignalManager>().showChatPreviewSignal.RemoveListener(onPreview);
+        List<PublicMessageObject> added = chat.GetRange(before, chat.Count - before);
+        chat.RemoveRange(before, chat.Count - before);
+        Assert.Equal(previews, added);
+        Assert.Equal(string.Format(LocalizationText.RANKING_NOTI_TITLE_ONLINE, Localization.Get("RANKING_TITLE_1"), "Zed"), added[0].message);
+        Assert.Equal(PublicMessagePreviewType.ENABLE, added[0].publicMessagePreviewType);
+        Assert.Equal(string.Empty, added[1].message);
     }
 }
