@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Artemis;
 using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
@@ -27,6 +28,9 @@ public class PvpFinishTests
         List<bool> disabled = new List<bool>();
         Action<bool> onDisable = d => disabled.Add(d);
         Service.Get<SignalManager>().disableAISignal.AddListener(onDisable);
+        // The battle being finished has its world.
+        bool added = Service.Get<EntityWorld>() == null;
+        if (added) Service.Set(new EntityWorld(false, true, false));
         int sent = server.Requests.Count;
         statics.sessionId = "s-5";
         GuildAccountRequestTests.Signal<FinishPvpBattleSignal>().Dispatch(true);
@@ -35,6 +39,7 @@ public class PvpFinishTests
         GuildAccountRequestTests.Signal<FinishPvpBattleSignal>().Dispatch(false);
         EngineLoop.RunFrame();
         statics.sessionId = kept;
+        if (added) Service.Unset<EntityWorld>();
         Service.Get<SignalManager>().disableAISignal.RemoveListener(onDisable);
         Assert.Equal(new[] { true, true }, disabled);
         GameServer.Request end = Assert.Single(server.Requests.Skip(sent), r => r.Command == "END_SECOND_ARENA_BATTLE");
