@@ -75,4 +75,23 @@ public class InventoryTests
         Assert.Equal(new[] { 4, 6 }, sent[1]);
         Assert.Equal(new[] { 4, 6 }, sent[2]);
     }
+
+    [Fact]
+    public void TheExpansionPopupOffersTheSlotProductOfItsKindAndClosesOnItsButton()
+    {
+        GameStaticData statics = Service.Get<GameStaticData>();
+        Signal<ShowInventoryExpansionPopupSignal>().Dispatch(CollectType.EQUIPMENT);
+        EngineLoop.RunFrame();
+        InventoryExpansionPopup popup = statics.cachePopups[typeof(InventoryExpansionPopup)].GetComponent<InventoryExpansionPopup>();
+        Assert.True(NGUITools.GetActive(popup.gameObject));
+        Assert.Equal("+10", popup.lb_slots.text);
+        Assert.Equal("80", popup.lb_price.text);
+        Signal<ShowInventoryExpansionPopupSignal>().Dispatch(CollectType.HERO);
+        EngineLoop.RunFrame();
+        Assert.Equal("+5", popup.lb_slots.text);
+        Assert.Equal("50", popup.lb_price.text);
+        UICamera.Click(popup.btn_close);
+        EngineLoop.RunFrame();
+        Assert.False(NGUITools.GetActive(popup.gameObject));
+    }
 }
