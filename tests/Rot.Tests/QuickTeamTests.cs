@@ -88,4 +88,52 @@ public class QuickTeamTests
         Assert.False(inFirstAfterAll);
         Assert.False(inSecondAfterAll);
     }
+
+    [Fact]
+    public void TheModifyMaskOpensAndAnAddedHeroOrATapHidesIt()
+    {
+        UserTeam teams = Service.Get<UserTeam>();
+        Service.Get<SignalManager>().showTeamModifyMaskPopupSignal.Dispatch();
+        EngineLoop.RunFrame();
+        GameObject mask = Service.Get<GameStaticData>().cachePopups[typeof(ModifyTeamMaskPopup)];
+        bool shown = NGUITools.GetActive(mask);
+        Signal<QuickHeroAddToTeamSignal>().Dispatch(Add(Purpose.SCENARIO_2, 1, 1));
+        EngineLoop.RunFrame();
+        teams.DismissHeroInTeam(Purpose.SCENARIO_2, 1);
+        bool afterAdd = NGUITools.GetActive(mask);
+        Service.Get<SignalManager>().showTeamModifyMaskPopupSignal.Dispatch();
+        EngineLoop.RunFrame();
+        UICamera.Click(mask);
+        EngineLoop.RunFrame();
+        Assert.True(shown);
+        Assert.False(afterAdd);
+        Assert.False(NGUITools.GetActive(mask));
+    }
+
+    [Fact]
+    public void TheCaveFormationReopensWithTheSharedParameter()
+    {
+        GameStaticData statics = Service.Get<GameStaticData>();
+        ShowTeamFormationParameter kept = statics.showTeamFormationParameter;
+        ShowTeamFormationParameter shared = new ShowTeamFormationParameter(Purpose.SCENARIO_1, TeamFormationType.ARENA, null, false, null, null);
+        statics.showTeamFormationParameter = shared;
+        List<ShowTeamFormationParameter> shown = new List<ShowTeamFormationParameter>();
+        Action<ShowTeamFormationParameter> onShow = p => shown.Add(p);
+        Service.Get<SignalManager>().showCaveTeamFormationPopupSignal.AddListener(onShow);
+        Signal<ReShowCaveTeamFormationPopupSignal>().Dispatch();
+        Service.Get<SignalManager>().showCaveTeamFormationPopupSignal.RemoveListener(onShow);
+        statics.showTeamFormationParameter = kept;
+        Assert.Same(shared, Assert.Single(shown));
+    }
+
+    [Fact]
+    public void APickedScrollBecomesTheCombineScroll()
+    {
+        HeroCombineManager combine = Service.Get<HeroCombineManager>();
+        int kept = combine.GetCombineScroll();
+        Signal<SelectCombineScrollSignal>().Dispatch(12);
+        int picked = combine.GetCombineScroll();
+        combine.SetCombineScroll(kept);
+        Assert.Equal(12, picked);
+    }
 }
