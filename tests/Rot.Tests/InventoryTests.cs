@@ -94,4 +94,18 @@ public class InventoryTests
         EngineLoop.RunFrame();
         Assert.False(NGUITools.GetActive(popup.gameObject));
     }
+
+    [Fact]
+    public void ATooltipShowsItsTextAndGoesAfterItsDuration()
+    {
+        GameObject anchor = new GameObject("card");
+        Service.Get<SignalManager>().showTooltipAtPositionSignal.Dispatch(new ShowTooltipAtPositionParameter("Sold out", new Vector3(0, 1, 0), anchor, 0.5f));
+        EngineLoop.RunFrame();
+        UnityEngine.Object.Destroy(anchor);
+        TooltipAtPosition tooltip = Service.Get<GameStaticData>().cachePopups[typeof(TooltipAtPosition)].GetComponent<TooltipAtPosition>();
+        Assert.Equal("Sold out", tooltip.lb_content.text);
+        Assert.True(NGUITools.GetActive(tooltip.gameObject));
+        Assert.False(UnityHost.Host.RunUntil(() => !NGUITools.GetActive(tooltip.gameObject), 5));
+        Assert.True(UnityHost.Host.RunUntil(() => !NGUITools.GetActive(tooltip.gameObject), 30));
+    }
 }
