@@ -4,6 +4,7 @@ using UserRankingTitleData = Assets.Scripts.net.model.userdata.UserRankingTitleD
 using WorshipData = Assets.Scripts.net.model.userdata.WorshipData;
 using RankingTitleType = Assets.Scripts.net.model.userdata.RankingTitleType;
 using drataTo.Utils.Core;
+using rot.main.signals;
 using rot.main.telvodexager;
 using rot.main.views.chat;
 using rot.main.view;
@@ -108,5 +109,23 @@ public class RankingTests
         Assert.Equal(string.Format(LocalizationText.RANKING_NOTI_TITLE_ONLINE, Localization.Get("RANKING_TITLE_1"), "Zed"), added[0].message);
         Assert.Equal(PublicMessagePreviewType.ENABLE, added[0].publicMessagePreviewType);
         Assert.Equal(string.Empty, added[1].message);
+    }
+
+    [Fact]
+    public void TheWorshipNoticeTellsTheCountOnceAndItsOkGoesOnWithTheQueue()
+    {
+        SFSObject push = new SFSObject();
+        push.PutInt("clover", 30);
+        Send("NOTIFY_DAILY_WORSHIP_REWARD", push);
+        int continued = 0;
+        ShowRankingWorshipReceivePopupSignal show = GuildAccountRequestTests.Signal<ShowRankingWorshipReceivePopupSignal>();
+        show.Dispatch(new ShowPopupNotifyParameter(new EventDelegate(() => continued++), null));
+        EngineLoop.RunFrame();
+        RankingWorshipReceivePopup popup = Service.Get<GameStaticData>().cachePopups[typeof(RankingWorshipReceivePopup)].GetComponent<RankingWorshipReceivePopup>();
+        Assert.Equal(string.Format(LocalizationText.RANKING_TOP_WORSHIP_REWARD, 3, 30), popup.content.text);
+        Assert.Null(Service.Get<RankingCacheData>().GetCacheWorshipReceive());
+        UICamera.Click(popup.btnOk);
+        Assert.False(NGUITools.GetActive(popup.gameObject));
+        Assert.Equal(1, continued);
     }
 }
