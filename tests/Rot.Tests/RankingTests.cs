@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UserRankingTitleData = Assets.Scripts.net.model.userdata.UserRankingTitleData;
 using WorshipData = Assets.Scripts.net.model.userdata.WorshipData;
 using RankingTitleType = Assets.Scripts.net.model.userdata.RankingTitleType;
@@ -127,5 +128,24 @@ public class RankingTests
         UICamera.Click(popup.btnOk);
         Assert.False(NGUITools.GetActive(popup.gameObject));
         Assert.Equal(1, continued);
+    }
+
+    [Fact]
+    public void TheTitlePickerListsMyConfiguredTitlesAndSendsThePickedOne()
+    {
+        UserData user = Service.Get<UserData>();
+        UserRankingTitleData kept = user.userRankingTitleData;
+        user.userRankingTitleData = new UserRankingTitleData { availableTitles = 3, curTitleId = 1, titleStartTime = new int[] { 0, 100 } };
+        int sent = server.Requests.Count;
+        GuildAccountRequestTests.Signal<ShowRankingSelectTitlePopupSignal>().Dispatch();
+        EngineLoop.RunFrame();
+        RankingSelectTitlePopup popup = Service.Get<GameStaticData>().cachePopups[typeof(RankingSelectTitlePopup)].GetComponent<RankingSelectTitlePopup>();
+        rot.main.view.RankingSelectTitleItemView[] rows = popup.GetComponentsInChildren<rot.main.view.RankingSelectTitleItemView>(false);
+        UICamera.Click(popup.btnConfirm);
+        EngineLoop.RunFrame();
+        user.userRankingTitleData = kept;
+        Assert.Equal(1, Assert.Single(rows).GetId());
+        Assert.False(NGUITools.GetActive(popup.gameObject));
+        Assert.Equal(1, server.Requests.Skip(sent).Single(r => r.Command == "CHANGE_RANKING_TITLE").Params.GetInt("rankingTitleId"));
     }
 }
