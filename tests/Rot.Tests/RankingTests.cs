@@ -1,0 +1,40 @@
+using Assets.Scripts.net.model.userdata;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.net;
+using Sfs2X;
+using Sfs2X.Entities.Data;
+using UnityEngine;
+using Xunit;
+
+// The ranking system: the title reply and the ranking popups.
+[Collection("game")]
+public class RankingTests
+{
+    readonly GameServer server;
+
+    public RankingTests(GameFixture game)
+    {
+        server = game.server;
+    }
+
+    [Fact]
+    public void AChangedTitleIsTheUsersTitleAndRefreshesTheRanking()
+    {
+        UserData user = Service.Get<UserData>();
+        UserRankingTitleData before = user.userRankingTitleData;
+        user.userRankingTitleData = new UserRankingTitleData();
+        int refreshed = 0;
+        System.Action onRefresh = () => refreshed++;
+        Service.Get<SignalManager>().refreshRankingSignal.AddListener(onRefresh);
+        SFSObject reply = new SFSObject();
+        reply.PutInt("rankingTitleId", 2);
+        server.Respond("CHANGE_RANKING_TITLE", reply);
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        Service.Get<SignalManager>().refreshRankingSignal.RemoveListener(onRefresh);
+        int title = user.userRankingTitleData.curTitleId;
+        user.userRankingTitleData = before;
+        Assert.Equal(2, title);
+        Assert.Equal(1, refreshed);
+    }
+}
