@@ -1,5 +1,6 @@
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
+using rot.main.signals;
 using rot.main.telvodexager;
 using rot.net;
 using Sfs2X;
@@ -36,5 +37,44 @@ public class RankingTests
         user.userRankingTitleData = before;
         Assert.Equal(2, title);
         Assert.Equal(1, refreshed);
+    }
+
+    [Fact]
+    public void TheRankingPopupOpensAndAsksForTheBoardsWhileTheCacheIsStale()
+    {
+        RankingCacheData cache = Service.Get<RankingCacheData>();
+        bool inited = cache.inited;
+        cache.inited = false;
+        int asked = 0;
+        System.Action onAsk = () => asked++;
+        Service.Get<SignalManager>().sendRankingLeaderboardRequestSignal.AddListener(onAsk);
+        Service.Get<SignalManager>().showRankingPopupSignal.Dispatch(new ShowRankingPopupParameters(RankingTabType.POWER));
+        Service.Get<SignalManager>().sendRankingLeaderboardRequestSignal.RemoveListener(onAsk);
+        cache.inited = inited;
+        GameObject popup = Service.Get<GameStaticData>().GetCachePopup(typeof(RankingPopup));
+        bool active = popup.activeSelf;
+        NGUITools.SetActive(popup, false);
+        Assert.True(active);
+        Assert.Equal(1, asked);
+    }
+
+    [Fact]
+    public void WithTheRankingSystemOffNoPopupOpens()
+    {
+        ConstantConfig constants = Service.Get<ConfigManager>().GetConstantConfig();
+        RankingCacheData cache = Service.Get<RankingCacheData>();
+        bool inited = cache.inited;
+        cache.inited = false;
+        constants.enableRankingSystem = false;
+        int asked = 0;
+        System.Action onAsk = () => asked++;
+        Service.Get<SignalManager>().sendRankingLeaderboardRequestSignal.AddListener(onAsk);
+        Service.Get<SignalManager>().showRankingPopupSignal.Dispatch(new ShowRankingPopupParameters());
+        Service.Get<SignalManager>().sendRankingLeaderboardRequestSignal.RemoveListener(onAsk);
+        constants.enableRankingSystem = true;
+        cache.inited = inited;
+        GameObject popup = Service.Get<GameStaticData>().GetCachePopup(typeof(RankingPopup));
+        Assert.Equal(0, asked);
+        Assert.True(popup == null || !popup.activeSelf);
     }
 }
