@@ -1,13 +1,36 @@
 using drataTo.Utils.Core;
 using rot.config;
+using rot.main.telvodexager;
+using rot.net.model.send;
+using Sfs2X;
+using UnityHost;
 using Xunit;
 
 // The shop and VIP tables, mapped as the config download maps them, and what the shop asks of them.
 [Collection("game")]
 public class ShopVipConfigTests
 {
+    readonly GameServer server;
+
     public ShopVipConfigTests(GameFixture game)
     {
+        server = game.server;
+    }
+
+    [Fact]
+    public void BuyingAnItemKeepsTheRequestAndSendsIt()
+    {
+        CacheServerRequestData requests = SessionStateTests.Signal<CacheServerRequestData>();
+        SendBuyItem before = requests.buyItemRequest;
+        int sent = server.Requests.Count;
+        SendBuyItem buy = new SendBuyItem(31);
+        Service.Get<SignalManager>().sendBuyItemSignal.Dispatch(buy);
+        Assert.True(Host.RunUntil(() => server.Requests.Count > sent, 10));
+        SendBuyItem kept = requests.buyItemRequest;
+        requests.buyItemRequest = before;
+        Assert.Same(buy, kept);
+        Assert.Equal("BUY_ITEM", server.Requests[sent].Command);
+        Assert.Equal(31, server.Requests[sent].Params.GetInt("itemId"));
     }
 
     [Fact]
