@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.main.view;
+using rot.utils;
+using UnityEngine;
+using Xunit;
+
+// The battle's on-screen input and warnings: the joystick's move actions and the boss warning.
+[Collection("game")]
+public class BattleHudTests : IDisposable
+{
+    readonly List<GameObject> made = new List<GameObject>();
+    readonly RotJoystick savedJoystick = Service.Get<GameStaticData>().joystick;
+
+    class Recorder : ICallback
+    {
+        public readonly List<ActionType> actions = new List<ActionType>();
+        public object[] lastCookie;
+        public void Callback(ActionType action, params object[] cookie) { actions.Add(action); lastCookie = cookie; }
+    }
+
+    // A view on an inactive object under the context, woken once its fields are set.
+    T View<T>(Action<T> fill) where T : Component
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        made.Add(go);
+        go.SetActive(false);
+        go.transform.parent = GameObject.Find("MainBoostrap").transform;
+        T view = go.AddComponent<T>();
+        fill(view);
+        go.SetActive(true);
+        EngineLoop.RunFrame();
+        return view;
+    }
+
+    public void Dispose()
+    {
+        foreach (GameObject go in made) UnityEngine.Object.Destroy(go);
+        Service.Get<GameStaticData>().joystick = savedJoystick;
+    }
+
+    [Fact]
+    public void TheJoystickReportsStartADirectionOnTheGroundAndEnd()
+    {
+        Recorder input = new Recorder();
+        JoystickView view = View<JoystickView>(v => { v.gameObject.AddComponent<RotJoystick>(); v.callback = input; });
+        Assert.Same(view.GetComponent<RotJoystick>(), Service.Get<GameStaticData>().joystick);
+        view.gameObject.SendMessage("OnPress", true);
+        view.gameObject.SendMessage("OnDrag", new Vector2(3f, 4f));
+        Assert.Equal(new Vector3(0.6f, 0f, 0.8f), (Vector3)input.lastCookie[0]);
+        view.gameObject.SendMessage("OnPress", false);
+        Assert.Equal(new[] { ActionType.JOYSTICK_MOVE_START, ActionType.JOYSTICK_MOVE, ActionType.JOYSTICK_MOVE_END }, input.actions);
+    }
+
+    [Fact]
+    public void TheBossWarningShowsOnceAndALaterTriggerLeavesItHidden()
+    {
+        GameObject container = new GameObject("warning");
+        made.Add(container);
+        container.SetActive(false);
+        View<BossWarningView>(v => v.container = container);
+        UITriggerBossEffectSignal trigger = SessionStateTests.Signal<UITriggerBossEffectSignal>();
+        trigger.Dispatch();
+        Assert.True(container.activeSelf);
+        container.SetActive(false);
+        trigger.Dispatch();
+        Assert.False(container.activeSelf);
+    }
+}
