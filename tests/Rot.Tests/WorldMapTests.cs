@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.main.view;
+using UnityEngine;
+using Xunit;
+
+// The world map's dungeon nodes: a tap loads the node's dungeon and opens its info; a region change hides them.
+[Collection("game")]
+public class WorldMapTests : IDisposable
+{
+    readonly GameObject container = new GameObject("ModelContainerRoot");
+    readonly GameObject node = new GameObject("DungeonNode");
+    readonly DungeonNodeView view;
+    readonly DungeonInfo savedDungeon = Service.Get<DungeonData>().CurrentDungeon;
+
+    public WorldMapTests()
+    {
+        node.SetActive(false);
+        node.transform.parent = GameObject.Find("MainBoostrap").transform;
+        view = node.AddComponent<DungeonNodeView>();
+        node.SetActive(true);
+        EngineLoop.RunFrame();
+        view.Init(102, 1, 2);
+        view.Show();
+    }
+
+    public void Dispose()
+    {
+        UnityEngine.Object.Destroy(node);
+        UnityEngine.Object.Destroy(container);
+        DungeonNodeView.modelContainer = null;
+        Service.Get<DungeonData>().CurrentDungeon = savedDungeon;
+    }
+
+    [Fact]
+    public void ATapLoadsTheNodesDungeonBeforeItsInfoOpens()
+    {
+        List<string> seen = new List<string>();
+        Action<int> onLoad = id => seen.Add("load " + id);
+        Action onInfo = () => seen.Add("info " + Service.Get<DungeonData>().CurrentDungeon.id);
+        SignalManager signals = Service.Get<SignalManager>();
+        signals.loadDungeonDataSignal.AddListener(onLoad);
+        signals.showDungeonInfoPopupSignal.AddListener(onInfo);
+        UICamera.Click(node);
+        signals.loadDungeonDataSignal.RemoveListener(onLoad);
+        signals.showDungeonInfoPopupSignal.RemoveListener(onInfo);
+        Assert.Equal(new[] { "load 102", "info 102" }, seen);
+    }
+
+    [Fact]
+    public void ARegionChangeHidesTheNode()
+    {
+        SessionStateTests.Signal<WorldMapChangeRegionSignal>().Dispatch();
+        Assert.False(node.activeSelf);
+    }
+}
