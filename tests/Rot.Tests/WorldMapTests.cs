@@ -56,4 +56,35 @@ public class WorldMapTests : IDisposable
         SessionStateTests.Signal<WorldMapChangeRegionSignal>().Dispatch();
         Assert.False(node.activeSelf);
     }
+
+    [Fact]
+    public void EnteringADungeonWithNoEntriesLeftHidesTheInfoAndSaysTheDaysLimitIsReached()
+    {
+        WorldMapData map = Service.Get<WorldMapData>();
+        ScenarioProgress[] saved = map.scenarioProgresses;
+        int max = WorldMapTools.GetClearDungeonMax(DungeonMode.NORMAL);
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 101, enterCount = max } };
+        GameObject popup = new GameObject("DungeonInfoView");
+        popup.SetActive(false);
+        popup.transform.parent = node.transform.parent;
+        DungeonInfoView info = popup.AddComponent<DungeonInfoView>();
+        info.enterDungeonBtn = new GameObject("enter").AddComponent<ButtonView>();
+        info.closeBtn = new GameObject("close").AddComponent<ButtonView>();
+        info.monsterRoot = new GameObject("monsters").AddComponent<UITable>();
+        info.rewardRoot = new GameObject("rewards").AddComponent<UITable>();
+        info.lb_tittle = popup.AddComponent<UILabel>();
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        popup.SetActive(true);
+        EngineLoop.RunFrame();
+        List<ErrorPopupParameter> errors = new List<ErrorPopupParameter>();
+        Action<ErrorPopupParameter> onError = e => errors.Add(e);
+        Service.Get<SignalManager>().showErrorPopupSignal.AddListener(onError);
+        info.enterDungeonBtn.OnClick();
+        Service.Get<SignalManager>().showErrorPopupSignal.RemoveListener(onError);
+        UnityEngine.Object.Destroy(popup);
+        map.scenarioProgresses = saved;
+        Assert.EndsWith("(0/" + max + ")", info.lb_tittle.text);
+        Assert.False(popup.activeSelf);
+        Assert.Equal(Localization.Get("MAX_DAILY_ENTER_DUNGEON_REACHED"), Assert.Single(errors).content);
+    }
 }
