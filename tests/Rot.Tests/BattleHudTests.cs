@@ -69,4 +69,29 @@ public class BattleHudTests : IDisposable
         trigger.Dispatch();
         Assert.False(container.activeSelf);
     }
+
+    [Fact]
+    public void TheDungeonPanelNamesTheStageAddsUpPickedGoldAndShowsTheMysticChestNotice()
+    {
+        GameModeData modes = Service.Get<GameModeData>();
+        GameMode savedMode = modes.CurrentMode;
+        DungeonInfo savedDungeon = Service.Get<DungeonData>().CurrentDungeon;
+        modes.CurrentMode = GameMode.DAILY;
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        DungeonInterfaceView panel = View<DungeonInterfaceView>(v =>
+        {
+            v.stageLb = v.gameObject.AddComponent<UILabel>();
+            v.goldLb = new GameObject("gold").AddComponent<UILabel>();
+            v.mysticLabel = new GameObject("mystic").AddComponent<UILabel>();
+        });
+        modes.CurrentMode = savedMode;
+        Service.Get<DungeonData>().CurrentDungeon = savedDungeon;
+        SessionStateTests.Signal<ConsumeCoinSignal>().Dispatch(5);
+        SessionStateTests.Signal<ConsumeCoinSignal>().Dispatch(7);
+        SessionStateTests.Signal<ShowMysticChestSignal>().Dispatch(true);
+        Assert.Equal("[i]" + Localization.Get("SILENTFOREST") + " " + Localization.Get("DUNGEON_101") + "[-]", panel.stageLb.text);
+        Assert.Equal("12", panel.goldLb.text);
+        Assert.True(panel.mysticLabel.gameObject.activeSelf);
+        Assert.Equal(LocalizationText.SCENARIO_MYSTIC_CHEST_NOTI, panel.mysticLabel.text);
+    }
 }
