@@ -52,7 +52,8 @@ public class SimpleWrapContent : UIWrapContent
 		List<Transform> rows = new List<Transform>();
 		for (int i = 0; i < transform.childCount; i++)
 		{
-			rows.Add(transform.GetChild(i));
+			// Only the children that are rows: the anchor object may sit here too.
+			if (transform.GetChild(i).GetComponent<WrapContentItemView>() != null) rows.Add(transform.GetChild(i));
 		}
 		return rows;
 	}
