@@ -1,4 +1,4 @@
-// The new hero release event's bindings: its signal manager, and its popup signals for injection only (the popups are not in this code base).
+// The new hero release event's bindings: its signal manager, and its popup signals to the commands that open the popups.
 using rot.main.releaseNewHero;
 using strange.extensions.command.api;
 using strange.extensions.injector.impl;
@@ -11,8 +11,8 @@ namespace rot.main
 		public ReleaseNewHeroBindingConfig(InjectionBinder injectionBinder, ICommandBinder commandBinder, MediationBinder mediationBinder)
 		{
 			injectionBinder.Bind<ReleaseNewHeroSignalManager>().ToSingleton().CrossContext();
-			injectionBinder.Bind<ShowReleaseNewHeroPopupSignal>().ToSingleton();
-			injectionBinder.Bind<ShowReleaseNewHeroMaterialPuchasePopupSignal>().ToSingleton();
+			commandBinder.Bind<ShowReleaseNewHeroPopupSignal>().To<ShowReleaseNewHeroPopupCmd>();
+			commandBinder.Bind<ShowReleaseNewHeroMaterialPuchasePopupSignal>().To<ShowReleaseNewHeroMaterialPurchasePopupCmd>();
 		}
 	}
 }
