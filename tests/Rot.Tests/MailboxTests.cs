@@ -18,7 +18,7 @@ public class MailboxTests : IDisposable
     readonly GameServer server;
     readonly UserData user = Service.Get<UserData>();
     readonly UserMessages saved;
-    readonly int gold, gem, gp, clover, tickets;
+    readonly int gold, gem, gp, clover, tickets, keys;
     readonly MessagePopup popup;
 
     public MailboxTests(GameFixture game)
@@ -26,6 +26,8 @@ public class MailboxTests : IDisposable
         server = game.server;
         saved = user.messages;
         gold = user.gold; gem = user.gem; gp = user.gp; clover = user.clover; tickets = user.numOfRaidTickets;
+        int wait = 0;
+        keys = user.GetDungeonKey(ref wait);
         user.messages = new UserMessages { messages = new[] { Mail(1, "Gold"), Mail(2, "Hero"), Mail(3, "Gem") } };
         Service.Get<SignalManager>().showMessagePopupSignal.Dispatch();
         popup = UnityEngine.Object.FindObjectOfType<MessagePopup>();
@@ -36,6 +38,7 @@ public class MailboxTests : IDisposable
         popup.gameObject.SetActive(false);
         user.messages = saved;
         user.gold = gold; user.gem = gem; user.SetGP(gp); user.SetClover(clover); user.SetRaidTicket(tickets);
+        user.SetDungeonKey(new KeyData { numOfKeys = keys, lastUpdateTimeInSeconds = RotTime.GetCurrentTimeInSeconds().ToString() });
     }
 
     static Message Mail(int id, string giftType)
