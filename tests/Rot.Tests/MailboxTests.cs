@@ -116,4 +116,15 @@ public class MailboxTests : IDisposable
         GuildAccountRequestTests.Signal<OnRemoveMessageSignal>().Dispatch(new ItemInfo());
         Assert.Equal(sent, server.Requests.Count);
     }
+
+    [Fact]
+    public void AMessageIsAddedOnlyUnderAnIdNotYetThere()
+    {
+        Message again = Mail(3, "Gold");
+        user.messages.AddMessage(again);
+        user.messages.AddMessage(Mail(4, "Gold"));
+        Assert.Equal(new[] { 1, 2, 3, 4 }, user.messages.messages.Select(m => m.id));
+        Assert.NotSame(again, user.messages.findMessageById(3));
+        Assert.Null(user.messages.findMessageById(9));
+    }
 }
