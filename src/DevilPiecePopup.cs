@@ -58,6 +58,8 @@ public class DevilPiecePopup: BasePopup, Observer<UserCollectData>
 			texture_devil.mainTexture = tex;
 
 			this.towerID = towerID;
+			// Another tower starts from a dark grid.
+			meshFilter.mesh = CreateMesh();
 		}
 
 		var param = new ShowInventoryParameter(
@@ -69,8 +71,6 @@ public class DevilPiecePopup: BasePopup, Observer<UserCollectData>
 		);
 
 		Service.Get<SignalManager>().showInventoryPopupSignal.Dispatch(param);
-		// Pieces are only ever revealed here, never darkened again, so switching to another tower
-		// keeps the colours shown for the earlier one.
 		SetPieceColor();
 
 		StartCoroutine(Delay());
