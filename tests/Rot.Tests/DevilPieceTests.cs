@@ -77,4 +77,29 @@ public class DevilPieceTests
             foreach (string k in keys) Service.Get<UserCollectData>().shard.Remove(k);
         }
     }
+
+    [Fact]
+    public void TheTowersPiecesFillRowsOfFiveAndLaterRowsHide()
+    {
+        List<string> keys = Own(74, 7);
+        try
+        {
+            DevilPiecePopup popup = Open(74);
+            List<BaseInventoryRowView> rows = new List<BaseInventoryRowView>();
+            foreach (BaseInventoryRowView row in popup.GetComponentsInChildren<BaseInventoryRowView>()) rows.Add(row);
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(5, rows[0].GetComponentsInChildren<DevilPieceInventoryItemView>().Length);
+            Assert.Equal(2, rows[1].GetComponentsInChildren<DevilPieceInventoryItemView>().Length);
+            foreach (string k in keys) Service.Get<UserCollectData>().shard.Remove(k);
+            keys = Own(74, 3);
+            Open(74);
+            Assert.Single(popup.GetComponentsInChildren<BaseInventoryRowView>());
+            Assert.Equal(3, popup.GetComponentsInChildren<DevilPieceInventoryItemView>().Length);
+            NGUITools.SetActive(popup.gameObject, false);
+        }
+        finally
+        {
+            foreach (string k in keys) Service.Get<UserCollectData>().shard.Remove(k);
+        }
+    }
 }
