@@ -114,6 +114,48 @@ public class HeroCombineTests : Observer<HeroCombineManager>
     }
 
     [Fact]
+    public void AMaxedHeroWearingEquipmentWarnsFirstAndOnlyTheConfirmOpensTheCombine()
+    {
+        SignalManager signals = Service.Get<SignalManager>();
+        HeroCollectData hero = Hero();
+        int lv = hero.lv, enchant = hero.enchantLv;
+        hero.lv = 60;
+        hero.enchantLv = 10;
+        UserTeam teams = Service.Get<UserTeam>();
+        int slot = teams.GetSlotInTeam(Purpose.SCENARIO_1, 1);
+        teams.GetTeamData(Purpose.SCENARIO_1).heroes[slot] = -1;
+        EquipmentCollectData sword = Service.Get<UserCollectData>().AddNewEquipment(1);
+        int worn = hero.equipmentIDs[0];
+        hero.equipmentIDs[0] = sword.collectID;
+        ShowHeroEquipmentUsingParameter warning = null;
+        int combined = 0;
+        System.Action<ShowHeroEquipmentUsingParameter> onWarn = p => warning = p;
+        System.Action<int> onCombine = id => combined = id;
+        signals.showHeroEquipmentUsingPopupSignal.AddListener(onWarn);
+        signals.showHeroCombinePopupSignal.AddListener(onCombine);
+        try
+        {
+            SessionStateTests.Signal<CheckCombineRequiredSignal>().Dispatch(1);
+            Assert.Equal(sword.collectID, Assert.Single(warning.equipments).collectID);
+            Assert.Equal(0, combined);
+            warning.onCancel.Execute();
+            Assert.Equal(0, combined);
+            warning.onConfirm.Execute();
+            Assert.Equal(1, combined);
+        }
+        finally
+        {
+            signals.showHeroEquipmentUsingPopupSignal.RemoveListener(onWarn);
+            signals.showHeroCombinePopupSignal.RemoveListener(onCombine);
+            hero.equipmentIDs[0] = worn;
+            Service.Get<UserCollectData>().equipment.Remove(sword.collectID.ToString());
+            teams.GetTeamData(Purpose.SCENARIO_1).heroes[slot] = 1;
+            hero.lv = lv;
+            hero.enchantLv = enchant;
+        }
+    }
+
+    [Fact]
     public void APickedScrollIsHeldForTheCombineAndItsObserversAreTold()
     {
         HeroCombineManager combine = Service.Get<HeroCombineManager>();
