@@ -41,7 +41,7 @@ public class ShopVipConfigTests
         SecondVipConfig vip = configs.GetSecondVipConfig();
         int[] levels = { vip.GetLevelByVipPoint(250), vip.GetLevelByVipPoint(500), vip.GetLevelByVipPoint(99) };
         int min = vip.GetMinVipLevel(), max = vip.GetMaxVipLevel(), required = vip.GetRequiredVipPoint(2);
-        configs.MapValue("SecondVipConfig", "{}");
+        configs.MapValue("SecondVipConfig", UnityEngine.Resources.Load<UnityEngine.TextAsset>("Config/SecondVipConfig").text);
         Assert.Equal(new int[] { 2, 3, 1 }, levels);
         Assert.Equal(1, min);
         Assert.Equal(3, max);
@@ -61,7 +61,7 @@ public class ShopVipConfigTests
         ItemIncrementalPriceData fourth = shop.GetIncrementalPrice(1, 4);
         ItemIncrementalPriceData first = shop.GetIncrementalPrice(1, 0);
         ItemIncrementalPriceData none = shop.GetIncrementalPrice(2, 3);
-        configs.MapValue("ShopConfig", "{}");
+        configs.MapValue("ShopConfig", UnityEngine.Resources.Load<UnityEngine.TextAsset>("Config/ShopConfig").text);
         Assert.Equal(2, fourth.id);
         Assert.Equal(PriceType.GEM, fourth.GetPriceData().priceType);
         Assert.Equal(20.0, fourth.GetPriceData().value);
