@@ -1,92 +1,67 @@
 using System;
 using System.Linq;
 using drataTo.Utils.Core;
+using rot.config;
 using rot.main.telvodexager;
 using rot.main.view;
 using Sfs2X;
 using UnityEngine;
 using Xunit;
 
-// A merchant (key shop) card: what it shows, and a buy paid in clover or in gems.
+// Buying from the merchant list: a row shows its item; a buy is sent and its reply awaited by item.
 [Collection("game")]
 public class MerchantShopTests : IDisposable
 {
     readonly GameServer server;
-    readonly GameObject go = new GameObject("KeyShopCard");
-    readonly KeyShopCardView card;
-    readonly Reasons tracking = Service.Get<GameStaticData>().currentFeatureTracking;
+    readonly UserData user = Service.Get<UserData>();
+    readonly int savedGem;
+    readonly GameObject row = new GameObject("MerchantRow");
 
     public MerchantShopTests(GameFixture game)
     {
         server = game.server;
-        go.SetActive(false);
-        card = go.AddComponent<KeyShopCardView>();
-        card.lbTitle = Child<UILabel>();
-        card.lbPrice = Child<UILabel>();
-        card.lbStack = Child<UILabel>();
-        card.icon = Child<UISprite>();
-        card.buyBtn = Child<UISprite>().gameObject;
-        card.objStack = new GameObject("stack");
-        card.objUnlimited = new GameObject("unlimited");
-        go.SetActive(true);
+        savedGem = user.gem;
     }
 
     public void Dispose()
     {
-        Service.Get<GameStaticData>().currentFeatureTracking = tracking;
-        UnityEngine.Object.Destroy(go);
+        user.gem = savedGem;
+        UnityEngine.Object.Destroy(row);
         EngineLoop.RunFrame();
     }
 
-    T Child<T>() where T : Component
+    MerchantRowView Row(MerchantInfos item)
     {
-        GameObject child = new GameObject(typeof(T).Name);
-        child.transform.parent = go.transform;
-        return child.AddComponent<T>();
-    }
-
-    int Bought(int from)
-    {
-        EngineLoop.RunFrame();
-        GameServer.Request buy = server.Requests.Skip(from).LastOrDefault(r => r.Command == "BUY_ITEM");
-        return buy == null ? -1 : buy.Params.GetInt("itemId");
+        row.SetActive(false);
+        MerchantRowView view = row.AddComponent<MerchantRowView>();
+        view.iconSprite = row.AddComponent<UISprite>();
+        view.itemName = new GameObject("name").AddComponent<UILabel>();
+        view.itemDescription = new GameObject("desc").AddComponent<UILabel>();
+        view.numOfPurchaseLeft = new GameObject("left").AddComponent<UILabel>();
+        view.price = new GameObject("price").AddComponent<UILabel>();
+        view.goldIcon = new GameObject("gold").AddComponent<UISprite>();
+        view.gemIcon = new GameObject("gem").AddComponent<UISprite>();
+        view.buyButton = new GameObject("buy").AddComponent<ButtonView>();
+        row.SetActive(true);
+        view.Show(item, 0);
+        return view;
     }
 
     [Fact]
-    public void ACloverKeyIsBoughtAtOnceAndTrackedAsTheKeyItIs()
+    public void AGemItemIsBoughtWhenTheGemsSufficeAndTheReplyIsAwaitedByItem()
     {
-        card.Show(new ShopMerchantProducts { id = 10010003, name = "KEY_X", icon = "icon_key", quantity = 5, clover = 30, maxPurchase = 3, numOfPurchaseLeft = 2 });
-        Assert.Equal("30icon_clover", card.lbPrice.text);
-        Assert.Equal(string.Format(LocalizationText.TODAY_AVAILABLE, 2), card.lbStack.text);
-        Assert.True(card.objStack.activeSelf);
-        Assert.False(card.objUnlimited.activeSelf);
-        int from = server.Requests.Count;
-        UICamera.Click(card.buyBtn);
-        Assert.Equal(10010003, Bought(from));
-        Assert.Equal(Reasons.SHOP_MERCHANT_DUNGEON_KEY, Service.Get<GameStaticData>().currentFeatureTracking);
-        Assert.Equal(10010003, WaitResponseShopData.Instance.cookie);
+        user.gem = 50;
+        MerchantRowView view = Row(new MerchantInfos { itemId = MerchantInfos.DUNGEON_KEY, itemName = "Keys", gemPrice = 50, numOfPurchaseLeft = 2 });
+        Assert.Equal("3", view.iconSprite.spriteName);
+        Assert.Equal("2", view.numOfPurchaseLeft.text);
+        Assert.True(view.gemIcon.gameObject.activeSelf);
+        Assert.False(view.goldIcon.gameObject.activeSelf);
+        int before = server.Requests.Count;
+        view.buyButton.clickSignal.Dispatch();
+        EngineLoop.RunFrame();
+        Assert.Equal(MerchantInfos.DUNGEON_KEY, server.Requests.Skip(before).Single(r => r.Command == "BUY_ITEM").Params.GetInt("itemId"));
         Assert.Same(Service.Get<SignalManager>().sendMerchantShopBuyRespondSignal, WaitResponseShopData.Instance.signal);
-    }
-
-    [Fact]
-    public void AGemPriceIsShownFirstAndBoughtOnlyWithGemsEnoughElseTheGemShopOpens()
-    {
-        int gems = Service.Get<UserData>().gem;
-        card.Show(new ShopMerchantProducts { id = 10019999, name = "KEY_X", quantity = 1, gem = gems + 1, clover = 5 });
-        Assert.Equal((gems + 1) + "icon_gem", card.lbPrice.text);
-        Assert.True(card.objUnlimited.activeSelf);
-        bool gemShop = false;
-        Action<EventDelegate> listen = e => gemShop = true;
-        Service.Get<SignalManager>().showGemShopPopupSignal.AddListener(listen);
-        int from = server.Requests.Count;
-        UICamera.Click(card.buyBtn);
-        Service.Get<SignalManager>().showGemShopPopupSignal.RemoveListener(listen);
-        Assert.True(gemShop);
-        Assert.Equal(-1, Bought(from));
-
-        card.Show(new ShopMerchantProducts { id = 10019999, name = "KEY_X", quantity = 1, gem = gems });
-        UICamera.Click(card.buyBtn);
-        Assert.Equal(10019999, Bought(from));
-        Assert.Equal(Reasons.SHOP_MERCHANT, Service.Get<GameStaticData>().currentFeatureTracking);
+        Assert.Equal(MerchantInfos.DUNGEON_KEY, WaitResponseShopData.Instance.cookie);
+        Assert.Equal(Reasons.SHOP_MERCHANT_DUNGEON_KEY, Service.Get<GameStaticData>().currentFeatureTracking);
     }
 }

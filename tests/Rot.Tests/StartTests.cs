@@ -1,7 +1,11 @@
 using System.IO;
 using drataTo.Utils.Core;
+using rot.main;
+using rot.main.signals;
 using rot.main.telvodexager;
 using Sfs2X;
+using Sfs2X.Entities.Data;
+using strange.extensions.context.impl;
 using UnityEngine;
 using UnityHost;
 using Xunit;
@@ -32,6 +36,31 @@ public class StartTests
     }
 
     [Fact]
+    public void AReplyReachesItsCommand()
+    {
+        SFSObject request = new SFSObject();
+        request.PutUtfString("fromUserId", "friend-2");
+        request.PutUtfString("displayName", "Ann");
+        server.Respond("RECEIVE_FRIEND_REQUEST", request);
+        EngineLoop.RunFrame();
+        Assert.Equal("Ann", Service.Get<UserData>().friendData.requests[0].displayName);
+    }
+
+    [Fact]
+    public void AFailedStatusReachesTheStatusCommandOfItsRequestAndAnOkOneNothing()
+    {
+        string failure = null;
+        MVCSContext context = (MVCSContext)GameObject.Find("MainBoostrap").GetComponent<MainBoostrap>().context;
+        context.injectionBinder.GetInstance<OnReadMessageFailSignal>().AddListener(text => failure = text);
+        server.Respond("NOTIFY_API_STATUS", Status("READ_MESSAGE", StatusCode.OK));
+        EngineLoop.RunFrame();
+        Assert.Null(failure);
+        server.Respond("NOTIFY_API_STATUS", Status("READ_MESSAGE", StatusCode.NOT_ENOUGH_KEY));
+        EngineLoop.RunFrame();
+        Assert.Equal(Localization.Get("NOT_ENOUGH_KEY"), failure);
+    }
+
+    [Fact]
     public void TheMapEditorLoadsItsMapAndSavesItBack()
     {
         MapData map = Host.StartMapEditor(Host.SampleMap);
@@ -42,5 +71,13 @@ public class StartTests
         Assert.Equal(3, map.enemySpawnPositions[1][0].Z);
         string saved = Path.Combine(Application.persistentDataPath, "Config/Maps/" + Host.SampleMap + ".txt");
         Assert.Contains("\"obstacles\":[12,13]", File.ReadAllText(saved));
+    }
+
+    static ISFSObject Status(string cmd, StatusCode code)
+    {
+        SFSObject status = new SFSObject();
+        status.PutUtfString("cmd", cmd);
+        status.PutInt("statusCode", (int)code);
+        return status;
     }
 }
