@@ -16,6 +16,7 @@ public class BattleCameraTests
     [Fact]
     public void AShakeMovesTheMainCameraAndEndsWhereItStarted()
     {
+        EngineLoop.RunFrame(); // cameras other tests destroyed go at the end of a frame
         ShakeCameraSystem before = BlackBoard.GetEntry<ShakeCameraSystem>("ShakeCameraSystem");
         GameObject cam = new GameObject("BattleCamera");
         cam.tag = "MainCamera";

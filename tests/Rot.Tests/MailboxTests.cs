@@ -35,7 +35,9 @@ public class MailboxTests : IDisposable
 
     public void Dispose()
     {
-        popup.gameObject.SetActive(false);
+        // The popup's mediator hears every message removal while the popup lives.
+        UnityEngine.Object.Destroy(popup.gameObject);
+        EngineLoop.RunFrame();
         user.messages = saved;
         user.gold = gold; user.gem = gem; user.SetGP(gp); user.SetClover(clover); user.SetRaidTicket(tickets);
         user.SetDungeonKey(new KeyData { numOfKeys = keys, lastUpdateTimeInSeconds = RotTime.GetCurrentTimeInSeconds().ToString() });

@@ -4,6 +4,7 @@ using rot.main.telvodexager;
 using rot.net.model.send;
 using Sfs2X;
 using UnityHost;
+using UnityEngine;
 using Xunit;
 
 // The shop and VIP tables, mapped as the config download maps them, and what the shop asks of them.
@@ -61,7 +62,7 @@ public class ShopVipConfigTests
         ItemIncrementalPriceData fourth = shop.GetIncrementalPrice(1, 4);
         ItemIncrementalPriceData first = shop.GetIncrementalPrice(1, 0);
         ItemIncrementalPriceData none = shop.GetIncrementalPrice(2, 3);
-        configs.MapValue("ShopConfig", "{}");
+        configs.MapValue("ShopConfig", Resources.Load<TextAsset>("Config/ShopConfig").text);
         Assert.Equal(2, fourth.id);
         Assert.Equal(PriceType.GEM, fourth.GetPriceData().priceType);
         Assert.Equal(20.0, fourth.GetPriceData().value);
