@@ -4,6 +4,7 @@ using rot.main.telvodexager;
 using rot.net.model.send;
 using Sfs2X;
 using UnityHost;
+using UnityEngine;
 using Xunit;
 
 // The shop and VIP tables, mapped as the config download maps them, and what the shop asks of them.
@@ -41,7 +42,7 @@ public class ShopVipConfigTests
         SecondVipConfig vip = configs.GetSecondVipConfig();
         int[] levels = { vip.GetLevelByVipPoint(250), vip.GetLevelByVipPoint(500), vip.GetLevelByVipPoint(99) };
         int min = vip.GetMinVipLevel(), max = vip.GetMaxVipLevel(), required = vip.GetRequiredVipPoint(2);
-        configs.MapValue("SecondVipConfig", UnityEngine.Resources.Load<UnityEngine.TextAsset>("Config/SecondVipConfig").text);
+        configs.MapValue("SecondVipConfig", "{}");
         Assert.Equal(new int[] { 2, 3, 1 }, levels);
         Assert.Equal(1, min);
         Assert.Equal(3, max);
@@ -61,7 +62,7 @@ public class ShopVipConfigTests
         ItemIncrementalPriceData fourth = shop.GetIncrementalPrice(1, 4);
         ItemIncrementalPriceData first = shop.GetIncrementalPrice(1, 0);
         ItemIncrementalPriceData none = shop.GetIncrementalPrice(2, 3);
-        configs.MapValue("ShopConfig", UnityEngine.Resources.Load<UnityEngine.TextAsset>("Config/ShopConfig").text);
+        configs.MapValue("ShopConfig", Resources.Load<TextAsset>("Config/ShopConfig").text);
         Assert.Equal(2, fourth.id);
         Assert.Equal(PriceType.GEM, fourth.GetPriceData().priceType);
         Assert.Equal(20.0, fourth.GetPriceData().value);
