@@ -108,4 +108,16 @@ public class InventoryTests
         Assert.False(UnityHost.Host.RunUntil(() => !NGUITools.GetActive(tooltip.gameObject), 5));
         Assert.True(UnityHost.Host.RunUntil(() => !NGUITools.GetActive(tooltip.gameObject), 30));
     }
+
+    [Fact]
+    public void AFinishedEnhanceMovesOnATutorialWaitingForIt()
+    {
+        TutorialManager tutorial = Service.Get<TutorialManager>();
+        TutorialKey? kept = tutorial.waitingKey;
+        tutorial.waitingKey = TutorialKey.EQUIPMENT_ENHANCE_SUCCESS;
+        Signal<OnEnhanceProgressDoneSignal>().Dispatch();
+        bool waiting = tutorial.IsInTutorial();
+        tutorial.waitingKey = kept;
+        Assert.False(waiting);
+    }
 }
