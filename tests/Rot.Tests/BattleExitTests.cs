@@ -39,6 +39,7 @@ public class BattleExitTests
         gsm.SetState(keptState);
         modes.CurrentMode = keptMode;
         UnityEngine.Object.Destroy(camera.gameObject);
+        EngineLoop.RunFrame();
         EntityWorld left = Service.Get<EntityWorld>();
         if (kept != null) Service.Set(kept);
         Assert.Null(left);

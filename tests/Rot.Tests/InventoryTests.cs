@@ -32,6 +32,7 @@ public class InventoryTests
         bool shown = mask != null && NGUITools.GetActive(mask);
         if (shown) NGUITools.SetActive(mask, false);
         UnityEngine.Object.Destroy(inventory.gameObject);
+        EngineLoop.RunFrame();
         return shown ? mask : null;
     }
 
@@ -80,6 +81,10 @@ public class InventoryTests
     public void TheExpansionPopupOffersTheSlotProductOfItsKindAndClosesOnItsButton()
     {
         GameStaticData statics = Service.Get<GameStaticData>();
+        rot.config.ShopConfig shop = Service.Get<ConfigManager>().GetShopConfig();
+        Dictionary<string, rot.config.InventorySlotProduct> heroes = shop.heroSlotProducts, equipment = shop.equipmentSlotProducts;
+        shop.heroSlotProducts = new Dictionary<string, rot.config.InventorySlotProduct> { { "1", new rot.config.InventorySlotProduct { id = 1, slots = 5, gem = 50 } } };
+        shop.equipmentSlotProducts = new Dictionary<string, rot.config.InventorySlotProduct> { { "2", new rot.config.InventorySlotProduct { id = 2, slots = 10, gem = 80 } } };
         Signal<ShowInventoryExpansionPopupSignal>().Dispatch(CollectType.EQUIPMENT);
         EngineLoop.RunFrame();
         InventoryExpansionPopup popup = statics.cachePopups[typeof(InventoryExpansionPopup)].GetComponent<InventoryExpansionPopup>();
@@ -88,6 +93,8 @@ public class InventoryTests
         Assert.Equal("80", popup.lb_price.text);
         Signal<ShowInventoryExpansionPopupSignal>().Dispatch(CollectType.HERO);
         EngineLoop.RunFrame();
+        shop.heroSlotProducts = heroes;
+        shop.equipmentSlotProducts = equipment;
         Assert.Equal("+5", popup.lb_slots.text);
         Assert.Equal("50", popup.lb_price.text);
         UICamera.Click(popup.btn_close);
@@ -102,6 +109,7 @@ public class InventoryTests
         Service.Get<SignalManager>().showTooltipAtPositionSignal.Dispatch(new ShowTooltipAtPositionParameter("Sold out", new Vector3(0, 1, 0), anchor, 0.5f));
         EngineLoop.RunFrame();
         UnityEngine.Object.Destroy(anchor);
+        EngineLoop.RunFrame();
         TooltipAtPosition tooltip = Service.Get<GameStaticData>().cachePopups[typeof(TooltipAtPosition)].GetComponent<TooltipAtPosition>();
         Assert.Equal("Sold out", tooltip.lb_content.text);
         Assert.True(NGUITools.GetActive(tooltip.gameObject));
