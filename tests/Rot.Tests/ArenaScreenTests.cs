@@ -7,7 +7,7 @@ using Sfs2X;
 using UnityEngine;
 using Xunit;
 
-// The arena screens: the attack/defence team tabs, the rules text and the season leaderboard request.
+// The arena screens: the attack/defence team tabs, an opponent's profile, the rules text and the season leaderboard request.
 [Collection("game")]
 public class ArenaScreenTests : IDisposable
 {
@@ -76,6 +76,22 @@ public class ArenaScreenTests : IDisposable
         UICamera.Click(defence.gameObject);
         Service.Get<SignalManager>().changeArenaTeamSelectSignal.RemoveListener(listen);
         Assert.Equal(0, changes);
+    }
+
+    [Fact]
+    public void AnOpponentsProfileShowsWhoTheyAreAndTheirTeamsPower()
+    {
+        ArenaOpponentData foe = new ArenaOpponentData("o9", "Foe", null, 12, 7,
+            new[] { new rot.net.model.receive.OpponentHero { configId = 1, level = 1, slot = 0 } }, new rot.net.Formation { configId = 1 }) { winCount = 4 };
+        Service.Get<SignalManager>().showArenaUserInfoSignal.Dispatch(foe);
+        ArenaUserInfoPopup popup = (ArenaUserInfoPopup)UnityEngine.Object.FindObjectOfType(typeof(ArenaUserInfoPopup));
+        Assert.Equal("Foe", popup.lb_name.text);
+        Assert.Equal("12", popup.lb_level.text);
+        Assert.Equal("7", popup.lb_rank.text);
+        Assert.Equal("4", popup.lb_wins.text);
+        Assert.True(int.Parse(popup.lb_power.text) > 0);
+        Assert.Equal(LocalizationText.NOT_IN_ANY_GUILD, popup.lb_uild.text);
+        popup.gameObject.SetActive(false);
     }
 
     [Fact]
