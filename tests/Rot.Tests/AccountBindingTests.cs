@@ -3,6 +3,8 @@ using drataTo.Utils.Core;
 using rot.main.login;
 using rot.main.telvodexager;
 using Sfs2X;
+using SignIn;
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -43,5 +45,32 @@ public class AccountBindingTests
     {
         Assert.Equal("FACEBOOK", Bind(LoginType.Facebook).Params.GetUtfString("socialNetwork"));
         Assert.Equal("AMAZON", Bind(LoginType.TelroLios).Params.GetUtfString("socialNetwork"));
+    }
+
+    [Fact]
+    public void SigningInFirstBindsWithThePlatformsTokenOnlyWhenSomeoneIsSignedIn()
+    {
+        LoginTelvoDexager login = Service.Get<LoginTelvoDexager>();
+        string savedToken = login.accessToken, savedYoYo = login.accessTokenBeforeLoginYoYo;
+        ShowTooltipAtPositionParameter tip = null;
+        Action<ShowTooltipAtPositionParameter> listen = p => tip = p;
+        Service.Get<SignalManager>().showTooltipAtPositionSignal.AddListener(listen);
+        int before = server.Requests.Count;
+        Service.Get<SignalManager>().bindGameAccountToSocialSignal.Dispatch(new BindGameAccountToSocialParameter(LoginType.Google, true, null, null));
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        Service.Get<SignalManager>().showTooltipAtPositionSignal.RemoveListener(listen);
+        Assert.Equal(Localization.Get("LOGIN_GOOGLE_ERROR"), tip.content);
+        Assert.DoesNotContain(server.Requests.Skip(before), r => r.Command == "BIND_SOCIAL_ACCOUNT");
+
+        SignInService.SignIn("Google", "ann", "g-token");
+        before = server.Requests.Count;
+        Service.Get<SignalManager>().bindGameAccountToSocialSignal.Dispatch(new BindGameAccountToSocialParameter(LoginType.Google, true, null, null));
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        SignInService.SignOut("Google");
+        GameServer.Request bind = server.Requests.Skip(before).Single(r => r.Command == "BIND_SOCIAL_ACCOUNT");
+        login.accessToken = savedToken;
+        login.accessTokenBeforeLoginYoYo = savedYoYo;
+        Assert.Equal("g-token", bind.Params.GetUtfString("token"));
+        Assert.Equal("GOOGLE", bind.Params.GetUtfString("socialNetwork"));
     }
 }
