@@ -9,7 +9,7 @@ using strange.extensions.signal.impl;
 using UnityEngine;
 using Xunit;
 
-// Confirming a shop buy: the popup shows the product; a buy is sent with its reply awaited under the product id.
+// Confirming a shop buy: the popup shows the product (a scroll, what is held); a buy is sent with its reply awaited under the product id.
 [Collection("game")]
 public class ShopBuyConfirmTests : IDisposable
 {
@@ -66,5 +66,22 @@ public class ShopBuyConfirmTests : IDisposable
         Assert.Equal(78, WaitResponseShopData.Instance.cookie);
         Assert.Equal(Reasons.SHOP_CHEST, Service.Get<GameStaticData>().currentFeatureTracking);
         Assert.False(popup.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AScrollShowsHowManyAreHeldAndNoneAsZero()
+    {
+        UserCollectData collect = Service.Get<UserCollectData>();
+        ShopItemProductInfo scroll = new ShopItemProductInfo { id = 79, configId = 1, quantity = 2, gem = 10 };
+        Service.Get<SignalManager>().showCombineScrollBuyConfirmPopupSignal.Dispatch(scroll, reply);
+        CombineScrollBuyConfirmPopup popup = UnityEngine.Object.FindObjectOfType<CombineScrollBuyConfirmPopup>();
+        Assert.Equal(LocalizationText.IN_POSSESSION + "0", popup.quantity.text);
+        Assert.EndsWith(" x2", popup.name.text);
+
+        collect.combineScroll["s1"] = new CombineScrollCollectData { collectID = 901, ID = 1, quantity = 5 };
+        Service.Get<SignalManager>().showCombineScrollBuyConfirmPopupSignal.Dispatch(scroll, reply);
+        collect.combineScroll.Remove("s1");
+        Assert.Equal(LocalizationText.IN_POSSESSION + "5", popup.quantity.text);
+        popup.gameObject.SetActive(false);
     }
 }
