@@ -50,6 +50,7 @@ public class RaidSweepTests
         int goldAfter = user.gold, ticketsAfter = user.numOfRaidTickets;
         int keysAfter = user.GetDungeonKey(ref wait);
         ScenarioProgress cleared = map.GetScenarioProgress(101);
+        int eventClears = user.eventData.twoOfAKindData.scenarioClear;
         dungeons.CurrentDungeon = dungeon;
         map.scenarioProgresses = progress;
         user.eventData = events;
@@ -63,5 +64,6 @@ public class RaidSweepTests
         Assert.Equal(7, ticketsAfter);
         Assert.Equal(40 - 3 * 6, keysAfter);
         Assert.Equal(3, cleared.clearCount);
+        Assert.Equal(3, eventClears);
     }
 }
