@@ -42,7 +42,7 @@ public class ShopVipConfigTests
         SecondVipConfig vip = configs.GetSecondVipConfig();
         int[] levels = { vip.GetLevelByVipPoint(250), vip.GetLevelByVipPoint(500), vip.GetLevelByVipPoint(99) };
         int min = vip.GetMinVipLevel(), max = vip.GetMaxVipLevel(), required = vip.GetRequiredVipPoint(2);
-        configs.MapValue("SecondVipConfig", "{}");
+        configs.MapValue("SecondVipConfig", Resources.Load<TextAsset>("Config/SecondVipConfig").text);
         Assert.Equal(new int[] { 2, 3, 1 }, levels);
         Assert.Equal(1, min);
         Assert.Equal(3, max);
