@@ -38,4 +38,38 @@ public class ProfileTests
             user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
         }
     }
+
+    [Fact]
+    public void TheProfileShowsThePlayerTheExpToTheNextLevelTheServerAndAnUnseenBookPage()
+    {
+        UserData user = Service.Get<UserData>();
+        rot.net.HeroBookData book = user.heroBookData;
+        user.heroBookData = new rot.net.HeroBookData { heroPages = new[] { new rot.net.HeroPage { heroId = 1, seen = true }, new rot.net.HeroPage { heroId = 2 } } };
+        // The startup settings the sign-in screen fetches (the host's start does not reach it).
+        System.Reflection.FieldInfo bag = typeof(ConfigManager).GetField("gameConstantConfigBag", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        object wasBag = bag.GetValue(Service.Get<ConfigManager>());
+        Service.Get<ConfigManager>().LoadGameConstantConfigFromServer(new GameConstantConfigBag());
+        try
+        {
+            SessionStateTests.Signal<ShowUserInfoPopupSignal>().Dispatch();
+            UserInfoPopup popup = GameObject.FindObjectOfType<UserInfoPopup>();
+            int level = user.GetLevel();
+            Assert.Equal(user.name, popup.lb_name.text);
+            Assert.Equal("guest-1", popup.lb_id.text);
+            Assert.Equal(level.ToString(), popup.lb_level.text);
+            Assert.Equal(user.exp + "/" + Service.Get<ConfigManager>().GetUserDataConfig().userExp[(level + 1).ToString()].totalExp, popup.lb_exp.text);
+            Assert.StartsWith(Localization.Get(Service.Get<LoginTelvoDexager>().GetCurrentSelectServer().name) + " ", popup.lb_serverName.text);
+            Assert.True(popup.bookNotify.activeSelf);
+            Assert.False(popup.btn_logout.activeSelf);
+            user.heroBookData.heroPages[1].seen = true;
+            popup.Show();
+            Assert.False(popup.bookNotify.activeSelf);
+        }
+        finally
+        {
+            user.heroBookData = book;
+            bag.SetValue(Service.Get<ConfigManager>(), wasBag);
+        }
+    }
 }
+
