@@ -73,14 +73,14 @@ public class ScenarioBattleTests : IDisposable
             Assert.Equal("BattleArena", node);
             Assert.Equal("b9", statics.battleID);
             Assert.Equal(0, dungeon.reviveTimes);
-            Assert.Equal(keys - 6, user.dungeonKeys);
+            Assert.Equal(Math.Max(0, keys - 6), user.dungeonKeys);
             Assert.True(hot.IsDoubleResources);
             Assert.False(statics.isChallengeFailed);
         }
         finally
         {
             Service.Get<SignalManager>().goToNodeSignal.RemoveListener(onNode);
-            user.AddKeys(UserData.KeyCode.Dungeon, 6);
+            user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
             hot.IsDoubleResources = wasDouble;
             hot.SetEndTimeInSecond(0);
             statics.isInLoadingScene = false;

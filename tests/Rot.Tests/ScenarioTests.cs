@@ -152,7 +152,7 @@ public class ScenarioTests : IDisposable
             Send("USE_RAID_TICKET", RaidReply("777", ItemInfo.Type.HopscotchxRollChance, ItemInfo.Type.TwoOfAKindFlipChance));
             Assert.Equal(777, user.gold);
             Assert.Equal(tickets - 1, user.numOfRaidTickets);
-            Assert.Equal(keys - 6, user.dungeonKeys);
+            Assert.Equal(Math.Max(0, keys - 6), user.dungeonKeys);
             Assert.Equal(consumed + 6, hopscotch.scenarioKeyConsumed);
             Assert.Equal(1, map.GetScenarioProgress(101).clearCount);
             Assert.Equal(chances + 3, hopscotch.remainChances);
@@ -165,11 +165,49 @@ public class ScenarioTests : IDisposable
             SessionStateTests.Signal<ShowRaidSuccessfulPopupSignal>().RemoveListener(onShown);
             user.gold = gold;
             user.SetRaidTicket(tickets);
-            user.SubDungeonKey(-6);
+            user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
             hopscotch.scenarioKeyConsumed = consumed;
             hopscotch.remainChances = chances;
             user.eventData = events;
             map.scenarioProgresses = progresses;
         }
     }
+
+    [Fact]
+    public void ASweepOfSeveralRaidsCountsEveryTicketClearAndKeyOfTheSweep()
+    {
+        UserData user = Service.Get<UserData>();
+        WorldMapData map = Service.Get<WorldMapData>();
+        DungeonData dungeon = Service.Get<DungeonData>();
+        HopscotchXTelvoDexager hopscotch = Service.Get<HopscotchXTelvoDexager>();
+        DungeonInfo wasDungeon = dungeon.CurrentDungeon;
+        dungeon.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(101);
+        EventData events = user.eventData;
+        user.eventData = new EventData();
+        int gold = user.gold, tickets = user.numOfRaidTickets, keys = user.dungeonKeys, consumed = hopscotch.scenarioKeyConsumed;
+        ScenarioProgress[] progresses = map.scenarioProgresses;
+        map.scenarioProgresses = new ScenarioProgress[0];
+        SessionStateTests.Signal<CacheServerRequestData>().sendUsingRaidTicketObject = new SendUsingMultipleRaidTicketObject(101, "USE_MULTIPLE_RAID_TICKET", 3);
+        try
+        {
+            Send("USE_MULTIPLE_RAID_TICKET", RaidReply("800"));
+            Assert.Equal(800, user.gold);
+            Assert.Equal(tickets - 3, user.numOfRaidTickets);
+            Assert.Equal(3, map.GetScenarioProgress(101).clearCount);
+            Assert.Equal(Math.Max(0, keys - 18), user.dungeonKeys);
+            Assert.Equal(consumed + 18, hopscotch.scenarioKeyConsumed);
+            Assert.Equal(3, user.eventData.twoOfAKindData.scenarioClear);
+        }
+        finally
+        {
+            user.gold = gold;
+            user.SetRaidTicket(tickets);
+            user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
+            hopscotch.scenarioKeyConsumed = consumed;
+            user.eventData = events;
+            map.scenarioProgresses = progresses;
+            dungeon.CurrentDungeon = wasDungeon;
+        }
+    }
 }
+
