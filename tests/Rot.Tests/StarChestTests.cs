@@ -12,12 +12,14 @@ public class StarChestTests : IDisposable
 {
     readonly WorldMapData map = Service.Get<WorldMapData>();
     readonly int[] savedReceived = Service.Get<WorldMapData>().receivedStarChests;
+    readonly DungeonInfo savedDungeon = Service.Get<DungeonData>().CurrentDungeon;
     GameObject chest;
 
     public void Dispose()
     {
         UnityEngine.Object.Destroy(chest);
         map.receivedStarChests = savedReceived;
+        Service.Get<DungeonData>().CurrentDungeon = savedDungeon;
     }
 
     [Fact]
@@ -52,5 +54,38 @@ public class StarChestTests : IDisposable
         map.receivedStarChests = new[] { 1 };
         view.Show(info, stars.GetChestStatus(info));
         Assert.Equal("chest_1_open", view.sp_icon.spriteName);
+    }
+
+    [Fact]
+    public void TheMapBarCountsTheMapsStarsAndSaysCompletedOnceEveryChestIsClaimed()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        map.receivedStarChests = new[] { 1 };
+        chest = new GameObject("progress");
+        chest.SetActive(false);
+        chest.transform.parent = GameObject.Find("MainBoostrap").transform;
+        MapStarProgressView view = chest.AddComponent<MapStarProgressView>();
+        view.bar = chest.AddComponent<UIProgressBar>();
+        view.lb_star = new GameObject("stars").AddComponent<UILabel>();
+        view.lb_completed = new GameObject("completed").AddComponent<UILabel>();
+        GameObject box = new GameObject("chest1");
+        box.transform.parent = chest.transform;
+        StarChestView one = box.AddComponent<StarChestView>();
+        one.index = 1;
+        one.lb_star = box.AddComponent<UILabel>();
+        one.sp_icon = new GameObject("icon").AddComponent<UISprite>();
+        one.unlockIcon = new GameObject("unlock");
+        chest.SetActive(true);
+        EngineLoop.RunFrame();
+        // Map 1 on normal has three dungeons, nine stars at most.
+        int have = Service.Get<StarChestTelvoDexager>().GetMapStar(1, MapDifficulty.NORMAL);
+        Assert.Equal(have.ToString(), view.lb_star.text);
+        Assert.Equal(have / 9f, view.bar.value, 3);
+        Assert.Equal(LocalizationText.SCENARIO_STAR_CHEST_COMPLETED, view.lb_completed.text);
+        Assert.Equal("chest_1_open", one.sp_icon.spriteName);
+        map.receivedStarChests = new int[0];
+        SessionStateTests.Signal<UpdateStarChestStatusSignal>().Dispatch();
+        Assert.Equal(string.Empty, view.lb_completed.text);
+        Assert.NotEqual("chest_1_open", one.sp_icon.spriteName);
     }
 }
