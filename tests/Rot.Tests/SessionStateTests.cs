@@ -14,7 +14,7 @@ public class SessionStateTests
     // The signals MainContext binds and no SignalManager member holds come from its injector.
     internal static T Signal<T>()
     {
-        return ((MVCSContext)GameObject.Find("MainBoostrap").GetComponent<MainBoostrap>().context).injectionBinder.GetInstance<T>();
+        return GuildAccountRequestTests.Signal<T>();
     }
 
     [Fact]
