@@ -95,4 +95,26 @@ public class EventButtonsTests : IDisposable
         Assert.False(tab.gameObject.activeSelf);
         Assert.False(page.activeSelf);
     }
+
+    [Fact]
+    public void TheDoubleRechargePageShowsTheEventDatesAndItsButtonOpensTheGemShop()
+    {
+        Service.Get<ConfigManager>().MapValue("EventConfig", "{\"events\": {\"8\": {\"id\": 8, \"type\": \"Recharge\", "
+            + "\"from\": \"2020-03-01 10:00:00\", \"to\": \"2999-04-02 00:00:00\"}}}");
+        GameObject go = new GameObject("doubleRecharge");
+        go.SetActive(false);
+        go.transform.parent = root.transform;
+        DoubleRechargeView view = go.AddComponent<DoubleRechargeView>();
+        view.btn = new GameObject("btn");
+        view.btn.transform.parent = go.transform;
+        view.lb_time = go.AddComponent<UILabel>();
+        go.SetActive(true);
+        Assert.Equal("2020-03-01 - 2999-04-02", view.lb_time.text);
+        bool gemShop = false;
+        Action<EventDelegate> listen = e => gemShop = true;
+        Service.Get<rot.main.telvodexager.SignalManager>().showGemShopPopupSignal.AddListener(listen);
+        UICamera.Click(view.btn);
+        Service.Get<rot.main.telvodexager.SignalManager>().showGemShopPopupSignal.RemoveListener(listen);
+        Assert.True(gemShop);
+    }
 }
