@@ -55,6 +55,7 @@ public class ServerListTests
             signals.showStartGameContainerSignal.RemoveListener(start);
             login.SetCurrentSelectServer(before);
             UnityEngine.Object.Destroy(go);
+            UnityEngine.Object.FindObjectOfType<StartGameContainer>()?.Hide();
         }
     }
 }
