@@ -3,9 +3,9 @@ using rot.config;
 using UnityEngine;
 using Xunit;
 
-// The second chest shop and secret shop tables, mapped as the config download maps them.
+// The shop tables (shared, second chest shop, secret shop), mapped as the config download maps them, and their lookups.
 [Collection("game")]
-public class ChestSecondConfigTests
+public class ShopTableTests
 {
     readonly ConfigManager configs = Service.Get<ConfigManager>();
 
@@ -40,5 +40,36 @@ public class ChestSecondConfigTests
         configs.MapValue("ShopSecret", Resources.Load<TextAsset>("Config/ShopSecret").text);
         Assert.Equal(40, known.gem);
         Assert.Null(unknown);
+    }
+
+    [Fact]
+    public void TheSharedShopLookupsMatchExactlyAndAnAbsentRowIsNullOrAnError()
+    {
+        configs.MapValue("ShopConfig", "{\"types\": {\"1\": {\"name\": \"Hero\"}},"
+            + "\"resetProducts\": {\"1\": {\"id\": 1, \"type\": \"Recharge\"}, \"2\": {\"id\": 2, \"type\": \"SecretReset\", \"gem\": 20}},"
+            + "\"luckyCoinProducts\": {\"3\": {\"id\": 3, \"type\": \"SlotMachineLuckyCoin\"}},"
+            + "\"freeTrials\": {\"4\": {\"id\": 4, \"resetTime\": 24}},"
+            + "\"streaks\": {\"5\": {\"id\": 5, \"discountPercent\": 10}}}");
+        ShopConfig shop = configs.GetShopConfig();
+        ShopProductType hero = shop.GetProductTypeByName("Hero"), lower = shop.GetProductTypeByName("hero");
+        int reset = shop.GetSecretShopResetInfo().gem, token = shop.GetSlotMachineTokenInfo().id;
+        ShopFreeTrialInfo trial = shop.GetShopFreeTrialInfo(4), noTrial = shop.GetShopFreeTrialInfo(9);
+        int discount = shop.GetBuyStreakInfo(5).discountPercent;
+        System.Exception noStreak = Record.Exception(() => shop.GetBuyStreakInfo(9));
+        configs.MapValue("ShopConfig", "{}");
+        ShopConfig empty = configs.GetShopConfig();
+        ResetProductInfo noReset = empty.GetSecretShopResetInfo();
+        LuckyCoinProductInfo noToken = empty.GetSlotMachineTokenInfo();
+        configs.MapValue("ShopConfig", Resources.Load<TextAsset>("Config/ShopConfig").text);
+        Assert.Same(shop.types["1"], hero);
+        Assert.Null(lower);
+        Assert.Equal(20, reset);
+        Assert.Equal(3, token);
+        Assert.Equal(24, trial.resetTime);
+        Assert.Null(noTrial);
+        Assert.Equal(10, discount);
+        Assert.IsType<System.Collections.Generic.KeyNotFoundException>(noStreak);
+        Assert.Null(noReset);
+        Assert.Null(noToken);
     }
 }
