@@ -14,7 +14,12 @@ namespace UnityEngine
     //   ids = [1, 2, 3]              an array or list field: its elements
     //   nameLabel.text = Sword       a field of what a field holds (a.0.b goes through element 0)
     //   rowPrefab = @GUIPrefabs/Row  a prefab or other asset loaded from Resources
+    //   [table/Cell1]                a child object at this path under the root (made if missing): the
+    //                                lines below put components on it and set its fields; [] is the root
+    //   cells = [/table/Cell1]       an object of the tree by its path: itself, its transform, or its
+    //                                component of the field's type
     // Lines before the first component set the root object itself (active = false, layer = 5).
+    // A field's fresh child is named after the field, so [table] names the object a field table gets.
     // A serialized field of a component type that no line sets gets a fresh child object carrying
     // that component (an array given a length: one for each element), so a prefab lists only
     // templates, sizes and values. Strings come as "", arrays and lists empty, as the engine gives.
@@ -29,20 +34,26 @@ namespace UnityEngine
             var set = new HashSet<(object, string)>();
             var made = new List<Component>();
             object current = root;
+            GameObject at = root;
             foreach (string raw in lines)
             {
                 string line = raw.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    current = at = Find(root, line.Substring(1, line.Length - 2).Trim());
+                    continue;
+                }
                 int eq = line.IndexOf('=');
                 if (eq < 0)
                 {
                     Type t = ResolveType(line);
                     if (t == null) { Debug.LogError("Prefab " + name + ": no component type " + line); continue; }
-                    current = root.GetComponent(t) ?? root.AddComponent(t);
+                    current = at.GetComponent(t) ?? at.AddComponent(t);
                     made.Add((Component)current);
                     continue;
                 }
-                try { Set(current, line.Substring(0, eq).Trim(), line.Substring(eq + 1).Trim(), root, set); }
+                try { Set(current, line.Substring(0, eq).Trim(), line.Substring(eq + 1).Trim(), at, root, set); }
                 catch (Exception e) { Debug.LogError("Prefab " + name + ": " + line + ": " + e.Message); }
             }
             foreach (Component c in made) Fill(c, c.gameObject, set, 0);
@@ -62,7 +73,23 @@ namespace UnityEngine
             try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return Array.FindAll(e.Types, x => x != null); }
         }
 
-        static void Set(object target, string path, string value, GameObject owner, HashSet<(object, string)> set)
+        // The object at a path of child names under the root, made where missing.
+        static GameObject Find(GameObject root, string path)
+        {
+            GameObject g = root;
+            foreach (string part in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                g = (GameObject)Child(g, part, typeof(GameObject));
+            return g;
+        }
+        static object Ref(GameObject root, string path, Type type)
+        {
+            GameObject g = Find(root, path);
+            if (type == typeof(GameObject)) return g;
+            if (type == typeof(Transform)) return g.transform;
+            return g.GetComponent(type) ?? g.AddComponent(type);
+        }
+
+        static void Set(object target, string path, string value, GameObject owner, GameObject root, HashSet<(object, string)> set)
         {
             string[] parts = path.Split('.');
             for (int i = 0; i < parts.Length - 1; i++)
@@ -75,6 +102,7 @@ namespace UnityEngine
             Type type = MemberType(target, last);
             object v;
             if (value.StartsWith("@")) v = Resources.Load(value.Substring(1), type);
+            else if (value.StartsWith("/") && !IsList(type) && type != typeof(string)) v = Ref(root, value, type);
             else if (value == "null" && !type.IsValueType) v = null;
             else if (IsList(type) && value.StartsWith("["))
             {
@@ -83,7 +111,8 @@ namespace UnityEngine
                 IList list = NewList(type, items.Length);
                 for (int i = 0; i < items.Length; i++)
                 {
-                    object e = Parse(items[i].Trim(), ElementType(type));
+                    string item = items[i].Trim();
+                    object e = item.StartsWith("/") && ElementType(type) != typeof(string) ? Ref(root, item, ElementType(type)) : Parse(item, ElementType(type));
                     if (type.IsArray) list[i] = e; else list.Add(e);
                 }
                 v = list;
@@ -180,14 +209,19 @@ namespace UnityEngine
             return null;
         }
 
+        // The child of that name (one a [path] line made), or a new one.
         static object Child(GameObject owner, string name, Type type)
         {
-            var g = new GameObject(name, true);
-            g.transform.parentT = owner.transform;
-            owner.transform.children.Add(g.transform);
+            Transform found = owner.transform.children.Find(c => c.name == name);
+            GameObject g = found != null ? found.gameObject : new GameObject(name, true);
+            if (found == null)
+            {
+                g.transform.parentT = owner.transform;
+                owner.transform.children.Add(g.transform);
+            }
             if (type == typeof(GameObject)) return g;
             if (type == typeof(Transform)) return g.transform;
-            return g.AddComponent(type);
+            return g.GetComponent(type) ?? g.AddComponent(type);
         }
 
         // Gives each serialized field no line set what the engine would: a child, an empty array, "".
