@@ -42,6 +42,20 @@ namespace UnityHost
         public const string SampleMap = "EditorSample";
         public const string GuestName = "unityhost-guest";
 
+        // What each level's scene holds: the prefabs (under Resources) of its root objects, made when
+        // the engine reports the level loaded, as Unity makes a scene's objects.
+        public static readonly System.Collections.Generic.Dictionary<string, string[]> SceneRoots =
+            new System.Collections.Generic.Dictionary<string, string[]>
+            {
+            };
+
+        static void MakeScene(string level)
+        {
+            if (!SceneRoots.TryGetValue(level, out string[] prefabs)) return;
+            foreach (string prefab in prefabs)
+                UnityEngine.Object.Instantiate(Resources.Load(prefab)).name = System.IO.Path.GetFileName(prefab);
+        }
+
         // Runs frames until done holds, at most maxFrames of them; says whether it came to hold.
         public static bool RunUntil(Func<bool> done, int maxFrames = 3000)
         {
@@ -54,6 +68,7 @@ namespace UnityHost
         // sends the user data, as the game's server sets it on a login.
         public static GameServer StartGame()
         {
+            Application.sceneLoading += MakeScene;
             MakeTools();
             new GameObject("Connector").AddComponent<ROTConnector>().zone = "rot";
             new GameObject("MainBoostrap").AddComponent<MainBoostrap>();

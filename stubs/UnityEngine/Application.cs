@@ -12,7 +12,9 @@ namespace UnityEngine
         static string dataDir;
 
         // Scenes are not built: a load records the level; on the next frame the old scene's objects
-        // (but those kept by DontDestroyOnLoad) go, and every script hears OnLevelWasLoaded.
+        // (but those kept by DontDestroyOnLoad) go, the host makes the new level's objects
+        // (sceneLoading), and every script hears OnLevelWasLoaded.
+        public static event Action<string> sceneLoading;
         public static string loadedLevelName { get; private set; } = "";
 
         public static void LoadLevel(string name) { Queue(name, false); }
@@ -40,6 +42,7 @@ namespace UnityEngine
                 loadedLevelName = p.Key;
                 p.Value.progress = 1f;
                 p.Value.isDone = true;
+                sceneLoading?.Invoke(p.Key);
                 Engine.ForEach(mb => { if (mb.isActiveAndEnabled) Engine.Call(mb, "OnLevelWasLoaded", levels.IndexOf(p.Key)); });
             }
         }
