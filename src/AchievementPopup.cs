@@ -206,6 +206,8 @@ public class AchievementPopup : BasePopup
 		             config.GetDailyAchievements (),
 		             //WEEKLY
 		             config.GetWeeklyAchievements (),
+		             //MONTHLY
+		             config.GetAchievementList (AchievementTabType.Monthly),
 		             //LIFETIME
 		             config.GetLifetimeAchievement ());
 		

@@ -33,8 +33,6 @@ public class ChooseGuildFlagPopup : BasePopup
 
         // The effect is stopped first so nothing lingers from an earlier opening.
         particleRunAroundFx.Stop();
-        // currentFlagSelect is set before DefaultFlagSelect runs. Because of that, SelectFlag sees
-        // the same id, skips, and the particle stays stopped until a different flag is tapped.
         currentFlagSelect = flagId;
         DefaultFlagSelect();
     }
@@ -45,6 +43,7 @@ public class ChooseGuildFlagPopup : BasePopup
         {
             if (listFlagViews[i].id == currentFlagSelect)
             {
+                currentFlagSelect = -1;
                 SelectFlag(listFlagViews[i].gameObject);
                 break;
             }

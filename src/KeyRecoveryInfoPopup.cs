@@ -16,7 +16,7 @@ public class KeyRecoveryInfoPopup : BasePopup {
 	/// <summary>
 	/// Indexed by (int)keyCode, so the entry order must follow the UserData.KeyCode values.
 	/// </summary>
-	private int[] ITEM_ID = { rot.config.MerchantInfos.DUNGEON_KEY, rot.config.MerchantInfos.TOWER_KEY, rot.config.MerchantInfos.TOWER_KEY };
+	private int[] ITEM_ID = { rot.config.MerchantInfos.DUNGEON_KEY, rot.config.MerchantInfos.TOWER_KEY, rot.config.MerchantInfos.ARENA_KEY };
 
 	protected override void Awake() {
 		base.Awake();

@@ -15,13 +15,13 @@ public class MateMemberView : MonoBehaviour
 	public GameObject splash;
 
 	/// <summary>
-	/// Builds a level-1 HeroData only to read the grade; the name label shows the raw hero id.
+	/// Builds a level-1 HeroData only to read the grade.
 	/// </summary>
 	public void Show(int heroID)
 	{
 		NGUITools.SetActive(this.gameObject, true);
 		HeroData data = new HeroData(heroID, 1, 0);
-		this.name.text = data.heroID.ToString();
+		this.name.text = Utils.GetHeroFullName(heroID);
 		this.star.spriteName = "star" + data.grade;
 		this.star.MakePixelPerfect();
 		DungeonTeamTelvoDexager dungeonTeam = Service.Get<DungeonTeamTelvoDexager>();

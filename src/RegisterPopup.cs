@@ -49,8 +49,7 @@ public class RegisterPopup : BasePopup
     {
         NGUITools.SetActiveSelf(gameObject, true);
 
-        // The user name field is not cleared, so it keeps whatever was last typed.
-        inputPassword.value = string.Empty;
+        inputUserName.value = string.Empty;
 
         inputPassword.value = string.Empty;
 

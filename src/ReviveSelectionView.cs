@@ -28,6 +28,7 @@ public class ReviveSelectionView : BasePopup
     {      
         NGUITools.SetActive(gameObject, true);
         duration = 10;
+        isClosed = false;
         // Retries left is the VIP retry limit minus the revives already used.
         int value = Service.Get<UserData>().vipPrivileges.maxDungeonRetryTime - Service.Get<DungeonData>().reviveTimes;
         messageLb.text = string.Format(LocalizationText.QUIT_DUNGEON_NODE, value);
@@ -46,8 +47,7 @@ public class ReviveSelectionView : BasePopup
         // Rounds the time up for display, e.g. 9.2 seconds left shows 10, and 0.05 shows 0.
         timer.text = ((int)(duration + 0.9f)).ToString();
 
-        // isClosed makes the timeout fire only once. It is never reset here, so a popup shown
-        // again will not time out a second time.
+        // isClosed makes the timeout fire only once a showing.
         if (duration <= 0 && !isClosed)
         {
             Finish();

@@ -5,9 +5,9 @@ public class TextFormatData
 {
     public string color = "ffffff";
 
-    /// <summary>"[rrggbb]"; the text after it ends with "[-]".</summary>
+    /// <summary>"rrggbb"; the caller puts it in brackets and ends the text with "[-]".</summary>
     public string GetColor()
     {
-        return "[" + color + "]";
+        return color;
     }
 }

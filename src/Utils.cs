@@ -198,7 +198,7 @@ public static class Utils
 
 	public static string GetHeroEnchantWithColor(int enchantLv)
 	{
-		return enchantLv > 0 ? ScriptableObjectData.textColorTools.bonusStatsColor.GetColor() + "+" + enchantLv + "[-]" : string.Empty;
+		return enchantLv > 0 ? "[" + ScriptableObjectData.textColorTools.bonusStatsColor.GetColor() + "]+" + enchantLv + "[-]" : string.Empty;
 	}
 
 	// ---- equipment, scrolls, coupons, gems, shards, selectors ----
@@ -546,7 +546,7 @@ public static class Utils
 	// The text in the format's colour.
 	public static void ShowText(UILabel label, TextFormatData format, string text)
 	{
-		label.text = format.GetColor() + text + "[-]";
+		label.text = "[" + format.GetColor() + "]" + text + "[-]";
 	}
 
 	// 1 -> "st", 2 -> "nd", 3 -> "rd", others "th".

@@ -226,7 +226,7 @@ public class GuildTests : IDisposable
     [Fact]
     public void EditedGuildInfoIsCopiedOntoMyGuild()
     {
-        Send("NOTIFY_NEWLY_EDITED_GUILD_INFO", Obj("levelRequirement", 15, "icon", 3, "iconColor", 2, "privacy", "Closed", "slogan", "onward"));
+        Send("NOTIFY_NEWLY_EDITED_GUILD_INFO", Obj("levelRequirement", 15, "icon", 3, "iconColor", 2, "privacy", (int)GuildPrivacy.Closed, "slogan", "onward"));
         Assert.Equal(15, guild.levelRequirement);
         Assert.Equal(3, guild.icon);
         Assert.Equal(2, guild.iconColor);

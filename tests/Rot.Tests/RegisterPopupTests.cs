@@ -2,12 +2,12 @@ using rot.main.signals;
 using UnityEngine;
 using Xunit;
 
-// The register popup: opening it again clears what was typed but keeps the user name.
+// The register popup: opening it again clears everything typed, the user name too.
 [Collection("game")]
 public class RegisterPopupTests
 {
     [Fact]
-    public void ReopeningClearsEverythingTypedButTheUserName()
+    public void ReopeningClearsEverythingTyped()
     {
         ShowRegisterPopupSignal show = SessionStateTests.Signal<ShowRegisterPopupSignal>();
         show.Dispatch();
@@ -21,9 +21,7 @@ public class RegisterPopupTests
         popup.Hide();
         show.Dispatch();
         Assert.True(popup.gameObject.activeSelf);
-        Assert.Equal("ann", popup.inputUserName.value);
-        Assert.Equal("", popup.inputPassword.value + popup.inputFirstName.value + popup.inputLastName.value + popup.inputEmail.value);
+        Assert.Equal("", popup.inputUserName.value + popup.inputPassword.value + popup.inputFirstName.value + popup.inputLastName.value + popup.inputEmail.value);
         popup.Hide();
-        popup.inputUserName.value = "";
     }
 }

@@ -76,7 +76,7 @@ public class SpecialTreasureTests : IDisposable
     }
 
     [Fact]
-    public void ARunningPackMarksItsRowPurchasedAndMasksTheOtherButAnEndedOneCountsForNothing()
+    public void ARunningPackMarksItsRowPurchasedWithItsDaysLeftAndMasksTheOtherButAnEndedOneCountsForNothing()
     {
         packs.boughtMonthlyGems.Add(new BoughtMonthlyGem { productId = 10090031, remainingDays = 5 });
         row.Show(TreasurePackType.Monthly);
@@ -87,11 +87,15 @@ public class SpecialTreasureTests : IDisposable
         float boughtAlpha = row.sp_mask.alpha;
         bool boughtIcon = row.sp_iconPurchased.gameObject.activeSelf;
         string boughtCost = row.lb_cost.text;
+        packs.boughtMonthlyGems[0].remainingDays = 7;
+        row.Show(TreasurePackType.Weekly);
+        string boughtTodayCost = row.lb_cost.text;
         packs.boughtMonthlyGems[0].remainingDays = 0;
         row.Show(TreasurePackType.Weekly);
         Assert.Equal(70 / 255f, boughtAlpha);
         Assert.True(boughtIcon);
-        Assert.Equal(LocalizationText.SPECIAL_TREASURE_AVAILABLE_TOMORROW, boughtCost);
+        Assert.Equal(string.Format(LocalizationText.SPECIAL_TREASURE_PACK_DAY_LEFT, "5"), boughtCost);
+        Assert.Equal(LocalizationText.SPECIAL_TREASURE_AVAILABLE_TOMORROW, boughtTodayCost);
         Assert.Equal(160 / 255f, otherAlpha);
         Assert.False(otherIcon);
         Assert.Equal(Localization.Get("PRICE_M"), otherCost);

@@ -134,6 +134,7 @@ namespace rot.config
 				popupRefreshed |= AddHideAKAcompleteAchievement (list, achieve);
 
 			} else if (newData.achievementState != 1 && achieve.achievementState == AchievementState.Hide) {
+				list.Remove (achieve);
 				AddProgressOrRewardReadyAchievement (list, achieve);
 				popupRefreshed = true;
 			}

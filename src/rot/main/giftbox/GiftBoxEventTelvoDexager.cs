@@ -55,10 +55,12 @@ namespace rot.main.giftbox
 			return pack == null ? 0 : pack.remainingDays;
 		}
 
-		// A running pack has given today's gems; its next come tomorrow.
+		// A pack bought today has given its first gems; the daily ones start tomorrow. An older running pack counts its days left.
 		public MonthlyPackStatus GetMonthlyPackStatus(TreasurePackType type)
 		{
-			return GetBoughtMonthlyGem(type) != null ? MonthlyPackStatus.AVAILABLE_TOMORROW : MonthlyPackStatus.AVAILABLE;
+			BoughtMonthlyGem pack = GetBoughtMonthlyGem(type);
+			if (pack == null) return MonthlyPackStatus.AVAILABLE;
+			return pack.remainingDays >= GetPremiumProductValueInfoByTreasurePackType(type).duration ? MonthlyPackStatus.AVAILABLE_TOMORROW : MonthlyPackStatus.BOUGHT;
 		}
 	}
 }

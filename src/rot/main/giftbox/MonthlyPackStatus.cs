@@ -4,6 +4,7 @@ namespace rot.main.giftbox
     public enum MonthlyPackStatus
     {
         AVAILABLE,
-        AVAILABLE_TOMORROW
+        AVAILABLE_TOMORROW,
+        BOUGHT
     }
 }

@@ -12,6 +12,18 @@ namespace rot.main.guild
 		[Inject]
 		public ChangeGuildFlagColorSignal changeGuildFlagColorSignal { get; set; }
 
+		protected override void Start()
+		{
+			base.Start();
+			changeGuildFlagColorSignal.AddListener(OnChangeFlagColor);
+		}
+
+		protected override void OnDestroy()
+		{
+			changeGuildFlagColorSignal.RemoveListener(OnChangeFlagColor);
+			base.OnDestroy();
+		}
+
 		public void OnChangeFlagColor(GuildFlagColorType current)
 		{
 			NGUITools.SetActive(selected, current == color);

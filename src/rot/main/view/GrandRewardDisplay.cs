@@ -139,10 +139,9 @@ namespace rot.main.view
 				}
 			}
 			
-			// Lines from earlier calls beyond the new count are hidden; lines in use are not
-			// reactivated here.
-			for (int i = startIndex; i < grandRewardList.Length; ++i)
-				NGUITools.SetActive(grandRewardList[i].container.gameObject, false);
+			// Lines in use are shown; lines from earlier calls beyond the new count are hidden.
+			for (int i = 0; i < grandRewardList.Length; ++i)
+				NGUITools.SetActive(grandRewardList[i].container.gameObject, i < startIndex);
 		}
 		
 		public void OnButtonDown()

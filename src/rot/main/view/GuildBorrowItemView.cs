@@ -22,8 +22,7 @@ namespace rot.main.view
 
         public void Show(GuildBorrowItemData data)
         {
-            // Show fills only the labels. It never activates the object, so a row that earlier hid
-            // this cell leaves it hidden.
+            NGUITools.SetActive(gameObject, true);
             lbCoin.text = data.price.ToString();
             this.collectData = data.collectData;
             lbOwner.text = string.Format(LocalizationText.GUILD_INN_BORROW_OWNER, data.ownerName);

@@ -49,12 +49,12 @@ namespace rot.main.view
 		public void RefreshSelect()
 		{
 			RewardSelectorRewardInfo target = Service.Get<ConfigManager>().GetRewardSelectorConfig().GetReward(Service.Get<RewardSelectorManager>().GetTargetReward());
-			NGUITools.SetActive(select, collectData != null && target != null && target.convertedId == collectData.ID);
+			NGUITools.SetActive(select, collectData != null && target != null && target.convertedId == collectData.collectID);
 		}
 
 		protected override void OnClickObj(GameObject obj)
 		{
-			if (collectData != null) changeRewardInSelectorSignal.Dispatch(collectData.ID);
+			if (collectData != null) changeRewardInSelectorSignal.Dispatch(collectData.collectID);
 		}
 	}
 }

@@ -30,10 +30,10 @@ namespace rot.main.view
 				grandRewardList[this.count].rewardInfo.text = LocalizationText.X + questSeriesRewardStats.scrollQuantity;
 				this.count++;
 			}
-			// Unused rows are hidden, but this method never re-enables rows it hid earlier.
-			for (int i = this.count; i < grandRewardList.Length; ++i)
+			// Rows in use are shown, unused rows hidden.
+			for (int i = 0; i < grandRewardList.Length; ++i)
 			{
-				NGUITools.SetActive(grandRewardList[i].container.gameObject, false);
+				NGUITools.SetActive(grandRewardList[i].container.gameObject, i < this.count);
 			}
 			// The table is flagged so NGUI lays out the visible rows again on its next update.
 			rewardTable.repositionNow = true;

@@ -67,10 +67,10 @@ namespace rot.command.Network.receive
                 updateNewProgress(Service.Get<UserData>().achievementData, achievementId, progress, isUnlocked, isClaimed);
                 achievementServerRespondSignal.Dispatch(achievementData);
 
-                // Runs once per updated achievement, always against the old counts from before the
-                // whole batch. With old 2 and new 3, it sends the event for 3 again on each later
-                // lifetime item.
+                // Runs once per updated achievement, against the counts from before this item.
                 track(oldDaily, oldLifeTime, achievementId, achievementConfig);
+                oldDaily = countDaily(achievementConfig, ad);
+                oldLifeTime = countLifeTime(achievementConfig, ad);
             }
 
             ProcessEventDrop(eventDrops);

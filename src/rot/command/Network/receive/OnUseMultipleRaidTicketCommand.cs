@@ -55,9 +55,8 @@ namespace rot.command.Network.receive
 
             showRaidSuccessfulPopupSignal.Dispatch(rec);
 
-            // Quest metrics are sent with a fixed 10, not with obj.count.
-            AchievementTools.SendMainQuestMetric(MainQuestMetric.WinAnyScenario, 10);
-            AchievementTools.SendMainQuestMetric(MainQuestMetric.WinASpecificScenario, 10, Service.Get<DungeonData>().CurrentDungeon.id);
+            AchievementTools.SendMainQuestMetric(MainQuestMetric.WinAnyScenario, clearCount);
+            AchievementTools.SendMainQuestMetric(MainQuestMetric.WinASpecificScenario, clearCount, Service.Get<DungeonData>().CurrentDungeon.id);
 
             //toak event
             UpdateTOAKEvent(clearCount, rec.eventDrops);

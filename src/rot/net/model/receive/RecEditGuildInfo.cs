@@ -12,13 +12,13 @@ namespace rot.net.model.receive
         public GuildPrivacy privacy;
         public string slogan;
 
-        /// <summary>Reads the keys the edit request sends (privacy by name).</summary>
+        /// <summary>Reads the keys the edit request sends (privacy by number, as the guild data holds it).</summary>
         public RecEditGuildInfo(ISFSObject obj)
         {
             levelRequirement = obj.GetInt("levelRequirement");
             icon = obj.GetInt("icon");
             iconColor = obj.GetInt("iconColor");
-            privacy = (GuildPrivacy)System.Enum.Parse(typeof(GuildPrivacy), obj.GetUtfString("privacy"));
+            privacy = (GuildPrivacy)obj.GetInt("privacy");
             slogan = obj.GetUtfString("slogan");
         }
     }

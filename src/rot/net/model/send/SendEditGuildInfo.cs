@@ -28,7 +28,7 @@ namespace rot.net.model.send
             param.PutInt("levelRequirement", levelRequirement);
             param.PutInt("icon", icon);
             param.PutInt("iconColor", iconColor);
-            param.PutUtfString("privacy", privacy.ToString());
+            param.PutInt("privacy", (int)privacy);
             param.PutUtfString("slogan", slogan);
             return param;
         }
