@@ -1,15 +1,12 @@
-// Opens a question to confirm; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens a question to confirm, with the callbacks its two buttons run.
 public class ShowConfirmPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public ConfirmPopupParameter parameter { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<ConfirmPopup>().Show(parameter);
 	}
 
 	protected override string GetAssetPath()

@@ -1,15 +1,12 @@
-// Opens an error message; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens an error message with its button and the callback the button runs.
 public class ShowErrorPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public ErrorPopupParameter parameter { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<ErrorPopup>().Show(parameter);
 	}
 
 	protected override string GetAssetPath()
