@@ -1,15 +1,14 @@
-// Opens the gifts just collected; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
+// Opens the gifts just collected, with the texts and the close callback of the caller.
+using rot.main.view;
 
 public class ShowCollectGiftPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public CollectGiftParameter parameter { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<CollectGiftPopup>().Show(parameter);
 	}
 
 	protected override string GetAssetPath()

@@ -1,6 +1,4 @@
-// Opens or closes the sign-in popup; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens the sign-in popup with the name and password to fill in, or closes it.
 public class ShowSigninPopupCmd : BaseShowPopupCmd
 {
 	[Inject]
@@ -10,17 +8,13 @@ public class ShowSigninPopupCmd : BaseShowPopupCmd
 	{
 		if (parameter.show)
 		{
-			BasePopup popup = GetInstance<BasePopup>();
-			if (popup != null)
-			{
-				NGUITools.SetActive(popup.gameObject, true);
-			}
+			GetInstance<SignInPopup>().Show(parameter);
 		}
 		else
 		{
-			if (injectionBinder.GetBinding<BasePopup>("SignInPopup") != null)
+			if (injectionBinder.GetBinding<SignInPopup>("SignInPopup") != null)
 			{
-				BasePopup popup = injectionBinder.GetInstance<BasePopup>("SignInPopup");
+				SignInPopup popup = injectionBinder.GetInstance<SignInPopup>("SignInPopup");
 				if (popup != null)
 				{
 					popup.Hide();

@@ -1,26 +1,23 @@
-// Opens or closes the wait for a server reply; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Starts or ends the wait for a server reply; the popup blocks input once the wait outlasts the delay.
 public class ShowWaitingResponsePopupCmd : BaseShowPopupCmd
 {
 	[Inject]
 	public bool show { get; set; }
 
+	[Inject]
+	public float delay { get; set; }
+
 	public override void Execute()
 	{
 		if (show)
 		{
-			BasePopup popup = GetInstance<BasePopup>();
-			if (popup != null)
-			{
-				NGUITools.SetActive(popup.gameObject, true);
-			}
+			GetInstance<WaitingResponsePopup>().Show(delay);
 		}
 		else
 		{
-			if (injectionBinder.GetBinding<BasePopup>("WaitingResponsePopup") != null)
+			if (injectionBinder.GetBinding<WaitingResponsePopup>("WaitingResponsePopup") != null)
 			{
-				BasePopup popup = injectionBinder.GetInstance<BasePopup>("WaitingResponsePopup");
+				WaitingResponsePopup popup = injectionBinder.GetInstance<WaitingResponsePopup>("WaitingResponsePopup");
 				if (popup != null)
 				{
 					popup.Hide();

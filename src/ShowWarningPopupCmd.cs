@@ -1,15 +1,12 @@
-// Opens a warning; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens a warning with the text it is given.
 public class ShowWarningPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public string text { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<WarningPopup>().Show(text);
 	}
 
 	protected override string GetAssetPath()

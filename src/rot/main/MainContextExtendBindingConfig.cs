@@ -31,7 +31,7 @@ namespace rot.main
 			injectionBinder.Bind<OnBindingSuccessSignal>().ToSingleton();
 			injectionBinder.Bind<OpenUrlDownloadAppSignal>().ToSingleton();
 			injectionBinder.Bind<SaveConnectionLostParameterSignal>().ToSingleton();
-			injectionBinder.Bind<ShowCountdownConfirmPopupSignal>().ToSingleton();
+			commandBinder.Bind<ShowCountdownConfirmPopupSignal>().To<ShowCountdownConfirmPopupCmd>();
 			mediationBinder.Bind<SignInScreenView>().To<SignInScreenMediator>();
 			mediationBinder.Bind<ChoosePlatformPopup>().To<ChoosePlatformPopupMediator>();
 			mediationBinder.Bind<UserDataSelectionPopup>().To<UserDataSelectionPopupMediator>();

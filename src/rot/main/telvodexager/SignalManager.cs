@@ -243,6 +243,7 @@ namespace rot.main.telvodexager
 		[Inject] public ShowReceiveGiftPopupSignal showReceiveGiftPopupSignal { get; set; }
 		[Inject] public ShowReceiveGiftPopupWithDialogSignal showReceiveGiftPopupWithDialogSignal { get; set; }
 		[Inject] public ShowReceiveGiftPopupWithFollowedSignal showReceiveGiftPopupWithFollowedSignal { get; set; }
+		[Inject] public ShowRegisterPopupSignal showRegisterPopupSignal { get; set; }
 		[Inject] public ShowResourcesShopPopupSignal showResourcesShopPopupSignal { get; set; }
 		[Inject] public ShowScrollDescriptionPopupSignal showScrollDescriptionPopupSignal { get; set; }
 		[Inject] public ShowScrollPlacePopupSignal showScrollPlacePopupSignal { get; set; }
