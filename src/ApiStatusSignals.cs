@@ -43,6 +43,22 @@ public class TestCmdSignal : Signal<ISFSObject>
 
 }
 public class OnBuyItemStatusSignal : Signal<rot.net.model.recv.RecNotifyApiStatus> { }
+public class OnChangeRankingTitleStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnSendCloverStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnRoomListStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnJoinRoomStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnSlotMachineDoSpinStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnSlotMachineResetOngoingSessionStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnClaimGemAccumulationEventRewardStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnCancelGuildJoiningStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnEditGuildInfoStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnCheckInGuildStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnCallHeroBackStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnExchangeReleaseNewHeroesRewardsStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnSecondVipDailyCheckInStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnTwoOfAKindFlipCardStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnClaimFreeKeyStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnDownloadConfigStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
 public class OnPublicMessageStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnAchievementUpdateMetricStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnAchievementClaimStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -93,6 +93,39 @@ public class NetworkPackageProcessing
 	[Inject] public OnMerchantShopBuyRespondSignal onMerchantShopBuyRespondSignal { get; set; }
 	[Inject] public OnBuyItemStatusSignal onBuyItemStatusSignal { get; set; }
 	[Inject] public OnClaimCheckInGiftSignal onClaimCheckInGiftSignal { get; set; }
+	[Inject] public OnBuyItemSignal onBuyItemSignal { get; set; }
+	[Inject] public OnDownloadConfigReceivedSignal onDownloadConfigReceivedSignal { get; set; }
+	[Inject] public OnDownloadConfigStatusReceivedSignal onDownloadConfigStatusReceivedSignal { get; set; }
+	[Inject] public OnReceiveRankingLeaderboardSignal onReceiveRankingLeaderboardSignal { get; set; }
+	[Inject] public OnSendCloverSignal onSendCloverSignal { get; set; }
+	[Inject] public OnSendCloverStatusSignal onSendCloverStatusSignal { get; set; }
+	[Inject] public OnRoomListSignal onRoomListSignal { get; set; }
+	[Inject] public OnRoomListStatusSignal onRoomListStatusSignal { get; set; }
+	[Inject] public OnJoinRoomSignal onJoinRoomSignal { get; set; }
+	[Inject] public OnJoinRoomStatusSignal onJoinRoomStatusSignal { get; set; }
+	[Inject] public OnEditGuildInfoSignal onEditGuildInfoSignal { get; set; }
+	[Inject] public OnEditGuildInfoStatusSignal onEditGuildInfoStatusSignal { get; set; }
+	[Inject] public OnCheckInGuildSignal onCheckInGuildSignal { get; set; }
+	[Inject] public OnCheckInGuildStatusSignal onCheckInGuildStatusSignal { get; set; }
+	[Inject] public OnCancelGuildJoiningSignal onCancelGuildJoiningSignal { get; set; }
+	[Inject] public OnCancelGuildJoiningStatusSignal onCancelGuildJoiningStatusSignal { get; set; }
+	[Inject] public OnCallHeroBackSignal onCallHeroBackSignal { get; set; }
+	[Inject] public OnCallHeroBackStatusSignal onCallHeroBackStatusSignal { get; set; }
+	[Inject] public OnClaimFreeKeySignal onClaimFreeKeySignal { get; set; }
+	[Inject] public OnClaimFreeKeyStatusSignal onClaimFreeKeyStatusSignal { get; set; }
+	[Inject] public OnClaimGemAccumulationEventRewardSignal onClaimGemAccumulationEventRewardSignal { get; set; }
+	[Inject] public OnClaimGemAccumulationEventRewardStatusSignal onClaimGemAccumulationEventRewardStatusSignal { get; set; }
+	[Inject] public OnSlotMachineDoSpinSignal onSlotMachineDoSpinSignal { get; set; }
+	[Inject] public OnSlotMachineDoSpinStatusSignal onSlotMachineDoSpinStatusSignal { get; set; }
+	[Inject] public OnSlotMachineResetOngoingSessionSignal onSlotMachineResetOngoingSessionSignal { get; set; }
+	[Inject] public OnSlotMachineResetOngoingSessionStatusSignal onSlotMachineResetOngoingSessionStatusSignal { get; set; }
+	[Inject] public OnTwoOfAKindFlipCardSignal onTwoOfAKindFlipCardSignal { get; set; }
+	[Inject] public OnTwoOfAKindFlipCardStatusSignal onTwoOfAKindFlipCardStatusSignal { get; set; }
+	[Inject] public OnSecondVipDailyCheckInSignal onSecondVipDailyCheckInSignal { get; set; }
+	[Inject] public OnSecondVipDailyCheckInStatusSignal onSecondVipDailyCheckInStatusSignal { get; set; }
+	[Inject] public OnExchangeReleaseNewHeroesRewardsSignal onExchangeReleaseNewHeroesRewardsSignal { get; set; }
+	[Inject] public OnExchangeReleaseNewHeroesRewardsStatusSignal onExchangeReleaseNewHeroesRewardsStatusSignal { get; set; }
+	[Inject] public OnChangeRankingTitleStatusSignal onChangeRankingTitleStatusSignal { get; set; }
 
 	readonly Dictionary<CmdId, Signal<ISFSObject>> replies = new Dictionary<CmdId, Signal<ISFSObject>>();
 	readonly Dictionary<CmdId, Signal<RecNotifyApiStatus>> statuses = new Dictionary<CmdId, Signal<RecNotifyApiStatus>>();
@@ -183,7 +216,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.PVP_END_BATTLE, onPvpEndSignal, onPvpEndStatusSignal);
 		Map(CmdId.PVP_UPDATE_RANK, onPvpUpdateRankSignal);
 		Map(CmdId.PVP_ENHANCE_FORMATION, onPvpEnhanceFormationSignal, onPvpEnhanceFormationStatusSignal);
-		Map(CmdId.CHANGE_RANKING_TITLE, onReceiveChangeRankingTitleSignal);
+		Map(CmdId.CHANGE_RANKING_TITLE, onReceiveChangeRankingTitleSignal, onChangeRankingTitleStatusSignal);
 		Map(CmdId.WORSHIP, onWorshipSuccessfullySignal, onWorshipStatusSignal);
 		Map(CmdId.NOTIFY_UPDATE_RANKING_LEADERBOARD, onNotifyUpdateRankingSignal);
 		Map(CmdId.NOTIFY_DAILY_WORSHIP_REWARD, onNotifyWorshipRewardSignal);
@@ -191,7 +224,24 @@ public class NetworkPackageProcessing
 		Map(CmdId.METRIC_PROGRESS, null, onMetricProgressStatusSignal);
 		Map(CmdId.AUTOPLAY, null, onAutoplayStatusSignal);
 		Map(CmdId.BUY_MERCHANT_ITEM, onMerchantShopBuyRespondSignal);
-		Map(CmdId.BUY_ITEM, null, onBuyItemStatusSignal);
+		Map(CmdId.BUY_ITEM, onBuyItemSignal, onBuyItemStatusSignal);
 		Map(CmdId.CLAIM_CHECK_IN_GIFT, onClaimCheckInGiftSignal);
+		Map(CmdId.BUY_CHEST_SHOP, onBuyItemSignal);
+		Map(CmdId.DOWNLOAD_CONFIG, onDownloadConfigReceivedSignal, onDownloadConfigStatusReceivedSignal);
+		Map(CmdId.RANKING_LEADERBOARD, onReceiveRankingLeaderboardSignal);
+		Map(CmdId.SEND_CLOVER, onSendCloverSignal, onSendCloverStatusSignal);
+		Map(CmdId.ROOM_LIST, onRoomListSignal, onRoomListStatusSignal);
+		Map(CmdId.JOIN_ROOM, onJoinRoomSignal, onJoinRoomStatusSignal);
+		Map(CmdId.EDIT_GUILD_INFO, onEditGuildInfoSignal, onEditGuildInfoStatusSignal);
+		Map(CmdId.CHECK_IN_GUILD, onCheckInGuildSignal, onCheckInGuildStatusSignal);
+		Map(CmdId.CANCEL_GUILD_JOINING_REQUEST, onCancelGuildJoiningSignal, onCancelGuildJoiningStatusSignal);
+		Map(CmdId.CALL_HERO_BACK, onCallHeroBackSignal, onCallHeroBackStatusSignal);
+		Map(CmdId.CLAIM_FREE_KEY, onClaimFreeKeySignal, onClaimFreeKeyStatusSignal);
+		Map(CmdId.CLAIM_GEM_ACCUMULATION_EVENT_REWARD, onClaimGemAccumulationEventRewardSignal, onClaimGemAccumulationEventRewardStatusSignal);
+		Map(CmdId.SLOT_MACHINE_DO_SPIN, onSlotMachineDoSpinSignal, onSlotMachineDoSpinStatusSignal);
+		Map(CmdId.SLOT_MACHINE_RESET_ONGOING_SESSION, onSlotMachineResetOngoingSessionSignal, onSlotMachineResetOngoingSessionStatusSignal);
+		Map(CmdId.TWO_OF_A_KIND_FLIP_CARD, onTwoOfAKindFlipCardSignal, onTwoOfAKindFlipCardStatusSignal);
+		Map(CmdId.SECOND_VIP_DAILY_CHECK_IN, onSecondVipDailyCheckInSignal, onSecondVipDailyCheckInStatusSignal);
+		Map(CmdId.EXCHANGE_RELEASE_NEW_HEROES_REWARDS, onExchangeReleaseNewHeroesRewardsSignal, onExchangeReleaseNewHeroesRewardsStatusSignal);
 	}
 }

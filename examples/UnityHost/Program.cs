@@ -83,7 +83,27 @@ namespace UnityHost
             Console.WriteLine("UnityHost: the server takes the login of " + server.Logins[0].UserName + " and sends its user data");
             server.PushUserVariable("UserData", ToSFSObject(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GuestUserData.json"))).RootElement));
             RunUntil(() => Service.Get<UserData>() != null, 100);
+            AnswerConfigDownload(server, 0);
             return server;
+        }
+
+        // The server's part of the config download: each table the game asks for from the given
+        // request on, as the program ships it; says how many were answered.
+        public static int AnswerConfigDownload(GameServer server, int from)
+        {
+            int answered = 0;
+            while (RunUntil(() => server.Requests.Skip(from).Any(r => r.Command == "DOWNLOAD_CONFIG"), 10))
+            {
+                GameServer.Request request = server.Requests.Skip(from).First(r => r.Command == "DOWNLOAD_CONFIG");
+                from = server.Requests.IndexOf(request) + 1;
+                string name = request.Params.GetUtfString("configName");
+                SFSObject reply = new SFSObject();
+                reply.PutUtfString("configName", name);
+                reply.PutUtfString("content", Resources.Load<TextAsset>("Config/" + name).text);
+                server.Respond("DOWNLOAD_CONFIG", reply);
+                answered++;
+            }
+            return answered;
         }
 
         // The map editor's scene holds its context view; what its input view does is done here: name

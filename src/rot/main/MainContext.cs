@@ -408,6 +408,9 @@ namespace rot.main
             //requests
             commandBinder.Bind<SendRankingLeaderboardRequestSignal>()
                 .To<rot.command.Network.send.SendRankingLeaderboardRequestCommand>();
+
+            commandBinder.Bind<OnReceiveRankingLeaderboardSignal>()
+                .To<rot.command.Network.receive.OnReceiveRankingLeaderboardCommand>();
             
             // Neither a Network.send nor a Network.receive namespace is imported, so commands from
             // them are written in full. Send commands come from two trees,
@@ -417,6 +420,8 @@ namespace rot.main
                 .To<Assets.Scripts.command.Network.send.SendChangeRankingTitleCmd>();
             commandBinder.Bind<OnReceiveChangeRankingTitleSignal>()
                 .To<rot.command.Network.receive.OnReceiveChangeRankingTitleCommand>();
+            commandBinder.Bind<OnChangeRankingTitleStatusSignal>()
+                .To<OnChangeRankingTitleStatusCmd>();
             
             // The worship request, status and success each have their own command. They are linked
             // by name only, not by a sequence.
@@ -982,6 +987,9 @@ namespace rot.main
             commandBinder.Bind<SendBuyItemSignal>()
                 .To<rot.command.Network.send.SendBuyItemCommand>();
 
+            commandBinder.Bind<OnBuyItemSignal>()
+                .To<rot.command.Network.receive.OnBuyItemCommand>();
+
             commandBinder.Bind<OnBuyItemStatusSignal>()
                 .To<rot.command.Network.receive.OnBuyItemStatusCommand>();
 
@@ -993,6 +1001,12 @@ namespace rot.main
 
             commandBinder.Bind<SendCloverSignal>()
                 .To<rot.command.Network.send.SendCloverCommand>();
+
+            commandBinder.Bind<OnSendCloverSignal>()
+                .To<rot.command.Network.receive.OnSendCloverCommand>();
+
+            commandBinder.Bind<OnSendCloverStatusSignal>()
+                .To<rot.command.Network.receive.OnSendCloverStatusCommand>();
 
             commandBinder.Bind<OnReadUserDetailInfoSignal>()
                 .To<rot.command.Network.receive.OnReadUserDetailInfoCommand>();
@@ -1051,14 +1065,19 @@ namespace rot.main
 
             //chat
             commandBinder.Bind<SendRoomListSignal>().To<Assets.Scripts.command.Network.send.SendRoomListCommand>();
+            commandBinder.Bind<OnRoomListSignal>().To<rot.command.Network.receive.OnRoomListCommand>();
+            commandBinder.Bind<OnRoomListStatusSignal>().To<rot.command.Network.receive.OnRoomListStatusCommand>();
 
             commandBinder.Bind<SendJoinRoomSignal>().To<Assets.Scripts.command.Network.send.SendJoinRoomCommand>();
+            commandBinder.Bind<OnJoinRoomSignal>().To<rot.command.Network.receive.OnJoinRoomCommand>();
+            commandBinder.Bind<OnJoinRoomStatusSignal>().To<rot.command.Network.receive.OnJoinRoomStatusCommand>();
 
             commandBinder.Bind<OnPublicMessageSignal>().To<rot.command.Network.receive.OnPublicMessageCommand>();
             commandBinder.Bind<OnPublicMessageStatusSignal>().To<rot.command.Network.receive.OnPublicMessageStatusCommand>();
 
             // Reply, request and error for the config download. Its status signal is bound
             // separately, near the end of the network section.
+            commandBinder.Bind<OnDownloadConfigReceivedSignal>().To<OnDownloadConfigReceivedCommand>();
             commandBinder.Bind<SendDownloadConfigRequestSignal>().To<SendDownloadConfigRequestCommand>();
 
             commandBinder.Bind<QuickShowChestShopSignal>().To<QuickShowChestShopCmd>();
@@ -1117,8 +1136,12 @@ namespace rot.main
 
             //slot machine
             commandBinder.Bind<SendSlotMachineDoSpinSignal>().To<Assets.Scripts.command.Network.send.SendSlotMachineDoSpinCommand>();
+            commandBinder.Bind<OnSlotMachineDoSpinSignal>().To<rot.command.Network.receive.OnSlotMachineDoSpinCommand>();
+            commandBinder.Bind<OnSlotMachineDoSpinStatusSignal>().To<rot.command.Network.receive.OnSlotMachineDoSpinStatusCommand>();
             // Slot machine spin, session reset and period each bind a triple.
             commandBinder.Bind<SendSlotMachineResetOngoingSessionSignal>().To<Assets.Scripts.command.Network.send.SendSlotMachineResetOngoingSessionCommand>();
+            commandBinder.Bind<OnSlotMachineResetOngoingSessionSignal>().To<rot.command.Network.receive.OnSlotMachineResetOngoingSessionCommand>();
+            commandBinder.Bind<OnSlotMachineResetOngoingSessionStatusSignal>().To<rot.command.Network.receive.OnSlotMachineResetOngoingSessionStatusCommand>();
 
             commandBinder.Bind<SendScrollSummoningSignal>().To<Assets.Scripts.command.Network.send.SendScrollSummoningCommand>();
             commandBinder.Bind<OnScrollSummoningSignal>().To<rot.command.Network.receive.OnScrollSummoningCommand>();
@@ -1132,15 +1155,21 @@ namespace rot.main
             commandBinder.Bind<OnNotifyScenarioClearDataSignal>().To<rot.command.Network.receive.OnNotifyScenarioClearDataCommand>();       
 
             commandBinder.Bind<SendClaimGemAccumulationEventRewardSignal>().To<Assets.Scripts.command.Network.send.SendClaimGemAccumulationEventRewardCommand>();
+            commandBinder.Bind<OnClaimGemAccumulationEventRewardSignal>().To<rot.command.Network.receive.OnClaimGemAccumulationEventRewardCommand>();
+            commandBinder.Bind<OnClaimGemAccumulationEventRewardStatusSignal>().To<rot.command.Network.receive.OnClaimGemAccumulationEventRewardStatusCommand>();
             
             // Guild actions bind Send…, On… and On…Status. Actions that other members see add an
             // OnNotify… binding after the triple.
             commandBinder.Bind<OnNotifyNewGuildJoiningRequestSignal>().To<rot.command.Network.receive.OnNotifyNewGuildJoiningRequestCommand>();
             commandBinder.Bind<SendCancelGuildJoiningSignal>().To<Assets.Scripts.command.Network.send.SendCancelGuildJoiningCommand>();
+            commandBinder.Bind<OnCancelGuildJoiningSignal>().To<rot.command.Network.receive.OnCancelGuildJoiningCommand>();
+            commandBinder.Bind<OnCancelGuildJoiningStatusSignal>().To<rot.command.Network.receive.OnCancelGuildJoiningStatusCommand>();
             commandBinder.Bind<OnNotifyGuildJoiningRequestSignal>().To<rot.command.Network.receive.OnNotifyGuildJoiningRequestCommand>();
             commandBinder.Bind<OnNotifyNewlyJoinedGuildMemberSignal>().To<rot.command.Network.receive.OnNotifyNewlyJoinedGuildMemberCommand>();
             commandBinder.Bind<OnNotifyLeftGuildMemberSignal>().To<rot.command.Network.receive.OnNotifyLeftGuildMemberCommand>();
             commandBinder.Bind<SendEditGuildInfoSignal>().To<Assets.Scripts.command.Network.send.SendEditGuildInfoCommand>();
+            commandBinder.Bind<OnEditGuildInfoSignal>().To<rot.command.Network.receive.OnEditGuildInfoCommand>();
+            commandBinder.Bind<OnEditGuildInfoStatusSignal>().To<rot.command.Network.receive.OnEditGuildInfoStatusCommand>();
             commandBinder.Bind<OnNotifyNewlyEditedGuildInfoSignal>().To<rot.command.Network.receive.OnNotifyNewlyEditedGuildInfoCommand>();
             commandBinder.Bind<OnNotifyKickedGuildMemberSignal>().To<rot.command.Network.receive.OnNotifyKickedGuildMemberCommand>();
             commandBinder.Bind<OnNotifyDisbandedGuildSignal>().To<rot.command.Network.receive.OnNotifyDisbandedGuildCommand>();
@@ -1153,9 +1182,13 @@ namespace rot.main
             commandBinder.Bind<OnNotifyNewlyDonatedGuildCoinSignal>().To<rot.command.Network.receive.OnNotifyNewlyDonatedGuildCoinCommand>();
             commandBinder.Bind<OnNotifyGuildLeveledUpSignal>().To<rot.command.Network.receive.OnNotifyGuildLeveledUpCommand>();
             commandBinder.Bind<SendCheckInGuildSignal>().To<Assets.Scripts.command.Network.send.SendCheckInGuildCommand>();
+            commandBinder.Bind<OnCheckInGuildSignal>().To<rot.command.Network.receive.OnCheckInGuildCommand>();
+            commandBinder.Bind<OnCheckInGuildStatusSignal>().To<rot.command.Network.receive.OnCheckInGuildStatusCommand>();
             commandBinder.Bind<OnNotifyGuildCheckInSignal>().To<rot.command.Network.receive.OnNotifyGuildCheckInCommand>();
             commandBinder.Bind<OnNotifyHeroAvailableForHireSignal>().To<rot.command.Network.receive.OnNotifyHeroAvailableForHireCommand>();
             commandBinder.Bind<SendCallHeroBackSignal>().To<Assets.Scripts.command.Network.send.SendCallHeroBackCommand>();
+            commandBinder.Bind<OnCallHeroBackSignal>().To<rot.command.Network.receive.OnCallHeroBackCommand>();
+            commandBinder.Bind<OnCallHeroBackStatusSignal>().To<rot.command.Network.receive.OnCallHeroBackStatusCommand>();
             commandBinder.Bind<OnNotifyNewlyHiredHeroSignal>().To<rot.command.Network.receive.OnNotifyNewlyHiredHeroCommand>();
             // The guild scenario battle has start and end triples, plus a notify binding for boss
             // damage. Its setup is the StartGuildDungeonSignal sequence.
@@ -1175,6 +1208,8 @@ namespace rot.main
             commandBinder.Bind<FinishPvpBattleSignal>().To<FinishPvpBattleCmd>();
 
             commandBinder.Bind<SendExchangeReleaseNewHeroesRewardsSignal>().To<Assets.Scripts.command.Network.send.SendExchangeReleaseNewHeroesRewardsCommand>();
+            commandBinder.Bind<OnExchangeReleaseNewHeroesRewardsSignal>().To<rot.command.Network.receive.OnExchangeReleaseNewHeroesRewardsCommand>();
+            commandBinder.Bind<OnExchangeReleaseNewHeroesRewardsStatusSignal>().To<rot.command.Network.receive.OnExchangeReleaseNewHeroesRewardsStatusCommand>();
             
             commandBinder.Bind<OnRandomCouponSamplingSignal>().To<rot.command.Network.receive.OnRandomCouponSamplingCommand>();
             commandBinder.Bind<OnRandomCouponSamplingStatusSignal>().To<rot.command.Network.receive.OnRandomCouponSamplingStatusCommand>();
@@ -1191,10 +1226,14 @@ namespace rot.main
             commandBinder.Bind<OnReadSimplifiedUserDataIngameStatusSignal>().To<rot.command.Network.receive.OnReadSimplifiedUserDataIngameStatusCommand>();
             
             commandBinder.Bind<SendSecondVipDailyCheckInSignal>().To<Assets.Scripts.command.Network.send.SendSecondVipDailyCheckInCommand>();
+            commandBinder.Bind<OnSecondVipDailyCheckInSignal>().To<rot.command.Network.receive.OnSecondVipDailyCheckInCommand>();
+            commandBinder.Bind<OnSecondVipDailyCheckInStatusSignal>().To<rot.command.Network.receive.OnSecondVipDailyCheckInStatusCommand>();
             
             // From here down, some reply commands live in Assets.Scripts.command.Network.receive
             // rather than rot.command.Network.receive.
             commandBinder.Bind<SendTwoOfAKindFlipCardSignal>().To<Assets.Scripts.command.Network.send.SendTwoOfAKindFlipCardCommand>();
+            commandBinder.Bind<OnTwoOfAKindFlipCardSignal>().To<Assets.Scripts.command.Network.receive.OnTwoOfAKindFlipCardCommand>();            
+            commandBinder.Bind<OnTwoOfAKindFlipCardStatusSignal>().To<Assets.Scripts.command.Network.receive.OnTwoOfAKindFlipCardStatusCommand>();
 
             // The global:: prefix is required. Inside namespace rot.main, a bare command.Network…
             // is looked up through the enclosing namespaces first. Because rot.command exists, the
@@ -1205,6 +1244,9 @@ namespace rot.main
             
             commandBinder.Bind<SendAutoplaySignal>().To<Assets.Scripts.command.Network.send.SendAutoplayCommand>();
             commandBinder.Bind<OnAutoplayStatusSignal>().To<Assets.Scripts.command.Network.receive.OnAutoplayStatusCommand>();
+
+            // Status for the config download whose request and reply are bound earlier.
+            commandBinder.Bind<OnDownloadConfigStatusReceivedSignal>().To<OnDownloadConfigStatusReceivedCommand>();
 
             commandBinder.Bind<TestCmdSignal>().To<TestCmdCommand>();
             //-----------------  SETTING ---------------
@@ -1311,6 +1353,8 @@ namespace rot.main
             commandBinder.Bind<SendClaimCheckInGiftSignal>().To<Assets.Scripts.command.Network.send.SendClaimCheckInGiftCommand>();
             commandBinder.Bind<OnClaimCheckInGiftSignal>().To<rot.command.Network.receive.OnClaimCheckInGiftCommand>();
             commandBinder.Bind<SendClaimFreeKeySignal>().To<Assets.Scripts.command.Network.send.SendClaimFreeKeyCommand>();
+            commandBinder.Bind<OnClaimFreeKeySignal>().To<rot.command.Network.receive.OnClaimFreeKeyCommand>();
+            commandBinder.Bind<OnClaimFreeKeyStatusSignal>().To<rot.command.Network.receive.OnClaimFreeKeyStatusCommand>();
 
             // Notify signals with no request side.
             commandBinder.Bind<OnNotifyFreeKeySignal>().To<rot.command.Network.receive.OnNotifyFreeKeyCommand>();

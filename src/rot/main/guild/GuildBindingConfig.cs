@@ -31,7 +31,7 @@ namespace rot.main.guild
 			injectionBinder.Bind<OnRefreshGuildInnRentSignal>().ToSingleton();
 			injectionBinder.Bind<OnSendGuildJoiningRequestResponseSignal>().ToSingleton();
 			injectionBinder.Bind<OnUpdateUserGuildJoinedSignal>().ToSingleton();
-			injectionBinder.Bind<UpdateUserGuildJoinedSignal>().ToSingleton();
+			commandBinder.Bind<UpdateUserGuildJoinedSignal>().To<UpdateUserGuildJoinedCmd>();
 			injectionBinder.Bind<UpdateGuildJoiningRequestSignal>().ToSingleton();
 			injectionBinder.Bind<UpdateGuildSuggestionSignal>().ToSingleton();
 			injectionBinder.Bind<UpdateGuildTotalCoinSignal>().ToSingleton();

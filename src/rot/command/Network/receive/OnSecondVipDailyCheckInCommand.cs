@@ -1,0 +1,41 @@
+// A claimed VIP daily gift: the player's VIP state as the server now holds it, the gifts to the
+// inventory and shown, and the VIP popup's claim buttons refresh.
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using LitJson2;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.net.model;
+using Sfs2X.Entities.Data;
+using strange.extensions.command.impl;
+
+namespace rot.command.Network.receive
+{
+    public class OnSecondVipDailyCheckInCommand : Command
+    {
+        [Inject]
+        public ISFSObject obj { get; set; }
+
+        [Inject]
+        public AddItemToInventorySignal addToInventorySignal { get; set; }
+
+        [Inject]
+        public OnSecondVipClaimDailySuccessSignal onSecondVipClaimDailySuccessSignal { get; set; }
+
+        public override void Execute()
+        {
+            GameLog.NetworkPacketLog(CmdId.SECOND_VIP_DAILY_CHECK_IN.ToString(), obj);
+            Service.Get<UserData>().secondVipData = JsonMapper.ToObject<Assets.Scripts.net.model.userdata.SecondVipData>(obj.GetSFSObject("secondVipData").ToJson());
+            ISFSArray result = obj.GetSFSArray("result");
+            List<GiftInfo> gifts = new List<GiftInfo>();
+            for (int i = 0; i < result.Size(); i++)
+            {
+                ItemInfo item = new ItemInfo(result.GetSFSObject(i));
+                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(item, true, Reasons.GIFT));
+                gifts.Add(Utils.ConvertItemToGift(item));
+            }
+            onSecondVipClaimDailySuccessSignal.Dispatch();
+            Service.Get<SignalManager>().showReceiveGiftPopupSignal.Dispatch(gifts);
+        }
+    }
+}
