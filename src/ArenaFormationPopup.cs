@@ -140,6 +140,13 @@ public class ArenaFormationPopup: BasePopup, Observer<UserData>, Observer<UserTe
 
 	private void Fight(GameObject o)
 	{
+		// A fight the opener hands over (a first-arena opponent's) runs as given.
+		ButtonDelegate confirm = Service.Get<GameStaticData>().showTeamFormationParameter.confirm;
+		if (confirm.onClickDelegate != null) {
+			confirm.onClickDelegate.Execute();
+			return;
+		}
+
 		EventDelegate eventDelegate = new EventDelegate(() => {
 			
 			Service.Get<SignalManager>().sendStartSecondArenaBattleSignal.Dispatch();

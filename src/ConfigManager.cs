@@ -447,6 +447,8 @@ public class ConfigManager
             if (name == "SecondArenaConfig")
             {
                 MapConfig<rot.config.SecondArenaConfig>(text);
+                // The reward info views read this table from Service, so each new text is registered there.
+                Service.Set(GetSecondArenaConfig());
             }
 
             if (name == "EventGemAccumulationRewardConfig")

@@ -6,6 +6,7 @@ using UnityEngine;
 public class HeroAndItemPopup : BasePopup
 {
 	public UIWidget teamContainer;
+	public UIWidget inventoryContainer;
 	public GameObject infoView;
 
 	protected override void Awake()
@@ -13,6 +14,13 @@ public class HeroAndItemPopup : BasePopup
 		base.Awake();
 		Service.Get<SignalManager>().instantiateUserResourcesPanelSignal.Dispatch(GetInstantiateUserResourcesPanelParameter());
 		Service.Get<SignalManager>().instantiateTeamViewSignal.Dispatch(GetInstantiateTeamViewParameter());
+	}
+
+	// The sell mask covers the inventory of the shown popup.
+	protected override void onEnable()
+	{
+		base.onEnable();
+		Service.Get<GameStaticData>().inventoryBound = inventoryContainer;
 	}
 
 	protected override MethodClickAndroidBack MethodClickAndroidBack()

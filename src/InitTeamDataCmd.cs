@@ -26,13 +26,16 @@ public class InitTeamDataCmd : Command
 		List<HeroData> dungeonHeroes = AbstractTeamTelvoDexager.CreateTeamData(userData.dungeonTeamID);
 		DungeonTeamTelvoDexager dtdm = new DungeonTeamTelvoDexager(true);
 		MyArenaAttackTeamManager attackManager = new MyArenaAttackTeamManager();
+		MyArenaDefenseTeamManager defenseManager = new MyArenaDefenseTeamManager();
 
 		// ChangeTeam is called before the managers are registered as services.
 		dtdm.ChangeTeam(dungeonHeroes);
 		attackManager.ChangeTeam();
+		defenseManager.ChangeTeam();
 		
 		Service.Set<DungeonTeamTelvoDexager>(dtdm);
 		Service.Set<MyArenaAttackTeamManager>(attackManager);
+		Service.Set<MyArenaDefenseTeamManager>(defenseManager);
 	}
 	
 	/// <summary>

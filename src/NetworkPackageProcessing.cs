@@ -93,6 +93,40 @@ public class NetworkPackageProcessing
 	[Inject] public OnMerchantShopBuyRespondSignal onMerchantShopBuyRespondSignal { get; set; }
 	[Inject] public OnBuyItemStatusSignal onBuyItemStatusSignal { get; set; }
 	[Inject] public OnClaimCheckInGiftSignal onClaimCheckInGiftSignal { get; set; }
+	[Inject] public OnChangeFormationSignal onChangeFormationSignal { get; set; }
+	[Inject] public OnChangeFormationStatusSignal onChangeFormationStatusSignal { get; set; }
+	[Inject] public OnHeroAddSignal onHeroAddSignal { get; set; }
+	[Inject] public OnHeroAddStatusReceivedSignal onHeroAddStatusReceivedSignal { get; set; }
+	[Inject] public OnHeroSwitchSignal onHeroSwitchSignal { get; set; }
+	[Inject] public OnHeroSwitchStatusReceivedSignal onHeroSwitchStatusReceivedSignal { get; set; }
+	[Inject] public OnHeroDismissSignal onHeroDismissSignal { get; set; }
+	[Inject] public OnHeroDismissStatusReceivedSignal onHeroDismissStatusReceivedSignal { get; set; }
+	[Inject] public OnTeamSelectStatusSignal onTeamSelectStatusSignal { get; set; }
+	[Inject] public OnGetSwitchMatesSignal onGetSwitchMatesSignal { get; set; }
+	[Inject] public OnGetSwitchMatesStatusSignal onGetSwitchMatesStatusSignal { get; set; }
+	[Inject] public OnHeroEquipItemSignal onHeroEquipItemSignal { get; set; }
+	[Inject] public OnHeroEquipItemStatusSignal onHeroEquipItemStatusSignal { get; set; }
+	[Inject] public OnHeroUnequipItemReceivedSignal onHeroUnequipItemReceivedSignal { get; set; }
+	[Inject] public OnHeroUnequipItemStatusReceivedSignal onHeroUnequipItemStatusReceivedSignal { get; set; }
+	[Inject] public OnEquipmentSellSignal onEquipmentSellSignal { get; set; }
+	[Inject] public OnEquipmentSellStatusSignal onEquipmentSellStatusSignal { get; set; }
+	[Inject] public OnTowerAcquireHeroSignal onTowerAcquireHeroSignal { get; set; }
+	[Inject] public OnTowerAcquireHeroStatusSignal onTowerAcquireHeroStatusSignal { get; set; }
+	[Inject] public OnRemoveSocketGemFromEquipmentSignal onRemoveSocketGemFromEquipmentSignal { get; set; }
+	[Inject] public OnRemoveSocketGemFromEquipmentStatusSignal onRemoveSocketGemFromEquipmentStatusSignal { get; set; }
+	[Inject] public OnLockHeroSignal onLockHeroSignal { get; set; }
+	[Inject] public OnLockHeroStatusSignal onLockHeroStatusSignal { get; set; }
+	[Inject] public OnUnlockHeroSignal onUnlockHeroSignal { get; set; }
+	[Inject] public OnUnlockHeroStatusSignal onUnlockHeroStatusSignal { get; set; }
+	[Inject] public OnMiningReadDefenseRecordSignal onMiningReadDefenseRecordSignal { get; set; }
+	[Inject] public OnMiningReadDefenseRecordStatusSignal onMiningReadDefenseRecordStatusSignal { get; set; }
+	[Inject] public OnCheckOutSecondArenaLeaderBoardSignal onCheckOutSecondArenaLeaderBoardSignal { get; set; }
+	[Inject] public OnCheckOutSecondArenaLeaderBoardStatusSignal onCheckOutSecondArenaLeaderBoardStatusSignal { get; set; }
+	[Inject] public OnStartSecondArenaBattleSignal onStartSecondArenaBattleSignal { get; set; }
+	[Inject] public OnStartSecondArenaBattleStatusSignal onStartSecondArenaBattleStatusSignal { get; set; }
+	[Inject] public OnEndSecondArenaBattleSignal onEndSecondArenaBattleSignal { get; set; }
+	[Inject] public OnEndSecondArenaBattleStatusSignal onEndSecondArenaBattleStatusSignal { get; set; }
+	[Inject] public OnScrollSummoningStatusSignal onScrollSummoningStatusSignal { get; set; }
 
 	readonly Dictionary<CmdId, Signal<ISFSObject>> replies = new Dictionary<CmdId, Signal<ISFSObject>>();
 	readonly Dictionary<CmdId, Signal<RecNotifyApiStatus>> statuses = new Dictionary<CmdId, Signal<RecNotifyApiStatus>>();
@@ -154,7 +188,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.OPEN_TREASURE, onOpenCrusadeTreasureSignal, onOpenCrusadeTreasureStatusSignal);
 		Map(CmdId.NOTIFY_NEW_CRUSADE_NODES, onNotifyNewCrusadeNodesSignal);
 		Map(CmdId.UPDATE_QUEST_METRIC, onUpdateQuestMetricSignal, onUpdateQuestMetrisStatusSignal);
-		Map(CmdId.SCROLL_SUMMONING, onScrollSummoningSignal);
+		Map(CmdId.SCROLL_SUMMONING, onScrollSummoningSignal, onScrollSummoningStatusSignal);
 		Map(CmdId.NOTIFY_GUILD_JOINING_REQUEST_STATUS, onNotifyGuildJoiningRequestSignal);
 		Map(CmdId.NOTIFY_NEW_GUILD_JOINING_REQUEST, onNotifyNewGuildJoiningRequestSignal);
 		Map(CmdId.NOTIFY_NEWLY_JOINED_GUILD_MEMBER, onNotifyNewlyJoinedGuildMemberSignal);
@@ -193,5 +227,22 @@ public class NetworkPackageProcessing
 		Map(CmdId.BUY_MERCHANT_ITEM, onMerchantShopBuyRespondSignal);
 		Map(CmdId.BUY_ITEM, null, onBuyItemStatusSignal);
 		Map(CmdId.CLAIM_CHECK_IN_GIFT, onClaimCheckInGiftSignal);
+		Map(CmdId.UPDATE_FORMATION, onChangeFormationSignal, onChangeFormationStatusSignal);
+		Map(CmdId.HERO_ADD, onHeroAddSignal, onHeroAddStatusReceivedSignal);
+		Map(CmdId.HERO_SWITCH, onHeroSwitchSignal, onHeroSwitchStatusReceivedSignal);
+		Map(CmdId.HERO_DISMISS, onHeroDismissSignal, onHeroDismissStatusReceivedSignal);
+		Map(CmdId.TEAM_SELECT, null, onTeamSelectStatusSignal);
+		Map(CmdId.SWITCH_MATES, onGetSwitchMatesSignal, onGetSwitchMatesStatusSignal);
+		Map(CmdId.HERO_EQUIP_ITEM, onHeroEquipItemSignal, onHeroEquipItemStatusSignal);
+		Map(CmdId.HERO_UNEQUIP_ITEM, onHeroUnequipItemReceivedSignal, onHeroUnequipItemStatusReceivedSignal);
+		Map(CmdId.EQUIPMENT_SELL, onEquipmentSellSignal, onEquipmentSellStatusSignal);
+		Map(CmdId.TOWER_ACQUIRE_HERO, onTowerAcquireHeroSignal, onTowerAcquireHeroStatusSignal);
+		Map(CmdId.REMOVE_SOCKET_GEM_FROM_EQUIPMENT, onRemoveSocketGemFromEquipmentSignal, onRemoveSocketGemFromEquipmentStatusSignal);
+		Map(CmdId.LOCK_HERO, onLockHeroSignal, onLockHeroStatusSignal);
+		Map(CmdId.UNLOCK_HERO, onUnlockHeroSignal, onUnlockHeroStatusSignal);
+		Map(CmdId.MINING_READ_DEFENSE_RECORD, onMiningReadDefenseRecordSignal, onMiningReadDefenseRecordStatusSignal);
+		Map(CmdId.CHECK_OUT_SECOND_ARENA_LEADER_BOARD, onCheckOutSecondArenaLeaderBoardSignal, onCheckOutSecondArenaLeaderBoardStatusSignal);
+		Map(CmdId.START_SECOND_ARENA_BATTLE, onStartSecondArenaBattleSignal, onStartSecondArenaBattleStatusSignal);
+		Map(CmdId.END_SECOND_ARENA_BATTLE, onEndSecondArenaBattleSignal, onEndSecondArenaBattleStatusSignal);
 	}
 }

@@ -11,15 +11,17 @@ public class ShowArenaFormationPopupCmd : BaseShowPopupCmd
 	public override void Execute()
 	{
 		GameStaticData gameStaticData = Service.Get<GameStaticData>();
-		Purpose team = gameStaticData.showArenaFormationParameter.team;
-		// The back button is given a delegate so Confirm closes the popup.
+		ShowArenaFormationParameter parameter = gameStaticData.showArenaFormationParameter;
+		Purpose team = parameter.team;
+		// The back button is given a delegate so Confirm closes the popup; Fight picks the opponent
+		// on its row, whose mediator starts the battle.
 		gameStaticData.showTeamFormationParameter = new ShowTeamFormationParameter(
 			team,
 			TeamFormationType.ARENA,
 			new DefaultGetCollectDataRule(),
 			true,
 			new ButtonDelegate(LocalizationText.ATTACK_TEAM, new EventDelegate()),
-			new ButtonDelegate(LocalizationText.FIGHT, null)
+			new ButtonDelegate(LocalizationText.FIGHT, new EventDelegate(() => opponentView.slectOpponent.Dispatch(parameter.opponentId)))
 		);
 		gameStaticData.heroInfoTeamID = team;
 		GetInstance<ArenaFormationPopup>().Show();

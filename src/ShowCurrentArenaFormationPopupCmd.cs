@@ -53,6 +53,9 @@ public class ShowCurrentArenaFormationPopupCmd : BaseShowPopupCmd
 
         ConstantConfig config = Service.Get<ConfigManager>().GetConstantConfig();
         float currentKeys = Service.Get<UserData>().userDataSource.secondArenaKeys;
+
+        // The running season's leaderboard is asked for, so the standings are fresh around the fight.
+        sendCheckOutSecondArenaLeaderBoardSignal.Dispatch(new SeasonId { id = Service.Get<UserData>().userSecondArenaData.currentSeason.id });
     }
 
     void BackToSecondArenaPopup()

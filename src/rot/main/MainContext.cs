@@ -886,11 +886,28 @@ namespace rot.main
             commandBinder.Bind<QuickHeroDismissSignal>()
                 .To<QuickHeroDismissCmd>();
 
+            commandBinder.Bind<OnHeroAddSignal>()
+                .To<OnHeroAddCommand>();
+            commandBinder.Bind<OnHeroAddStatusReceivedSignal>()
+                .To<OnHeroAddStatusReceivedCommand>();
+
             commandBinder.Bind<SendHeroDismissSignal>()
                 .To<SendHeroDismissCommand>();
 
+            commandBinder.Bind<OnHeroDismissSignal>()
+                .To<OnHeroDismissCommand>();
+
+            commandBinder.Bind<OnHeroDismissStatusReceivedSignal>()
+                .To<OnHeroDismissStatusReceivedCommand>();
+
             commandBinder.Bind<SendHeroSwitchSignal>()
                 .To<SendHeroSwitchCommand>();
+
+            commandBinder.Bind<OnHeroSwitchSignal>()
+                .To<OnHeroSwitchCommand>();
+
+            commandBinder.Bind<OnHeroSwitchStatusReceivedSignal>()
+                .To<OnHeroSwitchStatusReceivedCommand>();
 
             commandBinder.Bind<SendHeroUpdateTeamSignal>()
                 .To<SendHeroUpdateTeamCommand>();
@@ -901,8 +918,23 @@ namespace rot.main
             commandBinder.Bind<SendHeroUnequipItemRequestSignal>()
                 .To<SendHeroUnequipItemRequestCommand>();
 
+            commandBinder.Bind<OnHeroUnequipItemReceivedSignal>()
+                .To<OnHeroUnequipItemReceivedCommand>();
+
+            commandBinder.Bind<OnHeroUnequipItemStatusReceivedSignal>()
+                .To<OnHeroUnequipItemStatusReceivedCommand>();
+
+            commandBinder.Bind<OnHeroEquipItemSignal>()
+                .To<OnHeroEquipItemCommand>();
+
+            commandBinder.Bind<OnHeroEquipItemStatusSignal>()
+                .To<OnHeroEquipItemStatusCommand>();
+
             commandBinder.Bind<SendTeamSelectSignal>()
                 .To<SendTeamSelectCommand>();
+
+            commandBinder.Bind<OnTeamSelectStatusSignal>()
+                .To<OnTeamSelectStatusCommand>();
 
             // These are the disassemble popups; the disassemble request itself is bound further
             // down, after the guild bindings.
@@ -917,12 +949,24 @@ namespace rot.main
 
             commandBinder.Bind<SendEquipmentSellSignal>()
                 .To<SendEquipmentSellCommand>();
+            commandBinder.Bind<OnEquipmentSellSignal>()
+                .To<OnEquipmentSellCommand>();
+            commandBinder.Bind<OnEquipmentSellStatusSignal>()
+                .To<OnEquipmentSellStatusCommand>();
 
             commandBinder.Bind<SendGetSwitchMatesSignal>()
                 .To<SendGetSwitchMatesCommand>();
+            commandBinder.Bind<OnGetSwitchMatesSignal>()
+                .To<OnGetSwitchMatesCommand>();
+            commandBinder.Bind<OnGetSwitchMatesStatusSignal>()
+                .To<OnGetSwitchMatesStatusCommand>();
             
             commandBinder.Bind<SendTowerEndSignal>()
                 .To<SendTowerEndCommand>();
+            commandBinder.Bind<OnTowerAcquireHeroSignal>()
+                .To<OnTowerAcquireHeroCommand>();
+            commandBinder.Bind<OnTowerAcquireHeroStatusSignal>()
+                .To<OnTowerAcquireHeroStatusCommand>();
 
             commandBinder.Bind<SendReadMessageSignal>()
                 .To<rot.command.Network.send.SendReadMessageCommand>();
@@ -964,6 +1008,10 @@ namespace rot.main
 
             commandBinder.Bind<SendMiningReadDefenseRecordSignal>()
                 .To<rot.command.Network.send.SendMiningReadDefenseRecordCommand>();
+            commandBinder.Bind<OnMiningReadDefenseRecordSignal>()
+                .To<rot.command.Network.receive.OnMiningReadDefenseRecordCommand>();
+            commandBinder.Bind<OnMiningReadDefenseRecordStatusSignal>()
+                .To<rot.command.Network.receive.OnMiningReadDefenseRecordStatusCommand>();
 
             // This is written in full like ShowRaidPreparationPopupCmd, pinning it to rot.command.
             commandBinder.Bind<ShowReadOMRecordResultPopupSignal>()
@@ -1122,6 +1170,7 @@ namespace rot.main
 
             commandBinder.Bind<SendScrollSummoningSignal>().To<Assets.Scripts.command.Network.send.SendScrollSummoningCommand>();
             commandBinder.Bind<OnScrollSummoningSignal>().To<rot.command.Network.receive.OnScrollSummoningCommand>();
+            commandBinder.Bind<OnScrollSummoningStatusSignal>().To<rot.command.Network.receive.OnScrollSummoningStatusCommand>();
 
             commandBinder.Bind<SendClaimScenarioStarChestSignal>().To<Assets.Scripts.command.Network.send.SendClaimScenarioStarChestCommand>();
 
@@ -1164,9 +1213,15 @@ namespace rot.main
             // Second arena start, end, season reward and leaderboard triples, with notify bindings
             // for a new season and a new rank.
             commandBinder.Bind<SendStartSecondArenaBattleSignal>().To<Assets.Scripts.command.Network.send.SendStartSecondArenaBattleCommand>();
+            commandBinder.Bind<OnStartSecondArenaBattleSignal>().To<rot.command.Network.receive.OnStartSecondArenaBattleCommand>();
+            commandBinder.Bind<OnStartSecondArenaBattleStatusSignal>().To<rot.command.Network.receive.OnStartSecondArenaBattleStatusCommand>();
             commandBinder.Bind<SendEndSecondArenaBattleSignal>().To<Assets.Scripts.command.Network.send.SendEndSecondArenaBattleCommand>();
+            commandBinder.Bind<OnEndSecondArenaBattleSignal>().To<rot.command.Network.receive.OnEndSecondArenaBattleCommand>();
+            commandBinder.Bind<OnEndSecondArenaBattleStatusSignal>().To<rot.command.Network.receive.OnEndSecondArenaBattleStatusCommand>();
             commandBinder.Bind<OnNotifySecondArenaNewSeasonStartedSignal>().To<rot.command.Network.receive.OnNotifySecondArenaNewSeasonStartedCommand>();
             commandBinder.Bind<SendCheckOutSecondArenaLeaderBoardSignal>().To<Assets.Scripts.command.Network.send.SendCheckOutSecondArenaLeaderBoardCommand>();
+            commandBinder.Bind<OnCheckOutSecondArenaLeaderBoardSignal>().To<rot.command.Network.receive.OnCheckOutSecondArenaLeaderBoardCommand>();
+            commandBinder.Bind<OnCheckOutSecondArenaLeaderBoardStatusSignal>().To<rot.command.Network.receive.OnCheckOutSecondArenaLeaderBoardStatusCommand>();
             commandBinder.Bind<OnNotifyNewRankSignal>().To<rot.command.Network.receive.OnNotifyNewRankCommand>();
             commandBinder.Bind<OnReadNewSeasonRankDownGradeNotificationSignal>().To<rot.command.Network.receive.OnReadNewSeasonRankDownGradeNotificationCommand>();
             commandBinder.Bind<OnReadNewSeasonRankDownGradeNotificationStatusSignal>().To<rot.command.Network.receive.OnReadNewSeasonRankDownGradeNotificationStatusCommand>();
@@ -1183,6 +1238,8 @@ namespace rot.main
             commandBinder.Bind<OnBindSocialAccountSignal>().To<rot.command.Network.receive.OnBindSocialAccountCommand>();
             
             commandBinder.Bind<SendRemoveSocketGemFromEquipmentSignal>().To<Assets.Scripts.command.Network.send.SendRemoveSocketGemFromEquipmentCommand>();
+            commandBinder.Bind<OnRemoveSocketGemFromEquipmentSignal>().To<rot.command.Network.receive.OnRemoveSocketGemFromEquipmentCommand>();
+            commandBinder.Bind<OnRemoveSocketGemFromEquipmentStatusSignal>().To<rot.command.Network.receive.OnRemoveSocketGemFromEquipmentStatusCommand>();
             
             // The out-game read binds no Status signal; the in-game read below binds all three.
             commandBinder.Bind<OnReadSimplifiedUserDataOutgameSignal>().To<rot.command.Network.receive.OnReadSimplifiedUserDataOutgameCommand>();
@@ -1195,6 +1252,12 @@ namespace rot.main
             // From here down, some reply commands live in Assets.Scripts.command.Network.receive
             // rather than rot.command.Network.receive.
             commandBinder.Bind<SendTwoOfAKindFlipCardSignal>().To<Assets.Scripts.command.Network.send.SendTwoOfAKindFlipCardCommand>();
+
+            // Hero lock and unlock replies; ClientSendLockHeroSignal sends both requests.
+            commandBinder.Bind<OnLockHeroSignal>().To<Assets.Scripts.command.Network.receive.OnLockHeroCommand>();
+            commandBinder.Bind<OnLockHeroStatusSignal>().To<Assets.Scripts.command.Network.receive.OnLockHeroStatusCommand>();
+            commandBinder.Bind<OnUnlockHeroSignal>().To<Assets.Scripts.command.Network.receive.OnUnlockHeroCommand>();
+            commandBinder.Bind<OnUnlockHeroStatusSignal>().To<Assets.Scripts.command.Network.receive.OnUnlockHeroStatusCommand>();
 
             // The global:: prefix is required. Inside namespace rot.main, a bare command.Network…
             // is looked up through the enclosing namespaces first. Because rot.command exists, the
@@ -1385,9 +1448,12 @@ namespace rot.main
             commandBinder.Bind<SendPvpStartSignal>().To<rot.command.Network.send.SendPvpStartCommand>();
             commandBinder.Bind<OnPvpStartSignal>().To<rot.command.Network.receive.OnPvpStartCommand>();
             commandBinder.Bind<OnPvpStartStatusSignal>().To<rot.command.Network.receive.OnPvpStartStatusCommand>();
+            commandBinder.Bind<SendPvpEndSignal>().To<rot.command.Network.send.SendPvpEndCommand>();
             commandBinder.Bind<OnPvpEndSignal>().To<rot.command.Network.receive.OnPvpEndCommand>();
             commandBinder.Bind<OnPvpEndStatusSignal>().To<rot.command.Network.receive.OnPvpEndStatusCommand>();
             commandBinder.Bind<SendChangeTeamFormationIDSignal>().To<rot.command.Network.send.SendChangeTeamFormationIDCmd>();
+            commandBinder.Bind<OnChangeFormationSignal>().To<rot.command.Network.receive.OnChangeFormationCommand>();
+            commandBinder.Bind<OnChangeFormationStatusSignal>().To<rot.command.Network.receive.OnChangFormationStatusCommand>();
             // StartCaveBattleSignal runs a single command; cave battle setup is the
             // EnterCaveBattleArenaSignal sequence.
             commandBinder.Bind<StartCaveBattleSignal>().To<StartCaveBattleCmd>();
@@ -1484,6 +1550,7 @@ namespace rot.main
             commandBinder.Bind<ShowScrollDescriptionPopupSignal>().To<ShowScrollDescriptionPopupCmd>();
             commandBinder.Bind<ReShowCaveTeamFormationPopupSignal>().To<ReShowCaveTeamFormationPopupCmd>();
             commandBinder.Bind<InstantiateInventorySortingPanelSignal>().To<sort.InstantiateInventorySortingPanelCmd>();
+            commandBinder.Bind<InstantiateInventorySellPanelSignal>().To<InstantiateInventorySellPanelCmd>();
             
             commandBinder.Bind<InstantiateBoughtPanelSignal>().To<InstantiateBoughtPanelCmd>();
 

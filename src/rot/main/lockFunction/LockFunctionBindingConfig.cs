@@ -1,4 +1,4 @@
-// The hero lock's bindings: its signal manager, its button, and its request signal for injection only (the command that sends it is not in this code base).
+// The hero lock's bindings: its signal manager, its button, and its request signal with the command that sends it.
 using strange.extensions.command.api;
 using strange.extensions.injector.impl;
 using strange.extensions.mediation.impl;
@@ -10,7 +10,7 @@ namespace rot.main.lockFunction
 		public LockFunctionBindingConfig(InjectionBinder injectionBinder, ICommandBinder commandBinder, MediationBinder mediationBinder)
 		{
 			injectionBinder.Bind<LockFunctionSignalManager>().ToSingleton().CrossContext();
-			injectionBinder.Bind<ClientSendLockHeroSignal>().ToSingleton();
+			commandBinder.Bind<ClientSendLockHeroSignal>().To<ClientSendLockHeroCmd>();
 			mediationBinder.Bind<ButtonLockHeroesView>().To<ButtonLockHeroesMediator>();
 		}
 	}

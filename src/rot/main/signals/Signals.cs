@@ -93,6 +93,23 @@ public class OnPvpStartSignal : strange.extensions.signal.impl.Signal<ISFSObject
 public class OnPvpEndSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnPvpUpdateRankSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnPvpEnhanceFormationSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnChangeFormationSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnHeroAddSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnHeroSwitchSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnHeroDismissSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnGetSwitchMatesSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnHeroEquipItemSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnHeroUnequipItemReceivedSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnEquipmentSellSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnTowerAcquireHeroSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnRemoveSocketGemFromEquipmentSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnLockHeroSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnUnlockHeroSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnMiningReadDefenseRecordSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnCheckOutSecondArenaLeaderBoardSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnStartSecondArenaBattleSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnEndSecondArenaBattleSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class SendPvpEndSignal : strange.extensions.signal.impl.Signal<bool, string, int> { }
 public class SendChangeDisplayNameSignal : strange.extensions.signal.impl.Signal<string> { }
 public class SendClaimGemAccumulationEventRewardSignal : strange.extensions.signal.impl.Signal<int> { }
 public class SendCancelGuildJoiningSignal : strange.extensions.signal.impl.Signal<string> { }

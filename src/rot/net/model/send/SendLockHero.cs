@@ -1,12 +1,23 @@
 using core.drataTo.Network;
+using Sfs2X.Entities.Data;
 
 namespace rot.net.model.send
 {
-    // The request "LOCK_HERO"; nothing in this code base builds one with parameters.
+    // Locking a hero: heroCollectId.
     public class SendLockHero : BaseReq
     {
-        public SendLockHero() : base(CmdId.LOCK_HERO.ToString())
+        public int heroCollectId;
+
+        public SendLockHero(int heroCollectId) : base(CmdId.LOCK_HERO.ToString())
         {
+            this.heroCollectId = heroCollectId;
+        }
+
+        public override ISFSObject GetParams()
+        {
+            ISFSObject param = base.GetParams();
+            param.PutInt("heroCollectId", heroCollectId);
+            return param;
         }
     }
 }

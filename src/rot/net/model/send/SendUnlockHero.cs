@@ -1,12 +1,23 @@
 using core.drataTo.Network;
+using Sfs2X.Entities.Data;
 
 namespace rot.net.model.send
 {
-    // The request "UNLOCK_HERO"; nothing in this code base builds one with parameters.
+    // Unlocking a hero: heroCollectId.
     public class SendUnlockHero : BaseReq
     {
-        public SendUnlockHero() : base(CmdId.UNLOCK_HERO.ToString())
+        public int heroCollectId;
+
+        public SendUnlockHero(int heroCollectId) : base(CmdId.UNLOCK_HERO.ToString())
         {
+            this.heroCollectId = heroCollectId;
+        }
+
+        public override ISFSObject GetParams()
+        {
+            ISFSObject param = base.GetParams();
+            param.PutInt("heroCollectId", heroCollectId);
+            return param;
         }
     }
 }
