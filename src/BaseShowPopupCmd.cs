@@ -42,8 +42,11 @@ public abstract class BaseShowPopupCmd : Command
 			NGUITools.SetChildLayer(go.transform, root.layer);
 		}
 		T popup = go.GetComponent<T>();
-		injectionBinder.Bind<T>().ToValue(popup).ToName(name);
-		Service.Get<GameStaticData>().cachePopups[typeof(T)] = go;
+		if ((Object)popup != null)
+		{
+			injectionBinder.Bind<T>().ToValue(popup).ToName(name);
+			Service.Get<GameStaticData>().cachePopups[typeof(T)] = go;
+		}
 		return popup;
 	}
 }
