@@ -1,4 +1,5 @@
-// The special treasure packs, a row each (weekly, monthly); a purchase shows the rows again.
+// The special treasure packs, a row each (weekly, monthly); a purchase shows the rows again. Opened
+// as a queued notice, closing goes on with the queue.
 using rot.main.giftbox;
 using UnityEngine;
 
@@ -8,15 +9,37 @@ public class SpecialTreasurePopup : BasePopup
 	public SpecialTreasurePopupItemView[] items;
 	public GameObject btn_close;
 
+	private ShowPopupNotifyParameter parameter;
+
 	protected override void Awake()
 	{
 		base.Awake();
-		UIEventListener.Get(btn_close).onClick += Hide;
+		UIEventListener.Get(btn_close).onClick += Close;
 	}
 
 	protected override MethodClickAndroidBack MethodClickAndroidBack()
 	{
 		return global::MethodClickAndroidBack.Close;
+	}
+
+	protected override void OnAndroidBack()
+	{
+		Close(null);
+	}
+
+	public void Show(ShowPopupNotifyParameter parameter)
+	{
+		this.parameter = parameter;
+		NGUITools.SetActive(gameObject, true);
+	}
+
+	void Close(GameObject o)
+	{
+		Hide();
+		if (parameter != null && parameter.onContinueQueue != null)
+		{
+			parameter.onContinueQueue.Execute();
+		}
 	}
 
 	protected override void onEnable()

@@ -1,4 +1,4 @@
-// The gift box packs' bindings: their popups are not in this code base, so their signals are bound for injection only.
+// The gift box packs' bindings: the special treasure and event package notices open their popups.
 using rot.main.giftbox;
 using strange.extensions.command.api;
 using strange.extensions.injector.impl;
@@ -10,8 +10,8 @@ namespace rot.main
 	{
 		public GiftBoxBindingConfig(InjectionBinder injectionBinder, ICommandBinder commandBinder, MediationBinder mediationBinder)
 		{
-			injectionBinder.Bind<ShowSpecialTreasurePopupSignal>().ToSingleton();
-			injectionBinder.Bind<ShowEventPackagePopupSignal>().ToSingleton();
+			commandBinder.Bind<ShowSpecialTreasurePopupSignal>().To<ShowSpecialTreasurePopupCmd>();
+			commandBinder.Bind<ShowEventPackagePopupSignal>().To<ShowEventPackagePopupCmd>();
 		}
 	}
 }
