@@ -1,0 +1,52 @@
+using System.Linq;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.main.view;
+using Sfs2X;
+using UnityEngine;
+using UnityHost;
+using Xunit;
+
+// The resources shop from its signal: each tab lists its table's products (gem packs, draw chests,
+// merchant goods, special offers), and a merchant good bought with clovers sends its request.
+[Collection("game")]
+public class ResourcesShopTests
+{
+    readonly GameServer server;
+
+    public ResourcesShopTests(GameFixture game)
+    {
+        server = game.server;
+    }
+
+    static string[] Shown<T>(Component tab, System.Func<T, UILabel> label) where T : Component
+    {
+        EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
+        return tab.GetComponentsInChildren<T>(true).Where(c => c.gameObject.activeSelf).Select(c => label(c).text).ToArray();
+    }
+
+    [Fact]
+    public void EachTabListsItsProductsAndAMerchantGoodIsBought()
+    {
+        Service.Get<SignalManager>().showResourcesShopPopupSignal.Dispatch();
+        ResourcesShopPopup popup = Service.Get<GameStaticData>().cachePopups[typeof(ResourcesShopPopup)].GetComponent<ResourcesShopPopup>();
+        string[] gems = Shown<GemShopCardView>(popup.gemContainer, c => c.lbTitle);
+        UICamera.Click(popup.btnGold.gameObject);
+        string[] chests = Shown<NewDrawShopCardView>(popup.goldContainer, c => c.lbPrice);
+        UICamera.Click(popup.btnKey.gameObject);
+        KeyShopCardView[] goods = popup.keyContainer.GetComponentsInChildren<KeyShopCardView>(true);
+        string[] prices = Shown<KeyShopCardView>(popup.keyContainer, c => c.lbPrice);
+        int sent = server.Requests.Count(r => r.Command == "BUY_ITEM");
+        UICamera.Click(goods[1].buyBtn);
+        Assert.True(Host.RunUntil(() => server.Requests.Count(r => r.Command == "BUY_ITEM") > sent, 10));
+        UICamera.Click(popup.btnSpecial.gameObject);
+        string[] offers = Shown<SpecialShopCardView>(popup.specialContainer, c => c.lbPrice);
+        Assert.Equal(2, gems.Length);
+        Assert.Equal(new[] { "30" }, chests);
+        Assert.Equal(new[] { "10icon_gem", "20icon_clover" }, prices);
+        Assert.Equal(new[] { Localization.Get("PRICE_W") }, offers);
+        Assert.False(popup.gemContainer.gameObject.activeSelf);
+        Assert.Equal(10010003, server.Requests.Last(r => r.Command == "BUY_ITEM").Params.GetInt("itemId"));
+    }
+}
