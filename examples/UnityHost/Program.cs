@@ -47,6 +47,12 @@ namespace UnityHost
         public static readonly System.Collections.Generic.Dictionary<string, string[]> SceneRoots =
             new System.Collections.Generic.Dictionary<string, string[]>
             {
+                { "Main", new[] { "Scenes/Main/SceneController", "Scenes/Main/MainScreen", "Scenes/Main/UserInfo" } },
+                { "MainVisit", new[] { "Scenes/MainVisit/SceneController" } },
+                { SceneConstants.WORLD_MAP, new[] { "Scenes/WorldMap/SceneController", "Scenes/WorldMap/ModelContainerRoot", "Scenes/WorldMap/WorldMap" } },
+                { SceneConstants.TEAM_FORMATION, new[] { "Scenes/TeamEditor/TeamEditorStart", "Scenes/TeamEditor/TeamEditor" } },
+                { "SelectHero", new[] { "Scenes/SelectHero/SceneController" } },
+                { "CrusadeMap", new[] { "Scenes/CrusadeMap/SceneController" } },
             };
 
         static void MakeScene(string level)
@@ -70,8 +76,12 @@ namespace UnityHost
         {
             Application.sceneLoading += MakeScene;
             MakeTools();
-            new GameObject("Connector").AddComponent<ROTConnector>().zone = "rot";
-            new GameObject("MainBoostrap").AddComponent<MainBoostrap>();
+            // The context's scene stays through every level load: its root keeps itself.
+            Transform app = new GameObject("MainContext").AddComponent<ApplicationController>().transform;
+            ROTConnector connector = new GameObject("Connector").AddComponent<ROTConnector>();
+            connector.zone = "rot";
+            connector.transform.parent = app;
+            new GameObject("MainBoostrap").AddComponent<MainBoostrap>().transform.parent = app;
             // START's last step registers the effect paths.
             if (!RunUntil(() => Service.Get<EffectPathManager>() != null))
                 throw new InvalidOperationException("START did not reach its end");

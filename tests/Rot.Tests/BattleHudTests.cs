@@ -77,7 +77,7 @@ public class BattleHudTests : IDisposable
         GameMode savedMode = modes.CurrentMode;
         DungeonInfo savedDungeon = Service.Get<DungeonData>().CurrentDungeon;
         modes.CurrentMode = GameMode.DAILY;
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         DungeonInterfaceView panel = View<DungeonInterfaceView>(v =>
         {
             v.stageLb = v.gameObject.AddComponent<UILabel>();
@@ -89,7 +89,7 @@ public class BattleHudTests : IDisposable
         SessionStateTests.Signal<ConsumeCoinSignal>().Dispatch(5);
         SessionStateTests.Signal<ConsumeCoinSignal>().Dispatch(7);
         SessionStateTests.Signal<ShowMysticChestSignal>().Dispatch(true);
-        Assert.Equal("[i]" + Localization.Get("SILENTFOREST") + " " + Localization.Get("DUNGEON_101") + "[-]", panel.stageLb.text);
+        Assert.Equal("[i]" + Localization.Get("SILENTFOREST") + " " + Localization.Get("Dungeon 1") + "[-]", panel.stageLb.text);
         Assert.Equal("12", panel.goldLb.text);
         Assert.True(panel.mysticLabel.gameObject.activeSelf);
         Assert.Equal(LocalizationText.SCENARIO_MYSTIC_CHEST_NOTI, panel.mysticLabel.text);

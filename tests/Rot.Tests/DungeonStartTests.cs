@@ -32,7 +32,7 @@ public class DungeonStartTests : IDisposable
     // The stage to start and exactly this many keys.
     void Ready(DungeonMode mode, int keys)
     {
-        dungeon.CurrentDungeon = new DungeonInfo { id = 102, mapID = 1, difficult = 1, mode = mode };
+        dungeon.CurrentDungeon = new DungeonInfo { id = 2, mapID = 1, difficult = 1, mode = mode };
         user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
     }
 
@@ -46,7 +46,7 @@ public class DungeonStartTests : IDisposable
         Service.Get<SignalManager>().checkAndStartScenarioSignal.Dispatch();
         EngineLoop.RunFrame();
         GameServer.Request start = server.Requests.Skip(before).Single(r => r.Command == "SCENARIO_START_BATTLE");
-        Assert.Equal(102, start.Params.GetInt("scenarioId"));
+        Assert.Equal(2, start.Params.GetInt("scenarioId"));
         Assert.Equal("mate-2", start.Params.GetUtfString("selectedFriendId"));
         Assert.Equal((int)user.dungeonTeamID, start.Params.GetInt("selectedTeamId"));
     }
@@ -73,25 +73,25 @@ public class DungeonStartTests : IDisposable
         Ready(DungeonMode.ELITE, constant.eliteModeKeyRequired);
         Service.Get<SignalManager>().checkAndStartScenarioSignal.Dispatch();
         EngineLoop.RunFrame();
-        Assert.Equal(102, server.Requests.Skip(before).Single(r => r.Command == "SCENARIO_ELITE_START_BATTLE").Params.GetInt("scenarioId"));
+        Assert.Equal(2, server.Requests.Skip(before).Single(r => r.Command == "SCENARIO_ELITE_START_BATTLE").Params.GetInt("scenarioId"));
     }
 
     [Fact]
     public void AutoPlayIsAskedForByStage()
     {
-        Service.Get<SignalManager>().SendAutoplaySignal.Dispatch(new Barebones.Networking.SendAutoplay(203));
+        Service.Get<SignalManager>().SendAutoplaySignal.Dispatch(new Barebones.Networking.SendAutoplay(15));
         EngineLoop.RunFrame();
-        Assert.Equal(203, server.Requests.Last(r => r.Command == "AUTOPLAY").Params.GetInt("dungeonId"));
+        Assert.Equal(15, server.Requests.Last(r => r.Command == "AUTOPLAY").Params.GetInt("dungeonId"));
     }
 
     [Fact]
     public void StagesFollowEachOtherAcrossMapsAndEndAtBothEnds()
     {
         DungeonConfig config = Service.Get<ConfigManager>().GetDungeonConfig();
-        Assert.Equal(201, config.GetNextDungeon(103, DungeonMode.NORMAL));
-        Assert.Equal(103, config.GetPreviousDungeon(201, DungeonMode.NORMAL));
-        Assert.Equal(DungeonConfig.END_OF_SCENARIO, config.GetNextDungeon(203, DungeonMode.NORMAL));
-        Assert.Equal(DungeonConfig.END_OF_SCENARIO, config.GetPreviousDungeon(101, DungeonMode.NORMAL));
+        Assert.Equal(13, config.GetNextDungeon(3, DungeonMode.NORMAL));
+        Assert.Equal(3, config.GetPreviousDungeon(13, DungeonMode.NORMAL));
+        Assert.Equal(DungeonConfig.END_OF_SCENARIO, config.GetNextDungeon(15, DungeonMode.NORMAL));
+        Assert.Equal(DungeonConfig.END_OF_SCENARIO, config.GetPreviousDungeon(1, DungeonMode.NORMAL));
         Assert.Equal(DungeonConfig.END_OF_SCENARIO, config.GetNextDungeon(999, DungeonMode.NORMAL));
     }
 }

@@ -24,8 +24,8 @@ public class DungeonTimerTests : IDisposable
     [Fact]
     public void TheTimerCountsPlayTimeAndDropsTheThirdStarPastItsLimit()
     {
-        // Dungeon 101: two stars under 120 s, three under 60 s.
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        // Dungeon 1: two stars under 120 s, three under 60 s.
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         NormalSceneRuleSystem rules = new NormalSceneRuleSystem(true);
         Service.Get<GameModeData>().RuleSystem = rules;
         panel = new GameObject("timer");

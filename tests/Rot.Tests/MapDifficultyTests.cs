@@ -18,7 +18,7 @@ public class MapDifficultyTests : IDisposable
 
     public MapDifficultyTests()
     {
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         root.SetActive(false);
         root.transform.parent = GameObject.Find("MainBoostrap").transform;
         view = root.AddComponent<DifficultSelectionView>();

@@ -31,12 +31,12 @@ public class RaidSweepTests
         SecondVipData vip = user.secondVipData;
         int gold = user.gold, tickets = user.numOfRaidTickets, wait = 0;
         int keys = user.GetDungeonKey(ref wait);
-        dungeons.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(101);
+        dungeons.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(1);
         map.scenarioProgresses = new ScenarioProgress[0];
         user.eventData = new EventData();
         user.SetRaidTicket(10);
         user.SetDungeonKey(new KeyData { numOfKeys = 40, lastUpdateTimeInSeconds = RotTime.GetCurrentTimeInSeconds().ToString() });
-        requests.sendUsingRaidTicketObject = new SendUsingMultipleRaidTicketObject(101, "USE_MULTIPLE_RAID_TICKET", 3);
+        requests.sendUsingRaidTicketObject = new SendUsingMultipleRaidTicketObject(1, "USE_MULTIPLE_RAID_TICKET", 3);
         RecUsingRaidTicket shown = null;
         System.Action<RecUsingRaidTicket> listen = r => shown = r;
         SessionStateTests.Signal<rot.main.signals.ShowRaidSuccessfulPopupSignal>().AddListener(listen);
@@ -49,7 +49,7 @@ public class RaidSweepTests
         SessionStateTests.Signal<rot.main.signals.ShowRaidSuccessfulPopupSignal>().RemoveListener(listen);
         int goldAfter = user.gold, ticketsAfter = user.numOfRaidTickets;
         int keysAfter = user.GetDungeonKey(ref wait);
-        ScenarioProgress cleared = map.GetScenarioProgress(101);
+        ScenarioProgress cleared = map.GetScenarioProgress(1);
         int eventClears = user.eventData.twoOfAKindData.scenarioClear;
         dungeons.CurrentDungeon = dungeon;
         map.scenarioProgresses = progress;

@@ -40,8 +40,8 @@ public class ScenarioBattleTests : IDisposable
     public void LoadingADungeonTakesItsConfigScenesAndACopyOfTheTeamWithoutAMate()
     {
         Service.Get<SwitchMateTelvoDexager>().SetCurrentSelectMate("m1");
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(102);
-        Assert.Equal(102, dungeon.CurrentDungeon.id);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(2);
+        Assert.Equal(2, dungeon.CurrentDungeon.id);
         Assert.Equal(dungeon.CurrentDungeon.maxScene, dungeon.scenes.Length);
         Assert.Equal(-1, dungeon.CurrentScenes);
         Assert.NotSame(Service.Get<DungeonTeamTelvoDexager>(), statics.dungeonTeamTelvoDexager);
@@ -52,7 +52,7 @@ public class ScenarioBattleTests : IDisposable
     [Fact]
     public void TheServersGoAheadSeedsTheBattleTakesTheKeysAndOpensTheArena()
     {
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         dungeon.reviveTimes = 2;
         UserData user = Service.Get<UserData>();
         HotTimeManager hot = Service.Get<HotTimeManager>();
@@ -88,10 +88,10 @@ public class ScenarioBattleTests : IDisposable
         }
     }
 
-    // Ends a battle of dungeon 101 with the given stars; returns (stars, time) of the finish signal.
+    // Ends a battle of dungeon 1 with the given stars; returns (stars, time) of the finish signal.
     int[] End(int star, Action<ScenarioProgress> check)
     {
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         UserData user = Service.Get<UserData>();
         WorldMapData map = Service.Get<WorldMapData>();
         int gold = user.gold;
@@ -99,7 +99,7 @@ public class ScenarioBattleTests : IDisposable
         EventData events = user.eventData;
         user.eventData = new EventData();
         ScenarioProgress[] progresses = map.scenarioProgresses;
-        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 101 } };
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 1 } };
         int[] finished = null;
         Action<int, float> onFinish = (s, t) => finished = new[] { s, (int)t };
         SessionStateTests.Signal<FinishBattleSignal>().AddListener(onFinish);
@@ -112,7 +112,7 @@ public class ScenarioBattleTests : IDisposable
         {
             server.Respond("SCENARIO_END_BATTLE", reply);
             EngineLoop.RunFrame();
-            check(map.GetScenarioProgress(101));
+            check(map.GetScenarioProgress(1));
             Assert.Equal(900, user.gold);
             return finished;
         }
@@ -137,12 +137,12 @@ public class ScenarioBattleTests : IDisposable
         {
             Assert.Equal(1, p.clearCount);
             Assert.Equal(50, p.bestTime);
-            Assert.True(Service.Get<WorldMapData>().IsScenarioUnlocked(102));
+            Assert.True(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
         });
         Service.Get<SignalManager>().popupRewardSignal.RemoveListener(onReward);
         Assert.Equal(new[] { 3, 50 }, finished);
         Assert.Equal(1, rewards);
-        Assert.Contains(sent.GetRange(before, sent.Count - before), t => t.action == "Complete" && t.label == "101");
+        Assert.Contains(sent.GetRange(before, sent.Count - before), t => t.action == "Complete" && t.label == "1");
     }
 
     [Fact]
@@ -164,6 +164,6 @@ public class ScenarioBattleTests : IDisposable
         Assert.Equal(1, exits);
         Assert.Equal(1, results);
         Assert.False(Service.Get<rot.main.autoRepeat.AutoRepeatManager>().IsAutoRepeat);
-        Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(102));
+        Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
     }
 }

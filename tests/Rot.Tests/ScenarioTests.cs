@@ -90,7 +90,7 @@ public class ScenarioTests : IDisposable
     [Fact]
     public void ANewEliteDungeonIsAnnouncedByItsMapAndOkGoesOnWithTheQueue()
     {
-        Service.Get<NewEliteDungeonUnlockData>().newEliteDungeon = 201;
+        Service.Get<NewEliteDungeonUnlockData>().newEliteDungeon = 13;
         int continued = 0;
         SessionStateTests.Signal<ShowNewEliteDungeonUnlockNotiSignal>().Dispatch(new ShowPopupNotifyParameter(new EventDelegate(() => continued++), null));
         ErrorPopupParameter popup = Assert.Single(popups);
@@ -146,7 +146,7 @@ public class ScenarioTests : IDisposable
         RecUsingRaidTicket shown = null;
         Action<RecUsingRaidTicket> onShown = r => shown = r;
         SessionStateTests.Signal<ShowRaidSuccessfulPopupSignal>().AddListener(onShown);
-        SessionStateTests.Signal<CacheServerRequestData>().sendUsingRaidTicketObject = new SendUsingRaidTicketObject(101, "USE_RAID_TICKET");
+        SessionStateTests.Signal<CacheServerRequestData>().sendUsingRaidTicketObject = new SendUsingRaidTicketObject(1, "USE_RAID_TICKET");
         try
         {
             Send("USE_RAID_TICKET", RaidReply("777", ItemInfo.Type.HopscotchxRollChance, ItemInfo.Type.TwoOfAKindFlipChance));
@@ -154,7 +154,7 @@ public class ScenarioTests : IDisposable
             Assert.Equal(tickets - 1, user.numOfRaidTickets);
             Assert.Equal(Math.Max(0, keys - 6), user.dungeonKeys);
             Assert.Equal(consumed + 6, hopscotch.scenarioKeyConsumed);
-            Assert.Equal(1, map.GetScenarioProgress(101).clearCount);
+            Assert.Equal(1, map.GetScenarioProgress(1).clearCount);
             Assert.Equal(chances + 3, hopscotch.remainChances);
             Assert.Equal(1, toak.scenarioClear);
             Assert.Equal(1, toak.flipChance);
@@ -181,19 +181,19 @@ public class ScenarioTests : IDisposable
         DungeonData dungeon = Service.Get<DungeonData>();
         HopscotchXTelvoDexager hopscotch = Service.Get<HopscotchXTelvoDexager>();
         DungeonInfo wasDungeon = dungeon.CurrentDungeon;
-        dungeon.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(101);
+        dungeon.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(1);
         EventData events = user.eventData;
         user.eventData = new EventData();
         int gold = user.gold, tickets = user.numOfRaidTickets, keys = user.dungeonKeys, consumed = hopscotch.scenarioKeyConsumed;
         ScenarioProgress[] progresses = map.scenarioProgresses;
         map.scenarioProgresses = new ScenarioProgress[0];
-        SessionStateTests.Signal<CacheServerRequestData>().sendUsingRaidTicketObject = new SendUsingMultipleRaidTicketObject(101, "USE_MULTIPLE_RAID_TICKET", 3);
+        SessionStateTests.Signal<CacheServerRequestData>().sendUsingRaidTicketObject = new SendUsingMultipleRaidTicketObject(1, "USE_MULTIPLE_RAID_TICKET", 3);
         try
         {
             Send("USE_MULTIPLE_RAID_TICKET", RaidReply("800"));
             Assert.Equal(800, user.gold);
             Assert.Equal(tickets - 3, user.numOfRaidTickets);
-            Assert.Equal(3, map.GetScenarioProgress(101).clearCount);
+            Assert.Equal(3, map.GetScenarioProgress(1).clearCount);
             Assert.Equal(Math.Max(0, keys - 18), user.dungeonKeys);
             Assert.Equal(consumed + 18, hopscotch.scenarioKeyConsumed);
             Assert.Equal(3, user.eventData.twoOfAKindData.scenarioClear);

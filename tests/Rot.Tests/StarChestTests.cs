@@ -59,7 +59,7 @@ public class StarChestTests : IDisposable
     [Fact]
     public void TheMapBarCountsTheMapsStarsAndSaysCompletedOnceEveryChestIsClaimed()
     {
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         map.receivedStarChests = new[] { 1 };
         chest = new GameObject("progress");
         chest.SetActive(false);

@@ -23,7 +23,7 @@ public class WorldMapTests : IDisposable
         view = node.AddComponent<DungeonNodeView>();
         node.SetActive(true);
         EngineLoop.RunFrame();
-        view.Init(102, 1, 2);
+        view.Init(2, 1, 2);
         view.Show();
     }
 
@@ -47,7 +47,7 @@ public class WorldMapTests : IDisposable
         UICamera.Click(node);
         signals.loadDungeonDataSignal.RemoveListener(onLoad);
         signals.showDungeonInfoPopupSignal.RemoveListener(onInfo);
-        Assert.Equal(new[] { "load 102", "info 102" }, seen);
+        Assert.Equal(new[] { "load 2", "info 2" }, seen);
     }
 
     [Fact]
@@ -63,7 +63,7 @@ public class WorldMapTests : IDisposable
         WorldMapData map = Service.Get<WorldMapData>();
         ScenarioProgress[] saved = map.scenarioProgresses;
         int max = WorldMapTools.GetClearDungeonMax(DungeonMode.NORMAL);
-        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 101, enterCount = max } };
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 1, enterCount = max } };
         GameObject popup = new GameObject("DungeonInfoView");
         popup.SetActive(false);
         popup.transform.parent = node.transform.parent;
@@ -73,7 +73,7 @@ public class WorldMapTests : IDisposable
         info.monsterRoot = new GameObject("monsters").AddComponent<UITable>();
         info.rewardRoot = new GameObject("rewards").AddComponent<UITable>();
         info.lb_tittle = popup.AddComponent<UILabel>();
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         popup.SetActive(true);
         EngineLoop.RunFrame();
         List<ErrorPopupParameter> errors = new List<ErrorPopupParameter>();

@@ -1259,6 +1259,7 @@ namespace rot.main
             mediationBinder.Bind<SwitchMateRowView>().To<SwitchMateRowMediator>();
             mediationBinder.Bind<NormalInventoryView>().To<NormalInventoryMediator>();
             mediationBinder.Bind<EquipmentInfoPopup>().To<EquipmentInfoPopupMediator>();
+            mediationBinder.Bind<WorldMapView>().To<WorldMapMediator>();
             mediationBinder.Bind<DungeonNodeView>().To<DungeonNodeMediator>();
             mediationBinder.Bind<WorldRegionView>().To<WorldRegionMediator>();
             mediationBinder.Bind<DungeonInfoView>().To<DungeonInfoMediator>();
