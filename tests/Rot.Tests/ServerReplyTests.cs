@@ -210,4 +210,56 @@ public class ServerReplyTests : IDisposable
         Assert.False(cache.IsNeededRefreshData());
         Assert.Equal(string.Empty, noData);
     }
+
+    [Fact]
+    public void TheGuildMastersEditTakesTheNewSettingsAndACancelledRequestLeaves()
+    {
+        Guild guild = new Guild { id = 7, name = "Wolves", slogan = "hunt", levelRequirement = 5 };
+        user.userGuildData = new UserGuildData { guildId = 7, joinedGuild = guild, guildJoiningRequests = new[] { new GuildJoiningRequest { requestId = "r1", guildId = 9 } } };
+        int edited = 0;
+        System.Action onEdit = () => edited++;
+        GmOnEditGuildInfoSignal editSignal = GuildAccountRequestTests.Signal<GmOnEditGuildInfoSignal>();
+        editSignal.AddListener(onEdit);
+        SFSObject edit = new SFSObject();
+        edit.PutInt("levelRequirement", 12);
+        edit.PutInt("icon", 3);
+        edit.PutInt("iconColor", 2);
+        edit.PutUtfString("privacy", "Closed");
+        edit.PutUtfString("slogan", "onward");
+        Reply("EDIT_GUILD_INFO", edit);
+        editSignal.RemoveListener(onEdit);
+        SFSObject cancel = new SFSObject();
+        cancel.PutUtfString("requestId", "r1");
+        Reply("CANCEL_GUILD_JOINING_REQUEST", cancel);
+        Assert.Equal(1, edited);
+        Assert.Equal(12, guild.levelRequirement);
+        Assert.Equal("onward", guild.slogan);
+        Assert.Equal(GuildPrivacy.Closed, guild.privacy);
+        Assert.Empty(user.userGuildData.guildJoiningRequests);
+    }
+
+    [Fact]
+    public void TheListedChatRoomsAreFoundByChannelAndAJoinedRoomIsTheCurrentOne()
+    {
+        ChatTelvoDexager chat = Service.Get<ChatTelvoDexager>();
+        string current = chat.currentRoom[rot.main.views.chat.ChatGroupType.NORMAL];
+        ChatRoom[] saved = chat.rooms.ToArray();
+        SFSObject list = new SFSObject();
+        list.PutUtfStringArray("rooms", new[] { "channel_1", "channel_2", "guild_7" });
+        Reply("ROOM_LIST", list);
+        ChatRoom room = rot.main.views.chat.ChatUtils.FindRoomWithChannel("2");
+        SFSObject joined = new SFSObject();
+        joined.PutUtfString("roomName", "channel_2");
+        Reply("JOIN_ROOM", joined);
+        string now = chat.currentRoom[rot.main.views.chat.ChatGroupType.NORMAL];
+        chat.currentRoom[rot.main.views.chat.ChatGroupType.NORMAL] = current;
+        string[] listed = chat.rooms.Select(r => r.name).ToArray();
+        rot.main.views.chat.ChatGroupType third = chat.rooms[2].groupType;
+        chat.rooms.Clear();
+        chat.rooms.AddRange(saved);
+        Assert.Equal(new[] { "channel_1", "channel_2", "guild_7" }, listed);
+        Assert.Equal(2, room.channel);
+        Assert.Equal(rot.main.views.chat.ChatGroupType.GUILD, third);
+        Assert.Equal("channel_2", now);
+    }
 }
