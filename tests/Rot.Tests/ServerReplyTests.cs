@@ -262,4 +262,25 @@ public class ServerReplyTests : IDisposable
         Assert.Equal(rot.main.views.chat.ChatGroupType.GUILD, third);
         Assert.Equal("channel_2", now);
     }
+
+    [Fact]
+    public void AClaimedFreeKeyAddsTheGoldAndCountsTheRowsWindowAsClaimed()
+    {
+        rot.net.EventData events = user.eventData;
+        user.eventData = new rot.net.EventData();
+        int lastClaim = Service.Get<GameStaticData>().freeKeyClaim;
+        user.gold = 0;
+        Service.Get<CacheServerRequestData>().claimFreeKeyId = 2;
+        Service.Get<SignalManager>().sendClaimFreeKeySignal.Dispatch();
+        Assert.Equal("CLAIM_FREE_KEY", server.Requests.Last().Command);
+        Reply("CLAIM_FREE_KEY", Result(Item("Gold", 7)));
+        int[] claimed = user.eventData.freeKeyData.claimedIds;
+        int lastClaimed = Service.Get<GameStaticData>().freeKeyClaim;
+        user.eventData = events;
+        Service.Get<GameStaticData>().freeKeyClaim = lastClaim;
+        NGUITools.SetActive(UnityEngine.Object.FindObjectOfType<ReceiveGiftPopup>().gameObject, false);
+        Assert.Equal(new[] { 2 }, claimed);
+        Assert.Equal(7, user.gold);
+        Assert.Equal(2, lastClaimed);
+    }
 }
