@@ -44,7 +44,7 @@ public class AchievementTests : IDisposable
         Service.Get<rot.net.UserData>().achievementData = saved;
     }
 
-    static AchievementProgress Progress(string id)
+    internal static AchievementProgress Progress(string id)
     {
         return new AchievementProgress { achievementId = id, progress = 1 };
     }
@@ -73,7 +73,7 @@ public class AchievementTests : IDisposable
         return o;
     }
 
-    static SFSObject Update(SFSArray drops, params object[] idProgressUnlocked)
+    internal static SFSObject Update(SFSArray drops, params object[] idProgressUnlocked)
     {
         SFSArray updated = new SFSArray();
         for (int i = 0; i < idProgressUnlocked.Length; i += 3)

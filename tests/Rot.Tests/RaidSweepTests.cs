@@ -29,7 +29,8 @@ public class RaidSweepTests
         ScenarioProgress[] progress = map.scenarioProgresses;
         EventData events = user.eventData;
         SecondVipData vip = user.secondVipData;
-        int gold = user.gold, tickets = user.numOfRaidTickets, wait = 0;
+        int gold = user.gold, tickets = user.numOfRaidTickets, wait = 0, quest = user.mainQuestData.currentQuest;
+        user.mainQuestData.currentQuest = 1;
         int keys = user.GetDungeonKey(ref wait);
         dungeons.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(101);
         map.scenarioProgresses = new ScenarioProgress[0];
@@ -46,6 +47,8 @@ public class RaidSweepTests
         reply.PutUtfString("currentGold", "900");
         server.Respond("USE_MULTIPLE_RAID_TICKET", reply);
         for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        GameServer.Request metric = server.Requests.FindLast(r => r.Command == "UPDATE_QUEST_METRIC");
+        user.mainQuestData.currentQuest = quest;
         SessionStateTests.Signal<rot.main.signals.ShowRaidSuccessfulPopupSignal>().RemoveListener(listen);
         int goldAfter = user.gold, ticketsAfter = user.numOfRaidTickets;
         int keysAfter = user.GetDungeonKey(ref wait);
@@ -65,5 +68,7 @@ public class RaidSweepTests
         Assert.Equal(40 - 3 * 6, keysAfter);
         Assert.Equal(3, cleared.clearCount);
         Assert.Equal(3, eventClears);
+        Assert.Equal((int)rot.config.MainQuestMetric.WinASpecificScenario, metric.Params.GetInt("metricId"));
+        Assert.Equal(3, metric.Params.GetInt("value"));
     }
 }
