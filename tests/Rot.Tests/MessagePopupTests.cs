@@ -3,6 +3,7 @@ using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
 using Sfs2X;
+using Sfs2X.Entities.Data;
 using UnityEngine;
 using Xunit;
 
@@ -89,5 +90,84 @@ public class MessagePopupTests
         friends.isSendAllClover = false;
         Assert.False(popup.gameObject.activeSelf);
         Assert.Equal("f1", server.Requests[server.Requests.Count - 1].Params.GetUtfString("friendId"));
+    }
+
+    [Fact]
+    public void IdleInTheMainSceneAsksToReconnectAndConfirmLogsInAgainAsAReconnection()
+    {
+        GameStaticData statics = Service.Get<GameStaticData>();
+        SceneType was = statics.currentScene;
+        statics.currentScene = SceneType.MAIN;
+        SessionStateTests.Signal<OnConnectionLostSignal>().Dispatch("idle");
+        statics.currentScene = was;
+        CountdownConfirmPopup popup = Shown<CountdownConfirmPopup>();
+        Assert.Equal(LocalizationText.RECONNECT_PROMPT, popup.lb_message.text);
+        EngineLoop.RunFrame(1f);
+        Assert.Equal("299", popup.lb_countdown.text);
+        int logins = server.Logins.Count;
+        UICamera.Click(popup.btn_confirm);
+        Assert.True(UnityHost.Host.RunUntil(() => server.Logins.Count > logins, 50));
+        Assert.False(popup.gameObject.activeSelf);
+        Assert.True(server.Logins[logins].Params.GetBool("isReconnection"));
+    }
+
+    [Fact]
+    public void AWorshipRewardShowsItsGoldInTheFirstCellAndTheSentToMailText()
+    {
+        UserData user = Service.Get<UserData>();
+        Assets.Scripts.net.model.userdata.WorshipData kept = user.worshipData;
+        user.worshipData = new Assets.Scripts.net.model.userdata.WorshipData();
+        SFSObject reply = new SFSObject();
+        reply.PutInt("goldReward", 300);
+        reply.PutIntArray("lastWorshipTime", new int[] { 7, 8 });
+        server.Respond("WORSHIP", reply);
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        user.worshipData = kept;
+        CollectGiftPopup popup = Shown<CollectGiftPopup>();
+        Assert.Equal(LocalizationText.CONGRATS_YOU_GOT, popup.lb_title.text);
+        Assert.Equal(LocalizationText.ITEM_SENT_TO_MAIL, popup.lb_description.text);
+        Assert.Equal(LocalizationText.GOLD, popup.itemViews[0].lb_name.text);
+        Assert.Equal(Utils.NumberFormat(300), popup.itemViews[0].lb_quantity.text);
+        Assert.False(popup.itemViews[1].gameObject.activeSelf);
+        UICamera.Click(popup.btn_close);
+        Assert.False(popup.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ALoginAnsweredWithinTheDelayEndsTheWaitWithoutBlocking()
+    {
+        Service.Get<SignalManager>().reLoginSignal.Dispatch();
+        WaitingResponsePopup popup = Shown<WaitingResponsePopup>();
+        Assert.False(popup.cover.activeSelf);
+        EngineLoop.RunFrame(2 * WaitResponseManager.SHOW_POPUP_DELAY);
+        Assert.False(popup.gameObject.activeSelf);
+        Assert.False(popup.cover.activeSelf);
+    }
+
+    [Fact]
+    public void SignInFillsTheRegisteredNameLogsInWithItAndRegisterOpensTheRegisterPopup()
+    {
+        ShowTooltipAtPositionParameter tip = null;
+        Action<ShowTooltipAtPositionParameter> listen = p => tip = p;
+        Service.Get<SignalManager>().showTooltipAtPositionSignal.AddListener(listen);
+        Service.Get<SignalManager>().showSignInPopupSignal.Dispatch(new ShowSignInPoupParamter(true, "nobody", "secret1"));
+        SignInPopup popup = Shown<SignInPopup>();
+        Assert.Equal("nobody", popup.inputUserName.value);
+        UICamera.Click(popup.btnLogin);
+        Service.Get<SignalManager>().showTooltipAtPositionSignal.RemoveListener(listen);
+        Assert.Equal(Localization.Get("LOGIN_TELROLIOS_ERROR"), tip.content);
+        UICamera.Click(popup.btnRegister);
+        Assert.False(popup.gameObject.activeSelf);
+        Shown<RegisterPopup>().gameObject.SetActive(false);
+    }
+
+    [Fact]
+    public void AWarningShowsItsTextAndATapClosesIt()
+    {
+        Service.Get<SignalManager>().showWarningPopupSignal.Dispatch(LocalizationText.BINDING_ACCOUNT_SUCCESS);
+        WarningPopup popup = Shown<WarningPopup>();
+        Assert.Equal(LocalizationText.BINDING_ACCOUNT_SUCCESS, popup.lb_text.text);
+        UICamera.Click(popup.gameObject);
+        Assert.False(popup.gameObject.activeSelf);
     }
 }
