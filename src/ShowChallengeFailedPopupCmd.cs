@@ -1,15 +1,12 @@
-// Opens the notice of a failed challenge; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens the notice of a failed challenge; close goes on with the notice queue.
 public class ShowChallengeFailedPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public ShowPopupNotifyParameter parameter { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<ChallengeFailedPopup>().Show(parameter);
 	}
 
 	protected override string GetAssetPath()

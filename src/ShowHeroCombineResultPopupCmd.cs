@@ -1,15 +1,14 @@
-// Opens the hero a combine or a gift gave; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
+// Opens the hero a combine or a gift gave; close runs the caller's callback.
+using rot.main.signals;
 
 public class ShowHeroCombineResultPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public HeroCombineResultParameter parameter { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<HeroCombineResultPopup>().Show(parameter);
 	}
 
 	protected override string GetAssetPath()

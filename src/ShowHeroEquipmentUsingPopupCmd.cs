@@ -1,15 +1,12 @@
-// Opens the warning that a hero still wears equipment; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens the warning that a hero still wears equipment, with the callbacks of its two buttons.
 public class ShowHeroEquipmentUsingPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public ShowHeroEquipmentUsingParameter parameter { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<HeroEquipmentUsingPopup>().Show(parameter);
 	}
 
 	protected override string GetAssetPath()

@@ -1,15 +1,17 @@
-// Opens the equipment just received; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
+// Opens the equipment just received; close runs the caller's callback.
+using rot.net;
 
 public class ShowItemReceivePopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public EquipmentConfigId configId { get; set; }
+
+	[Inject]
+	public EventDelegate onClose { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<ItemReceivePopup>().Show(configId, onClose);
 	}
 
 	protected override string GetAssetPath()

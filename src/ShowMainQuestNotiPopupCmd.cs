@@ -1,15 +1,12 @@
-// Opens the notice of a new main quest; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens the notice of a new main quest; close goes on with the notice queue.
 public class ShowMainQuestNotiPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public ShowPopupNotifyParameter parameter { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<MainQuestNotiPopup>().Show(parameter);
 	}
 
 	protected override string GetAssetPath()

@@ -1,4 +1,5 @@
-// Parameter of a queued notify popup: what runs to go on with the queue, and what runs to stop it.
+// Parameter of a queued notify popup: what runs to go on with the queue, and what runs to stop it
+// (an empty delegate where the caller gives none, since the popups run them unguarded).
 
 public class ShowPopupNotifyParameter
 {
@@ -7,7 +8,7 @@ public class ShowPopupNotifyParameter
 
 	public ShowPopupNotifyParameter(EventDelegate onContinueQueue, EventDelegate onBreakQueue)
 	{
-		this.onContinueQueue = onContinueQueue;
-		this.onBreakQueue = onBreakQueue;
+		this.onContinueQueue = onContinueQueue ?? new EventDelegate();
+		this.onBreakQueue = onBreakQueue ?? new EventDelegate();
 	}
 }

@@ -179,7 +179,7 @@ namespace rot.main.mediator
 
 		private void OpenTopupPopup()
 		{
-			// The first top-up popup gets empty notify parameters, with both callbacks null.
+			// The first top-up popup gets notify parameters without callbacks.
 			Service.Get<SignalManager>().showFirstTopupPopupSignal.Dispatch(new ShowPopupNotifyParameter(null, null));
 		}
 
