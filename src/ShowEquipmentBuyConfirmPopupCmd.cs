@@ -1,15 +1,19 @@
-// Opens the confirmation of buying a piece of equipment from a shop; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
+// Asks to confirm buying a piece of equipment from a shop; the signal carries the shop's reply.
+using rot.config;
+using Sfs2X.Entities.Data;
+using strange.extensions.signal.impl;
 
 public class ShowEquipmentBuyConfirmPopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public ShopItemProductInfo product { get; set; }
+
+	[Inject]
+	public Signal<ISFSObject> respondSignal { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<EquipmentBuyConfirmPopup>().Show(product, respondSignal);
 	}
 
 	protected override string GetAssetPath()

@@ -1,15 +1,9 @@
-// Opens the confirmation of selling the picked items; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens the confirmation of selling the items picked in the inventory.
 public class ShowMultiSellConfirmPopupCmd : BaseShowPopupCmd
 {
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<MultiSellConfirmPopup>().Show();
 	}
 
 	protected override string GetAssetPath()
