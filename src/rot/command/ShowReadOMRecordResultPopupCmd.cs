@@ -1,17 +1,17 @@
-// Opens the keys got from reading the mine defense records; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens the keys got from reading the mine defense records; OK runs the caller's callback.
 namespace rot.command
 {
     public class ShowReadOMRecordResultPopupCmd : BaseShowPopupCmd
     {
+        [Inject]
+        public int keys { get; set; }
+
+        [Inject]
+        public EventDelegate onOk { get; set; }
+
         public override void Execute()
         {
-            BasePopup popup = GetInstance<BasePopup>();
-            if (popup != null)
-            {
-                NGUITools.SetActive(popup.gameObject, true);
-            }
+            GetInstance<ReadOMRecordResultPopup>().Show(keys, onOk);
         }
 
         protected override string GetAssetPath()
