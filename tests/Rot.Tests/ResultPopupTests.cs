@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Linq;
+using drataTo.Utils.Core;
+using rot.config;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.main.views.collect;
+using rot.net;
+using Sfs2X;
+using Sfs2X.Entities.Data;
+using strange.extensions.signal.impl;
+using UnityEngine;
+using Xunit;
+
+// The popups that show a result or ask before a sale, a buy or a combine, and run what the caller gave them.
+[Collection("game")]
+public class ResultPopupTests
+{
+    readonly GameServer server;
+
+    public ResultPopupTests(GameFixture game)
+    {
+        server = game.server;
+    }
+
+    static T Shown<T>() where T : BasePopup
+    {
+        T popup = UnityEngine.Object.FindObjectOfType<T>();
+        Assert.True(popup != null && popup.gameObject.activeSelf);
+        return popup;
+    }
+
+    [Fact]
+    public void TheMineRecordKeysShowAndOkClaimsTheRecords()
+    {
+        UserData user = Service.Get<UserData>();
+        MiningData saved = user.miningData;
+        int key = user.offlineModeKey;
+        MineDefenseRecord record = new MineDefenseRecord { id = 21 };
+        user.miningData = new MiningData { defenseRecords = new[] { record } };
+        Service.Get<MiningReadDefenseRecordManager>().SendReadRecord(new List<MineDefenseRecord> { record });
+        Service.Get<MiningReadDefenseRecordManager>().Collected(1, 6);
+        ReadOMRecordResultPopup popup = Shown<ReadOMRecordResultPopup>();
+        string keys = popup.lb_key.text;
+        bool claimedBeforeOk = record.isClaimed;
+        UICamera.Click(popup.btn_ok);
+        int keyAfter = user.offlineModeKey;
+        user.miningData = saved;
+        user.SetOfflineModeKey(key);
+        Assert.Equal(Service.Get<ConfigManager>().GetConstantConfig().offlineModeKeyBonusForReadingDefenseLog.ToString(), keys);
+        Assert.False(claimedBeforeOk);
+        Assert.True(record.isClaimed);
+        Assert.Equal(6, keyAfter);
+        Assert.False(popup.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AnEquipmentIsShownAndBoughtWithItsReplyAwaitedUnderTheProductId()
+    {
+        UserData user = Service.Get<UserData>();
+        int gem = user.gem;
+        user.gem = 0;
+        Signal<ISFSObject> reply = new Signal<ISFSObject>();
+        Service.Get<SignalManager>().showEquipmentBuyConfirmPopupSignal.Dispatch(new ShopItemProductInfo { id = 80, configId = 1, gp = 40 }, reply);
+        EquipmentBuyConfirmPopup popup = Shown<EquipmentBuyConfirmPopup>();
+        int before = server.Requests.Count;
+        UICamera.Click(popup.buyBtn);
+        EngineLoop.RunFrame();
+        user.gem = gem;
+        Assert.Equal(Utils.GetEquipmentName(new EquipmentConfigId(1)), popup.lb_name.text);
+        Assert.Equal(80, server.Requests.Skip(before).Single(r => r.Command == "BUY_ITEM").Params.GetInt("itemId"));
+        Assert.Same(reply, WaitResponseShopData.Instance.signal);
+        Assert.Equal(80, WaitResponseShopData.Instance.cookie);
+        Assert.False(popup.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ConfirmingAMultiSaleOfEquipmentSendsThePickedIdsAndCancelEndsIt()
+    {
+        UserCollectData collection = Service.Get<UserCollectData>();
+        EquipmentCollectData sword = collection.AddNewEquipment(1);
+        MultiSellData sale = Service.Get<MultiSellData>();
+        sale.NewSellList(CollectType.EQUIPMENT);
+        sale.sellList.Add(sword.collectID);
+        Service.Get<SignalManager>().showMultiSellConfirmPopupSignal.Dispatch();
+        MultiSellConfirmPopup popup = Shown<MultiSellConfirmPopup>();
+        bool oneIcon = popup.icons[0].gameObject.activeSelf && !popup.icons[1].gameObject.activeSelf;
+        int before = server.Requests.Count;
+        UICamera.Click(popup.btn_confirm);
+        EngineLoop.RunFrame();
+        GameServer.Request sold = server.Requests.Skip(before).Single(r => r.Command == "EQUIPMENT_SELL");
+        Service.Get<SignalManager>().showMultiSellConfirmPopupSignal.Dispatch();
+        UICamera.Click(popup.btn_cancel);
+        int left = sale.SellListCount();
+        collection.equipment.Remove(sword.collectID.ToString());
+        Assert.True(oneIcon);
+        Assert.Equal(new[] { sword.collectID }, sold.Params.GetIntArray("collectedEquipmentIds"));
+        Assert.Equal(0, left);
+        Assert.False(popup.gameObject.activeSelf);
+    }
+}
