@@ -14,7 +14,7 @@ public class HeroLockButtonTests
 
     public HeroLockButtonTests(GameFixture game) { }
 
-    static ButtonLockHeroesView Button()
+    internal static ButtonLockHeroesView Button()
     {
         GameObject go = new GameObject("lock");
         go.SetActive(false);
