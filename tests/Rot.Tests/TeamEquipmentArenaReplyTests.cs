@@ -112,6 +112,31 @@ public class TeamEquipmentArenaReplyTests
     }
 
     [Fact]
+    public void FightOnAFirstArenaOpponentsFormationStartsTheBattleAgainstIt()
+    {
+        GameObject row = new GameObject("ArenaOpponent");
+        row.SetActive(false);
+        row.transform.parent = GameObject.Find("MainBoostrap").transform;
+        rot.main.view.ArenaOpponentView view = row.AddComponent<rot.main.view.ArenaOpponentView>();
+        view.btn_fight = new GameObject("btn_fight");
+        view.btn_fight.transform.parent = row.transform;
+        view.avatar = new GameObject("avatar").AddComponent<UITexture>();
+        view.lb_name = row.AddComponent<UILabel>();
+        view.lb_rank = new GameObject("rank").AddComponent<UILabel>();
+        view.lb_power = new GameObject("power").AddComponent<UILabel>();
+        row.SetActive(true);
+        EngineLoop.RunFrame();
+        view.Show(new ArenaOpponentData("o8", "Foe", null, 3, 9, null, null));
+        UICamera.Click(view.btn_fight);
+        ArenaFormationPopup popup = UnityEngine.Object.FindObjectOfType<ArenaFormationPopup>();
+        GameServer.Request request = Sent("PVP_START_BATTLE", () => UICamera.Click(popup.btn_start));
+        popup.Hide();
+        UnityEngine.Object.Destroy(row);
+        EngineLoop.RunFrame();
+        Assert.Equal("o8", request.Params.GetUtfString("opponentId"));
+    }
+
+    [Fact]
     public void TheLastMineRecordReplyOpensTheResult()
     {
         UserData user = Service.Get<UserData>();
