@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using drataTo.Utils.Core;
 using rot.main.lockFunction;
+using rot.main.parameter;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.main.views.collect;
@@ -134,6 +135,70 @@ public class TeamEquipmentArenaReplyTests
         UnityEngine.Object.Destroy(row);
         EngineLoop.RunFrame();
         Assert.Equal("o8", request.Params.GetUtfString("opponentId"));
+    }
+
+    [Fact]
+    public void AFinishedFirstArenaBattleSendsItsEndByBattleId()
+    {
+        GameStaticData statics = Service.Get<GameStaticData>();
+        GameModeData mode = Service.Get<GameModeData>();
+        rot.main.systems.NormalSceneRuleSystem keptRules = mode.RuleSystem;
+        bool added = Service.Get<Artemis.EntityWorld>() == null;
+        if (added) Service.Set(new Artemis.EntityWorld(false, true, false));
+        mode.RuleSystem = new rot.main.systems.NormalSceneRuleSystem(true);
+        statics.sessionId = null;
+        statics.battleID = "b7";
+        GameServer.Request end = Sent("PVP_END_BATTLE", () => Signal<FinishPvpBattleSignal>().Dispatch(true));
+        statics.battleID = null;
+        mode.RuleSystem = keptRules;
+        if (added) Service.Unset<Artemis.EntityWorld>();
+        Assert.Equal("b7", end.Params.GetUtfString("battleId"));
+        Assert.True(end.Params.GetBool("result"));
+    }
+
+    [Fact]
+    public void ASecondArenaBattleKeepsItsSessionFromTheStartAndTheEndReplyGoesToTheResult()
+    {
+        GameStaticData statics = Service.Get<GameStaticData>();
+        UserData user = Service.Get<UserData>();
+        Assets.Scripts.net.model.userdata.UserSecondArenaData kept = user.userSecondArenaData;
+        user.userSecondArenaData = new Assets.Scripts.net.model.userdata.UserSecondArenaData { battleLogs = new Assets.Scripts.net.model.userdata.BattleLog[0] };
+        StartPvPParameter started = null;
+        Action<StartPvPParameter> onStart = p => started = p;
+        Service.Get<SignalManager>().startPvpRequestCallback.AddListener(onStart);
+        SFSObject opponent = new SFSObject();
+        opponent.PutUtfString("id", "o3");
+        opponent.PutUtfString("fullName", "Rival");
+        opponent.PutInt("secondArenaPoint", 1100);
+        SFSObject start = new SFSObject();
+        start.PutUtfString("sessionId", "s-9");
+        start.PutInt("seed", 4);
+        start.PutSFSObject("opponent", opponent);
+        Send("START_SECOND_ARENA_BATTLE", start);
+        Service.Get<SignalManager>().startPvpRequestCallback.RemoveListener(onStart);
+        string session = statics.sessionId;
+        rot.net.model.receive.RecSecondArenaEnd result = null;
+        Action<rot.net.model.receive.RecSecondArenaEnd> onResult = r => result = r;
+        Signal<SetupSecondArenaResultSignal>().AddListener(onResult);
+        SFSObject log = new SFSObject();
+        log.PutBool("win", true);
+        log.PutUtfString("defenderDisplayName", "Rival");
+        SFSObject end = new SFSObject();
+        end.PutSFSObject("battleLog", log);
+        end.PutInt("currentRank", 12);
+        end.PutInt("currentArenaPoint", 1130);
+        Send("END_SECOND_ARENA_BATTLE", end);
+        Signal<SetupSecondArenaResultSignal>().RemoveListener(onResult);
+        int rank = user.userSecondArenaData.leaderBoardRank.rank;
+        string logged = user.userSecondArenaData.battleLogs[0].defenderDisplayName;
+        user.userSecondArenaData = kept;
+        Assert.Equal("s-9", session);
+        Assert.Equal("Rival", started.enemyTeamTelvoDexager.name);
+        Assert.Equal(1100, Service.Get<ArenaCacheData>().GetSecondArenaOpponentData().secondArenaPoint);
+        Assert.Equal(1130, result.currentArenaPoint);
+        Assert.Equal(12, rank);
+        Assert.Equal("Rival", logged);
+        Assert.Null(statics.sessionId);
     }
 
     [Fact]
