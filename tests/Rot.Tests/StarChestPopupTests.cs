@@ -18,7 +18,6 @@ public class StarChestPopupTests
         int claimed = -1;
         System.Action<int> grab = id => claimed = id;
         Service.Get<SignalManager>().sendClaimScenarioStarChestSignal.AddListener(grab);
-        // The button is a prefab asset outside the scene (the prefab form puts no UISprite on a child), so no UICamera.Click.
         popup.btn_collect.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         Service.Get<SignalManager>().sendClaimScenarioStarChestSignal.RemoveListener(grab);
         return claimed;
