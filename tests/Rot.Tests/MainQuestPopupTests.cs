@@ -1,0 +1,41 @@
+using System;
+using Assets.Scripts.net.model.userdata;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.net;
+using UnityEngine;
+using Xunit;
+
+// The main quest popup as the main screen opens it: whole from its first waking, its collect
+// button and its close button clicked in the popup.
+[Collection("game")]
+public class MainQuestPopupTests
+{
+    [Fact]
+    public void ThePopupBuildsAChestPerSeriesRewardAndItsButtonsAnswerClicks()
+    {
+        UserData user = Service.Get<UserData>();
+        MainQuestData saved = user.mainQuestData;
+        user.mainQuestData = new MainQuestData { currentQuest = 1, questsStatuses = new[] { new QuestStatus { id = 1, progress = 0, completed = false } } };
+        ShowTooltipAtPositionParameter tip = null;
+        Action<ShowTooltipAtPositionParameter> listen = p => tip = p;
+        Service.Get<SignalManager>().showTooltipAtPositionSignal.AddListener(listen);
+        try
+        {
+            Service.Get<SignalManager>().showMainQuestExtensionSignal.Dispatch(new ShowPopupNotifyParameter(new EventDelegate(() => { }), new EventDelegate(() => { })));
+            MainQuestExtension popup = UnityEngine.Object.FindObjectOfType<MainQuestExtension>();
+            Assert.Equal(Service.Get<ConfigManager>().GetMainQuestConfig().GetQuestSeriesRewardStatsList().Count,
+                popup.chestContainer.GetComponentsInChildren<MainQuestChestView>().Length);
+            Assert.False(popup.grandQuestExtension.gameObject.activeSelf);
+            UICamera.Click(popup.shortcutCollectButton.gameObject);
+            Assert.Equal(Localization.Get("NEED_COMPLETE_QUEST"), tip.content);
+            UICamera.Click(popup.btn_close);
+            Assert.False(popup.gameObject.activeSelf);
+        }
+        finally
+        {
+            Service.Get<SignalManager>().showTooltipAtPositionSignal.RemoveListener(listen);
+            user.mainQuestData = saved;
+        }
+    }
+}
