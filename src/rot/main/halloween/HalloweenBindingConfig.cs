@@ -1,4 +1,4 @@
-// The Halloween event's bindings: its signal manager, and its popup signal for injection only (the popup is not in this code base).
+// The Halloween event's bindings: its signal manager, and its popup signal opening the exchange shop.
 using strange.extensions.command.api;
 using strange.extensions.injector.impl;
 using strange.extensions.mediation.impl;
@@ -10,7 +10,7 @@ namespace rot.main.halloween
 		public HalloweenBindingConfig(InjectionBinder injectionBinder, ICommandBinder commandBinder, MediationBinder mediationBinder)
 		{
 			injectionBinder.Bind<HalloweenSignalManager>().ToSingleton().CrossContext();
-			injectionBinder.Bind<ShowHalloweenPopupSignal>().ToSingleton();
+			commandBinder.Bind<ShowHalloweenPopupSignal>().To<ShowHalloweenPopupCmd>();
 		}
 	}
 }
