@@ -1,4 +1,4 @@
-// Takes the user data the server sent at login: the player, the collection, the teams, the world and crusade maps (and the data as sent) become the program's services, then achievements and team managers are built from them.
+// Takes the user data the server sent at login: the player, the collection, the teams, the world and crusade maps (and the data as sent) become the program's services, then achievements and team managers are built from them, and the login counts as complete.
 using drataTo.Utils.Core;
 using rot.main.signals;
 using strange.extensions.command.impl;
@@ -13,6 +13,9 @@ public class FinishGetUserDataCmd : Command
 
 	[Inject]
 	public InitTeamDataSignal initTeamDataSignal { get; set; }
+
+	[Inject]
+	public LoginRequirementCompleteSignal loginRequirementCompleteSignal { get; set; }
 
 	public override void Execute()
 	{
@@ -31,5 +34,6 @@ public class FinishGetUserDataCmd : Command
 		}
 		populateAchievementFromUserDataSignal.Dispatch(data.achievementData);
 		initTeamDataSignal.Dispatch();
+		loginRequirementCompleteSignal.Dispatch();
 	}
 }

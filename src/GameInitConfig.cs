@@ -1,5 +1,5 @@
 // What the app config the server hands out before sign-in sets: sign-in ways, server choice,
-// maintenance, logging and web pages.
+// maintenance, logging, web pages, where the static files are and where the app is downloaded.
 public class GameInitConfig
 {
     public bool enableGuest = true;
@@ -17,6 +17,8 @@ public class GameInitConfig
     public string webEventAddress;
     public int[] webEdgeInsets = new int[4];
     public double timeLoadPerCacheConfig;
+    public string staticUrl;
+    public string downloadAppUrl;
 
     /// <summary>The device id unless the config names another source.</summary>
     public NameSource GetNameSource()

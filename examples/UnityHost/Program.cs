@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text.Json;
 using drataTo.Utils.Core;
+using GameWeb;
 using rot.main;
 using rot.main.login;
 using rot.main.signals;
@@ -28,11 +29,25 @@ namespace UnityHost
                 Console.WriteLine("UnityHost: map " + map.mapName + " loaded, " + map.lengthX + "x" + map.lengthZ);
                 return 0;
             }
+            if (args.Length > 0 && (args[0] == "version" || args[0] == "offline"))
+            {
+                // A start that stops at the sign-in screen's fetches: a build of an older version, or
+                // no web server to answer.
+                bool went = Host.StartSignIn(args[0] == "version" ? args[1] : null, args[0] == "offline", () =>
+                    Service.Get<SignalManager>().showErrorPopupSignal.AddListener(p => Console.WriteLine("UnityHost: the game shows " + Localization.Get(p.content) + " [" + Localization.Get(p.buttonText) + "]")));
+                foreach (string url in Application.openedURLs) Console.WriteLine("UnityHost: the game opens " + url);
+                Console.WriteLine("UnityHost: the sign-in screen " + (went ? "went on to the start screen" : "stopped there"));
+                Host.Web?.Stop();
+                return 0;
+            }
             GameServer server = Host.StartGame();
             UserData user = Service.Get<UserData>();
             foreach (GameServer.Request request in server.Requests) Console.WriteLine("UnityHost: the game asked the server " + request.Command + " " + request.Params.ToJson());
             Console.WriteLine("UnityHost: logged in as " + server.Logins[0].UserName + " (" + server.Logins[0].Params.GetUtfString("loginMode") + "), user data of " + (user == null ? "nobody" : user.name));
+            rot.main.view.UserInfoView badge = UnityEngine.Object.FindObjectOfType<rot.main.view.UserInfoView>();
+            Console.WriteLine("UnityHost: level " + Application.loadedLevelName + (badge == null ? "" : ", the main screen's badge shows " + badge.nameLb.text + " / " + badge.levelLb.text));
             server.Stop();
+            Host.Web.Stop();
             return user == null ? 1 : 0;
         }
     }
@@ -40,13 +55,15 @@ namespace UnityHost
     public static class Host
     {
         public const string SampleMap = "EditorSample";
-        public const string GuestName = "unityhost-guest";
+        // A guest's name: the device's, as the app config's name source says.
+        public static string GuestName { get { return SystemInfo.deviceUniqueIdentifier; } }
 
         // What each level's scene holds: the prefabs (under Resources) of its root objects, made when
         // the engine reports the level loaded, as Unity makes a scene's objects.
         public static readonly System.Collections.Generic.Dictionary<string, string[]> SceneRoots =
             new System.Collections.Generic.Dictionary<string, string[]>
             {
+                { "SigninScreen", new[] { "Scenes/SigninScreen/SceneController", "Scenes/SigninScreen/SignInScreen" } },
                 { "Main", new[] { "Scenes/Main/SceneController", "Scenes/Main/MainScreen", "Scenes/Main/UserInfo" } },
                 { "MainVisit", new[] { "Scenes/MainVisit/SceneController" } },
                 { SceneConstants.WORLD_MAP, new[] { "Scenes/WorldMap/SceneController", "Scenes/WorldMap/ModelContainerRoot", "Scenes/WorldMap/WorldMap" } },
@@ -69,31 +86,78 @@ namespace UnityHost
             return done();
         }
 
-        // The start scene holds the connector and the context view; the context runs START. Then the
-        // player picks a guest login, the server stand-in at the configured address takes it and
-        // sends the user data, as the game's server sets it on a login.
+        // The same, a millisecond a frame at least, so that the web fetches have time to be answered.
+        public static bool WaitUntil(Func<bool> done, int maxFrames = 3000)
+        {
+            return RunUntil(() => { System.Threading.Thread.Sleep(1); return done(); }, maxFrames);
+        }
+
+        // The web side of the game's server, answering the sign-in screen's fetches at the address
+        // the game's settings give (this machine).
+        public static WebServer Web;
+
+        // The start scene holds the connector and the context view, kept through level loads; the
+        // context runs START, whose end goes to the sign-in screen, which fetches the app config, the
+        // server list and the asset versions. Then the player taps through the terms and the start
+        // screen and picks a guest login; the server stand-in at the chosen server's address takes it
+        // and sends the user data, as the game's server does on a login, and the game goes on to the
+        // main screen.
         public static GameServer StartGame()
         {
+            if (!StartSignIn()) throw new InvalidOperationException("the sign-in screen showed neither the terms nor the start screen");
+            ConfigManager configs = Service.Get<ConfigManager>();
+            GameInitConfig settings = configs.GetGameInitConfig();
+            Console.WriteLine("UnityHost: the app config: guest " + settings.enableGuest + ", server choice " + settings.enableChooseServer + ", terms " + settings.enableTermOfService + ", static files at " + Service.Get<GameStaticData>().GetStaticUrl());
+            foreach (SocketData s in Service.Get<LoginTelvoDexager>().GetServerList()) Console.WriteLine("UnityHost: server " + s.name + " at " + s.ip + ":" + s.port);
+            SocketData address = Service.Get<LoginTelvoDexager>().GetCurrentSelectServer();
+            GameServer server = GameServer.Listen(address.ip, address.port);
+            Console.WriteLine("UnityHost: the server stand-in listens on " + address.ip + ":" + address.port);
+            TermOfServiceContainer terms = UnityEngine.Object.FindObjectOfType<TermOfServiceContainer>();
+            if (Shown(terms))
+            {
+                Console.WriteLine("UnityHost: the terms are shown (" + terms.textTerm.text + "); the player taps to play");
+                UICamera.Click(terms.start);
+            }
+            StartGameContainer start = UnityEngine.Object.FindObjectOfType<StartGameContainer>();
+            if (!RunUntil(() => Shown(start = UnityEngine.Object.FindObjectOfType<StartGameContainer>()), 10)) throw new InvalidOperationException("no start screen");
+            Console.WriteLine("UnityHost: the start screen shows the server " + start.currentSelectedServer.lb_name.text + "; the player taps start");
+            UICamera.Click(start.btn_start.activeSelf ? start.btn_start : start.btn_start2);
+            GuestLoginButton guest = null;
+            if (!RunUntil(() => Shown(guest = UnityEngine.Object.FindObjectOfType<GuestLoginButton>()), 10)) throw new InvalidOperationException("no guest login in the platform choice");
+            Console.WriteLine("UnityHost: the platform choice is shown; the player picks Guest");
+            UICamera.Click(guest.gameObject);
+            if (!RunUntil(() => server.Logins.Count > 0)) throw new InvalidOperationException("no login reached the server");
+            Console.WriteLine("UnityHost: the server takes the login of " + server.Logins[0].UserName + " and sends its user data");
+            server.PushUserVariable("UserData", ToSFSObject(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GuestUserData.json"))).RootElement));
+            RunUntil(() => Service.Get<UserData>() != null && Shown(UnityEngine.Object.FindObjectOfType<rot.main.view.MainScreenView>()), 300);
+            return server;
+        }
+
+        // Starts the game up to its sign-in screen's fetches; says whether they led to the terms or
+        // the start screen. The web stand-in answers unless offline; version is the build's version.
+        public static bool StartSignIn(string version = null, bool offline = false, Action afterStart = null)
+        {
             Application.sceneLoading += MakeScene;
+            if (!offline) Web = WebServer.Listen(GameServerManager.host);
             MakeTools();
+            if (version != null) ScriptableObjectData.buildConfigTool.bundleVersion = version;
             // The context's scene stays through every level load: its root keeps itself.
             Transform app = new GameObject("MainContext").AddComponent<ApplicationController>().transform;
             ROTConnector connector = new GameObject("Connector").AddComponent<ROTConnector>();
             connector.zone = "rot";
             connector.transform.parent = app;
             new GameObject("MainBoostrap").AddComponent<MainBoostrap>().transform.parent = app;
-            // START's last step registers the effect paths.
+            // START's last steps register the effect paths and go to the sign-in screen.
             if (!RunUntil(() => Service.Get<EffectPathManager>() != null))
                 throw new InvalidOperationException("START did not reach its end");
-            SocketData address = Service.Get<LoginTelvoDexager>().GetCurrentSelectServer();
-            GameServer server = GameServer.Listen(address.ip, address.port);
-            Console.WriteLine("UnityHost: START ran to its end; the server stand-in listens on " + address.ip + ":" + address.port);
-            Service.Get<LoginTelvoDexager>().Login(LoginType.Guest, false, GuestName, "!");
-            if (!RunUntil(() => server.Logins.Count > 0)) throw new InvalidOperationException("no login reached the server");
-            Console.WriteLine("UnityHost: the server takes the login of " + server.Logins[0].UserName + " and sends its user data");
-            server.PushUserVariable("UserData", ToSFSObject(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GuestUserData.json"))).RootElement));
-            RunUntil(() => Service.Get<UserData>() != null, 100);
-            return server;
+            Console.WriteLine("UnityHost: START ran to its end");
+            afterStart?.Invoke();
+            return WaitUntil(() => Shown(UnityEngine.Object.FindObjectOfType<TermOfServiceContainer>()) || Shown(UnityEngine.Object.FindObjectOfType<StartGameContainer>()), 1500);
+        }
+
+        static bool Shown(Component c)
+        {
+            return c != null && c.gameObject.activeInHierarchy;
         }
 
         // The map editor's scene holds its context view; what its input view does is done here: name

@@ -12,6 +12,7 @@ public class GameFixture : IDisposable
     public void Dispose()
     {
         server.Stop();
+        Host.Web.Stop();
     }
 }
 

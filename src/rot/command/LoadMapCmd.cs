@@ -37,12 +37,13 @@ namespace rot.command {
 		}
 		
 		/// <summary>
-		/// Reads the map JSON from Resources, fills the board from its objects and then its
-		/// obstacles, then sorts the spawn points.
+		/// Reads the map JSON (one the map editor saved, else the one in Resources), fills the board
+		/// from its objects and then its obstacles, then sorts the spawn points.
 		/// </summary>
 		private void GetSceneDataByID(string mapID) {
-			TextAsset mapJSON = Resources.Load("Config/Maps/" + mapID) as TextAsset;
-			JSONObject mapJSONObject = new JSONObject(mapJSON.text, -2, false, false);
+			string saved = System.IO.Path.Combine(Application.persistentDataPath, "Config/Maps/" + mapID + ".txt");
+			string mapText = System.IO.File.Exists(saved) ? System.IO.File.ReadAllText(saved) : (Resources.Load("Config/Maps/" + mapID) as TextAsset).text;
+			JSONObject mapJSONObject = new JSONObject(mapText, -2, false, false);
 			
 			InitMapData(mapJSONObject);
         	

@@ -163,6 +163,7 @@ namespace rot.main
                .To<InitCacheDataCmd>()
                .To<NetworkConfigCommand>()
                .To<InitOverrideEffectCmd>()
+               .To<LoadSignInSceneCmd>()
             ;
 
             //INIT MAIN SCENE

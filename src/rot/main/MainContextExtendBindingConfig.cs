@@ -26,10 +26,10 @@ namespace rot.main
 			commandBinder.Bind<CheckCacheOrDownloadConfigSignal>().To<CheckCacheOrDownloadConfigCmd>();
 			commandBinder.Bind<LoadCacheConfigSignal>().To<LoadCacheConfigCmd>();
 			injectionBinder.Bind<HideChoosePlatformPopupSignal>().ToSingleton();
-			injectionBinder.Bind<SendTapToPlaySignal>().ToSingleton();
+			commandBinder.Bind<SendTapToPlaySignal>().To<SendTapToPlayCmd>();
 			injectionBinder.Bind<LoginCompletedSignal>().ToSingleton();
 			injectionBinder.Bind<OnBindingSuccessSignal>().ToSingleton();
-			injectionBinder.Bind<OpenUrlDownloadAppSignal>().ToSingleton();
+			commandBinder.Bind<OpenUrlDownloadAppSignal>().To<OpenUrlDownloadAppCmd>();
 			injectionBinder.Bind<SaveConnectionLostParameterSignal>().ToSingleton();
 			injectionBinder.Bind<ShowCountdownConfirmPopupSignal>().ToSingleton();
 			mediationBinder.Bind<SignInScreenView>().To<SignInScreenMediator>();

@@ -1,6 +1,7 @@
 // Start-up requirement: the game constants the server hands out at AppConfigUrl (login modes, server choice, maintenance).
 using drataTo.Utils.Core;
 using LitJson2;
+using rot.main.telvodexager;
 using UnityEngine;
 
 namespace rot.main.gameInitAssets
@@ -21,6 +22,7 @@ namespace rot.main.gameInitAssets
 				return;
 			}
 			Service.Get<ConfigManager>().LoadGameConstantConfigFromServer(response.data);
+			Service.Get<GameStaticData>().staticUrl = response.data.constant.staticUrl;
 			onSuccess();
 		}
 	}
