@@ -129,7 +129,9 @@ namespace UnityHost
             if (!RunUntil(() => server.Logins.Count > 0)) throw new InvalidOperationException("no login reached the server");
             Console.WriteLine("UnityHost: the server takes the login of " + server.Logins[0].UserName + " and sends its user data");
             server.PushUserVariable("UserData", ToSFSObject(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GuestUserData.json"))).RootElement));
-            RunUntil(() => Service.Get<UserData>() != null && Shown(UnityEngine.Object.FindObjectOfType<rot.main.view.MainScreenView>()), 300);
+            // The main screen is up once its loading screen has gone.
+            if (!RunUntil(() => Service.Get<UserData>() != null && Shown(UnityEngine.Object.FindObjectOfType<rot.main.view.MainScreenView>()) && UnityEngine.Object.FindObjectOfType<rot.main.view.LoadingScreenView>() == null, 300))
+                throw new InvalidOperationException("the main screen did not come up after the login");
             return server;
         }
 

@@ -14,7 +14,7 @@ public class SceneLoadTests
     {
         load();
         Assert.True(Host.RunUntil(() => Object.FindObjectOfType<T>() != null, 100));
-        Host.RunUntil(() => !Service.Get<GameStaticData>().isInLoadingScene, 30);
+        Host.RunUntil(() => Object.FindObjectOfType<LoadingScreenView>() == null, 30);
         return Object.FindObjectOfType<T>();
     }
 
@@ -103,7 +103,7 @@ public class SceneLoadTests
             Service.Get<SignalManager>().loadDungeonDataSignal.RemoveListener(onLoad);
             Service.Get<SignalManager>().goToNodeSignal.RemoveListener(onNode);
             Service.Get<SignalManager>().loadMainSceneSignal.Dispatch();
-            Host.RunUntil(() => !Service.Get<GameStaticData>().isInLoadingScene, 100);
+            Host.RunUntil(() => Object.FindObjectOfType<LoadingScreenView>() == null, 100);
             Service.Get<DungeonTeamTelvoDexager>().ChangeTeam(team);
             Service.Get<DungeonData>().CurrentDungeon = null;
         }

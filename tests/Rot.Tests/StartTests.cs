@@ -26,6 +26,12 @@ public class StartTests
     [Fact]
     public void TheGameStartsLogsInAsAGuestAndTakesTheUserDataTheServerSends()
     {
+        // The sign-in screen fetched the app config, the server list, the asset versions and the texts.
+        Assert.Equal(new[] { "/app_config", "/server_list?version=1.0.0", "/static/AssetsVersionConfig.txt", "/static/Text/Localization.android.unity3d" }, Host.Web.Requests.GetRange(0, 4).ToArray());
+        Assert.Equal("http://localhost:8080/static", Service.Get<GameStaticData>().GetStaticUrl());
+        Assert.Equal(2, Service.Get<LoginTelvoDexager>().GetServerList().Count);
+        // The player went through the terms, the start screen and the platform choice.
+        Assert.True(PlayerPrefsX.GetBool(PlayerPrefsX.TERM_OF_SERVICE, false));
         Assert.Equal(Host.GuestName, server.Logins[0].UserName);
         Assert.Equal("Guest", server.Logins[0].Params.GetUtfString("loginMode"));
         UserData user = Service.Get<UserData>();
