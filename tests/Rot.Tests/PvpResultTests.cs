@@ -4,6 +4,7 @@ using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.main.view;
+using rot.net.model;
 using rot.net.model.receive;
 using UnityEngine;
 using Xunit;
@@ -54,8 +55,11 @@ public class PvpResultTests : IDisposable
     {
         Assert.False(view.gameObject.activeSelf);
         SessionStateTests.Signal<PopupResultSignal>().Dispatch();
-        SessionStateTests.Signal<SetupSecondArenaResultSignal>().Dispatch(End(true));
+        RecSecondArenaEnd end = End(true);
+        end.rewards = new[] { new ItemInfo { type = ItemInfo.Type.Gold, quantity = 300 }, new ItemInfo { type = ItemInfo.Type.Gem, quantity = 5 } };
+        SessionStateTests.Signal<SetupSecondArenaResultSignal>().Dispatch(end);
         Assert.True(view.gameObject.activeSelf);
+        Assert.Equal(new[] { "300", "5" }, System.Array.ConvertAll(view.GetComponentsInChildren<RewardInfoView>(), r => r.label.text));
         Assert.Equal("1015 ([3DFF00]+15[-])", view.arenaPointLabel.text);
         Assert.Equal(Service.Get<UserData>().name, view.highRank.nameLabel.text);
         Assert.Equal("Foe", view.lowRank.nameLabel.text);

@@ -17,29 +17,12 @@ public class RewardCardTests : IDisposable
         UnityEngine.Object.Destroy(card);
     }
 
-    static T Child<T>(GameObject parent, string name) where T : Component
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go.AddComponent<T>();
-    }
-
     [Fact]
     public void ATappedFaceDownCardReportsItsIdAndFlipsToShowItsGold()
     {
-        card = new GameObject("card");
-        card.SetActive(false);
-        card.transform.parent = GameObject.Find("MainBoostrap").transform;
-        card.AddComponent<UISprite>();
-        card.AddComponent<Collider>();
-        card.AddComponent<TweenRotation>().duration = 0.2f;
-        RewardCardView view = card.AddComponent<RewardCardView>();
-        view.nameField = Child<UILabel>(card, "name");
-        view.iconSprite = Child<UISprite>(card, "icon");
-        view.starSprite = Child<UISprite>(card, "star");
-        view.flashObj = Child<Transform>(card, "flash").gameObject;
+        card = NGUITools.AddChild(GameObject.Find("MainBoostrap"), Resources.Load<GameObject>("GUIPrefabs/Result/RewardCard"));
+        RewardCardView view = card.GetComponent<RewardCardView>();
         view.ID = 3;
-        card.SetActive(true);
         EngineLoop.RunFrame();
         view.SetCard(new ItemInfo { type = ItemInfo.Type.Gold, quantity = 250 });
         view.SetFaceDown();

@@ -41,6 +41,9 @@ public class SceneLoadTests
         WorldMapData map = Service.Get<WorldMapData>();
         ScenarioProgress[] saved = map.scenarioProgresses;
         map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 1, bestTime = 50, receivedFirstTimeClearReward = true }, new ScenarioProgress { scenarioId = 2 } };
+        DungeonCompletionGiftConfig gifts = Service.Get<ConfigManager>().GetDungeonCompletionGiftConfig();
+        DungeonCompletionRewardInfo[] savedGifts = gifts.rewards;
+        gifts.rewards = new[] { new DungeonCompletionRewardInfo { dungeonId = 2, type = "Gem", quantity = 10 } };
         int shownMap = 0;
         System.Action<int> onRegion = id => shownMap = id;
         Signal<ChangeWorldmapRegionSignal>().AddListener(onRegion);
@@ -56,6 +59,9 @@ public class SceneLoadTests
             Assert.Equal(new[] { "empty", "empty", "empty" }, System.Array.ConvertAll(nodes[1].nodeStars, s => s.spriteName));
             Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(nodes, n => n.IsLocked()));
             Assert.Equal("normalMode_normal_off", nodes[2].nodeSprite.spriteName);
+            // The second node's first-clear gift is still to take.
+            Assert.Equal("packgem2", nodes[1].GetComponentInChildren<ScenarioFirstTimeRewardView>().sp_icon.spriteName);
+            Assert.False(nodes[0].GetComponentInChildren<ScenarioFirstTimeRewardView>(true).gameObject.activeSelf);
 
             int loaded = 0;
             bool info = false;
@@ -73,6 +79,7 @@ public class SceneLoadTests
         {
             Signal<ChangeWorldmapRegionSignal>().RemoveListener(onRegion);
             map.scenarioProgresses = saved;
+            gifts.rewards = savedGifts;
             Service.Get<DungeonData>().CurrentDungeon = null;
         }
     }
