@@ -107,6 +107,31 @@ public class SignInTests
     }
 
     [Fact]
+    public void TheTermsTextOpensTheTermsPageTheAppConfigNamesAndItsBackClosesIt()
+    {
+        // On the sign-in screen, whose fetch has just brought the app config.
+        ReturnToSignIn();
+        try
+        {
+            Assert.True(Host.WaitUntil(StartScreenShown, 1500));
+            Service.Get<SignalManager>().showTermOfServiceContainerSignal.Dispatch();
+            TermOfServiceContainer terms = Object.FindObjectOfType<TermOfServiceContainer>();
+            UICamera.Click(terms.textTerm.gameObject);
+            TermOfServicePopup page = Object.FindObjectOfType<TermOfServicePopup>();
+            WebPopup web = (WebPopup)typeof(TermOfServicePopup).GetField("webPopup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            Assert.Equal("http://localhost:8080/terms", web.url);
+            UICamera.Click(page.btn_back);
+            Assert.False(page.gameObject.activeSelf);
+            Assert.Null(web.url);
+            Assert.True(terms.gameObject.activeSelf);
+        }
+        finally
+        {
+            ReturnToMain();
+        }
+    }
+
+    [Fact]
     public void TheMapEditorLoadsAMapItSavedUnderANewName()
     {
         string saved = Path.Combine(Application.persistentDataPath, "Config/Maps/SavedByTheEditor.txt");
