@@ -24,7 +24,7 @@ public abstract class BaseEntityTemplate : IEntityTemplate
 		entity.AddComponent(new AgentComponent(RADIUS, (float)a.abilities.movSPD));
 
 		CharacterView view = new CharacterView(a.heroData, a.prefab, a.pos, trans.forward, trans);
-		entity.AddComponent(new CharacterMediatorComponent(a.heroData, view));
+		entity.AddComponent(new CharacterMediatorComponent(a.heroData, view) { abilities = a.abilities });
 		CachingComponent caching = new CachingComponent(view.GetCharacterObject());
 		entity.AddComponent(caching);
 		entity.AddComponent(new HUDMediatorComponent(CreateHUD(a, caching.GetSpine())));

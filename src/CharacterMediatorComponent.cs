@@ -1,4 +1,4 @@
-// Holds a battle entity's hero data and the view that draws and animates its model.
+// Holds a battle entity's hero data, the stats it fights with, and the view that draws and animates its model.
 using Artemis.Interface;
 using rot.main.components;
 using UnityEngine;
@@ -6,6 +6,7 @@ using UnityEngine;
 public class CharacterMediatorComponent : IComponent
 {
 	public HeroData heroData;
+	public EntityAbilities abilities;
 	CharacterView view;
 
 	public CharacterMediatorComponent(HeroData heroData, CharacterView view)
@@ -28,6 +29,11 @@ public class CharacterMediatorComponent : IComponent
 	public void SetRotation(Vector3 forward)
 	{
 		view.gameObject.transform.forward = forward;
+	}
+
+	public void SetDieAnim()
+	{
+		view.SetDieAnim();
 	}
 
 	public void AttachChatacterAura(string auraEffectPath)

@@ -12,9 +12,10 @@ public class EntityAbilities
     public double atkRange { get; set; }
     public double selfKnockbackLevel { get; set; }
     public double summonTime { get; set; }
-    public float saveHp { get; set; }
+    // The share of its health the hero starts a battle with: all of it, unless a crusade saved what it had left.
+    public float saveHp { get; set; } = 1f;
 
-    /// <summary>Adds every stat of the other set to this one and returns this.</summary>
+    /// <summary>Adds every stat of the other set to this one and returns this; the saved health share is not a stat.</summary>
     public EntityAbilities Add(EntityAbilities other)
     {
         if (other == null)
@@ -28,7 +29,6 @@ public class EntityAbilities
                 p.SetValue(this, (double)p.GetValue(this) + (double)p.GetValue(other));
             }
         }
-        saveHp += other.saveHp;
         return this;
     }
 

@@ -1,4 +1,4 @@
-// Keeps the cave battle's teams where the battle reads them, then opens its scene, as the arena start does.
+// Keeps the cave battle's teams where the battle reads them, then opens its scene through the loading screen (the arena's own entry is not the cave's).
 using drataTo.Utils.Core;
 using rot.main.parameter;
 using rot.main.signals;
@@ -11,11 +11,11 @@ public class StartCaveBattleCmd : Command
     public StartPvPParameter parameter { get; set; }
 
     [Inject]
-    public FinishSaveStartPvpDataSignal finishSaveStartPvpDataSignal { get; set; }
+    public OpenLoadingScreenSignal openLoadingScreenSignal { get; set; }
 
     public override void Execute()
     {
         Service.Get<GameStaticData>().startPvPParameter = parameter;
-        finishSaveStartPvpDataSignal.Dispatch(parameter.sceneName);
+        openLoadingScreenSignal.Dispatch(parameter.sceneName);
     }
 }

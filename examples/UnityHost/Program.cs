@@ -47,6 +47,8 @@ namespace UnityHost
         public static readonly System.Collections.Generic.Dictionary<string, string[]> SceneRoots =
             new System.Collections.Generic.Dictionary<string, string[]>
             {
+                // The arena battle scene: its camera rig and the HUD set-up the battle's units and interface hang under.
+                { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/PvPArena/CameraRoot", "Scenes/PvPArena/HUDConfig" } },
             };
 
         static void MakeScene(string level)
@@ -70,8 +72,12 @@ namespace UnityHost
         {
             Application.sceneLoading += MakeScene;
             MakeTools();
-            new GameObject("Connector").AddComponent<ROTConnector>().zone = "rot";
-            new GameObject("MainBoostrap").AddComponent<MainBoostrap>();
+            // The context's scene stays through every level load: its root keeps itself.
+            Transform app = new GameObject("MainContext").AddComponent<ApplicationController>().transform;
+            ROTConnector connector = new GameObject("Connector").AddComponent<ROTConnector>();
+            connector.zone = "rot";
+            connector.transform.parent = app;
+            new GameObject("MainBoostrap").AddComponent<MainBoostrap>().transform.parent = app;
             // START's last step registers the effect paths.
             if (!RunUntil(() => Service.Get<EffectPathManager>() != null))
                 throw new InvalidOperationException("START did not reach its end");

@@ -18,6 +18,9 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> props = new Dictionary<string, object>();
 
+        // A blank material, as missing material art loads.
+        Material() { }
+
         // A copy of source; a blank material when the source art is missing.
         public Material(Material source)
         {

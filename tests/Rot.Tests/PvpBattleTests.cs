@@ -37,8 +37,14 @@ public class PvpBattleTests
         SFSObject reply = new SFSObject();
         reply.PutUtfString("battleId", "b42");
         reply.PutInt("seed", 9);
+        GameMode mode = Service.Get<GameModeData>().CurrentMode;
         Send("PVP_START_BATTLE", reply);
         Service.Get<SignalManager>().startPvpRequestCallback.RemoveListener(listen);
+        // The start goes on into the arena (ArenaBattleTests follows that): leave it.
+        UnityHost.Host.RunUntil(() => Service.Get<GameModeData>().CurrentMode == GameMode.PVP && Service.Get<Artemis.EntityWorld>() != null, 30);
+        Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+        Service.Get<GameModeData>().CurrentMode = mode;
+        Time.timeScale = 1f;
         string battle = Service.Get<GameStaticData>().battleID;
         arena.Reset();
         requests.startPvpRequest = null;

@@ -24,6 +24,9 @@ public class PvpStartTests
         StartPvPParameter start = new StartPvPParameter(null, null, "Arena");
         GuildAccountRequestTests.Signal<StartPvpRequestCallback>().Dispatch(start);
         finished.RemoveListener(listener);
+        // The loading screen opened for the scene goes before it loads it: this start has no teams to fight.
+        Object.Destroy(Object.FindObjectOfType<rot.main.view.LoadingScreenView>().gameObject);
+        EngineLoop.RunFrame();
         Assert.Equal("Arena", scene);
         Assert.Same(start, seen);
     }

@@ -8,7 +8,7 @@ namespace rot.command
 {
     /// <summary>
     /// Ends PvP scene setup: reports the scene change as finished, then dispatches the fade with
-    /// false.
+    /// false. The arena has no start camera, so the battle is ready here.
     /// </summary>
     public class FinishInitPvpSceneCmd : Command
     {
@@ -20,6 +20,7 @@ namespace rot.command
         {
             Service.Get<SignalManager>().changeBattleSceneFinishSignal.Dispatch();
             Service.Get<SignalManager>().fadeSceneSignal.Dispatch(false);
+            Service.Get<SignalManager>().onBattleReadySignal.Dispatch();
         }
     }
 }

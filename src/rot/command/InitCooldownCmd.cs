@@ -8,11 +8,10 @@ namespace rot.command
 {
 	public abstract class InitCooldownCmd : Command
 	{
-		// Each hero's active skill cooldown, kept under the team's group ("a", "e") in the battle's cooldown manager.
+		// Each hero's active skill cooldown, kept under the team's group ("a", "e") in the battle's cooldown manager (InitCooldownManagerCmd sets it).
 		protected void InitCooldown(string group, List<HeroData> heroes)
 		{
 			SkillCooldownManager manager = Service.Get<SkillCooldownManager>();
-			if (manager == null) Service.Set(manager = new SkillCooldownManager());
 			List<float> seconds = new List<float>();
 			foreach (HeroData hero in heroes) seconds.Add(hero.HeroAdvanceStats.activeSkill.cooldown);
 			manager.SetCooldowns(group, seconds);

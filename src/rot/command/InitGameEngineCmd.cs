@@ -18,6 +18,10 @@ namespace rot.command
 		[Inject]
 		public ChangeGraphicsSettingSignal graphicsSignal { get; set;}
 
+		// Built with the engine, so each battle's world is stepped from its first frame.
+		[Inject]
+		public FrameTimeSubscriber frameTimeSubscriber { get; set;}
+
 		public override void Execute ()
 		{	
 			// The PlayerPrefsX private key is set from this device's unique identifier.

@@ -123,6 +123,8 @@ namespace rot.main
             injectionBinder.Bind<ChangeToDFloorSignal>().ToSingleton();
             injectionBinder.Bind<ChangeToDTowerSignal>().ToSingleton();
             injectionBinder.Bind<OnBattleReadySignal>().ToSingleton();
+            // The battle's ready point (the end of the start camera, or of the arena's set-up).
+            commandBinder.Bind<OnBattleReadySignal>().To<BattleReadyCmd>();
             injectionBinder.Bind<ActivateAutoSignal>().ToSingleton();
             injectionBinder.Bind<ActivateAutoSkillSignal>().ToSingleton();
             injectionBinder.Bind<LoadLevelCompletedSignal>().ToSingleton();
@@ -239,12 +241,14 @@ namespace rot.main
 
                 .To<InitPvpObjectPoolCmd>()
                 .To<InitPvpDamageManagerCmd>()
+                .To<InitCooldownManagerCmd>()
                 .To<InitPvpCdCmd>()
                 
                 .To<InitCamShakerCmd>()
 
                 .To<InitPvpBattleSceneCmd>()
                 .To<CheckReleaseSequenceCmd>()
+                .To<InitBattleSceneSystemsCmd>()
                 .To<InitPvpSystemsCmd>()
                 .To<InitPvpInterfaceCmd>()
                 .To<InitDratatoRandomCmd>()
@@ -260,16 +264,19 @@ namespace rot.main
             commandBinder.Bind<EnterCaveBattleArenaSignal>().InSequence()
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
+                .To<InitOfflineDungeonDataCmd>()
                 .To<LoadMapCmd>()
 
                 .To<InitPvpObjectPoolCmd>()
                 .To<InitPvpDamageManagerCmd>()
+                .To<InitCooldownManagerCmd>()
                 .To<InitPvpCdCmd>()
                 
                 .To<InitCamShakerCmd>()
 
                 .To<InitPvpBattleSceneCmd>()
                 .To<CheckReleaseSequenceCmd>()
+                .To<InitBattleSceneSystemsCmd>()
                 .To<InitCaveBattleSystemsCmd>()
                 .To<InitDratatoRandomCmd>()
                 .To<FinishInitPvpSceneCmd>()
@@ -286,12 +293,15 @@ namespace rot.main
 
                 .To<InitPvpObjectPoolCmd>()
                 .To<InitPvpDamageManagerCmd>()
+                .To<InitCooldownManagerCmd>()
                 .To<InitPvpCdCmd>()
                 
                 .To<InitCamShakerCmd>()
 
                 .To<InitPvpBattleSceneCmd>()
                 .To<CheckReleaseSequenceCmd>()
+                .To<InitBattleSceneSystemsCmd>()
+                .To<InitCrusadeSystemsCmd>()
                 .To<InitCrusadeInterfaceCmd>()
                 .To<InitDratatoRandomCmd>()
                 .To<FinishInitPvpSceneCmd>()
@@ -500,7 +510,8 @@ namespace rot.main
             // OpenLoadingScreenCmd runs to completion, or to its release if it retains, before
             // GoToPvpArenaCmd starts.
             commandBinder.Bind<FinishSaveStartPvpDataSignal>().InSequence()
-                .To<OpenLoadingScreenCmd>();
+                .To<OpenLoadingScreenCmd>()
+                .To<GoToPvpArenaCmd>();
 
             // This uses the same pattern as the PvP entry: the loading screen command finishes
             // before GoToNodeCmd starts.

@@ -6,8 +6,9 @@ namespace utils.hudtext
 {
 	public class HUDConfig : MonoBehaviour
 	{
-		public HUDTextInfo[] infos;
-		public HUDCCInfo[] ccInfos;
+		// At its defaults: a plain style for each type, and no icons.
+		public HUDTextInfo[] infos = Array.ConvertAll((HUDTextType[])Enum.GetValues(typeof(HUDTextType)), t => new HUDTextInfo { type = t });
+		public HUDCCInfo[] ccInfos = new HUDCCInfo[0];
 		public HUDFlashInfo flashInfo;
 
 		public HUDTextInfo GetHUDTextInfo(HUDTextType type)

@@ -1,6 +1,7 @@
 // Hands a battle entity's health and side on to its HUD (damage text and health bar over its head).
 using Artemis.Interface;
 using rot.main.view;
+using utils.hudtext;
 
 namespace rot.main.components
 {
@@ -21,6 +22,12 @@ namespace rot.main.components
 		public void SetHpInit(float curHp, float maxHp)
 		{
 			view.ChangeHp(curHp, maxHp);
+		}
+
+		// A hit or a heal: the change shows over the unit and the bar follows.
+		public void ChangeHp(ChangeHpParameter param)
+		{
+			view.ChangeHp(param);
 		}
 
 		public void SetActive(bool active)

@@ -51,8 +51,11 @@ namespace rot.main.telvodexager
 		[Inject] public ExitBattleSceneSignal exitBattleSceneSignal { get; set; }
 		[Inject] public FadeSceneSignal fadeSceneSignal { get; set; }
 		[Inject] public FinishBattleSignal finishBattleSignal { get; set; }
+		[Inject] public FinishCaveBattleSignal finishCaveBattleSignal { get; set; }
+		[Inject] public FinishCrusadeBattleSignal finishCrusadeBattleSignal { get; set; }
 		[Inject] public FinishDownloadConfigSignal finishDownloadConfigSignal { get; set; }
 		[Inject] public FinishLoadSceneWithAllRequirementSignal finishLoadSceneWithAllRequirementSignal { get; set; }
+		[Inject] public FinishPvpBattleSignal finishPvpBattleSignal { get; set; }
 		[Inject] public FinishSetupMainContext finishSetupMainContext { get; set; }
 		[Inject] public FlashScreenSignal flashScreenSignal { get; set; }
 		[Inject] public GoToGuildHomeTownSignal goToGuildHomeTownSignal { get; set; }
@@ -83,6 +86,7 @@ namespace rot.main.telvodexager
 		[Inject] public LogoutSignal logoutSignal { get; set; }
 		[Inject] public MetricAchievementSignal metricAchievementSignal { get; set; }
 		[Inject] public MoveToWorldMapRegion moveToWorldMapRegion { get; set; }
+		[Inject] public OnBattleReadySignal onBattleReadySignal { get; set; }
 		[Inject] public OnBuyLuckyCoinSuccessSignal onBuyLuckyCoinSuccessSignal { get; set; }
 		[Inject] public OnCrusadeShopBuyRespondSignal onCrusadeShopBuyRespondSignal { get; set; }
 		[Inject] public OnEnhanceProgressActivatedSignal onEnhanceProgressActivatedSignal { get; set; }
