@@ -11,6 +11,7 @@ using rot.main.telvodexager;
 using rot.main.view;
 using rot.net;
 using rot.net.model.receive;
+using strange.extensions.signal.impl;
 using Sfs2X;
 using Sfs2X.Entities.Data;
 using UnityEngine;
@@ -97,5 +98,77 @@ public class ArenaBattleTests : IDisposable
         Assert.False(result.gameObject.activeSelf);
         Host.RunUntil(() => result.gameObject.activeSelf, 10);
         Assert.True(result.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheSkillButtonCastsItsHerosSkillOnTheNearestFoeAndStartsItsCooldown()
+    {
+        StartArena();
+        SkillButtonView button = Array.Find(MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentsInChildren<SkillButtonView>(true), b => b.slot == 0);
+        List<Entity> enemies = Team("e");
+        EngineLoop.RunFrame();
+        Assert.All(enemies, e => Assert.Equal(e.GetComponent<HealthComponent>().MaxHealth, e.GetComponent<HealthComponent>().CurHealth));
+        UICamera.Click(button.gameObject);
+        Host.RunUntil(() => false, 2);
+        Assert.Contains(enemies, e => e.GetComponent<HealthComponent>().CurHealth < e.GetComponent<HealthComponent>().MaxHealth);
+        Assert.False(Service.Get<rot.main.systems.SkillCooldownManager>().IsReady("a", 0));
+        Assert.True(Service.Get<rot.main.systems.SkillCooldownManager>().IsReady("a", 1));
+    }
+
+    // A team of the given heroes in formation 1, the first in its first place.
+    static TeamWithFormationBuffTelvoDexager Side(params int[] heroes)
+    {
+        TeamWithFormationBuffTelvoDexager team = new TeamWithFormationBuffTelvoDexager();
+        List<HeroData> members = new List<HeroData>();
+        List<int> slots = new List<int>(), orders = new List<int>();
+        for (int i = 0; i < heroes.Length; i++)
+        {
+            members.Add(new HeroData(heroes[i], 1, 0));
+            slots.Add(i);
+            orders.Add(i + 1);
+        }
+        team.ChangeTeam(members, slots, orders, 1, 0);
+        return team;
+    }
+
+    // The scene opens through the loading screen; then the mode's own entry sets the battle up.
+    static void OpenArenaScene(Signal enter)
+    {
+        Service.Get<SignalManager>().openLoadingScreenSignal.Dispatch("PvPArena");
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "PvPArena" && MonoSingleton<HUDConfigInScene>.instance != null, 30));
+        enter.Dispatch();
+        Assert.True(Host.RunUntil(() => Service.Get<EntityWorld>() != null && Team("a").Count > 0, 300));
+    }
+
+    [Fact]
+    public void ACrusadeBattleIsFoughtToItsFinishAndReportsItsDeadAndTheFoesHealthLeft()
+    {
+        Service.Get<SignalManager>().changeGameModeSignal.Dispatch(GameMode.CRUSADE);
+        Service.Get<GameStaticData>().startPvPParameter = new StartPvPParameter(Side(1, 2), Side(3), "PvPArena");
+        Service.Get<GameStaticData>().battleID = "b-cru-1";
+        int sent = server.Requests.Count;
+        OpenArenaScene(GuildAccountRequestTests.Signal<EnterCrusadeBattleSignal>());
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "END_CRUSADE"), 3000));
+        ISFSObject end = server.Requests.Skip(sent).First(r => r.Command == "END_CRUSADE").Params;
+        Assert.Equal("b-cru-1", end.GetUtfString("battleId"));
+        Assert.True(end.GetBool("result"));
+        Assert.True(end.GetInt("elapsedFrames") > 0);
+        Assert.Equal(0, end.GetSFSArray("opponentHeroStatus").GetSFSObject(0).GetInt("hp"));
+    }
+
+    [Fact]
+    public void ACaveBattleIsFoughtToItsFinishAndSendsItsResult()
+    {
+        Service.Get<SignalManager>().changeGameModeSignal.Dispatch(GameMode.OFFLINEMODE);
+        GuildAccountRequestTests.Signal<StartCaveBattleSignal>().Dispatch(new StartPvPParameter(Side(1), Side(2, 3), "PvPArena"));
+        Service.Get<GameStaticData>().battleID = "b-cave-1";
+        int sent = server.Requests.Count;
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "PvPArena" && MonoSingleton<HUDConfigInScene>.instance != null, 30));
+        GuildAccountRequestTests.Signal<EnterCaveBattleArenaSignal>().Dispatch();
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "MINING_END_ATTACK"), 3000));
+        ISFSObject end = server.Requests.Skip(sent).First(r => r.Command == "MINING_END_ATTACK").Params;
+        Assert.Equal("b-cave-1", end.GetUtfString("battleId"));
+        Assert.False(end.GetBool("result"));
+        Assert.All(Team("a"), e => Assert.Equal(0f, e.GetComponent<HealthComponent>().CurHealth));
     }
 }

@@ -1,5 +1,4 @@
-// Enters the arena once the loading screen has loaded its scene: the game is in PvP mode and the arena's set-up starts.
-using System.Collections;
+// Enters the arena once the loading screen has loaded its scene and the scene says it is there: the game is in PvP mode and the arena's set-up starts.
 using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
@@ -18,12 +17,13 @@ namespace rot.command
 
 		public override void Execute()
 		{
-			RotCoroutiner.StartCoroutine(Enter());
+			Service.Get<SignalManager>().onFinishChangeSceneSignal.AddListener(Enter);
 		}
 
-		IEnumerator Enter()
+		void Enter(SceneType scene)
 		{
-			while (Application.loadedLevelName != sceneName) yield return null;
+			if (Application.loadedLevelName != sceneName) return;
+			Service.Get<SignalManager>().onFinishChangeSceneSignal.RemoveListener(Enter);
 			Service.Get<SignalManager>().changeGameModeSignal.Dispatch(GameMode.PVP);
 			enterPvPArenaSignal.Dispatch();
 		}
