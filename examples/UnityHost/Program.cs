@@ -70,6 +70,8 @@ namespace UnityHost
                 { SceneConstants.TEAM_FORMATION, new[] { "Scenes/TeamEditor/TeamEditorStart", "Scenes/TeamEditor/TeamEditor" } },
                 { "SelectHero", new[] { "Scenes/SelectHero/SceneController" } },
                 { "CrusadeMap", new[] { "Scenes/CrusadeMap/SceneController" } },
+                // The arena battle scene: its camera rig and the HUD set-up the battle's units and interface hang under.
+                { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/PvPArena/CameraRoot", "Scenes/PvPArena/HUDConfig" } },
             };
 
         static void MakeScene(string level)
