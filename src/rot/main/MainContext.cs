@@ -386,7 +386,8 @@ namespace rot.main
             // at once and does not wait for the release. Anything it reads from the load has to be
             // ready when LoadDungeonDataCmd's Execute returns.
             commandBinder.Bind<LoadDungeonDataSignal>()
-                .To<LoadDungeonDataCmd>();
+                .To<LoadDungeonDataCmd>()
+                .To<RewardGenerationCmd>();
 
             //common transaction command
             commandBinder.Bind<UserSyncGoldSignal>().To<UserSyncGoldCmd>();

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using drataTo.Utils.Core;
+using rot.main.signals;
+using rot.main.telvodexager;
+using rot.main.view;
+using rot.net;
+using Sfs2X;
+using Sfs2X.Entities.Data;
+using UnityEngine;
+using Xunit;
+
+// A scenario run from the world map: the dungeon's info and briefing, the elite start, the end reply
+// that levels a hero, the raid and the result screen.
+[Collection("game")]
+public class ScenarioRunTests : IDisposable
+{
+    readonly GameServer server;
+    readonly DungeonData dungeon = Service.Get<DungeonData>();
+    readonly GameStaticData statics = Service.Get<GameStaticData>();
+    readonly DungeonInfo wasDungeon;
+    readonly DungeonTeamTelvoDexager wasTeam;
+    readonly List<GameObject> made = new List<GameObject>();
+
+    public ScenarioRunTests(GameFixture game)
+    {
+        server = game.server;
+        wasDungeon = dungeon.CurrentDungeon;
+        wasTeam = statics.dungeonTeamTelvoDexager;
+    }
+
+    public void Dispose()
+    {
+        foreach (GameObject go in made) UnityEngine.Object.Destroy(go);
+        EngineLoop.RunFrame();
+        dungeon.CurrentDungeon = wasDungeon;
+        dungeon.CurrentScenes = -1;
+        statics.dungeonTeamTelvoDexager = wasTeam;
+        statics.battleID = null;
+    }
+
+    [Fact]
+    public void AnEndReplyThatLevelsAHeroGoesOnToTheRewardsAndUnlocksTheNextDungeon()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+        UserData user = Service.Get<UserData>();
+        WorldMapData map = Service.Get<WorldMapData>();
+        HeroCollectData hero = Service.Get<UserCollectData>().GetHeroCollectData(1);
+        int gold = user.gold, lv = hero.lv, exp = hero.exp;
+        ScenarioProgress[] progresses = map.scenarioProgresses;
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 1 } };
+        int rewards = 0;
+        int[] finished = null;
+        Action onReward = () => rewards++;
+        Action<int, float> onFinish = (s, t) => finished = new[] { s, (int)t };
+        Service.Get<SignalManager>().popupRewardSignal.AddListener(onReward);
+        SessionStateTests.Signal<FinishBattleSignal>().AddListener(onFinish);
+        SFSObject heroExp = new SFSObject();
+        heroExp.PutIntArray("1", new[] { lv + 1, 0 });
+        SFSObject reply = new SFSObject();
+        reply.PutInt("star", 3);
+        reply.PutInt("battleDuration", 40);
+        reply.PutUtfString("gold", gold.ToString());
+        reply.PutUtfString("userExp", user.exp.ToString());
+        reply.PutSFSObject("heroExp", heroExp);
+        try
+        {
+            server.Respond("SCENARIO_END_BATTLE", reply);
+            EngineLoop.RunFrame();
+            Assert.Equal(lv + 1, hero.lv);
+            Assert.Equal(new[] { 3, 40 }, finished);
+            Assert.Equal(1, rewards);
+            Assert.Equal(40, map.GetScenarioProgress(1).bestTime);
+            Assert.True(map.IsScenarioUnlocked(2));
+        }
+        finally
+        {
+            Service.Get<SignalManager>().popupRewardSignal.RemoveListener(onReward);
+            SessionStateTests.Signal<FinishBattleSignal>().RemoveListener(onFinish);
+            Service.Get<UserCollectData>().SetHeroLv(1, lv, exp, false);
+            map.scenarioProgresses = progresses;
+        }
+    }
+
+    [Fact]
+    public void AnEliteStartTakesTheTeamItsRulesAllowAndOpensTheArena()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(4);
+        UserData user = Service.Get<UserData>();
+        int keys = user.dungeonKeys;
+        string node = null;
+        Action<string> onNode = n => node = n;
+        Service.Get<SignalManager>().goToNodeSignal.AddListener(onNode);
+        SFSObject reply = new SFSObject();
+        reply.PutUtfString("battleId", "e1");
+        reply.PutInt("seed", 3);
+        reply.PutUtfString("buffGoldEventTimeLeft", "0");
+        reply.PutSFSArray("scenarioMysticChestRewards", new SFSArray());
+        try
+        {
+            server.Respond("SCENARIO_ELITE_START_BATTLE", reply);
+            EngineLoop.RunFrame();
+            Assert.Equal(DungeonMode.ELITE, dungeon.CurrentDungeon.mode);
+            Assert.Equal("BattleArena", node);
+            Assert.Equal("e1", statics.battleID);
+        }
+        finally
+        {
+            Service.Get<SignalManager>().goToNodeSignal.RemoveListener(onNode);
+            user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
+            statics.isInLoadingScene = false;
+            foreach (LoadingScreenView screen in GameObject.FindObjectsOfType<LoadingScreenView>()) GameObject.Destroy(screen.gameObject);
+        }
+    }
+}
