@@ -112,4 +112,41 @@ public class ScenarioRunTests : IDisposable
             foreach (LoadingScreenView screen in GameObject.FindObjectsOfType<LoadingScreenView>()) GameObject.Destroy(screen.gameObject);
         }
     }
+
+    static T Opened<T>() where T : Component
+    {
+        T found = null;
+        foreach (T each in GameObject.FindObjectsOfType<T>()) if (each.gameObject.activeInHierarchy) found = each;
+        return found;
+    }
+
+    [Fact]
+    public void ADungeonsInfoListsItsMonstersAndRewardsAndEnteringOpensItsBriefing()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+        Service.Get<SignalManager>().showDungeonInfoPopupSignal.Dispatch();
+        DungeonInfoView info = Opened<DungeonInfoView>();
+        made.Add(info.gameObject);
+        EngineLoop.RunFrame();
+        List<string> shown = new List<string>();
+        foreach (DungeonInfoRewardSlotView slot in info.rewardRoot.GetComponentsInChildren<DungeonInfoRewardSlotView>()) shown.Add(slot.icon.spriteName);
+        List<RewardInfo> group = Service.Get<ConfigManager>().GetRewardConfig().GetPossibleRewards();
+        Assert.NotEmpty(shown);
+        Assert.Equal(group.Count, shown.Count);
+        Assert.All(group, r => Assert.Equal(1, r.rewardGroup));
+        Assert.Single(info.monsterRoot.GetComponentsInChildren<DungeonInfoMobSlotView>());
+        Assert.EndsWith("Dungeon 1", info.stageLb.text);
+
+        UICamera.Click(info.enterDungeonBtn.gameObject);
+        DungeonBriefingPopup briefing = Opened<DungeonBriefingPopup>();
+        made.Add(briefing.gameObject);
+        Assert.False(info.gameObject.activeSelf);
+        Assert.Equal(Service.Get<ConfigManager>().GetConstantConfig().dungeonKeyRequired.ToString(), briefing.lb_key.text);
+        Assert.Equal(Service.Get<UserData>().numOfRaidTickets.ToString(), briefing.lb_raidticket.text);
+        Assert.NotNull(briefing.GetComponentInChildren<TeamView>());
+        Assert.NotNull(briefing.GetComponentInChildren<UserResourcesView>());
+        int before = server.Requests.Count;
+        UICamera.Click(briefing.btn_start);
+        Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "SCENARIO_START_BATTLE" && r.Params.GetInt("scenarioId") == 1);
+    }
 }
