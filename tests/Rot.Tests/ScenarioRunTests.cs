@@ -1,24 +1,152 @@
+using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
+using rot.main.signals;
 using rot.main.telvodexager;
-using rot.net.model;
+using rot.main.view;
+using rot.net;
+using Sfs2X;
+using Sfs2X.Entities.Data;
+using UnityEngine;
 using Xunit;
 
-// A scenario run's data: the loaded dungeon's reward table.
+// A scenario run from the world map: the dungeon's info and briefing, the elite start, the end reply
+// that levels a hero, the raid and the result screen.
 [Collection("game")]
-public class ScenarioRunTests
+public class ScenarioRunTests : IDisposable
 {
+    readonly GameServer server;
+    readonly DungeonData dungeon = Service.Get<DungeonData>();
+    readonly GameStaticData statics = Service.Get<GameStaticData>();
+    readonly DungeonInfo wasDungeon;
+    readonly DungeonTeamTelvoDexager wasTeam;
+    readonly List<GameObject> made = new List<GameObject>();
+
     public ScenarioRunTests(GameFixture game)
     {
+        server = game.server;
+        wasDungeon = dungeon.CurrentDungeon;
+        wasTeam = statics.dungeonTeamTelvoDexager;
+    }
+
+    public void Dispose()
+    {
+        foreach (GameObject go in made) UnityEngine.Object.Destroy(go);
+        EngineLoop.RunFrame();
+        dungeon.CurrentDungeon = wasDungeon;
+        dungeon.CurrentScenes = -1;
+        statics.dungeonTeamTelvoDexager = wasTeam;
+        statics.battleID = null;
     }
 
     [Fact]
-    public void ALoadedDungeonsRewardsAreItsGroupsWithEquipmentBeforeTheRest()
+    public void AnEndReplyThatLevelsAHeroGoesOnToTheRewardsAndUnlocksTheNextDungeon()
     {
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(102);
-        List<RewardInfo> rewards = Service.Get<ConfigManager>().GetRewardConfig().GetSortedRewards();
-        Assert.Equal(3, rewards.Count);
-        Assert.All(rewards, r => Assert.Equal(102, r.rewardGroup));
-        Assert.Equal(ItemInfo.Type.Equipment, rewards[0].GetItemInfoType());
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+        UserData user = Service.Get<UserData>();
+        WorldMapData map = Service.Get<WorldMapData>();
+        HeroCollectData hero = Service.Get<UserCollectData>().GetHeroCollectData(1);
+        int gold = user.gold, lv = hero.lv, exp = hero.exp;
+        ScenarioProgress[] progresses = map.scenarioProgresses;
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 1 } };
+        int rewards = 0;
+        int[] finished = null;
+        Action onReward = () => rewards++;
+        Action<int, float> onFinish = (s, t) => finished = new[] { s, (int)t };
+        Service.Get<SignalManager>().popupRewardSignal.AddListener(onReward);
+        SessionStateTests.Signal<FinishBattleSignal>().AddListener(onFinish);
+        SFSObject heroExp = new SFSObject();
+        heroExp.PutIntArray("1", new[] { lv + 1, 0 });
+        SFSObject reply = new SFSObject();
+        reply.PutInt("star", 3);
+        reply.PutInt("battleDuration", 40);
+        reply.PutUtfString("gold", gold.ToString());
+        reply.PutUtfString("userExp", user.exp.ToString());
+        reply.PutSFSObject("heroExp", heroExp);
+        try
+        {
+            server.Respond("SCENARIO_END_BATTLE", reply);
+            EngineLoop.RunFrame();
+            Assert.Equal(lv + 1, hero.lv);
+            Assert.Equal(new[] { 3, 40 }, finished);
+            Assert.Equal(1, rewards);
+            Assert.Equal(40, map.GetScenarioProgress(1).bestTime);
+            Assert.True(map.IsScenarioUnlocked(2));
+        }
+        finally
+        {
+            Service.Get<SignalManager>().popupRewardSignal.RemoveListener(onReward);
+            SessionStateTests.Signal<FinishBattleSignal>().RemoveListener(onFinish);
+            Service.Get<UserCollectData>().SetHeroLv(1, lv, exp, false);
+            map.scenarioProgresses = progresses;
+        }
+    }
+
+    [Fact]
+    public void AnEliteStartTakesTheTeamItsRulesAllowAndOpensTheArena()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(4);
+        UserData user = Service.Get<UserData>();
+        int keys = user.dungeonKeys;
+        string node = null;
+        Action<string> onNode = n => node = n;
+        Service.Get<SignalManager>().goToNodeSignal.AddListener(onNode);
+        SFSObject reply = new SFSObject();
+        reply.PutUtfString("battleId", "e1");
+        reply.PutInt("seed", 3);
+        reply.PutUtfString("buffGoldEventTimeLeft", "0");
+        reply.PutSFSArray("scenarioMysticChestRewards", new SFSArray());
+        try
+        {
+            server.Respond("SCENARIO_ELITE_START_BATTLE", reply);
+            EngineLoop.RunFrame();
+            Assert.Equal(DungeonMode.ELITE, dungeon.CurrentDungeon.mode);
+            Assert.Equal("BattleArena", node);
+            Assert.Equal("e1", statics.battleID);
+        }
+        finally
+        {
+            Service.Get<SignalManager>().goToNodeSignal.RemoveListener(onNode);
+            user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
+            statics.isInLoadingScene = false;
+            foreach (LoadingScreenView screen in GameObject.FindObjectsOfType<LoadingScreenView>()) GameObject.Destroy(screen.gameObject);
+        }
+    }
+
+    static T Opened<T>() where T : Component
+    {
+        T found = null;
+        foreach (T each in GameObject.FindObjectsOfType<T>()) if (each.gameObject.activeInHierarchy) found = each;
+        return found;
+    }
+
+    [Fact]
+    public void ADungeonsInfoListsItsMonstersAndRewardsAndEnteringOpensItsBriefing()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+        Service.Get<SignalManager>().showDungeonInfoPopupSignal.Dispatch();
+        DungeonInfoView info = Opened<DungeonInfoView>();
+        made.Add(info.gameObject);
+        EngineLoop.RunFrame();
+        List<string> shown = new List<string>();
+        foreach (DungeonInfoRewardSlotView slot in info.rewardRoot.GetComponentsInChildren<DungeonInfoRewardSlotView>()) shown.Add(slot.icon.spriteName);
+        List<RewardInfo> group = Service.Get<ConfigManager>().GetRewardConfig().GetPossibleRewards();
+        Assert.NotEmpty(shown);
+        Assert.Equal(group.Count, shown.Count);
+        Assert.All(group, r => Assert.Equal(1, r.rewardGroup));
+        Assert.Single(info.monsterRoot.GetComponentsInChildren<DungeonInfoMobSlotView>());
+        Assert.EndsWith("Dungeon 1", info.stageLb.text);
+
+        UICamera.Click(info.enterDungeonBtn.gameObject);
+        DungeonBriefingPopup briefing = Opened<DungeonBriefingPopup>();
+        made.Add(briefing.gameObject);
+        Assert.False(info.gameObject.activeSelf);
+        Assert.Equal(Service.Get<ConfigManager>().GetConstantConfig().dungeonKeyRequired.ToString(), briefing.lb_key.text);
+        Assert.Equal(Service.Get<UserData>().numOfRaidTickets.ToString(), briefing.lb_raidticket.text);
+        Assert.NotNull(briefing.GetComponentInChildren<TeamView>());
+        Assert.NotNull(briefing.GetComponentInChildren<UserResourcesView>());
+        int before = server.Requests.Count;
+        UICamera.Click(briefing.btn_start);
+        Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "SCENARIO_START_BATTLE" && r.Params.GetInt("scenarioId") == 1);
     }
 }
