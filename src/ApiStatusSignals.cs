@@ -58,3 +58,5 @@ public class OnPvpFindOpponentsStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnPvpStartStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnPvpEndStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnPvpEnhanceFormationStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnEquipmentEnhanceStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnTowerStartStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -1,8 +1,8 @@
-// Switches the equipment inventory between equipping and enhancing.
+// Switches the equipment inventory between equipping and enhancing; the enhance screen shows while enhancing.
 using drataTo.Utils.Core;
-using strange.extensions.command.impl;
+using rot.main.view;
 
-public class ChangeEquipmentInventoryStateCmd : Command
+public class ChangeEquipmentInventoryStateCmd : BaseShowPopupCmd
 {
     [Inject]
     public EquipmentInventoryState state { get; set; }
@@ -10,5 +10,19 @@ public class ChangeEquipmentInventoryStateCmd : Command
     public override void Execute()
     {
         Service.Get<EquipmentTelvoDexager>().SetEquipmentInventoryState(state);
+        if (state == EquipmentInventoryState.ENHANCE || injectionBinder.GetBinding<EquipmentEnhanceView>(GetInjectName()) != null)
+        {
+            NGUITools.SetActive(GetInstance<EquipmentEnhanceView>().gameObject, state == EquipmentInventoryState.ENHANCE);
+        }
+    }
+
+    protected override string GetAssetPath()
+    {
+        return "GUIPrefabs/Inventory/EquipmentEnhanceView";
+    }
+
+    protected override string GetInjectName()
+    {
+        return string.Empty;
     }
 }

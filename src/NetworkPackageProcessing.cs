@@ -93,6 +93,10 @@ public class NetworkPackageProcessing
 	[Inject] public OnMerchantShopBuyRespondSignal onMerchantShopBuyRespondSignal { get; set; }
 	[Inject] public OnBuyItemStatusSignal onBuyItemStatusSignal { get; set; }
 	[Inject] public OnClaimCheckInGiftSignal onClaimCheckInGiftSignal { get; set; }
+	[Inject] public OnEquipmentEnhanceSignal onEquipmentEnhanceSignal { get; set; }
+	[Inject] public OnEquipmentEnhanceStatusSignal onEquipmentEnhanceStatusSignal { get; set; }
+	[Inject] public OnTowerStartSignal onTowerStartSignal { get; set; }
+	[Inject] public OnTowerStartStatusSignal onTowerStartStatusSignal { get; set; }
 
 	readonly Dictionary<CmdId, Signal<ISFSObject>> replies = new Dictionary<CmdId, Signal<ISFSObject>>();
 	readonly Dictionary<CmdId, Signal<RecNotifyApiStatus>> statuses = new Dictionary<CmdId, Signal<RecNotifyApiStatus>>();
@@ -193,5 +197,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.BUY_MERCHANT_ITEM, onMerchantShopBuyRespondSignal);
 		Map(CmdId.BUY_ITEM, null, onBuyItemStatusSignal);
 		Map(CmdId.CLAIM_CHECK_IN_GIFT, onClaimCheckInGiftSignal);
+		Map(CmdId.EQUIPMENT_ENHANCE, onEquipmentEnhanceSignal, onEquipmentEnhanceStatusSignal);
+		Map(CmdId.TOWER_START_BATTLE, onTowerStartSignal, onTowerStartStatusSignal);
 	}
 }

@@ -8,6 +8,12 @@ public class SendStartTowerOfDevilRequest : Signal<StartTowerOfDevilParameter>
 
 }
 
+// The tower start's reply has come: the tower battle is entered.
+public class StartTowerOfDevilRequestCallBack : Signal
+{
+
+}
+
 /// <summary>
 /// The int payload's meaning is set by the dispatcher; nothing here constrains its range.
 /// </summary>

@@ -1,15 +1,17 @@
-// Asks the server to start a Tower of Devils battle.
-using rot.net;
+// Asks the server to start the Tower of Devils battle of a tower's floor.
 using strange.extensions.command.impl;
 using rot.net.model.send;
 
 public class SendStartTowerOfDevilRequestCmd : Command
 {
 	[Inject]
-	public ROTConnector connector { get; set; }
+	public StartTowerOfDevilParameter parameter { get; set; }
+
+	[Inject]
+	public SendTowerStartSignal sendTowerStartSignal { get; set; }
 
 	public override void Execute()
 	{
-		connector.SendTowerStart(new SendTowerStart());
+		sendTowerStartSignal.Dispatch(new SendTowerStart(parameter.tower, parameter.floor));
 	}
 }

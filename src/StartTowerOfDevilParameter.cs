@@ -1,5 +1,13 @@
-// Parameter of the signal of the same feature; its popup, absent from this code base, would read it, and nothing here builds one.
+// Parameter of SendStartTowerOfDevilRequest: the tower and the floor whose battle starts.
 
 public class StartTowerOfDevilParameter
 {
+	public int tower;
+	public int floor;
+
+	public StartTowerOfDevilParameter(int tower, int floor)
+	{
+		this.tower = tower;
+		this.floor = floor;
+	}
 }

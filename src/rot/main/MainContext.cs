@@ -471,6 +471,7 @@ namespace rot.main
             // The tower start request and its callback are two separate single-command bindings,
             // reached by two separate dispatches.
             commandBinder.Bind<SendStartTowerOfDevilRequest>().To<SendStartTowerOfDevilRequestCmd>();
+            commandBinder.Bind<StartTowerOfDevilRequestCallBack>().To<StartTowerOfDevilRequestCallBackCmd>();
             commandBinder.Bind<SendDevilAcquiredRequest>().To<SendDevilAcquiredRequestCmd>();
             // FinishTowerBattleSignal runs a command here, while FinishBattleSignal near the top
             // is bound for injection only.
@@ -918,9 +919,25 @@ namespace rot.main
             commandBinder.Bind<SendEquipmentSellSignal>()
                 .To<SendEquipmentSellCommand>();
 
+            commandBinder.Bind<SendEquipmentEnhanceSignal>()
+                .To<Assets.Scripts.command.Network.send.SendEquipmentEnhanceCommand>();
+            commandBinder.Bind<OnEquipmentEnhanceSignal>()
+                .To<rot.command.Network.receive.OnEquipmentEnhanceCommand>();
+            commandBinder.Bind<OnEquipmentEnhanceStatusSignal>()
+                .To<rot.command.Network.receive.OnEquipmentEnhanceStatusCommand>();
+
             commandBinder.Bind<SendGetSwitchMatesSignal>()
                 .To<SendGetSwitchMatesCommand>();
             
+            commandBinder.Bind<SendTowerStartSignal>()
+                .To<SendTowerStartCommand>();
+
+            commandBinder.Bind<OnTowerStartSignal>()
+                .To<OnTowerStartCommand>();
+
+            commandBinder.Bind<OnTowerStartStatusSignal>()
+                .To<OnTowerStartStatusCommand>();
+
             commandBinder.Bind<SendTowerEndSignal>()
                 .To<SendTowerEndCommand>();
 
@@ -1326,6 +1343,7 @@ namespace rot.main
             
             // Enhance signals bound for injection only; the commands that act on enhance come
             // after them.
+            injectionBinder.Bind<OnEnhanceResponseSignal>().ToSingleton();
             injectionBinder.Bind<OnEnhanceProgressActivatedSignal>().ToSingleton();
 
             commandBinder.Bind<SetEquipEquipmentSignal>().To<SetEquipEquipmentCmd>();
@@ -1357,6 +1375,7 @@ namespace rot.main
             commandBinder.Bind<ShowRegisterPopupSignal>().To<Assets.Scripts.command.ShowRegisterPopupCommand>();
             commandBinder.Bind<InitFontSignal>().To<InitFontCmd>();
 
+            mediationBinder.Bind<EnhanceView>().To<EnhanceMediator>();
             mediationBinder.Bind<EquipmentEnhanceView>().To<EquipmentEnhanceMediator>();
             mediationBinder.Bind<EnhanceGoldView>().To<EnhanceGoldMediator>();
             mediationBinder.Bind<EquipmentRankUpGoldView>().To<EquipmentRankUpGoldMediator>();

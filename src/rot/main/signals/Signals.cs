@@ -49,6 +49,7 @@ public class SendHeroUpdateTeamSignal : strange.extensions.signal.impl.Signal<in
 public class SendDownloadConfigRequestSignal : strange.extensions.signal.impl.Signal<string> { }
 public class SendScenarioBattleStartSignal : strange.extensions.signal.impl.Signal<SendScenarioBattleStartObject> { }
 public class SendTeamSelectSignal : strange.extensions.signal.impl.Signal<Purpose> { }
+public class SendTowerStartSignal : strange.extensions.signal.impl.Signal<SendTowerStart> { }
 public class SendGetSwitchMatesSignal : strange.extensions.signal.impl.Signal { }
 public class SendRoomListSignal : strange.extensions.signal.impl.Signal { }
 public class OnReadSimplifiedUserDataOutgameSignal : strange.extensions.signal.impl.Signal<PromptData[]> { }
@@ -93,6 +94,8 @@ public class OnPvpStartSignal : strange.extensions.signal.impl.Signal<ISFSObject
 public class OnPvpEndSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnPvpUpdateRankSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnPvpEnhanceFormationSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnEquipmentEnhanceSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnTowerStartSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class SendChangeDisplayNameSignal : strange.extensions.signal.impl.Signal<string> { }
 public class SendClaimGemAccumulationEventRewardSignal : strange.extensions.signal.impl.Signal<int> { }
 public class SendCancelGuildJoiningSignal : strange.extensions.signal.impl.Signal<string> { }
@@ -281,6 +284,7 @@ namespace rot.main.signals
 	public class ShowChatPreviewSignal : strange.extensions.signal.impl.Signal<PublicMessageObject> { }
 	public class UpdateChatRoomSignal : strange.extensions.signal.impl.Signal { }
 	public class UpdateEnhanceViewSignal : strange.extensions.signal.impl.Signal { }
+	public class OnEnhanceResponseSignal : strange.extensions.signal.impl.Signal<OnEnhanceResponseParameters> { }
 	public class OnChangeEquipmentSelectHeroSignal : strange.extensions.signal.impl.Signal { }
 	public class OnChangeTeamFormationIdSuccess : strange.extensions.signal.impl.Signal { }
 	public class OnClickInventoryTabSignal : strange.extensions.signal.impl.Signal { }
@@ -397,6 +401,7 @@ namespace rot.main.signals
 	public class SendEndSecondArenaBattleSignal : strange.extensions.signal.impl.Signal<string, bool> { }
 	public class SendEquipEquipmentSignal : strange.extensions.signal.impl.Signal { }
 	public class SendEquipmentRankUpSignal : strange.extensions.signal.impl.Signal<int> { }
+	public class SendEquipmentEnhanceSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SendFriendRequestSignal : strange.extensions.signal.impl.Signal<string> { }
 	public class SendHeroUnequipItemRequestSignal : strange.extensions.signal.impl.Signal<SendHeroUnequipItem> { }
 	public class SendJoinRoomSignal : strange.extensions.signal.impl.Signal<string[]> { }
