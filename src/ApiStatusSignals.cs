@@ -92,3 +92,5 @@ public class OnMiningReadDefenseRecordStatusSignal : Signal<RecNotifyApiStatus> 
 public class OnCheckOutSecondArenaLeaderBoardStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnStartSecondArenaBattleStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnEndSecondArenaBattleStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnEquipmentEnhanceStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnTowerStartStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -160,6 +160,10 @@ public class NetworkPackageProcessing
 	[Inject] public OnEndSecondArenaBattleSignal onEndSecondArenaBattleSignal { get; set; }
 	[Inject] public OnEndSecondArenaBattleStatusSignal onEndSecondArenaBattleStatusSignal { get; set; }
 	[Inject] public OnScrollSummoningStatusSignal onScrollSummoningStatusSignal { get; set; }
+	[Inject] public OnEquipmentEnhanceSignal onEquipmentEnhanceSignal { get; set; }
+	[Inject] public OnEquipmentEnhanceStatusSignal onEquipmentEnhanceStatusSignal { get; set; }
+	[Inject] public OnTowerStartSignal onTowerStartSignal { get; set; }
+	[Inject] public OnTowerStartStatusSignal onTowerStartStatusSignal { get; set; }
 
 	readonly Dictionary<CmdId, Signal<ISFSObject>> replies = new Dictionary<CmdId, Signal<ISFSObject>>();
 	readonly Dictionary<CmdId, Signal<RecNotifyApiStatus>> statuses = new Dictionary<CmdId, Signal<RecNotifyApiStatus>>();
@@ -294,5 +298,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.CHECK_OUT_SECOND_ARENA_LEADER_BOARD, onCheckOutSecondArenaLeaderBoardSignal, onCheckOutSecondArenaLeaderBoardStatusSignal);
 		Map(CmdId.START_SECOND_ARENA_BATTLE, onStartSecondArenaBattleSignal, onStartSecondArenaBattleStatusSignal);
 		Map(CmdId.END_SECOND_ARENA_BATTLE, onEndSecondArenaBattleSignal, onEndSecondArenaBattleStatusSignal);
+		Map(CmdId.EQUIPMENT_ENHANCE, onEquipmentEnhanceSignal, onEquipmentEnhanceStatusSignal);
+		Map(CmdId.TOWER_START_BATTLE, onTowerStartSignal, onTowerStartStatusSignal);
 	}
 }

@@ -488,6 +488,7 @@ namespace rot.main
             // The tower start request and its callback are two separate single-command bindings,
             // reached by two separate dispatches.
             commandBinder.Bind<SendStartTowerOfDevilRequest>().To<SendStartTowerOfDevilRequestCmd>();
+            commandBinder.Bind<StartTowerOfDevilRequestCallBack>().To<StartTowerOfDevilRequestCallBackCmd>();
             commandBinder.Bind<SendDevilAcquiredRequest>().To<SendDevilAcquiredRequestCmd>();
             // FinishTowerBattleSignal runs a command here, while FinishBattleSignal near the top
             // is bound for injection only.
@@ -972,6 +973,13 @@ namespace rot.main
             commandBinder.Bind<OnEquipmentSellStatusSignal>()
                 .To<OnEquipmentSellStatusCommand>();
 
+            commandBinder.Bind<SendEquipmentEnhanceSignal>()
+                .To<Assets.Scripts.command.Network.send.SendEquipmentEnhanceCommand>();
+            commandBinder.Bind<OnEquipmentEnhanceSignal>()
+                .To<rot.command.Network.receive.OnEquipmentEnhanceCommand>();
+            commandBinder.Bind<OnEquipmentEnhanceStatusSignal>()
+                .To<rot.command.Network.receive.OnEquipmentEnhanceStatusCommand>();
+
             commandBinder.Bind<SendGetSwitchMatesSignal>()
                 .To<SendGetSwitchMatesCommand>();
             commandBinder.Bind<OnGetSwitchMatesSignal>()
@@ -979,6 +987,15 @@ namespace rot.main
             commandBinder.Bind<OnGetSwitchMatesStatusSignal>()
                 .To<OnGetSwitchMatesStatusCommand>();
             
+            commandBinder.Bind<SendTowerStartSignal>()
+                .To<SendTowerStartCommand>();
+
+            commandBinder.Bind<OnTowerStartSignal>()
+                .To<OnTowerStartCommand>();
+
+            commandBinder.Bind<OnTowerStartStatusSignal>()
+                .To<OnTowerStartStatusCommand>();
+
             commandBinder.Bind<SendTowerEndSignal>()
                 .To<SendTowerEndCommand>();
             commandBinder.Bind<OnTowerAcquireHeroSignal>()
@@ -1447,6 +1464,7 @@ namespace rot.main
             
             // Enhance signals bound for injection only; the commands that act on enhance come
             // after them.
+            injectionBinder.Bind<OnEnhanceResponseSignal>().ToSingleton();
             injectionBinder.Bind<OnEnhanceProgressActivatedSignal>().ToSingleton();
 
             commandBinder.Bind<SetEquipEquipmentSignal>().To<SetEquipEquipmentCmd>();
@@ -1478,6 +1496,7 @@ namespace rot.main
             commandBinder.Bind<ShowRegisterPopupSignal>().To<Assets.Scripts.command.ShowRegisterPopupCommand>();
             commandBinder.Bind<InitFontSignal>().To<InitFontCmd>();
 
+            mediationBinder.Bind<EnhanceView>().To<EnhanceMediator>();
             mediationBinder.Bind<EquipmentEnhanceView>().To<EquipmentEnhanceMediator>();
             mediationBinder.Bind<EnhanceGoldView>().To<EnhanceGoldMediator>();
             mediationBinder.Bind<EquipmentRankUpGoldView>().To<EquipmentRankUpGoldMediator>();
