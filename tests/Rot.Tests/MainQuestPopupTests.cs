@@ -6,8 +6,8 @@ using rot.net;
 using UnityEngine;
 using Xunit;
 
-// The main quest popup as the main screen opens it: whole from its first waking, its collect
-// button and its close button clicked in the popup.
+// The main quest popup as the main screen opens it: whole from its first waking, its collect,
+// grand reward and close buttons clicked in the popup.
 [Collection("game")]
 public class MainQuestPopupTests
 {
@@ -29,6 +29,9 @@ public class MainQuestPopupTests
             Assert.False(popup.grandQuestExtension.gameObject.activeSelf);
             UICamera.Click(popup.shortcutCollectButton.gameObject);
             Assert.Equal(Localization.Get("NEED_COMPLETE_QUEST"), tip.content);
+            UICamera.Click(popup.showGrandRewardBtn.gameObject);
+            rot.main.view.GrandRewardDisplay[] slots = popup.grandQuestExtension.GetComponentsInChildren<rot.main.view.GrandRewardDisplay>();
+            Assert.Equal(LocalizationText.SERIAL_MAINQUEST_REWARD + 1, slots[0].title.text);
             UICamera.Click(popup.btn_close);
             Assert.False(popup.gameObject.activeSelf);
         }
