@@ -6,7 +6,7 @@ using Sfs2X.Entities.Data;
 using UnityEngine;
 using Xunit;
 
-// The received-gift popup a claim opens: a cell for each gift, the spare cells hidden.
+// The gift popups: a cell for each gift, the spare cells hidden.
 [Collection("game")]
 public class ReceiveGiftPopupTests
 {
@@ -44,5 +44,16 @@ public class ReceiveGiftPopupTests
         NGUITools.SetActive(popup, false);
         Assert.Equal(new[] { "300", "7" }, cells.Select(c => c.lb_quantity.text).ToArray());
         Assert.Equal(new[] { LocalizationText.GOLD, LocalizationText.GEM }, cells.Select(c => c.lb_name.text).ToArray());
+    }
+
+    [Fact]
+    public void TheStarChestRewardPopupListsTheChestsRewards()
+    {
+        Service.Get<SignalManager>().showStarChestRewardPopupSignal.Dispatch(new ScenarioStarChestInfo { id = 904, mapId = 1, difficultyId = 1, requiredStars = 9, rewardGroupId = 1 });
+        StarChestRewardPopup popup = Object.FindObjectOfType<StarChestRewardPopup>();
+        ReciveGiftItemView[] cells = popup.table_item.GetComponentsInChildren<ReciveGiftItemView>();
+        popup.Hide();
+        Assert.Equal(new[] { "20" }, cells.Select(c => c.lb_quantity.text).ToArray());
+        Assert.Equal(LocalizationText.GEM, cells[0].lb_name.text);
     }
 }
