@@ -224,7 +224,7 @@ public class ServerReplyTests : IDisposable
         edit.PutInt("levelRequirement", 12);
         edit.PutInt("icon", 3);
         edit.PutInt("iconColor", 2);
-        edit.PutUtfString("privacy", "Closed");
+        edit.PutInt("privacy", (int)GuildPrivacy.Closed);
         edit.PutUtfString("slogan", "onward");
         Reply("EDIT_GUILD_INFO", edit);
         editSignal.RemoveListener(onEdit);
