@@ -76,3 +76,4 @@ public class OnMiningReadDefenseRecordStatusSignal : Signal<RecNotifyApiStatus> 
 public class OnCheckOutSecondArenaLeaderBoardStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnStartSecondArenaBattleStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnEndSecondArenaBattleStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnCombineHeroStatusReceivedSignal : Signal<RecNotifyApiStatus> { }

@@ -127,6 +127,8 @@ public class NetworkPackageProcessing
 	[Inject] public OnEndSecondArenaBattleSignal onEndSecondArenaBattleSignal { get; set; }
 	[Inject] public OnEndSecondArenaBattleStatusSignal onEndSecondArenaBattleStatusSignal { get; set; }
 	[Inject] public OnScrollSummoningStatusSignal onScrollSummoningStatusSignal { get; set; }
+	[Inject] public OnCombineHeroReceivedSignal onCombineHeroReceivedSignal { get; set; }
+	[Inject] public OnCombineHeroStatusReceivedSignal onCombineHeroStatusReceivedSignal { get; set; }
 
 	readonly Dictionary<CmdId, Signal<ISFSObject>> replies = new Dictionary<CmdId, Signal<ISFSObject>>();
 	readonly Dictionary<CmdId, Signal<RecNotifyApiStatus>> statuses = new Dictionary<CmdId, Signal<RecNotifyApiStatus>>();
@@ -244,5 +246,6 @@ public class NetworkPackageProcessing
 		Map(CmdId.CHECK_OUT_SECOND_ARENA_LEADER_BOARD, onCheckOutSecondArenaLeaderBoardSignal, onCheckOutSecondArenaLeaderBoardStatusSignal);
 		Map(CmdId.START_SECOND_ARENA_BATTLE, onStartSecondArenaBattleSignal, onStartSecondArenaBattleStatusSignal);
 		Map(CmdId.END_SECOND_ARENA_BATTLE, onEndSecondArenaBattleSignal, onEndSecondArenaBattleStatusSignal);
+		Map(CmdId.HERO_COMBINE, onCombineHeroReceivedSignal, onCombineHeroStatusReceivedSignal);
 	}
 }

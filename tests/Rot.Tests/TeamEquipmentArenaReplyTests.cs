@@ -202,6 +202,29 @@ public class TeamEquipmentArenaReplyTests
     }
 
     [Fact]
+    public void CombinedHeroesLeaveTheCollectionAndTheNewOneJoinsItWithItsResult()
+    {
+        HeroCollectData a = collect.AddNewHero(new HeroData(2, 1)), b = collect.AddNewHero(new HeroData(2, 1));
+        HeroCombineResultParameter shown = null;
+        Action<HeroCombineResultParameter> onResult = p => shown = p;
+        Service.Get<SignalManager>().showHeroCombineResultPopupSignal.AddListener(onResult);
+        SFSObject hero = new SFSObject();
+        hero.PutInt("collectId", 9901);
+        hero.PutInt("configId", 3);
+        SFSObject reply = new SFSObject();
+        reply.PutIntArray("collectedHeroIds", new[] { a.collectID, b.collectID });
+        reply.PutSFSObject("hero", hero);
+        Send("HERO_COMBINE", reply);
+        Service.Get<SignalManager>().showHeroCombineResultPopupSignal.RemoveListener(onResult);
+        HeroCollectData made = collect.GetHeroCollectData(9901);
+        collect.hero.Remove("9901");
+        Assert.Null(collect.GetHeroCollectData(a.collectID));
+        Assert.Null(collect.GetHeroCollectData(b.collectID));
+        Assert.Equal(3, made.ID);
+        Assert.Equal(3, shown.heroConfigId);
+    }
+
+    [Fact]
     public void TheLastMineRecordReplyOpensTheResult()
     {
         UserData user = Service.Get<UserData>();

@@ -912,6 +912,12 @@ namespace rot.main
             commandBinder.Bind<SendHeroUpdateTeamSignal>()
                 .To<SendHeroUpdateTeamCommand>();
 
+            commandBinder.Bind<OnCombineHeroReceivedSignal>()
+                .To<OnCombineHeroReceivedCommand>();
+
+            commandBinder.Bind<OnCombineHeroStatusReceivedSignal>()
+                .To<OnCombineHeroStatusReceivedCommand>();
+
             commandBinder.Bind<DissmissAllSignal>()
                 .To<DissmissAllCmd>();
 

@@ -94,6 +94,7 @@ public class OnPvpEndSignal : strange.extensions.signal.impl.Signal<ISFSObject> 
 public class OnPvpUpdateRankSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnPvpEnhanceFormationSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnChangeFormationSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnCombineHeroReceivedSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnHeroAddSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnHeroSwitchSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnHeroDismissSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
