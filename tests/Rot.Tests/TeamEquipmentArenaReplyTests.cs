@@ -84,12 +84,39 @@ public class TeamEquipmentArenaReplyTests
     public void AnUnequipTheServerTookEmptiesTheSlotAndFreesTheItem()
     {
         EquipmentCollectData sword = collect.AddNewEquipment(1);
+        int kept = collect.GetHeroCollectData(heroId).equipmentIDs[0];
         collect.SetHeroEquipment(heroId, sword.collectID, 0);
         GameServer.Request request = Sent("HERO_UNEQUIP_ITEM", () => Service.Get<SignalManager>().sendHeroUnequipItemRequestSignal.Dispatch(new SendHeroUnequipItem(heroId, (EquipmentSlot)0)));
         Send("HERO_UNEQUIP_ITEM", request.Params);
         collect.equipment.Remove(sword.collectID.ToString());
-        Assert.Equal(0, collect.GetHeroCollectData(heroId).equipmentIDs[0]);
+        int slot = collect.GetHeroCollectData(heroId).equipmentIDs[0];
+        collect.GetHeroCollectData(heroId).equipmentIDs[0] = kept;
+        Assert.Equal(0, slot);
         Assert.Equal(-1, sword.GetCurrentHeroUse());
+    }
+
+    [Fact]
+    public void AnEquipTheServerTookMovesTheItemToTheTargetAndFreesWhatTheSlotHeld()
+    {
+        EquipmentTelvoDexager equipment = Service.Get<EquipmentTelvoDexager>();
+        HeroCollectData other = collect.AddNewHero(new HeroData(2, 1));
+        EquipmentCollectData worn = collect.AddNewEquipment(1), moved = collect.AddNewEquipment(1);
+        collect.SetHeroEquipment(heroId, worn.collectID, 0);
+        collect.SetHeroEquipment(other.collectID, moved.collectID, 0);
+        int keptTarget = equipment.GetTargetHero(), keptSlot = collect.GetHeroCollectData(heroId).equipmentIDs[0];
+        equipment.SetTargetHero(heroId);
+        equipment.SetEquipmentSelectData(new EquipmentSelectData(EquipmentSlot.PRIMARY_WEAPON, moved.collectID, true));
+        GameServer.Request request = Sent("HERO_EQUIP_ITEM", () => Service.Get<SignalManager>().sendEquipEquipmentSignal.Dispatch());
+        Send("HERO_EQUIP_ITEM", request.Params);
+        int[] slots = { collect.GetHeroCollectData(heroId).equipmentIDs[0], other.equipmentIDs[0] };
+        int[] users = { moved.GetCurrentHeroUse(), worn.GetCurrentHeroUse() };
+        collect.GetHeroCollectData(heroId).equipmentIDs[0] = keptSlot;
+        equipment.SetTargetHero(keptTarget);
+        collect.hero.Remove(other.collectID.ToString());
+        collect.equipment.Remove(worn.collectID.ToString());
+        collect.equipment.Remove(moved.collectID.ToString());
+        Assert.Equal(new[] { moved.collectID, 0 }, slots);
+        Assert.Equal(new[] { heroId, -1 }, users);
     }
 
     [Fact]
