@@ -252,6 +252,29 @@ public class TeamEquipmentArenaReplyTests
     }
 
     [Fact]
+    public void AClaimedDevilHeroJoinsTheCollectionForOneOfEachOfItsTowersPieces()
+    {
+        collect.AddShard(901, false);
+        collect.AddShard(901, false);
+        collect.AddShard(902, false);
+        GameServer.Request request = Sent("TOWER_ACQUIRE_HERO", () => Service.Get<SignalManager>().sendDevilAcquiredRequest.Dispatch(9));
+        SFSObject hero = new SFSObject();
+        hero.PutInt("collectId", 9902);
+        hero.PutInt("configId", 3);
+        SFSObject reply = new SFSObject();
+        reply.PutInt("towerId", request.Params.GetInt("towerId"));
+        reply.PutSFSObject("hero", hero);
+        Send("TOWER_ACQUIRE_HERO", reply);
+        int[] left = { collect.shard["901"].quantities, collect.shard["902"].quantities };
+        HeroCollectData made = collect.GetHeroCollectData(9902);
+        collect.hero.Remove("9902");
+        collect.shard.Remove("901");
+        collect.shard.Remove("902");
+        Assert.Equal(new[] { 1, 0 }, left);
+        Assert.Equal(3, made.ID);
+    }
+
+    [Fact]
     public void TheLastMineRecordReplyOpensTheResult()
     {
         UserData user = Service.Get<UserData>();
