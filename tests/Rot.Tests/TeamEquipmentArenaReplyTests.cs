@@ -190,6 +190,8 @@ public class TeamEquipmentArenaReplyTests
         UserData user = Service.Get<UserData>();
         Assets.Scripts.net.model.userdata.UserSecondArenaData kept = user.userSecondArenaData;
         user.userSecondArenaData = new Assets.Scripts.net.model.userdata.UserSecondArenaData { battleLogs = new Assets.Scripts.net.model.userdata.BattleLog[0] };
+        user.AddKeys(UserData.KeyCode.SecondArena, 1);
+        int keys = user.GetSecondArenaKey();
         StartPvPParameter started = null;
         Action<StartPvPParameter> onStart = p => started = p;
         Service.Get<SignalManager>().startPvpRequestCallback.AddListener(onStart);
@@ -204,6 +206,7 @@ public class TeamEquipmentArenaReplyTests
         Send("START_SECOND_ARENA_BATTLE", start);
         Service.Get<SignalManager>().startPvpRequestCallback.RemoveListener(onStart);
         string session = statics.sessionId;
+        int keysLeft = user.GetSecondArenaKey();
         rot.net.model.receive.RecSecondArenaEnd result = null;
         Action<rot.net.model.receive.RecSecondArenaEnd> onResult = r => result = r;
         Signal<SetupSecondArenaResultSignal>().AddListener(onResult);
@@ -220,6 +223,7 @@ public class TeamEquipmentArenaReplyTests
         string logged = user.userSecondArenaData.battleLogs[0].defenderDisplayName;
         user.userSecondArenaData = kept;
         Assert.Equal("s-9", session);
+        Assert.Equal(keys - 1, keysLeft);
         Assert.Equal("Rival", started.enemyTeamTelvoDexager.name);
         Assert.Equal(1100, Service.Get<ArenaCacheData>().GetSecondArenaOpponentData().secondArenaPoint);
         Assert.Equal(1130, result.currentArenaPoint);

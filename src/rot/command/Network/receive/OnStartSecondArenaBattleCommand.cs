@@ -1,5 +1,5 @@
-// The second-arena battle may start: its session id is kept for the end request, the random
-// generator takes the server's seed, the opponent ("opponent", with its arena points) is kept for
+// The second-arena battle may start: a key is spent, its session id is kept for the end request, the
+// random generator takes the server's seed, the opponent ("opponent", with its arena points) is kept for
 // the result, and both teams go to the arena battle as the first arena's start does.
 using drataTo.Utils.Core;
 using LitJson2;
@@ -19,6 +19,7 @@ namespace rot.command.Network.receive
 
         public override void Execute()
         {
+            Service.Get<UserData>().AddKeys(UserData.KeyCode.SecondArena, -1);
             Service.Get<GameStaticData>().sessionId = obj.GetUtfString("sessionId");
             Tools.Random = new NFRandom(obj.GetInt("seed"));
 
