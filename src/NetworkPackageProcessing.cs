@@ -164,6 +164,8 @@ public class NetworkPackageProcessing
 	[Inject] public OnEquipmentEnhanceStatusSignal onEquipmentEnhanceStatusSignal { get; set; }
 	[Inject] public OnTowerStartSignal onTowerStartSignal { get; set; }
 	[Inject] public OnTowerStartStatusSignal onTowerStartStatusSignal { get; set; }
+	[Inject] public OnCombineHeroReceivedSignal onCombineHeroReceivedSignal { get; set; }
+	[Inject] public OnCombineHeroStatusReceivedSignal onCombineHeroStatusReceivedSignal { get; set; }
 
 	readonly Dictionary<CmdId, Signal<ISFSObject>> replies = new Dictionary<CmdId, Signal<ISFSObject>>();
 	readonly Dictionary<CmdId, Signal<RecNotifyApiStatus>> statuses = new Dictionary<CmdId, Signal<RecNotifyApiStatus>>();
@@ -300,5 +302,6 @@ public class NetworkPackageProcessing
 		Map(CmdId.END_SECOND_ARENA_BATTLE, onEndSecondArenaBattleSignal, onEndSecondArenaBattleStatusSignal);
 		Map(CmdId.EQUIPMENT_ENHANCE, onEquipmentEnhanceSignal, onEquipmentEnhanceStatusSignal);
 		Map(CmdId.TOWER_START_BATTLE, onTowerStartSignal, onTowerStartStatusSignal);
+		Map(CmdId.HERO_COMBINE, onCombineHeroReceivedSignal, onCombineHeroStatusReceivedSignal);
 	}
 }

@@ -84,12 +84,39 @@ public class TeamEquipmentArenaReplyTests
     public void AnUnequipTheServerTookEmptiesTheSlotAndFreesTheItem()
     {
         EquipmentCollectData sword = collect.AddNewEquipment(1);
+        int kept = collect.GetHeroCollectData(heroId).equipmentIDs[0];
         collect.SetHeroEquipment(heroId, sword.collectID, 0);
         GameServer.Request request = Sent("HERO_UNEQUIP_ITEM", () => Service.Get<SignalManager>().sendHeroUnequipItemRequestSignal.Dispatch(new SendHeroUnequipItem(heroId, (EquipmentSlot)0)));
         Send("HERO_UNEQUIP_ITEM", request.Params);
         collect.equipment.Remove(sword.collectID.ToString());
-        Assert.Equal(0, collect.GetHeroCollectData(heroId).equipmentIDs[0]);
+        int slot = collect.GetHeroCollectData(heroId).equipmentIDs[0];
+        collect.GetHeroCollectData(heroId).equipmentIDs[0] = kept;
+        Assert.Equal(0, slot);
         Assert.Equal(-1, sword.GetCurrentHeroUse());
+    }
+
+    [Fact]
+    public void AnEquipTheServerTookMovesTheItemToTheTargetAndFreesWhatTheSlotHeld()
+    {
+        EquipmentTelvoDexager equipment = Service.Get<EquipmentTelvoDexager>();
+        HeroCollectData other = collect.AddNewHero(new HeroData(2, 1));
+        EquipmentCollectData worn = collect.AddNewEquipment(1), moved = collect.AddNewEquipment(1);
+        collect.SetHeroEquipment(heroId, worn.collectID, 0);
+        collect.SetHeroEquipment(other.collectID, moved.collectID, 0);
+        int keptTarget = equipment.GetTargetHero(), keptSlot = collect.GetHeroCollectData(heroId).equipmentIDs[0];
+        equipment.SetTargetHero(heroId);
+        equipment.SetEquipmentSelectData(new EquipmentSelectData(EquipmentSlot.PRIMARY_WEAPON, moved.collectID, true));
+        GameServer.Request request = Sent("HERO_EQUIP_ITEM", () => Service.Get<SignalManager>().sendEquipEquipmentSignal.Dispatch());
+        Send("HERO_EQUIP_ITEM", request.Params);
+        int[] slots = { collect.GetHeroCollectData(heroId).equipmentIDs[0], other.equipmentIDs[0] };
+        int[] users = { moved.GetCurrentHeroUse(), worn.GetCurrentHeroUse() };
+        collect.GetHeroCollectData(heroId).equipmentIDs[0] = keptSlot;
+        equipment.SetTargetHero(keptTarget);
+        collect.hero.Remove(other.collectID.ToString());
+        collect.equipment.Remove(worn.collectID.ToString());
+        collect.equipment.Remove(moved.collectID.ToString());
+        Assert.Equal(new[] { moved.collectID, 0 }, slots);
+        Assert.Equal(new[] { heroId, -1 }, users);
     }
 
     [Fact]
@@ -163,6 +190,8 @@ public class TeamEquipmentArenaReplyTests
         UserData user = Service.Get<UserData>();
         Assets.Scripts.net.model.userdata.UserSecondArenaData kept = user.userSecondArenaData;
         user.userSecondArenaData = new Assets.Scripts.net.model.userdata.UserSecondArenaData { battleLogs = new Assets.Scripts.net.model.userdata.BattleLog[0] };
+        user.AddKeys(UserData.KeyCode.SecondArena, 1);
+        int keys = user.GetSecondArenaKey();
         StartPvPParameter started = null;
         Action<StartPvPParameter> onStart = p => started = p;
         Service.Get<SignalManager>().startPvpRequestCallback.AddListener(onStart);
@@ -177,6 +206,7 @@ public class TeamEquipmentArenaReplyTests
         Send("START_SECOND_ARENA_BATTLE", start);
         Service.Get<SignalManager>().startPvpRequestCallback.RemoveListener(onStart);
         string session = statics.sessionId;
+        int keysLeft = user.GetSecondArenaKey();
         rot.net.model.receive.RecSecondArenaEnd result = null;
         Action<rot.net.model.receive.RecSecondArenaEnd> onResult = r => result = r;
         Signal<SetupSecondArenaResultSignal>().AddListener(onResult);
@@ -193,12 +223,59 @@ public class TeamEquipmentArenaReplyTests
         string logged = user.userSecondArenaData.battleLogs[0].defenderDisplayName;
         user.userSecondArenaData = kept;
         Assert.Equal("s-9", session);
+        Assert.Equal(keys - 1, keysLeft);
         Assert.Equal("Rival", started.enemyTeamTelvoDexager.name);
         Assert.Equal(1100, Service.Get<ArenaCacheData>().GetSecondArenaOpponentData().secondArenaPoint);
         Assert.Equal(1130, result.currentArenaPoint);
         Assert.Equal(12, rank);
         Assert.Equal("Rival", logged);
         Assert.Null(statics.sessionId);
+    }
+
+    [Fact]
+    public void CombinedHeroesLeaveTheCollectionAndTheNewOneJoinsItWithItsResult()
+    {
+        HeroCollectData a = collect.AddNewHero(new HeroData(2, 1)), b = collect.AddNewHero(new HeroData(2, 1));
+        HeroCombineResultParameter shown = null;
+        Action<HeroCombineResultParameter> onResult = p => shown = p;
+        Service.Get<SignalManager>().showHeroCombineResultPopupSignal.AddListener(onResult);
+        SFSObject hero = new SFSObject();
+        hero.PutInt("collectId", 9901);
+        hero.PutInt("configId", 3);
+        SFSObject reply = new SFSObject();
+        reply.PutIntArray("collectedHeroIds", new[] { a.collectID, b.collectID });
+        reply.PutSFSObject("hero", hero);
+        Send("HERO_COMBINE", reply);
+        Service.Get<SignalManager>().showHeroCombineResultPopupSignal.RemoveListener(onResult);
+        HeroCollectData made = collect.GetHeroCollectData(9901);
+        collect.hero.Remove("9901");
+        Assert.Null(collect.GetHeroCollectData(a.collectID));
+        Assert.Null(collect.GetHeroCollectData(b.collectID));
+        Assert.Equal(3, made.ID);
+        Assert.Equal(3, shown.heroConfigId);
+    }
+
+    [Fact]
+    public void AClaimedDevilHeroJoinsTheCollectionForOneOfEachOfItsTowersPieces()
+    {
+        collect.AddShard(901, false);
+        collect.AddShard(901, false);
+        collect.AddShard(902, false);
+        GameServer.Request request = Sent("TOWER_ACQUIRE_HERO", () => Service.Get<SignalManager>().sendDevilAcquiredRequest.Dispatch(9));
+        SFSObject hero = new SFSObject();
+        hero.PutInt("collectId", 9902);
+        hero.PutInt("configId", 3);
+        SFSObject reply = new SFSObject();
+        reply.PutInt("towerId", request.Params.GetInt("towerId"));
+        reply.PutSFSObject("hero", hero);
+        Send("TOWER_ACQUIRE_HERO", reply);
+        int[] left = { collect.shard["901"].quantities, collect.shard["902"].quantities };
+        HeroCollectData made = collect.GetHeroCollectData(9902);
+        collect.hero.Remove("9902");
+        collect.shard.Remove("901");
+        collect.shard.Remove("902");
+        Assert.Equal(new[] { 1, 0 }, left);
+        Assert.Equal(3, made.ID);
     }
 
     [Fact]
