@@ -23,7 +23,7 @@ public class DungeonBriefingTests
     {
         DungeonData dungeon = Service.Get<DungeonData>();
         DungeonInfo saved = dungeon.CurrentDungeon;
-        dungeon.CurrentDungeon = new DungeonInfo { id = 101, mapID = 1, difficult = 0, mode = DungeonMode.NORMAL };
+        dungeon.CurrentDungeon = new DungeonInfo { id = 1, mapID = 1, difficult = 0, mode = DungeonMode.NORMAL };
         int before = server.Requests.Count;
         try
         {

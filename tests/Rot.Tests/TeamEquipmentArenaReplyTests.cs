@@ -188,6 +188,7 @@ public class TeamEquipmentArenaReplyTests
     {
         GameStaticData statics = Service.Get<GameStaticData>();
         UserData user = Service.Get<UserData>();
+        GameMode keptMode = Service.Get<GameModeData>().CurrentMode;
         Assets.Scripts.net.model.userdata.UserSecondArenaData kept = user.userSecondArenaData;
         user.userSecondArenaData = new Assets.Scripts.net.model.userdata.UserSecondArenaData { battleLogs = new Assets.Scripts.net.model.userdata.BattleLog[0] };
         user.AddKeys(UserData.KeyCode.SecondArena, 1);
@@ -222,6 +223,7 @@ public class TeamEquipmentArenaReplyTests
         int rank = user.userSecondArenaData.leaderBoardRank.rank;
         string logged = user.userSecondArenaData.battleLogs[0].defenderDisplayName;
         user.userSecondArenaData = kept;
+        Service.Get<GameModeData>().CurrentMode = keptMode;
         Assert.Equal("s-9", session);
         Assert.Equal(keys - 1, keysLeft);
         Assert.Equal("Rival", started.enemyTeamTelvoDexager.name);
