@@ -149,4 +149,63 @@ public class ScenarioRunTests : IDisposable
         UICamera.Click(briefing.btn_start);
         Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "SCENARIO_START_BATTLE" && r.Params.GetInt("scenarioId") == 1);
     }
+
+    [Fact]
+    public void ARaidFromItsPopupSendsTheTicketAndItsResultRecountsTheEntriesLeft()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+        UserData user = Service.Get<UserData>();
+        WorldMapData map = Service.Get<WorldMapData>();
+        ScenarioProgress[] progresses = map.scenarioProgresses;
+        Assets.Scripts.net.model.userdata.SecondVipData vip = user.secondVipData;
+        int gold = user.gold, gems = user.gem, tickets = user.numOfRaidTickets, wait = 0;
+        int keys = user.GetDungeonKey(ref wait);
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 1, clearCount = 1 } };
+        user.SetRaidTicket(5);
+        int max = WorldMapTools.GetClearDungeonMax(DungeonMode.NORMAL);
+        RecUsingRaidTicket shown = null;
+        Action<RecUsingRaidTicket> onShown = r => shown = r;
+        SessionStateTests.Signal<ShowRaidSuccessfulPopupSignal>().AddListener(onShown);
+        try
+        {
+            Service.Get<SignalManager>().showRaidPreparationPopupSignal.Dispatch();
+            RaidPreparationPopup popup = Opened<RaidPreparationPopup>();
+            made.Add(popup.gameObject);
+            EngineLoop.RunFrame();
+            Assert.Equal(":  " + max + "/" + max, popup.lb_dailyChallenge.text);
+            int before = server.Requests.Count;
+            UICamera.Click(popup.btn_raid);
+            Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "USE_RAID_TICKET" && r.Params.GetInt("scenarioId") == 1);
+            SFSObject round = new SFSObject();
+            round.PutInt("rewardGold", 100);
+            SFSObject gem = new SFSObject();
+            gem.PutInt("type", (int)rot.net.model.ItemInfo.Type.Gem);
+            gem.PutInt("quantity", 4);
+            round.PutSFSObject("pickupReward", gem);
+            SFSArray rounds = new SFSArray();
+            rounds.AddSFSObject(round);
+            SFSObject reply = new SFSObject();
+            reply.PutSFSArray("rewards", rounds);
+            reply.PutSFSArray("eventDrops", new SFSArray());
+            reply.PutUtfString("currentGold", (gold + 100).ToString());
+            server.Respond("USE_RAID_TICKET", reply);
+            EngineLoop.RunFrame();
+            Assert.NotNull(shown);
+            Assert.Equal(4, user.numOfRaidTickets);
+            Assert.Equal(gold + 100, user.gold);
+            Assert.Equal(gems + 4, user.gem);
+            Assert.Equal(":  " + (max - 1) + "/" + max, popup.lb_dailyChallenge.text);
+        }
+        finally
+        {
+            SessionStateTests.Signal<ShowRaidSuccessfulPopupSignal>().RemoveListener(onShown);
+            map.scenarioProgresses = progresses;
+            user.secondVipData = vip;
+            user.gold = gold;
+            user.gem = gems;
+            user.SetRaidTicket(tickets);
+            user.SetDungeonKey(new KeyData { numOfKeys = keys, lastUpdateTimeInSeconds = RotTime.GetCurrentTimeInSeconds().ToString() });
+            foreach (BasePopup done in GameObject.FindObjectsOfType<BasePopup>()) if (done.name.StartsWith("RaidSuccessfulPopup")) made.Add(done.gameObject);
+        }
+    }
 }
