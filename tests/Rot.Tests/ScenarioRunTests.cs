@@ -208,4 +208,102 @@ public class ScenarioRunTests : IDisposable
             foreach (BasePopup done in GameObject.FindObjectsOfType<BasePopup>()) if (done.name.StartsWith("RaidSuccessfulPopup")) made.Add(done.gameObject);
         }
     }
+
+    [Fact]
+    public void ABriefingReachedWhileRepeatingGoesOnToTheNextRunThroughThePreparePopup()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+        Service.Get<SignalManager>().startAutoRepeatSignal.Dispatch();
+        int before = server.Requests.Count;
+        try
+        {
+            Service.Get<SignalManager>().showDungeonBriefingPopupSignal.Dispatch();
+            made.Add(Opened<DungeonBriefingPopup>().gameObject);
+            made.Add(Opened<PrepareAutoPlayPopup>().gameObject);
+            Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "AUTOPLAY" && r.Params.GetInt("dungeonId") == 1);
+        }
+        finally
+        {
+            Service.Get<SignalManager>().stopAutoRepeatSignal.Dispatch();
+        }
+    }
+
+    [Fact]
+    public void AStoryDialogTypesEachLineATapFinishesItTheNextGoesOnAndTheLastRunsWhatComesAfter()
+    {
+        bool done = false;
+        DialogInfos lines = new DialogInfos(new EventDelegate(() => done = true));
+        lines.dialogs.Add(new DialogInfo(0, "Guide", "Hello"));
+        lines.dialogs.Add(new DialogInfo(0, "Guide", "Go on"));
+        Service.Get<SignalManager>().showDialogPopupSignal.Dispatch(lines);
+        made.Add(GameObject.FindObjectOfType<DialogPopup>().gameObject);
+        StoryLineDialogPopup dialog = Opened<StoryLineDialogPopup>();
+        made.Add(dialog.gameObject);
+        Assert.Equal("Guide", dialog.lb_name.text);
+        Assert.Equal("Hello", dialog.lb_content.text);
+        UICamera.Click(dialog.btn_touch);
+        UICamera.Click(dialog.btn_touch);
+        Assert.Equal("Go on", dialog.lb_content.text);
+        UICamera.Click(dialog.btn_touch);
+        Assert.False(done);
+        UICamera.Click(dialog.btn_touch);
+        Assert.True(done);
+        Assert.False(dialog.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ClosingAStoryRewardGoesOnWithWhatCameAfter()
+    {
+        bool closed = false;
+        Service.Get<SignalManager>().showStoryLineRewardPopupSignal.Dispatch(new EventDelegate(() => closed = true));
+        StoryLineRewardPopup popup = Opened<StoryLineRewardPopup>();
+        made.Add(popup.gameObject);
+        for (int i = 0; i < 5; i++) EngineLoop.RunFrame(0.1f);
+        UICamera.Click(popup.btn_close);
+        Assert.True(closed);
+        Assert.False(popup.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AReviveOfferLeftUnansweredGivesUpTheBattleWhenItsTimeRunsOut()
+    {
+        Service.Get<DungeonData>().reviveTimes = Service.Get<UserData>().vipPrivileges.maxDungeonRetryTime - 1;
+        int[] finished = null;
+        Action<int, float> onFinish = (s, t) => finished = new[] { s, (int)t };
+        SessionStateTests.Signal<FinishBattleSignal>().AddListener(onFinish);
+        SessionStateTests.Signal<PopupReviveSignal>().Dispatch();
+        ReviveSelectionView offer = Opened<ReviveSelectionView>();
+        made.Add(offer.gameObject);
+        EngineLoop.RunFrame(1f);
+        Assert.Null(finished);
+        Assert.Equal("9", offer.timer.text);
+        for (int i = 0; i < 10; i++) EngineLoop.RunFrame(1f);
+        SessionStateTests.Signal<FinishBattleSignal>().RemoveListener(onFinish);
+        Assert.Equal(new[] { 0, 0 }, finished);
+        Assert.False(offer.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheKeyRefillTooltipShowsTheClockAndTheRefillAndFadesAway()
+    {
+        GameObject icon = new GameObject("keyIcon");
+        made.Add(icon);
+        Service.Get<SignalManager>().showKeyRecoveryInfoSignal.Dispatch(UserData.KeyCode.Dungeon, icon.transform);
+        KeyRecoveryInfoPopup tip = Opened<KeyRecoveryInfoPopup>();
+        made.Add(tip.gameObject);
+        Assert.StartsWith(LocalizationText.CURRENT_TIME + ": ", tip.lb_currentTime.text);
+        Assert.Contains(LocalizationText.NUMBER_OF_THE_PURCHASED, tip.lb_currentTime.text);
+        Assert.Same(icon.transform, tip.wg.topAnchor.target);
+        for (int i = 0; i < 20; i++) EngineLoop.RunFrame(0.5f);
+        Assert.False(tip.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheBattleMenuOpensWithItsResourceBar()
+    {
+        Service.Get<SignalManager>().showBattleMenuPopupSignal.Dispatch();
+        BattleMenuPopup menu = Opened<BattleMenuPopup>();
+        made.Add(menu.gameObject);
+        Assert.NotNull(menu.GetComponentInChildren<UserResourcesView>());
+    }
 }
