@@ -82,4 +82,27 @@ public class ScenarioResultTests : IDisposable
             user.gem = gems;
         }
     }
+
+    [Fact]
+    public void TheBattlesInterfaceShowsTheStageCountsTheGoldPickedUpAndHoldsTheButtons()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(2);
+        Artemis.EntityWorld world = Service.Get<Artemis.EntityWorld>();
+        GameStaticData statics = Service.Get<GameStaticData>();
+        ButtonControllerView buttons = statics.buttonControllerView;
+        RotJoystick joystick = statics.joystick;
+        Service.Set(new Artemis.EntityWorld(false, true, false));
+        GameObject panel = NGUITools.AddChild(root, Resources.Load<GameObject>("GUIPrefabs/Ingame/Interface"));
+        EngineLoop.RunFrame();
+        if (world != null) Service.Set(world); else Service.Unset<Artemis.EntityWorld>();
+        DungeonInterfaceView stage = panel.GetComponentInChildren<DungeonInterfaceView>();
+        Assert.Equal(string.Format(Localization.Get("STAGE"), 1, 2), stage.stageLb.text);
+        SessionStateTests.Signal<ConsumeCoinSignal>().Dispatch(30);
+        SessionStateTests.Signal<ConsumeCoinSignal>().Dispatch(12);
+        Assert.Equal("42", stage.goldLb.text);
+        Assert.Same(panel.GetComponentInChildren<ButtonControllerView>(), Service.Get<GameStaticData>().buttonControllerView);
+        Assert.Equal(5, panel.GetComponentsInChildren<SkillButtonView>().Length);
+        statics.buttonControllerView = buttons;
+        statics.joystick = joystick;
+    }
 }
