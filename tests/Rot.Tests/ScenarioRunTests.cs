@@ -255,9 +255,14 @@ public class ScenarioRunTests : IDisposable
     public void ClosingAStoryRewardGoesOnWithWhatCameAfter()
     {
         bool closed = false;
+        rot.main.story.StoryLineRewardManager story = Service.Get<rot.main.story.StoryLineRewardManager>();
+        List<GiftInfo> saved = story.GetRewards();
+        story.SetStoryLineReward(new List<GiftInfo> { new GiftInfo { type = GiftType.GOLD, quantity = 100 } });
         Service.Get<SignalManager>().showStoryLineRewardPopupSignal.Dispatch(new EventDelegate(() => closed = true));
+        story.SetStoryLineReward(saved);
         StoryLineRewardPopup popup = Opened<StoryLineRewardPopup>();
         made.Add(popup.gameObject);
+        Assert.Single(popup.GetComponentsInChildren<ReciveGiftItemView>());
         for (int i = 0; i < 5; i++) EngineLoop.RunFrame(0.1f);
         UICamera.Click(popup.btn_close);
         Assert.True(closed);
