@@ -311,4 +311,18 @@ public class ScenarioRunTests : IDisposable
         made.Add(menu.gameObject);
         Assert.NotNull(menu.GetComponentInChildren<UserResourcesView>());
     }
+
+    [Fact]
+    public void AnEliteDungeonsInfoListsItsRulesInTheirOrderAndSaysWhereItUnlocks()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(4);
+        Service.Get<SignalManager>().showDungeonInfoPopupSignal.Dispatch();
+        DungeonInfoView info = Opened<DungeonInfoView>();
+        made.Add(info.gameObject);
+        Assert.True(info.widget_elite.gameObject.activeSelf);
+        string rules = "-" + string.Format(LocalizationText.ELITE_QUEST_TEAMSIZE_DESC, 2) + "\n-" + string.Format(LocalizationText.ELITE_QUEST_ENEMIESSTATS_DESC, 1.5);
+        Assert.StartsWith(rules, info.lb_eliteInfo.text);
+        Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(4));
+        Assert.EndsWith("\n" + string.Format(LocalizationText.ELITEMODE_UNLOCK_NOTE, Utils.GetMapName(1)), info.lb_eliteInfo.text);
+    }
 }
