@@ -149,4 +149,180 @@ public class ScenarioRunTests : IDisposable
         UICamera.Click(briefing.btn_start);
         Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "SCENARIO_START_BATTLE" && r.Params.GetInt("scenarioId") == 1);
     }
+
+    [Fact]
+    public void ARaidFromItsPopupSendsTheTicketAndItsResultRecountsTheEntriesLeft()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+        UserData user = Service.Get<UserData>();
+        WorldMapData map = Service.Get<WorldMapData>();
+        ScenarioProgress[] progresses = map.scenarioProgresses;
+        Assets.Scripts.net.model.userdata.SecondVipData vip = user.secondVipData;
+        int gold = user.gold, gems = user.gem, tickets = user.numOfRaidTickets, wait = 0;
+        int keys = user.GetDungeonKey(ref wait);
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 1, clearCount = 1 } };
+        user.SetRaidTicket(5);
+        int max = WorldMapTools.GetClearDungeonMax(DungeonMode.NORMAL);
+        RecUsingRaidTicket shown = null;
+        Action<RecUsingRaidTicket> onShown = r => shown = r;
+        SessionStateTests.Signal<ShowRaidSuccessfulPopupSignal>().AddListener(onShown);
+        try
+        {
+            Service.Get<SignalManager>().showRaidPreparationPopupSignal.Dispatch();
+            RaidPreparationPopup popup = Opened<RaidPreparationPopup>();
+            made.Add(popup.gameObject);
+            EngineLoop.RunFrame();
+            Assert.Equal(":  " + max + "/" + max, popup.lb_dailyChallenge.text);
+            int before = server.Requests.Count;
+            UICamera.Click(popup.btn_raid);
+            Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "USE_RAID_TICKET" && r.Params.GetInt("scenarioId") == 1);
+            SFSObject round = new SFSObject();
+            round.PutInt("rewardGold", 100);
+            SFSObject gem = new SFSObject();
+            gem.PutInt("type", (int)rot.net.model.ItemInfo.Type.Gem);
+            gem.PutInt("quantity", 4);
+            round.PutSFSObject("pickupReward", gem);
+            SFSArray rounds = new SFSArray();
+            rounds.AddSFSObject(round);
+            SFSObject reply = new SFSObject();
+            reply.PutSFSArray("rewards", rounds);
+            reply.PutSFSArray("eventDrops", new SFSArray());
+            reply.PutUtfString("currentGold", (gold + 100).ToString());
+            server.Respond("USE_RAID_TICKET", reply);
+            EngineLoop.RunFrame();
+            Assert.NotNull(shown);
+            Assert.Equal(4, user.numOfRaidTickets);
+            Assert.Equal(gold + 100, user.gold);
+            Assert.Equal(gems + 4, user.gem);
+            Assert.Equal(":  " + (max - 1) + "/" + max, popup.lb_dailyChallenge.text);
+        }
+        finally
+        {
+            SessionStateTests.Signal<ShowRaidSuccessfulPopupSignal>().RemoveListener(onShown);
+            map.scenarioProgresses = progresses;
+            user.secondVipData = vip;
+            user.gold = gold;
+            user.gem = gems;
+            user.SetRaidTicket(tickets);
+            user.SetDungeonKey(new KeyData { numOfKeys = keys, lastUpdateTimeInSeconds = RotTime.GetCurrentTimeInSeconds().ToString() });
+            foreach (BasePopup done in GameObject.FindObjectsOfType<BasePopup>()) if (done.name.StartsWith("RaidSuccessfulPopup")) made.Add(done.gameObject);
+        }
+    }
+
+    [Fact]
+    public void ABriefingReachedWhileRepeatingGoesOnToTheNextRunThroughThePreparePopup()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
+        Service.Get<SignalManager>().startAutoRepeatSignal.Dispatch();
+        int before = server.Requests.Count;
+        try
+        {
+            Service.Get<SignalManager>().showDungeonBriefingPopupSignal.Dispatch();
+            made.Add(Opened<DungeonBriefingPopup>().gameObject);
+            made.Add(Opened<PrepareAutoPlayPopup>().gameObject);
+            Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "AUTOPLAY" && r.Params.GetInt("dungeonId") == 1);
+        }
+        finally
+        {
+            Service.Get<SignalManager>().stopAutoRepeatSignal.Dispatch();
+        }
+    }
+
+    [Fact]
+    public void AStoryDialogTypesEachLineATapFinishesItTheNextGoesOnAndTheLastRunsWhatComesAfter()
+    {
+        bool done = false;
+        DialogInfos lines = new DialogInfos(new EventDelegate(() => done = true));
+        lines.dialogs.Add(new DialogInfo(0, "Guide", "Hello"));
+        lines.dialogs.Add(new DialogInfo(0, "Guide", "Go on"));
+        Service.Get<SignalManager>().showDialogPopupSignal.Dispatch(lines);
+        made.Add(GameObject.FindObjectOfType<DialogPopup>().gameObject);
+        StoryLineDialogPopup dialog = Opened<StoryLineDialogPopup>();
+        made.Add(dialog.gameObject);
+        Assert.Equal("Guide", dialog.lb_name.text);
+        Assert.Equal("Hello", dialog.lb_content.text);
+        UICamera.Click(dialog.btn_touch);
+        UICamera.Click(dialog.btn_touch);
+        Assert.Equal("Go on", dialog.lb_content.text);
+        UICamera.Click(dialog.btn_touch);
+        Assert.False(done);
+        UICamera.Click(dialog.btn_touch);
+        Assert.True(done);
+        Assert.False(dialog.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ClosingAStoryRewardGoesOnWithWhatCameAfter()
+    {
+        bool closed = false;
+        rot.main.story.StoryLineRewardManager story = Service.Get<rot.main.story.StoryLineRewardManager>();
+        List<GiftInfo> saved = story.GetRewards();
+        story.SetStoryLineReward(new List<GiftInfo> { new GiftInfo { type = GiftType.GOLD, quantity = 100 } });
+        Service.Get<SignalManager>().showStoryLineRewardPopupSignal.Dispatch(new EventDelegate(() => closed = true));
+        story.SetStoryLineReward(saved);
+        StoryLineRewardPopup popup = Opened<StoryLineRewardPopup>();
+        made.Add(popup.gameObject);
+        Assert.Single(popup.GetComponentsInChildren<ReciveGiftItemView>());
+        for (int i = 0; i < 5; i++) EngineLoop.RunFrame(0.1f);
+        UICamera.Click(popup.btn_close);
+        Assert.True(closed);
+        Assert.False(popup.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AReviveOfferLeftUnansweredGivesUpTheBattleWhenItsTimeRunsOut()
+    {
+        Service.Get<DungeonData>().reviveTimes = Service.Get<UserData>().vipPrivileges.maxDungeonRetryTime - 1;
+        int[] finished = null;
+        Action<int, float> onFinish = (s, t) => finished = new[] { s, (int)t };
+        SessionStateTests.Signal<FinishBattleSignal>().AddListener(onFinish);
+        SessionStateTests.Signal<PopupReviveSignal>().Dispatch();
+        ReviveSelectionView offer = Opened<ReviveSelectionView>();
+        made.Add(offer.gameObject);
+        EngineLoop.RunFrame(1f);
+        Assert.Null(finished);
+        Assert.Equal("9", offer.timer.text);
+        for (int i = 0; i < 10; i++) EngineLoop.RunFrame(1f);
+        SessionStateTests.Signal<FinishBattleSignal>().RemoveListener(onFinish);
+        Assert.Equal(new[] { 0, 0 }, finished);
+        Assert.False(offer.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheKeyRefillTooltipShowsTheClockAndTheRefillAndFadesAway()
+    {
+        GameObject icon = new GameObject("keyIcon");
+        made.Add(icon);
+        Service.Get<SignalManager>().showKeyRecoveryInfoSignal.Dispatch(UserData.KeyCode.Dungeon, icon.transform);
+        KeyRecoveryInfoPopup tip = Opened<KeyRecoveryInfoPopup>();
+        made.Add(tip.gameObject);
+        Assert.StartsWith(LocalizationText.CURRENT_TIME + ": ", tip.lb_currentTime.text);
+        Assert.Contains(LocalizationText.NUMBER_OF_THE_PURCHASED, tip.lb_currentTime.text);
+        Assert.Same(icon.transform, tip.wg.topAnchor.target);
+        for (int i = 0; i < 20; i++) EngineLoop.RunFrame(0.5f);
+        Assert.False(tip.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheBattleMenuOpensWithItsResourceBar()
+    {
+        Service.Get<SignalManager>().showBattleMenuPopupSignal.Dispatch();
+        BattleMenuPopup menu = Opened<BattleMenuPopup>();
+        made.Add(menu.gameObject);
+        Assert.NotNull(menu.GetComponentInChildren<UserResourcesView>());
+    }
+
+    [Fact]
+    public void AnEliteDungeonsInfoListsItsRulesInTheirOrderAndSaysWhereItUnlocks()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(4);
+        Service.Get<SignalManager>().showDungeonInfoPopupSignal.Dispatch();
+        DungeonInfoView info = Opened<DungeonInfoView>();
+        made.Add(info.gameObject);
+        Assert.True(info.widget_elite.gameObject.activeSelf);
+        string rules = "-" + string.Format(LocalizationText.ELITE_QUEST_TEAMSIZE_DESC, 2) + "\n-" + string.Format(LocalizationText.ELITE_QUEST_ENEMIESSTATS_DESC, 1.5);
+        Assert.StartsWith(rules, info.lb_eliteInfo.text);
+        Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(4));
+        Assert.EndsWith("\n" + string.Format(LocalizationText.ELITEMODE_UNLOCK_NOTE, Utils.GetMapName(1)), info.lb_eliteInfo.text);
+    }
 }
