@@ -45,6 +45,7 @@ public class ResourcesShopTests
         Assert.Equal(2, gems.Length);
         Assert.Equal(new[] { "30" }, chests);
         Assert.Equal(new[] { "10icon_gem", "20icon_clover" }, prices);
+        Assert.Equal(new[] { "1000 gold|5 left today", "5 keys|0 left today" }, goods.Select(g => g.lbTitle.text + "|" + g.lbStack.text));
         Assert.Equal(new[] { Localization.Get("PRICE_W") }, offers);
         Assert.False(popup.gemContainer.gameObject.activeSelf);
         Assert.Equal(10010003, server.Requests.Last(r => r.Command == "BUY_ITEM").Params.GetInt("itemId"));
