@@ -21,6 +21,14 @@ public class EventPopupTests
     [Fact]
     public void TheTabsListTheirDaysAndAReceivedNewbieGiftIsClaimed()
     {
+        rot.net.EventData events = Service.Get<UserData>().eventData;
+        rot.net.CheckInData saved = events.checkInData;
+        events.checkInData = new rot.net.CheckInData { receivedGifts = new[] { 1 } };
+        try { ShowAndClaim(); } finally { events.checkInData = saved; }
+    }
+
+    void ShowAndClaim()
+    {
         Service.Get<SignalManager>().showEventPopupSignal.Dispatch();
         EngineLoop.RunFrame();
         EventPopup popup = Service.Get<GameStaticData>().cachePopups[typeof(EventPopup)].GetComponent<EventPopup>();
