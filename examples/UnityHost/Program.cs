@@ -129,9 +129,9 @@ namespace UnityHost
             Console.WriteLine("UnityHost: the platform choice is shown; the player picks Guest");
             UICamera.Click(guest.gameObject);
             if (!RunUntil(() => server.Logins.Count > 0)) throw new InvalidOperationException("no login reached the server");
-            Console.WriteLine("UnityHost: the server takes the login of " + server.Logins[0].UserName + " and sends its user data");
-            server.PushUserVariable("UserData", ToSFSObject(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GuestUserData.json"))).RootElement));
+            Console.WriteLine("UnityHost: the server takes the login of " + server.Logins[0].UserName + ", answers the config download and sends its user data");
             AnswerConfigDownload(server, 0);
+            server.PushUserVariable("UserData", ToSFSObject(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GuestUserData.json"))).RootElement));
             // The main screen is up once its loading screen has gone.
             if (!RunUntil(() => Service.Get<UserData>() != null && Shown(UnityEngine.Object.FindObjectOfType<rot.main.view.MainScreenView>()) && UnityEngine.Object.FindObjectOfType<rot.main.view.LoadingScreenView>() == null, 300))
                 throw new InvalidOperationException("the main screen did not come up after the login");
