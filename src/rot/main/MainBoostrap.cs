@@ -5,11 +5,9 @@ namespace rot.main
 {
 	public class MainBoostrap : ContextView
 	{
-		// In Awake, so the bindings exist before any view's Start registers with the context. The one
-		// context lives on through every level load.
+		// In Awake, so the bindings exist before any view's Start registers with the context.
 		void Awake()
 		{
-			DontDestroyOnLoad(gameObject);
 			context = new MainContext();
 		}
 	}
