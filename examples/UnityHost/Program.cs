@@ -66,7 +66,7 @@ namespace UnityHost
                 { "SigninScreen", new[] { "Scenes/SigninScreen/SceneController", "Scenes/SigninScreen/SignInScreen" } },
                 { "Main", new[] { "Scenes/Main/SceneController", "Scenes/Main/MainScreen", "Scenes/Main/UserInfo" } },
                 { "MainVisit", new[] { "Scenes/MainVisit/SceneController" } },
-                { SceneConstants.WORLD_MAP, new[] { "Scenes/WorldMap/SceneController", "Scenes/WorldMap/ModelContainerRoot", "Scenes/WorldMap/WorldMap" } },
+                { SceneConstants.WORLD_MAP, new[] { "Scenes/WorldMap/SceneController", "Scenes/WorldMap/ModelContainerRoot", "Scenes/WorldMap/WorldMap", "Scenes/WorldMap/DifficultSelection", "Scenes/WorldMap/MapStarProgress" } },
                 { SceneConstants.TEAM_FORMATION, new[] { "Scenes/TeamEditor/TeamEditorStart", "Scenes/TeamEditor/TeamEditor" } },
                 { "SelectHero", new[] { "Scenes/SelectHero/SceneController" } },
                 { "CrusadeMap", new[] { "Scenes/CrusadeMap/SceneController" } },

@@ -59,6 +59,8 @@ public class SceneLoadTests
             Assert.Equal(new[] { "empty", "empty", "empty" }, System.Array.ConvertAll(nodes[1].nodeStars, s => s.spriteName));
             Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(nodes, n => n.IsLocked()));
             Assert.Equal("normalMode_normal_off", nodes[2].nodeSprite.spriteName);
+            Assert.True(Host.RunUntil(() => Object.FindObjectOfType<DifficultSelectionView>().label.text == "Normal", 10));
+            Assert.Equal("3", Object.FindObjectOfType<rot.main.starchest.MapStarProgressView>().lb_star.text);
             // The second node's first-clear gift is still to take.
             Assert.Equal("packgem2", nodes[1].GetComponentInChildren<ScenarioFirstTimeRewardView>().sp_icon.spriteName);
             Assert.False(nodes[0].GetComponentInChildren<ScenarioFirstTimeRewardView>(true).gameObject.activeSelf);
