@@ -149,11 +149,14 @@ namespace UnityHost
             connector.zone = "rot";
             connector.transform.parent = app;
             new GameObject("MainBoostrap").AddComponent<MainBoostrap>().transform.parent = app;
-            // START's last steps register the effect paths and go to the sign-in screen.
+            // START's last step registers the effect paths.
             if (!RunUntil(() => Service.Get<EffectPathManager>() != null))
                 throw new InvalidOperationException("START did not reach its end");
             Console.WriteLine("UnityHost: START ran to its end");
             afterStart?.Invoke();
+            // The build's next level is the sign-in screen. Its first showing is not behind a loading
+            // screen (it completes none then); later returns go through one (LoadSignInSceneCmd).
+            Application.LoadLevel("SigninScreen");
             return WaitUntil(() => Shown(UnityEngine.Object.FindObjectOfType<TermOfServiceContainer>()) || Shown(UnityEngine.Object.FindObjectOfType<StartGameContainer>()), 1500);
         }
 

@@ -163,7 +163,6 @@ namespace rot.main
                .To<InitCacheDataCmd>()
                .To<NetworkConfigCommand>()
                .To<InitOverrideEffectCmd>()
-               .To<LoadSignInSceneCmd>()
             ;
 
             //INIT MAIN SCENE
