@@ -97,7 +97,7 @@ namespace UnityHost
         public static WebServer Web;
 
         // The start scene holds the connector and the context view, kept through level loads; the
-        // context runs START, whose end goes to the sign-in screen, which fetches the app config, the
+        // context runs START, then the sign-in level loads, whose screen fetches the app config, the
         // server list and the asset versions. Then the player taps through the terms and the start
         // screen and picks a guest login; the server stand-in at the chosen server's address takes it
         // and sends the user data, as the game's server does on a login, and the game goes on to the
