@@ -96,8 +96,8 @@ namespace UnityHost
         // the game's settings give (this machine).
         public static WebServer Web;
 
-        // The start scene holds the connector and the context view, kept through level loads; the
-        // context runs START, then the sign-in level loads, whose screen fetches the app config, the
+        // The start scene holds the connector and the context view (both live on through level
+        // loads); the context runs START, then the sign-in level loads, whose screen fetches the app config, the
         // server list and the asset versions. Then the player taps through the terms and the start
         // screen and picks a guest login; the server stand-in at the chosen server's address takes it
         // and sends the user data, as the game's server does on a login, and the game goes on to the
@@ -143,12 +143,8 @@ namespace UnityHost
             if (!offline) Web = WebServer.Listen(GameServerManager.host);
             MakeTools();
             if (version != null) ScriptableObjectData.buildConfigTool.bundleVersion = version;
-            // The context's scene stays through every level load: its root keeps itself.
-            Transform app = new GameObject("MainContext").AddComponent<ApplicationController>().transform;
-            ROTConnector connector = new GameObject("Connector").AddComponent<ROTConnector>();
-            connector.zone = "rot";
-            connector.transform.parent = app;
-            new GameObject("MainBoostrap").AddComponent<MainBoostrap>().transform.parent = app;
+            new GameObject("Connector").AddComponent<ROTConnector>().zone = "rot";
+            new GameObject("MainBoostrap").AddComponent<MainBoostrap>();
             // START's last step registers the effect paths.
             if (!RunUntil(() => Service.Get<EffectPathManager>() != null))
                 throw new InvalidOperationException("START did not reach its end");

@@ -5,9 +5,11 @@ namespace rot.main
 {
 	public class MainBoostrap : ContextView
 	{
-		// In Awake, so the bindings exist before any view's Start registers with the context.
+		// In Awake, so the bindings exist before any view's Start registers with the context. The one
+		// context lives on through every level load.
 		void Awake()
 		{
+			DontDestroyOnLoad(gameObject);
 			context = new MainContext();
 		}
 	}

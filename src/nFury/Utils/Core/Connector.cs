@@ -34,6 +34,12 @@ namespace nFury.Utils.Core
         public event Action<string, ISFSObject> OnExtensionResponseEvent;
         public event Action<int> OnPingPongEvent;
 
+        // The connection lives on through every level load.
+        void Awake()
+        {
+            DontDestroyOnLoad(gameObject);
+        }
+
         /// <summary>
         /// Each connect starts a fresh client with the regular listeners; CONNECTION reports the result.
         /// </summary>
