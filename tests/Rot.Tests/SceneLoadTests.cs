@@ -83,6 +83,7 @@ public class SceneLoadTests
             map.scenarioProgresses = saved;
             gifts.rewards = savedGifts;
             Service.Get<DungeonData>().CurrentDungeon = null;
+            Load<MainScreenView>(() => Service.Get<SignalManager>().loadMainSceneSignal.Dispatch());
         }
     }
 
