@@ -1,4 +1,4 @@
-// Hands the world map its region signals, moves it when asked, and reports the scene loaded.
+// Moves the world map to a dungeon's region when asked, telling the region to the views that follow it, and reports the scene loaded.
 using rot.main.signals;
 using rot.main.view;
 using strange.extensions.mediation.impl;
