@@ -86,10 +86,11 @@ namespace UnityHost
             return done();
         }
 
-        // The same, a millisecond a frame at least, so that the web fetches have time to be answered.
+        // The same, ten milliseconds a frame at least, so that the web fetches are answered within
+        // their timeouts, which count frames' time.
         public static bool WaitUntil(Func<bool> done, int maxFrames = 3000)
         {
-            return RunUntil(() => { System.Threading.Thread.Sleep(1); return done(); }, maxFrames);
+            return RunUntil(() => { System.Threading.Thread.Sleep(10); return done(); }, maxFrames);
         }
 
         // The web side of the game's server, answering the sign-in screen's fetches at the address
