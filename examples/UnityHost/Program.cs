@@ -113,6 +113,8 @@ namespace UnityHost
             SocketData address = Service.Get<LoginTelvoDexager>().GetCurrentSelectServer();
             GameServer server = GameServer.Listen(address.ip, address.port);
             Console.WriteLine("UnityHost: the server stand-in listens on " + address.ip + ":" + address.port);
+            // The player takes a second to read the screen before tapping.
+            RunUntil(() => false, 30);
             TermOfServiceContainer terms = UnityEngine.Object.FindObjectOfType<TermOfServiceContainer>();
             if (Shown(terms))
             {
