@@ -66,7 +66,7 @@ namespace UnityHost
                 { "SigninScreen", new[] { "Scenes/SigninScreen/SceneController", "Scenes/SigninScreen/SignInScreen" } },
                 { "Main", new[] { "Scenes/Main/SceneController", "Scenes/Main/MainScreen", "Scenes/Main/UserInfo" } },
                 { "MainVisit", new[] { "Scenes/MainVisit/SceneController" } },
-                { SceneConstants.WORLD_MAP, new[] { "Scenes/WorldMap/SceneController", "Scenes/WorldMap/ModelContainerRoot", "Scenes/WorldMap/WorldMap" } },
+                { SceneConstants.WORLD_MAP, new[] { "Scenes/WorldMap/SceneController", "Scenes/WorldMap/ModelContainerRoot", "Scenes/WorldMap/WorldMap", "Scenes/WorldMap/DifficultSelection", "Scenes/WorldMap/MapStarProgress" } },
                 { SceneConstants.TEAM_FORMATION, new[] { "Scenes/TeamEditor/TeamEditorStart", "Scenes/TeamEditor/TeamEditor" } },
                 { "SelectHero", new[] { "Scenes/SelectHero/SceneController" } },
                 { "CrusadeMap", new[] { "Scenes/CrusadeMap/SceneController" } },
@@ -88,18 +88,19 @@ namespace UnityHost
             return done();
         }
 
-        // The same, a millisecond a frame at least, so that the web fetches have time to be answered.
+        // The same, ten milliseconds a frame at least, so that the web fetches are answered within
+        // their timeouts, which count frames' time.
         public static bool WaitUntil(Func<bool> done, int maxFrames = 3000)
         {
-            return RunUntil(() => { System.Threading.Thread.Sleep(1); return done(); }, maxFrames);
+            return RunUntil(() => { System.Threading.Thread.Sleep(10); return done(); }, maxFrames);
         }
 
         // The web side of the game's server, answering the sign-in screen's fetches at the address
         // the game's settings give (this machine).
         public static WebServer Web;
 
-        // The start scene holds the connector and the context view, kept through level loads; the
-        // context runs START, whose end goes to the sign-in screen, which fetches the app config, the
+        // The start scene holds the connector and the context view (both live on through level
+        // loads); the context runs START, then the sign-in level loads, whose screen fetches the app config, the
         // server list and the asset versions. Then the player taps through the terms and the start
         // screen and picks a guest login; the server stand-in at the chosen server's address takes it
         // and sends the user data, as the game's server does on a login, and the game goes on to the
@@ -114,6 +115,8 @@ namespace UnityHost
             SocketData address = Service.Get<LoginTelvoDexager>().GetCurrentSelectServer();
             GameServer server = GameServer.Listen(address.ip, address.port);
             Console.WriteLine("UnityHost: the server stand-in listens on " + address.ip + ":" + address.port);
+            // The player takes a second to read the screen before tapping.
+            RunUntil(() => false, 30);
             TermOfServiceContainer terms = UnityEngine.Object.FindObjectOfType<TermOfServiceContainer>();
             if (Shown(terms))
             {
@@ -146,17 +149,16 @@ namespace UnityHost
             if (!offline) Web = WebServer.Listen(GameServerManager.host);
             MakeTools();
             if (version != null) ScriptableObjectData.buildConfigTool.bundleVersion = version;
-            // The context's scene stays through every level load: its root keeps itself.
-            Transform app = new GameObject("MainContext").AddComponent<ApplicationController>().transform;
-            ROTConnector connector = new GameObject("Connector").AddComponent<ROTConnector>();
-            connector.zone = "rot";
-            connector.transform.parent = app;
-            new GameObject("MainBoostrap").AddComponent<MainBoostrap>().transform.parent = app;
-            // START's last steps register the effect paths and go to the sign-in screen.
+            new GameObject("Connector").AddComponent<ROTConnector>().zone = "rot";
+            new GameObject("MainBoostrap").AddComponent<MainBoostrap>();
+            // START's last step registers the effect paths.
             if (!RunUntil(() => Service.Get<EffectPathManager>() != null))
                 throw new InvalidOperationException("START did not reach its end");
             Console.WriteLine("UnityHost: START ran to its end");
             afterStart?.Invoke();
+            // The build's next level is the sign-in screen. Its first showing is not behind a loading
+            // screen (it completes none then); later returns go through one (LoadSignInSceneCmd).
+            Application.LoadLevel("SigninScreen");
             return WaitUntil(() => Shown(UnityEngine.Object.FindObjectOfType<TermOfServiceContainer>()) || Shown(UnityEngine.Object.FindObjectOfType<StartGameContainer>()), 1500);
         }
 

@@ -165,7 +165,6 @@ namespace rot.main
                .To<InitCacheDataCmd>()
                .To<NetworkConfigCommand>()
                .To<InitOverrideEffectCmd>()
-               .To<LoadSignInSceneCmd>()
             ;
 
             //INIT MAIN SCENE
