@@ -5,8 +5,9 @@ using rot.config;
 public static class MainQuestTools
 {
 	// The dialog ids of the current quest while no quest is done and its notice was not shown yet
-	// (null otherwise); hasCheat: the tutorial cheat, which shows the notice anyway.
-	public static int[] IsShowFirstMainQuestNotify(ref bool hasCheat)
+	// (null otherwise); hasCheat: the tutorial cheat, which shows the notice anyway. markShown false
+	// only asks, as the notice queue does before the notice itself runs.
+	public static int[] IsShowFirstMainQuestNotify(ref bool hasCheat, bool markShown = true)
 	{
 		UserData user = Service.Get<UserData>();
 		hasCheat = ScriptableObjectData.tutorialConfig != null && ScriptableObjectData.tutorialConfig.enableCheat;
@@ -14,7 +15,7 @@ public static class MainQuestTools
 		if (user.mainQuestData == null || user.mainQuestData.completedQuests.Length > 0 || PlayerPrefsX.GetBool(shownKey, false)) return null;
 		MainQuestStats quest = Service.Get<ConfigManager>().GetMainQuestConfig().GetMainQuest(user.mainQuestData.currentQuest);
 		if (quest == null) return null;
-		PlayerPrefsX.SetBool(shownKey, true);
+		if (markShown) PlayerPrefsX.SetBool(shownKey, true);
 		return quest.conversationIds;
 	}
 }

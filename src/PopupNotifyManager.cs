@@ -27,6 +27,19 @@ public class PopupNotifyManager
 			if (FirstTopupWaits()) Add(notices, "firstTopup", signals.showFirstTopupPopupSignal.Dispatch);
 			if (constant.enableCheckIn && GameEventTool.HasNewbieGiftCanClaim()) Add(notices, "checkIn", signals.showCheckInPopupSignal.Dispatch);
 			if (constant.enableSpecialTreasure && !Service.Get<GiftBoxEventTelvoDexager>().HasBoughtOneTreasurePack()) Add(notices, "specialTreasure", signals.showSpecialTreasurePopupSignal.Dispatch);
+			bool cheat = false;
+			int[] dialogs = MainQuestTools.IsShowFirstMainQuestNotify(ref cheat, false);
+			if ((dialogs != null && dialogs.Length > 0) || cheat) Add(notices, "firstMainQuest", signals.showFirstMainQuestPopupNotifySignal.Dispatch);
+			if (Service.Get<NewEliteDungeonUnlockData>().GetNewEliteDungeon() >= 0) Add(notices, "newEliteDungeon", signals.showNewEliteDungeonUnlockNotiSignal.Dispatch);
+			if (Service.Get<RankingCacheData>().GetCacheWorshipReceive() != null) Add(notices, "worshipReceive", signals.showRankingWorshipReceivePopupSignal.Dispatch);
+			// A failed challenge is told after each failure, not once a run.
+			GameStaticData statics = Service.Get<GameStaticData>();
+			if (statics.isChallengeFailed)
+			{
+				statics.isChallengeFailed = false;
+				shown.Remove("challengeFailed");
+				Add(notices, "challengeFailed", signals.showChallengeFailedPopupSignal.Dispatch);
+			}
 			if (Service.Get<GiftBoxEventTelvoDexager>().IsEnableEventPackage) Add(notices, "eventPackage", signals.showEventPackagePopupSignal.Dispatch);
 		}
 		ShowNext(notices, onDone);

@@ -170,4 +170,33 @@ public class MessagePopupTests
         UICamera.Click(popup.gameObject);
         Assert.False(popup.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void AfterAFailedChallengeTheMainScreenNoticesTellItAndCloseGoesOnToTheEnd()
+    {
+        GameStaticData statics = Service.Get<GameStaticData>();
+        UserData user = Service.Get<UserData>();
+        rot.net.EventData events = user.eventData;
+        user.eventData = user.eventData ?? new rot.net.EventData();
+        ConstantConfig constant = Service.Get<ConfigManager>().GetConstantConfig();
+        bool treasure = constant.enableSpecialTreasure;
+        constant.enableSpecialTreasure = false;
+        DungeonData dungeons = Service.Get<DungeonData>();
+        DungeonInfo was = dungeons.CurrentDungeon;
+        dungeons.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(101);
+        statics.isChallengeFailed = true;
+        Service.Get<SignalManager>().checkRewardPopupAndDispatchTutorialSignal.Dispatch(SceneType.MAIN, TutorialKey.ONSHOW_MAIN);
+        // The first top-up offer comes first, once a run; closing it goes on to the next notice.
+        FirstTopupPopup topup = UnityEngine.Object.FindObjectOfType<FirstTopupPopup>();
+        if (topup != null && topup.gameObject.activeSelf) UICamera.Click(topup.btnClose);
+        ChallengeFailedPopup popup = Shown<ChallengeFailedPopup>();
+        string stage = popup.lb_description.text;
+        UICamera.Click(popup.btn_close);
+        dungeons.CurrentDungeon = was;
+        user.eventData = events;
+        constant.enableSpecialTreasure = treasure;
+        Assert.Equal(Utils.GetStageName(101), stage);
+        Assert.False(popup.gameObject.activeSelf);
+        Assert.False(statics.isChallengeFailed);
+    }
 }

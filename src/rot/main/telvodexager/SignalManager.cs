@@ -182,6 +182,7 @@ namespace rot.main.telvodexager
 		[Inject] public ShowBuySlotMachineTokenPopupSignal showBuySlotMachineTokenPopupSignal { get; set; }
 		[Inject] public ShowCampaignMenuPopupSignal showCampaignMenuPopupSignal { get; set; }
 		[Inject] public ShowCaveTeamFormationPopupSignal showCaveTeamFormationPopupSignal { get; set; }
+		[Inject] public ShowChallengeFailedPopupSignal showChallengeFailedPopupSignal { get; set; }
 		[Inject] public ShowChatPopupSignal showChatPopupSignal { get; set; }
 		[Inject] public ShowChatPreviewSignal showChatPreviewSignal { get; set; }
 		[Inject] public ShowCheckInPopupSignal showCheckInPopupSignal { get; set; }
@@ -210,6 +211,7 @@ namespace rot.main.telvodexager
 		[Inject] public ShowErrorPopupSignal showErrorPopupSignal { get; set; }
 		[Inject] public ShowEventPackagePopupSignal showEventPackagePopupSignal { get; set; }
 		[Inject] public ShowEventPopupSignal showEventPopupSignal { get; set; }
+		[Inject] public ShowFirstMainQuestPopupNotifySignal showFirstMainQuestPopupNotifySignal { get; set; }
 		[Inject] public ShowFirstTopupPopupSignal showFirstTopupPopupSignal { get; set; }
 		[Inject] public ShowFormationEnhanceConfirmPopupSignal showFormationEnhanceConfirmPopupSignal { get; set; }
 		[Inject] public ShowFormationInfoPopupSignal showFormationInfoPopupSignal { get; set; }
@@ -234,11 +236,13 @@ namespace rot.main.telvodexager
 		[Inject] public ShowMessagePopupSignal showMessagePopupSignal { get; set; }
 		[Inject] public ShowMultiSellConfirmPopupSignal showMultiSellConfirmPopupSignal { get; set; }
 		[Inject] public ShowMyMineProgressPopupSignal showMyMineProgressPopupSignal { get; set; }
+		[Inject] public ShowNewEliteDungeonUnlockNotiSignal showNewEliteDungeonUnlockNotiSignal { get; set; }
 		[Inject] public ShowPrepareAutoPlayPopupSignal showPrepareAutoPlayPopupSignal { get; set; }
 		[Inject] public ShowRaidPreparationPopupSignal showRaidPreparationPopupSignal { get; set; }
 		[Inject] public ShowRankingPopupSignal showRankingPopupSignal { get; set; }
 		[Inject] public ShowRankingRulePopupSignal showRankingRulePopupSignal { get; set; }
 		[Inject] public ShowRankingSelectTitlePopupSignal showRankingSelectTitlePopupSignal { get; set; }
+		[Inject] public ShowRankingWorshipReceivePopupSignal showRankingWorshipReceivePopupSignal { get; set; }
 		[Inject] public ShowReadOMRecordResultPopupSignal showReadOmRecordResultPopupSignal { get; set; }
 		[Inject] public ShowReceiveGiftPopupSignal showReceiveGiftPopupSignal { get; set; }
 		[Inject] public ShowReceiveGiftPopupWithDialogSignal showReceiveGiftPopupWithDialogSignal { get; set; }
