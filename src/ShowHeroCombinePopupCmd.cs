@@ -1,15 +1,12 @@
-// Opens the combining of a hero; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
-
+// Opens the combining of a hero, with that hero chosen first.
 public class ShowHeroCombinePopupCmd : BaseShowPopupCmd
 {
+	[Inject]
+	public int collectID { get; set; }
+
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<HeroCombinePopup>().Show(collectID);
 	}
 
 	protected override string GetAssetPath()

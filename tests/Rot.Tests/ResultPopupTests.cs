@@ -98,4 +98,46 @@ public class ResultPopupTests
         Assert.Equal(0, left);
         Assert.False(popup.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void AHeroWearingEquipmentIsWarnedThenCombinedWithThePickedMaterial()
+    {
+        UserCollectData collection = Service.Get<UserCollectData>();
+        HeroCollectData hero = collection.GetHeroCollectData(1);
+        int lv = hero.lv, enchant = hero.enchantLv, worn = hero.equipmentIDs[0];
+        hero.lv = 60;
+        hero.enchantLv = 10;
+        UserTeam teams = Service.Get<UserTeam>();
+        int slot = teams.GetSlotInTeam(Purpose.SCENARIO_1, 1);
+        teams.GetTeamData(Purpose.SCENARIO_1).heroes[slot] = -1;
+        EquipmentCollectData sword = collection.AddNewEquipment(1);
+        hero.equipmentIDs[0] = sword.collectID;
+        try
+        {
+            SessionStateTests.Signal<CheckCombineRequiredSignal>().Dispatch(1);
+            HeroEquipmentUsingPopup warning = Shown<HeroEquipmentUsingPopup>();
+            Assert.Equal(LocalizationText.IF_YOU_COMBINE_HERO, warning.lb_content.text);
+            Assert.True(warning.icons[0].gameObject.activeSelf && !warning.icons[1].gameObject.activeSelf);
+            UICamera.Click(warning.btn_confirm);
+            HeroCombinePopup combine = Shown<HeroCombinePopup>();
+            collection.hero["9601"] = new HeroCollectData { collectID = 9601, ID = 1 };
+            bool picked = false;
+            Service.Get<SignalManager>().addCombineMaterialSignal.Dispatch(9601, new EventDelegate(() => picked = true));
+            int before = server.Requests.Count;
+            UICamera.Click(combine.btn_combine);
+            EngineLoop.RunFrame();
+            Assert.True(picked);
+            Assert.Equal(new[] { 1, 9601 }, server.Requests.Skip(before).Single(r => r.Command == "HERO_COMBINE").Params.GetIntArray("collectedHeroIds"));
+            Assert.False(combine.gameObject.activeSelf);
+        }
+        finally
+        {
+            collection.hero.Remove("9601");
+            hero.equipmentIDs[0] = worn;
+            collection.equipment.Remove(sword.collectID.ToString());
+            teams.GetTeamData(Purpose.SCENARIO_1).heroes[slot] = 1;
+            hero.lv = lv;
+            hero.enchantLv = enchant;
+        }
+    }
 }
