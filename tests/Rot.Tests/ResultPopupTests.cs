@@ -140,4 +140,55 @@ public class ResultPopupTests
             hero.enchantLv = enchant;
         }
     }
+
+    // Claims a message whose reply gives one gift, as the mailbox does, and returns the frame after.
+    void Claim(UserData user, string type, int collectedId)
+    {
+        Service.Get<SignalManager>().sendReadMessageSignal.Dispatch(new rot.net.model.send.SendReadMessage(collectedId, null));
+        SFSObject reply = new SFSObject();
+        reply.PutLong("gold", user.gold);
+        reply.PutInt("gem", user.gem);
+        reply.PutInt("gp", user.gp);
+        reply.PutInt("clover", user.clover);
+        reply.PutInt("raidTicket", user.numOfRaidTickets);
+        reply.PutSFSObject("scenarioKey", new SFSObject());
+        SFSObject gift = new SFSObject();
+        gift.PutUtfString("type", type);
+        gift.PutUtfString("configId", "1");
+        gift.PutInt("quantity", 1);
+        gift.PutInt("collectedId", collectedId);
+        SFSArray gifts = new SFSArray();
+        gifts.AddSFSObject(gift);
+        reply.PutSFSArray("giftResult", gifts);
+        server.Respond("READ_MESSAGE", reply);
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+    }
+
+    [Fact]
+    public void AClaimedHeroOrEquipmentGiftIsShownAndClosed()
+    {
+        UserData user = Service.Get<UserData>();
+        UserMessages saved = user.messages;
+        user.messages = new UserMessages { messages = new[] { new Message { id = 9701 }, new Message { id = 9702 } } };
+        UserCollectData collection = Service.Get<UserCollectData>();
+        try
+        {
+            Claim(user, "Hero", 9701);
+            HeroCombineResultPopup hero = Shown<HeroCombineResultPopup>();
+            Assert.Equal(Utils.GetHeroTitle(1) + "\n" + Utils.GetHeroShortName(1), hero.lb_name.text);
+            UICamera.Click(hero.btn_close);
+            Assert.False(hero.gameObject.activeSelf);
+            Claim(user, "Equipment", 9702);
+            ItemReceivePopup item = Shown<ItemReceivePopup>();
+            Assert.Equal(Utils.GetEquipmentName(new EquipmentConfigId(1)), item.lb_name.text);
+            UICamera.Click(item.btn_close);
+            Assert.False(item.gameObject.activeSelf);
+        }
+        finally
+        {
+            user.messages = saved;
+            collection.hero.Remove("9701");
+            collection.equipment.Remove("9702");
+        }
+    }
 }
