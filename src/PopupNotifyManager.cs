@@ -32,6 +32,8 @@ public class PopupNotifyManager
 			if ((dialogs != null && dialogs.Length > 0) || cheat) Add(notices, "firstMainQuest", signals.showFirstMainQuestPopupNotifySignal.Dispatch);
 			if (Service.Get<NewEliteDungeonUnlockData>().GetNewEliteDungeon() >= 0) Add(notices, "newEliteDungeon", signals.showNewEliteDungeonUnlockNotiSignal.Dispatch);
 			if (Service.Get<RankingCacheData>().GetCacheWorshipReceive() != null) Add(notices, "worshipReceive", signals.showRankingWorshipReceivePopupSignal.Dispatch);
+			UserLevelUpData levelUp = Service.Get<UserLevelUpData>();
+			if (levelUp.lvAfter > levelUp.lvBefore) Add(notices, "levelUp", signals.showUserLevelUpPopupSignal.Dispatch);
 			// A failed challenge is told after each failure, not once a run.
 			GameStaticData statics = Service.Get<GameStaticData>();
 			if (statics.isChallengeFailed)

@@ -186,9 +186,11 @@ public class MessagePopupTests
         dungeons.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(101);
         statics.isChallengeFailed = true;
         Service.Get<SignalManager>().checkRewardPopupAndDispatchTutorialSignal.Dispatch(SceneType.MAIN, TutorialKey.ONSHOW_MAIN);
-        // The first top-up offer comes first, once a run; closing it goes on to the next notice.
+        // The first top-up offer and a level-up come first, once a run; closing each goes on to the next notice.
         FirstTopupPopup topup = UnityEngine.Object.FindObjectOfType<FirstTopupPopup>();
         if (topup != null && topup.gameObject.activeSelf) UICamera.Click(topup.btnClose);
+        UserLevelUpPopup levelUp = UnityEngine.Object.FindObjectOfType<UserLevelUpPopup>();
+        if (levelUp != null && levelUp.gameObject.activeSelf) UICamera.Click(levelUp.btn_ok);
         ChallengeFailedPopup popup = Shown<ChallengeFailedPopup>();
         string stage = popup.lb_description.text;
         UICamera.Click(popup.btn_close);

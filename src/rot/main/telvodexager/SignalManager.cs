@@ -281,6 +281,7 @@ namespace rot.main.telvodexager
 		[Inject] public ShowTooltipAtPositionSignal showTooltipAtPositionSignal { get; set; }
 		[Inject] public ShowTowerOfDevilUISignal showTowerOfDevilUISignal { get; set; }
 		[Inject] public ShowUserDataSelectionPopupSignal showUserDataSelectionPopupSignal { get; set; }
+		[Inject] public ShowUserLevelUpPopupSignal showUserLevelUpPopupSignal { get; set; }
 		[Inject] public ShowVIPGiftPopupSignal showVIPGiftPopupSignal { get; set; }
 		[Inject] public ShowVIPGiftRulePopupSignal showVIPGiftRulePopupSignal { get; set; }
 		[Inject] public ShowVisitUserConfirmPopupSignal showVisitUserConfirmPopupSignal { get; set; }
