@@ -35,6 +35,9 @@ public class ConnectionLostTests
         Service.Get<HotTimeManager>().Enable = true;
         SessionStateTests.Signal<OnConnectionLostSignal>().Dispatch(reason);
         statics.currentScene = was;
+        // The lost connection's popups stay over every later one until closed: closed here unanswered.
+        UnityEngine.Object.FindObjectOfType<ErrorPopup>()?.gameObject.SetActive(false);
+        UnityEngine.Object.FindObjectOfType<CountdownConfirmPopup>()?.gameObject.SetActive(false);
         signals.showErrorPopupSignal.RemoveListener(show);
         signals.saveConnectionLostParameterSignal.RemoveListener(save);
         signals.showCountdownConfirmPopupSignal.RemoveListener(count);
