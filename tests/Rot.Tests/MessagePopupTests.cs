@@ -201,4 +201,34 @@ public class MessagePopupTests
         Assert.False(popup.gameObject.activeSelf);
         Assert.False(statics.isChallengeFailed);
     }
+
+    [Fact]
+    public void CollectingTheMainQuestFromTheMainScreenShowsTheNextQuestAfterTheGifts()
+    {
+        UserData user = Service.Get<UserData>();
+        rot.net.MainQuestData saved = user.mainQuestData;
+        rot.config.MainQuestStats next = Service.Get<ConfigManager>().GetMainQuestConfig().GetMainQuest(2);
+        int[] dialogs = next.conversationIds;
+        next.conversationIds = new[] { 0 };
+        user.mainQuestData = new rot.net.MainQuestData { currentQuest = 1, questsStatuses = new[] { new Assets.Scripts.net.model.userdata.QuestStatus { id = 1, progress = 1, completed = true }, new Assets.Scripts.net.model.userdata.QuestStatus { id = 2 } } };
+        try
+        {
+            // The main screen opens the quest with no queue callbacks.
+            Service.Get<SignalManager>().showMainQuestExtensionSignal.Dispatch(new ShowPopupNotifyParameter(null, null));
+            UnityEngine.Object.FindObjectOfType<MainQuestExtension>().shortcutCollectButton.clickSignal.Dispatch();
+            EngineLoop.RunFrame(1f);
+            UICamera.Click(Shown<ReceiveGiftPopup>().btn_close);
+            MainQuestNotiPopup popup = Shown<MainQuestNotiPopup>();
+            Assert.Equal(Localization.Get(next.localizationName), popup.lb_title.text);
+            Assert.Equal(Localization.Get(next.localizationDescription), popup.lb_description.text);
+            UICamera.Click(popup.btn_close);
+            Assert.False(popup.gameObject.activeSelf);
+        }
+        finally
+        {
+            next.conversationIds = dialogs;
+            user.mainQuestData = saved;
+            UnityEngine.Object.FindObjectOfType<MainQuestExtension>()?.gameObject.SetActive(false);
+        }
+    }
 }
