@@ -26,13 +26,18 @@ public class HeroCombinePopup : BasePopup, Observer<HeroCombineManager>
 		base.Awake();
 		UIEventListener.Get(btn_combine).onClick += Combine;
 		UIEventListener.Get(btn_close).onClick += Hide;
+	}
+
+	// Picks and scroll choices are heard only while the popup is open.
+	protected override void onEnable()
+	{
 		Service.Get<SignalManager>().addCombineMaterialSignal.AddListener(AddMaterial);
 		Service.Get<HeroCombineManager>().AddObserver(this, UpdateType.COMBINE_SCROLL_SELECTED.GetHashCode());
 	}
 
-	protected override void OnDestroy()
+	protected override void OnDisable()
 	{
-		base.OnDestroy();
+		base.OnDisable();
 		Service.Get<SignalManager>().addCombineMaterialSignal.RemoveListener(AddMaterial);
 		Service.Get<HeroCombineManager>().RemoveObserver(this);
 	}
