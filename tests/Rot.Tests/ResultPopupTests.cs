@@ -120,6 +120,11 @@ public class ResultPopupTests
             Assert.True(warning.icons[0].gameObject.activeSelf && !warning.icons[1].gameObject.activeSelf);
             UICamera.Click(warning.btn_confirm);
             HeroCombinePopup combine = Shown<HeroCombinePopup>();
+            bool noScroll = !combine.scrollView.gameObject.activeSelf;
+            collection.combineScroll["9602"] = new CombineScrollCollectData { collectID = 9602, ID = 1, quantity = 5 };
+            Service.Get<SignalManager>().selectCombineScrollSignal.Dispatch(9602);
+            Assert.True(noScroll && combine.scrollView.gameObject.activeSelf);
+            Assert.Equal("3", combine.lb_scrollCost.text);
             collection.hero["9601"] = new HeroCollectData { collectID = 9601, ID = 1 };
             bool picked = false;
             Service.Get<SignalManager>().addCombineMaterialSignal.Dispatch(9601, new EventDelegate(() => picked = true));
@@ -133,6 +138,8 @@ public class ResultPopupTests
         finally
         {
             collection.hero.Remove("9601");
+            collection.combineScroll.Remove("9602");
+            Service.Get<HeroCombineManager>().Reset();
             hero.equipmentIDs[0] = worn;
             collection.equipment.Remove(sword.collectID.ToString());
             teams.GetTeamData(Purpose.SCENARIO_1).heroes[slot] = 1;
