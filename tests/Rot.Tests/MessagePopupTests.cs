@@ -170,4 +170,65 @@ public class MessagePopupTests
         UICamera.Click(popup.gameObject);
         Assert.False(popup.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void AfterAFailedChallengeTheMainScreenNoticesTellItAndCloseGoesOnToTheEnd()
+    {
+        GameStaticData statics = Service.Get<GameStaticData>();
+        UserData user = Service.Get<UserData>();
+        rot.net.EventData events = user.eventData;
+        user.eventData = user.eventData ?? new rot.net.EventData();
+        ConstantConfig constant = Service.Get<ConfigManager>().GetConstantConfig();
+        bool treasure = constant.enableSpecialTreasure;
+        constant.enableSpecialTreasure = false;
+        DungeonData dungeons = Service.Get<DungeonData>();
+        DungeonInfo was = dungeons.CurrentDungeon;
+        dungeons.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(101);
+        statics.isChallengeFailed = true;
+        Service.Get<SignalManager>().checkRewardPopupAndDispatchTutorialSignal.Dispatch(SceneType.MAIN, TutorialKey.ONSHOW_MAIN);
+        // The first top-up offer and a level-up come first, once a run; closing each goes on to the next notice.
+        FirstTopupPopup topup = UnityEngine.Object.FindObjectOfType<FirstTopupPopup>();
+        if (topup != null && topup.gameObject.activeSelf) UICamera.Click(topup.btnClose);
+        UserLevelUpPopup levelUp = UnityEngine.Object.FindObjectOfType<UserLevelUpPopup>();
+        if (levelUp != null && levelUp.gameObject.activeSelf) UICamera.Click(levelUp.btn_ok);
+        ChallengeFailedPopup popup = Shown<ChallengeFailedPopup>();
+        string stage = popup.lb_description.text;
+        UICamera.Click(popup.btn_close);
+        dungeons.CurrentDungeon = was;
+        user.eventData = events;
+        constant.enableSpecialTreasure = treasure;
+        Assert.Equal(Utils.GetStageName(101), stage);
+        Assert.False(popup.gameObject.activeSelf);
+        Assert.False(statics.isChallengeFailed);
+    }
+
+    [Fact]
+    public void CollectingTheMainQuestFromTheMainScreenShowsTheNextQuestAfterTheGifts()
+    {
+        UserData user = Service.Get<UserData>();
+        rot.net.MainQuestData saved = user.mainQuestData;
+        rot.config.MainQuestStats next = Service.Get<ConfigManager>().GetMainQuestConfig().GetMainQuest(2);
+        int[] dialogs = next.conversationIds;
+        next.conversationIds = new[] { 0 };
+        user.mainQuestData = new rot.net.MainQuestData { currentQuest = 1, questsStatuses = new[] { new Assets.Scripts.net.model.userdata.QuestStatus { id = 1, progress = 1, completed = true }, new Assets.Scripts.net.model.userdata.QuestStatus { id = 2 } } };
+        try
+        {
+            // The main screen opens the quest with no queue callbacks.
+            Service.Get<SignalManager>().showMainQuestExtensionSignal.Dispatch(new ShowPopupNotifyParameter(null, null));
+            UnityEngine.Object.FindObjectOfType<MainQuestExtension>().shortcutCollectButton.clickSignal.Dispatch();
+            EngineLoop.RunFrame(1f);
+            UICamera.Click(Shown<ReceiveGiftPopup>().btn_close);
+            MainQuestNotiPopup popup = Shown<MainQuestNotiPopup>();
+            Assert.Equal(Localization.Get(next.localizationName), popup.lb_title.text);
+            Assert.Equal(Localization.Get(next.localizationDescription), popup.lb_description.text);
+            UICamera.Click(popup.btn_close);
+            Assert.False(popup.gameObject.activeSelf);
+        }
+        finally
+        {
+            next.conversationIds = dialogs;
+            user.mainQuestData = saved;
+            UnityEngine.Object.FindObjectOfType<MainQuestExtension>()?.gameObject.SetActive(false);
+        }
+    }
 }

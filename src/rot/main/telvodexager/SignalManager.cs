@@ -186,6 +186,7 @@ namespace rot.main.telvodexager
 		[Inject] public ShowBuySlotMachineTokenPopupSignal showBuySlotMachineTokenPopupSignal { get; set; }
 		[Inject] public ShowCampaignMenuPopupSignal showCampaignMenuPopupSignal { get; set; }
 		[Inject] public ShowCaveTeamFormationPopupSignal showCaveTeamFormationPopupSignal { get; set; }
+		[Inject] public ShowChallengeFailedPopupSignal showChallengeFailedPopupSignal { get; set; }
 		[Inject] public ShowChatPopupSignal showChatPopupSignal { get; set; }
 		[Inject] public ShowChatPreviewSignal showChatPreviewSignal { get; set; }
 		[Inject] public ShowCheckInPopupSignal showCheckInPopupSignal { get; set; }
@@ -214,6 +215,7 @@ namespace rot.main.telvodexager
 		[Inject] public ShowErrorPopupSignal showErrorPopupSignal { get; set; }
 		[Inject] public ShowEventPackagePopupSignal showEventPackagePopupSignal { get; set; }
 		[Inject] public ShowEventPopupSignal showEventPopupSignal { get; set; }
+		[Inject] public ShowFirstMainQuestPopupNotifySignal showFirstMainQuestPopupNotifySignal { get; set; }
 		[Inject] public ShowFirstTopupPopupSignal showFirstTopupPopupSignal { get; set; }
 		[Inject] public ShowFormationEnhanceConfirmPopupSignal showFormationEnhanceConfirmPopupSignal { get; set; }
 		[Inject] public ShowFormationInfoPopupSignal showFormationInfoPopupSignal { get; set; }
@@ -238,11 +240,13 @@ namespace rot.main.telvodexager
 		[Inject] public ShowMessagePopupSignal showMessagePopupSignal { get; set; }
 		[Inject] public ShowMultiSellConfirmPopupSignal showMultiSellConfirmPopupSignal { get; set; }
 		[Inject] public ShowMyMineProgressPopupSignal showMyMineProgressPopupSignal { get; set; }
+		[Inject] public ShowNewEliteDungeonUnlockNotiSignal showNewEliteDungeonUnlockNotiSignal { get; set; }
 		[Inject] public ShowPrepareAutoPlayPopupSignal showPrepareAutoPlayPopupSignal { get; set; }
 		[Inject] public ShowRaidPreparationPopupSignal showRaidPreparationPopupSignal { get; set; }
 		[Inject] public ShowRankingPopupSignal showRankingPopupSignal { get; set; }
 		[Inject] public ShowRankingRulePopupSignal showRankingRulePopupSignal { get; set; }
 		[Inject] public ShowRankingSelectTitlePopupSignal showRankingSelectTitlePopupSignal { get; set; }
+		[Inject] public ShowRankingWorshipReceivePopupSignal showRankingWorshipReceivePopupSignal { get; set; }
 		[Inject] public ShowReadOMRecordResultPopupSignal showReadOmRecordResultPopupSignal { get; set; }
 		[Inject] public ShowReceiveGiftPopupSignal showReceiveGiftPopupSignal { get; set; }
 		[Inject] public ShowReceiveGiftPopupWithDialogSignal showReceiveGiftPopupWithDialogSignal { get; set; }
@@ -281,6 +285,7 @@ namespace rot.main.telvodexager
 		[Inject] public ShowTooltipAtPositionSignal showTooltipAtPositionSignal { get; set; }
 		[Inject] public ShowTowerOfDevilUISignal showTowerOfDevilUISignal { get; set; }
 		[Inject] public ShowUserDataSelectionPopupSignal showUserDataSelectionPopupSignal { get; set; }
+		[Inject] public ShowUserLevelUpPopupSignal showUserLevelUpPopupSignal { get; set; }
 		[Inject] public ShowVIPGiftPopupSignal showVIPGiftPopupSignal { get; set; }
 		[Inject] public ShowVIPGiftRulePopupSignal showVIPGiftRulePopupSignal { get; set; }
 		[Inject] public ShowVisitUserConfirmPopupSignal showVisitUserConfirmPopupSignal { get; set; }
