@@ -47,8 +47,9 @@ namespace UnityHost
         public static readonly System.Collections.Generic.Dictionary<string, string[]> SceneRoots =
             new System.Collections.Generic.Dictionary<string, string[]>
             {
-                // The arena battle scene: its camera rig and the HUD set-up the battle's units and interface hang under.
-                { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/PvPArena/CameraRoot", "Scenes/PvPArena/HUDConfig" } },
+                // The battle scenes: the camera rig and the HUD set-up the battle's units and interface hang under.
+                { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
+                { SceneConstants.BATTLE, new[] { "Scenes/BattleArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
             };
 
         static void MakeScene(string level)

@@ -25,6 +25,7 @@ public class ArenaBattleTests : IDisposable
 {
     readonly GameServer server;
     readonly GameMode mode = Service.Get<GameModeData>().CurrentMode;
+    readonly EntityWorld world = Service.Get<EntityWorld>();
     readonly PvpData pvp = Service.Get<UserData>().pvpData;
 
     public ArenaBattleTests(GameFixture game)
@@ -34,7 +35,7 @@ public class ArenaBattleTests : IDisposable
 
     public void Dispose()
     {
-        if (Service.Get<EntityWorld>() != null) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+        if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
         Service.Get<GameStaticData>().battleID = null;
         Service.Get<ArenaCacheData>().Reset();
         Service.Get<GameModeData>().CurrentMode = mode;

@@ -1,15 +1,39 @@
+using System;
 using System.Collections.Generic;
+using Artemis;
+using Artemis.System;
 using drataTo.Utils.Core;
+using rot.main.components;
 using rot.main.telvodexager;
 using rot.net.model;
+using Sfs2X;
+using Sfs2X.Entities.Data;
+using UnityEngine;
+using UnityHost;
 using Xunit;
 
-// A scenario run's data: the loaded dungeon's reward table.
+// A scenario run: the loaded dungeon's reward table, and the start reply's way into the battle scene.
 [Collection("game")]
-public class ScenarioRunTests
+public class ScenarioRunTests : IDisposable
 {
+    readonly GameServer server;
+    readonly GameMode mode = Service.Get<GameModeData>().CurrentMode;
+    readonly EntityWorld world = Service.Get<EntityWorld>();
+    readonly int keys = Service.Get<UserData>().dungeonKeys;
+
     public ScenarioRunTests(GameFixture game)
     {
+        server = game.server;
+    }
+
+    public void Dispose()
+    {
+        if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+        Service.Get<GameModeData>().CurrentMode = mode;
+        Service.Get<UserData>().AddKeys(UserData.KeyCode.Dungeon, keys - Service.Get<UserData>().dungeonKeys);
+        Service.Get<GameStaticData>().battleID = null;
+        Time.timeScale = 1f;
+        EngineLoop.RunFrame();
     }
 
     [Fact]
@@ -20,5 +44,34 @@ public class ScenarioRunTests
         Assert.Equal(3, rewards.Count);
         Assert.All(rewards, r => Assert.Equal(102, r.rewardGroup));
         Assert.Equal(ItemInfo.Type.Equipment, rewards[0].GetItemInfoType());
+    }
+
+    [Fact]
+    public void TheStartReplyEntersTheBattleSceneOnTheFirstScenesMapWithTheLeaderAtTheStart()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        int team = Service.Get<GameStaticData>().dungeonTeamTelvoDexager.GetListMemberData().Count;
+        SFSObject reply = new SFSObject();
+        reply.PutUtfString("battleId", "b-sc-1");
+        reply.PutInt("seed", 7);
+        reply.PutUtfString("buffGoldEventTimeLeft", "0");
+        reply.PutSFSArray("scenarioMysticChestRewards", new SFSArray());
+        server.Respond("SCENARIO_START_BATTLE", reply);
+        Assert.True(Host.RunUntil(() => Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>().TagManager.GetEntity("l") != null, 300));
+        Assert.Equal(GameMode.DUNGEON, Service.Get<GameModeData>().CurrentMode);
+        Assert.Equal(0, Service.Get<DungeonData>().CurrentScenes);
+        Assert.Equal("Terrain_1", EntitySystem.BlackBoard.GetEntry<MapData>("MapData").mapName);
+        Entity leader = Service.Get<EntityWorld>().TagManager.GetEntity("l");
+        Assert.Equal(new Vector3(5, 0, 10), leader.GetComponent<TransformComponent>().absolutePos);
+        Assert.Equal(team, Service.Get<EntityWorld>().GroupManager.GetEntities("a").FindAll(e => e != null).Count);
+        bool ready = false;
+        Action onReady = () => ready = true;
+        Service.Get<SignalManager>().onBattleReadySignal.AddListener(onReady);
+        Host.RunUntil(() => ready, 30);
+        Service.Get<SignalManager>().onBattleReadySignal.RemoveListener(onReady);
+        // The start camera played over the leader; the battle camera follows it again.
+        Assert.True(ready);
+        Assert.True(Camera.main.enabled);
+        Assert.False(Service.Get<GameStaticData>().isInLoadingScene);
     }
 }

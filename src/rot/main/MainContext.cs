@@ -184,13 +184,19 @@ namespace rot.main
 
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
+                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
 
+                .To<InitCooldownManagerCmd>()
                 .To<InitCamShakerCmd>()
 
+                .To<SetupLeaderCmd>()
+
                 .To<CheckReleaseSequenceCmd>()
+                .To<InitBattleSceneSystemsCmd>()
                 .To<InitInterfaceCmd>()
                 .To<SetupCamStartBattleCmd>()
+                .To<ChangeBattleSceneFinishCmd>()
                 
                 .To<UpdateLoadingProgressCompletedCmd>();
 
@@ -517,7 +523,8 @@ namespace rot.main
             // This uses the same pattern as the PvP entry: the loading screen command finishes
             // before GoToNodeCmd starts.
             commandBinder.Bind<GoToNodeSignal>().InSequence()
-                .To<OpenLoadingScreenCmd>();
+                .To<OpenLoadingScreenCmd>()
+                .To<GoToNodeCmd>();
             
             // A one-step sequence: this signal binds the loading screen command and queues nothing
             // after it.

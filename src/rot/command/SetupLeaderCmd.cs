@@ -1,0 +1,30 @@
+// Spawns the player's dungeon team where the map sets the heroes off: its first hero as the leader (tagged "l", whom the camera follows), the others as its members, a cell apart behind it.
+using Artemis;
+using Artemis.System;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.utils;
+using strange.extensions.command.impl;
+using UnityEngine;
+
+namespace rot.command
+{
+	public class SetupLeaderCmd : Command
+	{
+		public override void Execute()
+		{
+			MapData map = EntitySystem.BlackBoard.GetEntry<MapData>("MapData");
+			DungeonTeamTelvoDexager team = Service.Get<GameStaticData>().dungeonTeamTelvoDexager;
+			EntityWorld world = Service.Get<EntityWorld>();
+			for (int i = 0; i < team.GetListMemberData().Count; i++)
+			{
+				HeroData hero = team.GetMemberData(i);
+				if (!ObjectPool.IsPooled(hero.HeroModelData.assetName))
+					Utils.LoadInGameModel(hero, (asset, cookie) => ObjectPool.CreatePool(hero.HeroModelData.assetName, asset as GameObject, 1));
+				Vector3 pos = Tools.CellPosToVector3(map.heroSpawnPos) + new Vector3(-i, 0f, 0f);
+				if (i == 0) world.CreateEntityFromTemplate("Leader", new BaseHeroTemplateArgs(hero, team.GetMemberFullAbilities(i), pos, null, HpBarType.MEDIUM));
+				else world.CreateEntityFromTemplate("Member", new MemberTemplateArgs(hero, team.GetMemberFullAbilities(i), pos, null, HpBarType.SMALL, i));
+			}
+		}
+	}
+}
