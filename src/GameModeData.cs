@@ -40,6 +40,9 @@ public class GameModeData
         }
     }
 
+    // Whether the battle is in play: from its ready point to its finish.
+    public bool IsInPlay { get; set; }
+
     public string VictoryCameraPath
     {
         get

@@ -50,6 +50,7 @@ namespace UnityHost
                 // The battle scenes: the camera rig and the HUD set-up the battle's units and interface hang under.
                 { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
                 { SceneConstants.BATTLE, new[] { "Scenes/BattleArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
+                { "TowerArena", new[] { "Scenes/TowerArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig", "Scenes/TowerArena/TowerArenaStart" } },
             };
 
         static void MakeScene(string level)

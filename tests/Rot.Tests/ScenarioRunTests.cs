@@ -71,7 +71,29 @@ public class ScenarioRunTests : IDisposable
         Service.Get<SignalManager>().onBattleReadySignal.RemoveListener(onReady);
         // The start camera played over the leader; the battle camera follows it again.
         Assert.True(ready);
-        Assert.True(Camera.main.enabled);
+        Assert.NotEqual(0, Camera.main.cullingMask);
         Assert.False(Service.Get<GameStaticData>().isInLoadingScene);
+    }
+
+    [Fact]
+    public void ATowerFloorSpawnsItsWaveOnceTheBattleIsInPlay()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        bool ready = false;
+        int mobsAtReady = -1;
+        Action onReady = () => { ready = true; mobsAtReady = Service.Get<EntityWorld>().GroupManager.GetEntities("e").FindAll(e => e != null).Count; };
+        Service.Get<SignalManager>().onBattleReadySignal.AddListener(onReady);
+        Service.Get<SignalManager>().openLoadingScreenSignal.Dispatch("TowerArena");
+        Assert.True(Host.RunUntil(() => Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>().TagManager.GetEntity("l") != null, 300));
+        Assert.Equal(GameMode.TOWER, Service.Get<GameModeData>().CurrentMode);
+        Host.RunUntil(() => ready, 30);
+        Service.Get<SignalManager>().onBattleReadySignal.RemoveListener(onReady);
+        Assert.True(ready);
+        Assert.Equal(0, mobsAtReady);
+        Assert.True(Host.RunUntil(() => Service.Get<EntityWorld>().GroupManager.GetEntities("e").Exists(e => e != null), 30));
+        List<MobSpawnInfo> wave = Service.Get<ConfigManager>().GetMobSpawnConfig().FindMobSpawnsInScene(Service.Get<DungeonData>().scenes[0].id);
+        List<Entity> mobs = Service.Get<EntityWorld>().GroupManager.GetEntities("e").FindAll(e => e != null);
+        Assert.Equal(wave.Count, mobs.Count);
+        Assert.Equal(new Vector3(wave[0].x, 0f, wave[0].z), mobs[0].GetComponent<TransformComponent>().absolutePos);
     }
 }

@@ -1,4 +1,4 @@
-// The battle is ready: the heroes' AI, off while the scene was set up, starts the fight.
+// The battle is ready: it is in play, and the heroes' AI, off while the scene was set up, starts the fight.
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using strange.extensions.command.impl;
@@ -9,6 +9,7 @@ namespace rot.command
 	{
 		public override void Execute()
 		{
+			Service.Get<GameModeData>().IsInPlay = true;
 			Service.Get<SignalManager>().disableAISignal.Dispatch(false);
 		}
 	}

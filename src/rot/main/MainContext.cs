@@ -320,16 +320,21 @@ namespace rot.main
                 .To<InitEntityWorldCmd>()//must be before InitTemplateCmd
                 .To<InitTemplateCmd>()//must be before InitSpawnerCmd and InitBossCmd
 
+                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
 
+                .To<InitCooldownManagerCmd>()
                 .To<InitCamShakerCmd>()
 
+                .To<SetupLeaderCmd>()
                 .To<CheckReleaseSequenceCmd>()
 
                 .To<InitTowerBattleSceneCmd>()
+                .To<InitBattleSceneSystemsCmd>()
                 .To<InitTowerSystemCmd>()
                 .To<InitTowerInterfaceCmd>()
                 .To<SetupTowerCamCmd>()
+                .To<ChangeBattleSceneFinishCmd>()
                 .To<UpdateLoadingProgressCompletedCmd>();
 
             // There are three steps only; none of them loads a map, creates the entity world or

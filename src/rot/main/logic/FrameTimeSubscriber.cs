@@ -19,9 +19,11 @@ namespace rot.main.logic
 			RotCoroutiner.StartCoroutine(EachFrame());
 		}
 
+		// The world left is no longer in play either.
 		public void UnSubscribeUpdate()
 		{
 			unsubscribed = Service.Get<EntityWorld>();
+			Service.Get<GameModeData>().IsInPlay = false;
 		}
 
 		IEnumerator EachFrame()

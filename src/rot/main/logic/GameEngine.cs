@@ -1,5 +1,7 @@
-// Steps the battle world in fixed simulation steps of game time, which can be slowed or sped up.
+// Steps the battle world in fixed simulation steps of game time, which can be slowed or sped up; while the battle is in play (from its ready point to its finish) the in-play loop runs too.
 using Artemis;
+using Artemis.Manager;
+using drataTo.Utils.Core;
 
 namespace rot.main.logic
 {
@@ -9,6 +11,7 @@ namespace rot.main.logic
 		public const int SIM_TIME_PER_FRAME = 33;
 
 		float timeScale = 1f;
+
 		float pendingMs;
 
 		public void Scale(float scale)
@@ -24,6 +27,7 @@ namespace rot.main.logic
 			{
 				pendingMs -= SIM_TIME_PER_FRAME;
 				world.Update();
+				if (Service.Get<GameModeData>().IsInPlay) world.Update(GameLoopType.GAME_IN_PLAY);
 			}
 		}
 	}

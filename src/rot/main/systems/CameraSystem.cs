@@ -13,6 +13,7 @@ namespace rot.main.systems
 		Camera camera;
 		Transform camRoot;
 		Vector3 distance;
+		int cullingMask;
 
 		public CameraSystem(bool tracking) : base("l")
 		{
@@ -23,6 +24,7 @@ namespace rot.main.systems
 		public override void LoadContent()
 		{
 			camera = Camera.main;
+			cullingMask = camera.cullingMask;
 			camRoot = camera.transform.root;
 			distance = camRoot.position;
 		}
@@ -32,11 +34,11 @@ namespace rot.main.systems
 			if (tracking) ForceSetPosition(entity);
 		}
 
-		// affectRender: the main camera stops (or starts again) drawing too, as while a camera path plays.
+		// affectRender: the main camera stops (or starts again) drawing too, as while a camera path plays; it stays the main camera.
 		public void EnableTracking(bool enable, bool affectRender)
 		{
 			tracking = enable;
-			if (affectRender) camera.enabled = enable;
+			if (affectRender) camera.cullingMask = enable ? cullingMask : 0;
 		}
 
 		public void ForceSetPosition(Entity entity)
