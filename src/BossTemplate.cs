@@ -1,5 +1,7 @@
-// Builds a dungeon's boss: the enemy tagged "b", whose health the boss bar shows.
+// Builds a dungeon's boss: the enemy tagged "b", whose health the boss bar shows; its spawn tells the battle interface its id.
 using Artemis;
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
 using UnityEngine;
 
 public class BossTemplate : BaseMonsterTemplate
@@ -11,6 +13,7 @@ public class BossTemplate : BaseMonsterTemplate
 		base.onBuild(entity, baseHeroTemplateArgs);
 		LoadMaterial(ref mat, GetIndividualMaterial(baseHeroTemplateArgs.heroData.heroID));
 		SetMaterial(entity, mat);
+		Service.Get<SignalManager>().addBossIDSignal.Dispatch(entity.Id);
 	}
 
 	protected override string GetGroup()

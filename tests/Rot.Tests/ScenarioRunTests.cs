@@ -73,6 +73,15 @@ public class ScenarioRunTests : IDisposable
         Assert.True(ready);
         Assert.NotEqual(0, Camera.main.cullingMask);
         Assert.False(Service.Get<GameStaticData>().isInLoadingScene);
+        // A boss spawned in the battle (by the world's "Boss" template) gives its id to the interface.
+        int bossId = -1;
+        Action<int> onBoss = id => bossId = id;
+        Service.Get<SignalManager>().addBossIDSignal.AddListener(onBoss);
+        MonsterData boss = new MonsterData(1001, 1);
+        Entity spawned = Service.Get<EntityWorld>().CreateEntityFromTemplate("Boss", new BaseHeroTemplateArgs(boss, boss.GeTotalAbilities(), new Vector3(30, 0, 10), null));
+        Service.Get<SignalManager>().addBossIDSignal.RemoveListener(onBoss);
+        Assert.Equal(spawned.Id, bossId);
+        Assert.Same(spawned, Service.Get<EntityWorld>().TagManager.GetEntity("b"));
     }
 
     [Fact]

@@ -19,6 +19,7 @@ namespace rot.main.telvodexager
 		[Inject] public AchievementRewardReceivedSignal achievementRewardReceivedSignal { get; set; }
 		[Inject] public ActivateAutoSignal activateAutoSignal { get; set; }
 		[Inject] public ActivateAutoSkillSignal activateAutoSkillSignal { get; set; }
+		[Inject] public AddBossIDSignal addBossIDSignal { get; set; }
 		[Inject] public AddCombineMaterialSignal addCombineMaterialSignal { get; set; }
 		[Inject] public AddItemToInventorySignal addItemToInventorySignal { get; set; }
 		[Inject] public AutoClickReplaySignal AutoClickReplaySignal { get; set; }
