@@ -105,4 +105,34 @@ public class ScenarioRunTests : IDisposable
         Assert.Equal(wave.Count, mobs.Count);
         Assert.Equal(new Vector3(wave[0].x, 0f, wave[0].z), mobs[0].GetComponent<TransformComponent>().absolutePos);
     }
+
+    [Fact]
+    public void AnEndReplyThatLevelsAHeroGoesOnToTheFinish()
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        HeroCollectData hero = Service.Get<UserCollectData>().GetHeroCollectData(1);
+        int level = hero.lv;
+        WorldMapData map = Service.Get<WorldMapData>();
+        ScenarioProgress[] progresses = map.scenarioProgresses;
+        map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 101 } };
+        int[] finished = null;
+        Action<int, float> onFinish = (star, time) => finished = new[] { star, (int)time };
+        Service.Get<SignalManager>().finishBattleSignal.AddListener(onFinish);
+        SFSObject heroExp = new SFSObject();
+        heroExp.PutIntArray("1", new[] { level + 1, 0 });
+        SFSObject reply = new SFSObject();
+        reply.PutInt("star", 3);
+        reply.PutInt("battleDuration", 40);
+        reply.PutUtfString("gold", Service.Get<UserData>().gold.ToString());
+        reply.PutUtfString("userExp", Service.Get<UserData>().exp.ToString());
+        reply.PutSFSObject("heroExp", heroExp);
+        server.Respond("SCENARIO_END_BATTLE", reply);
+        EngineLoop.RunFrame();
+        Service.Get<SignalManager>().finishBattleSignal.RemoveListener(onFinish);
+        int leveled = hero.lv;
+        Service.Get<UserCollectData>().SetHeroLv(hero.collectID, level, 0, false);
+        map.scenarioProgresses = progresses;
+        Assert.Equal(level + 1, leveled);
+        Assert.Equal(new[] { 3, 40 }, finished);
+    }
 }
