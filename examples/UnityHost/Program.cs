@@ -70,8 +70,10 @@ namespace UnityHost
                 { SceneConstants.TEAM_FORMATION, new[] { "Scenes/TeamEditor/TeamEditorStart", "Scenes/TeamEditor/TeamEditor" } },
                 { "SelectHero", new[] { "Scenes/SelectHero/SceneController" } },
                 { "CrusadeMap", new[] { "Scenes/CrusadeMap/SceneController" } },
-                // The arena battle scene: its camera rig and the HUD set-up the battle's units and interface hang under.
-                { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/PvPArena/CameraRoot", "Scenes/PvPArena/HUDConfig" } },
+                // The battle scenes: the camera rig and the HUD set-up the battle's units and interface hang under.
+                { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
+                { SceneConstants.BATTLE, new[] { "Scenes/BattleArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
+                { "TowerArena", new[] { "Scenes/TowerArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig", "Scenes/TowerArena/TowerArenaStart" } },
             };
 
         static void MakeScene(string level)
