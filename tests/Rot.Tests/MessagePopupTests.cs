@@ -183,7 +183,7 @@ public class MessagePopupTests
         constant.enableSpecialTreasure = false;
         DungeonData dungeons = Service.Get<DungeonData>();
         DungeonInfo was = dungeons.CurrentDungeon;
-        dungeons.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(101);
+        dungeons.CurrentDungeon = Service.Get<ConfigManager>().GetDungeonConfig().GetDungeon(1);
         statics.isChallengeFailed = true;
         Service.Get<SignalManager>().checkRewardPopupAndDispatchTutorialSignal.Dispatch(SceneType.MAIN, TutorialKey.ONSHOW_MAIN);
         // The first top-up offer and a level-up come first, once a run; closing each goes on to the next notice.
@@ -197,7 +197,7 @@ public class MessagePopupTests
         dungeons.CurrentDungeon = was;
         user.eventData = events;
         constant.enableSpecialTreasure = treasure;
-        Assert.Equal(Utils.GetStageName(101), stage);
+        Assert.Equal(Utils.GetStageName(1), stage);
         Assert.False(popup.gameObject.activeSelf);
         Assert.False(statics.isChallengeFailed);
     }

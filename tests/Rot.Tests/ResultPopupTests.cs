@@ -124,7 +124,7 @@ public class ResultPopupTests
             collection.combineScroll["9602"] = new CombineScrollCollectData { collectID = 9602, ID = 1, quantity = 5 };
             Service.Get<SignalManager>().selectCombineScrollSignal.Dispatch(9602);
             Assert.True(noScroll && combine.scrollView.gameObject.activeSelf);
-            Assert.Equal("3", combine.lb_scrollCost.text);
+            Assert.Equal("8", combine.lb_scrollCost.text);
             collection.hero["9601"] = new HeroCollectData { collectID = 9601, ID = 1 };
             bool picked = false;
             Service.Get<SignalManager>().addCombineMaterialSignal.Dispatch(9601, new EventDelegate(() => picked = true));

@@ -39,7 +39,7 @@ public class ScenarioEntryTests : IDisposable
     [Fact]
     public void TheStartReplyEntersTheBattleSceneOnTheFirstScenesMapWithTheLeaderAtTheStart()
     {
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         int team = Service.Get<GameStaticData>().dungeonTeamTelvoDexager.GetListMemberData().Count;
         SFSObject reply = new SFSObject();
         reply.PutUtfString("battleId", "b-sc-1");
@@ -77,7 +77,7 @@ public class ScenarioEntryTests : IDisposable
     [Fact]
     public void ATowerFloorSpawnsItsWaveOnceTheBattleIsInPlay()
     {
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(101);
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         bool ready = false;
         int mobsAtReady = -1;
         Action onReady = () => { ready = true; mobsAtReady = Service.Get<EntityWorld>().GroupManager.GetEntities("e").FindAll(e => e != null).Count; };
