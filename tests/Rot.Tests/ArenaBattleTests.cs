@@ -85,6 +85,9 @@ public class ArenaBattleTests : IDisposable
         Assert.NotEqual(start, allies[0].GetComponent<TransformComponent>().absolutePos);
         // The opponent's team casts its skills by its order; the player's waits for its buttons, and loses.
         Assert.False(won);
+        GameServer.Request endSent = server.Requests.Skip(sent).Last(r => r.Command == "PVP_END_BATTLE");
+        Assert.Equal("b-pvp-1", endSent.Params.GetUtfString("battleId"));
+        Assert.False(endSent.Params.GetBool("result"));
         Assert.All(allies, e => Assert.Equal(0f, e.GetComponent<HealthComponent>().CurHealth));
         Assert.Contains(enemies, e => e.GetComponent<HealthComponent>().CurHealth > 0f);
         Assert.False(Service.Get<EntityWorld>().SystemManager.GetSystem<ArenaAISystem>().IsEnabled);
