@@ -1,4 +1,4 @@
-// Opens the information of the hero last looked at; the popup itself is not in this code base, so its prefab is opened as it stands.
+// Opens the information popup of the hero last looked at.
 using UnityEngine;
 
 public class ShowCacheHeroInfoPopupCmd : BaseShowPopupCmd
