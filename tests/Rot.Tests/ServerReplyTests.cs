@@ -125,6 +125,8 @@ public class ServerReplyTests : IDisposable
         GuildAccountRequestTests.Signal<CheckCacheOrDownloadConfigSignal>().Dispatch();
         int answered = Host.AnswerConfigDownload(server, from);
         Service.Get<SignalManager>().finishDownloadConfigSignal.RemoveListener(onFinish);
+        // As at a login, the user data follows the download and fills the re-mapped mission table.
+        GuildAccountRequestTests.Signal<PopulateAchievementFromUserDataSignal>().Dispatch(Service.Get<rot.net.UserData>().achievementData);
         Assert.Equal(ConfigManager.preloadConfig, server.Requests.Skip(from).Where(r => r.Command == "DOWNLOAD_CONFIG").Select(r => r.Params.GetUtfString("configName")));
         Assert.Equal(ConfigManager.preloadConfig.Length, answered);
         Assert.Equal(1, finished);
