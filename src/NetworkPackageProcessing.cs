@@ -94,6 +94,7 @@ public class NetworkPackageProcessing
 	[Inject] public OnBuyItemStatusSignal onBuyItemStatusSignal { get; set; }
 	[Inject] public OnClaimCheckInGiftSignal onClaimCheckInGiftSignal { get; set; }
 	[Inject] public OnBuyItemSignal onBuyItemSignal { get; set; }
+	[Inject] public OnSecretShopAppearSignal onSecretShopAppearSignal { get; set; }
 	[Inject] public OnDownloadConfigReceivedSignal onDownloadConfigReceivedSignal { get; set; }
 	[Inject] public OnDownloadConfigStatusReceivedSignal onDownloadConfigStatusReceivedSignal { get; set; }
 	[Inject] public OnReceiveRankingLeaderboardSignal onReceiveRankingLeaderboardSignal { get; set; }
@@ -265,6 +266,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.AUTOPLAY, null, onAutoplayStatusSignal);
 		Map(CmdId.BUY_MERCHANT_ITEM, onMerchantShopBuyRespondSignal);
 		Map(CmdId.BUY_ITEM, onBuyItemSignal, onBuyItemStatusSignal);
+		Map(CmdId.SECRET_SHOP_APPEAR, onSecretShopAppearSignal);
 		Map(CmdId.CLAIM_CHECK_IN_GIFT, onClaimCheckInGiftSignal);
 		Map(CmdId.BUY_CHEST_SHOP, onBuyItemSignal);
 		Map(CmdId.DOWNLOAD_CONFIG, onDownloadConfigReceivedSignal, onDownloadConfigStatusReceivedSignal);

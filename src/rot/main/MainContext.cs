@@ -1077,6 +1077,9 @@ namespace rot.main
             commandBinder.Bind<OnBuyItemStatusSignal>()
                 .To<rot.command.Network.receive.OnBuyItemStatusCommand>();
 
+            commandBinder.Bind<OnSecretShopAppearSignal>()
+                .To<rot.command.Network.receive.OnSecretShopAppearCommand>();
+
             // This send command comes from rot.net.model.send, not from either Network.send tree;
             // SendUnfriendCommand below does too. rot.net is imported, but rot.net.model.send is
             // not.

@@ -90,6 +90,7 @@ public class OnReadSimplifiedUserDataIngameSignal : strange.extensions.signal.im
 public class OnNotifyFreeKeySignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnClaimCheckInGiftSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnBuyItemSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnSecretShopAppearSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnReceiveRankingLeaderboardSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnSendCloverSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnRoomListSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
