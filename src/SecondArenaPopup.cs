@@ -37,10 +37,11 @@ public class SecondArenaPopup : BasePopup
 		NGUITools.SetActive(gameObject, true);
 	}
 
-	// The formation popup takes this one's place; its back button opens this one again.
+	// The formation popup takes this one's place, with the attack team; its back button opens this one again.
 	void Fight(GameObject o)
 	{
 		Hide();
+		Service.Get<GameStaticData>().showArenaFormationParameter = new rot.main.view.ShowArenaFormationParameter(Purpose.ARENA_ATTACK);
 		showCurrentArenaFormationPopupSignal.Dispatch();
 	}
 }

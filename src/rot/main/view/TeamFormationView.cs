@@ -15,7 +15,7 @@ namespace rot.main.view
 
 		SortingSource source;
 
-		void Start()
+		void Awake()
 		{
 			sortingPanel.Init(inventoryView, inventoryView.gameObject);
 		}
