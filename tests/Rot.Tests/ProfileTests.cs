@@ -13,6 +13,7 @@ public class ProfileTests
     {
         UserData user = Service.Get<UserData>();
         UserLevelUpData levelUp = Service.Get<UserLevelUpData>();
+        int[] was = { levelUp.lvBefore, levelUp.lvAfter, levelUp.gemReward, levelUp.keyReward };
         levelUp.lvBefore = 4;
         levelUp.lvAfter = 5;
         levelUp.gemReward = 20;
@@ -36,6 +37,10 @@ public class ProfileTests
         {
             user.gem = gems;
             user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
+            levelUp.lvBefore = was[0];
+            levelUp.lvAfter = was[1];
+            levelUp.gemReward = was[2];
+            levelUp.keyReward = was[3];
         }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Artemis;
 using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
@@ -8,6 +9,7 @@ using rot.net;
 using Sfs2X;
 using Sfs2X.Entities.Data;
 using UnityEngine;
+using UnityHost;
 using Xunit;
 
 // A scenario run from the world map: the dungeon's info and briefing, the elite start, the end reply
@@ -88,6 +90,8 @@ public class ScenarioRunTests : IDisposable
         Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(4);
         UserData user = Service.Get<UserData>();
         int keys = user.dungeonKeys;
+        EntityWorld world = Service.Get<EntityWorld>();
+        GameMode mode = Service.Get<GameModeData>().CurrentMode;
         string node = null;
         Action<string> onNode = n => node = n;
         Service.Get<SignalManager>().goToNodeSignal.AddListener(onNode);
@@ -103,13 +107,16 @@ public class ScenarioRunTests : IDisposable
             Assert.Equal(DungeonMode.ELITE, dungeon.CurrentDungeon.mode);
             Assert.Equal("BattleArena", node);
             Assert.Equal("e1", statics.battleID);
+            Assert.True(Host.RunUntil(() => Service.Get<EntityWorld>() != world, 300));
         }
         finally
         {
             Service.Get<SignalManager>().goToNodeSignal.RemoveListener(onNode);
             user.AddKeys(UserData.KeyCode.Dungeon, keys - user.dungeonKeys);
-            statics.isInLoadingScene = false;
-            foreach (LoadingScreenView screen in GameObject.FindObjectsOfType<LoadingScreenView>()) GameObject.Destroy(screen.gameObject);
+            // The arena it opened is left, as a player leaves it.
+            if (Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+            Service.Get<GameModeData>().CurrentMode = mode;
+            Time.timeScale = 1f;
         }
     }
 

@@ -91,6 +91,8 @@ public class SceneLoadTests
     public void TheTeamEditorEntersTheBattleOfTheTypedMapAndDungeon()
     {
         System.Collections.Generic.List<HeroData> team = new System.Collections.Generic.List<HeroData>(Service.Get<DungeonTeamTelvoDexager>().GetListMemberData());
+        Artemis.EntityWorld world = Service.Get<Artemis.EntityWorld>();
+        GameMode mode = Service.Get<GameModeData>().CurrentMode;
         int loaded = 0;
         string node = null;
         System.Action<int> onLoad = id => loaded = id;
@@ -107,11 +109,16 @@ public class SceneLoadTests
             Assert.Equal(13, loaded);
             Assert.Equal(13, Service.Get<DungeonData>().CurrentDungeon.id);
             Assert.Equal("BattleArena", node);
+            Assert.True(Host.RunUntil(() => Service.Get<Artemis.EntityWorld>() != world, 300));
         }
         finally
         {
             Service.Get<SignalManager>().loadDungeonDataSignal.RemoveListener(onLoad);
             Service.Get<SignalManager>().goToNodeSignal.RemoveListener(onNode);
+            // The battle it entered is left, as a player leaves it.
+            if (Service.Get<Artemis.EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+            Service.Get<GameModeData>().CurrentMode = mode;
+            Time.timeScale = 1f;
             Service.Get<SignalManager>().loadMainSceneSignal.Dispatch();
             Host.RunUntil(() => Object.FindObjectOfType<LoadingScreenView>() == null, 100);
             Service.Get<DungeonTeamTelvoDexager>().ChangeTeam(team);
