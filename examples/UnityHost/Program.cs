@@ -46,6 +46,8 @@ namespace UnityHost
             Console.WriteLine("UnityHost: logged in as " + server.Logins[0].UserName + " (" + server.Logins[0].Params.GetUtfString("loginMode") + "), user data of " + (user == null ? "nobody" : user.name));
             rot.main.view.UserInfoView badge = UnityEngine.Object.FindObjectOfType<rot.main.view.UserInfoView>();
             Console.WriteLine("UnityHost: level " + Application.loadedLevelName + (badge == null ? "" : ", the main screen's badge shows " + badge.nameLb.text + " / " + badge.levelLb.text));
+            foreach (var popup in Service.Get<GameStaticData>().cachePopups)
+                if (popup.Value != null && popup.Value.activeSelf) Console.WriteLine("UnityHost: the main screen's first notice is open: " + popup.Key.Name);
             server.Stop();
             Host.Web.Stop();
             return user == null ? 1 : 0;
