@@ -194,6 +194,7 @@ namespace rot.main
 
                 .To<CheckReleaseSequenceCmd>()
                 .To<InitBattleSceneSystemsCmd>()
+                .To<InitDungeonSystemCmd>()
                 .To<InitInterfaceCmd>()
                 .To<SetupCamStartBattleCmd>()
                 .To<ChangeBattleSceneFinishCmd>()
@@ -867,6 +868,11 @@ namespace rot.main
 
             commandBinder.Bind<SendScenarioReviveSignal>()
                 .To<SendScenarioReviveCommand>();
+
+            // FinishDungeonBattleSignal runs its own command; nothing here orders it against the
+            // scenario end request above.
+            commandBinder.Bind<FinishDungeonBattleSignal>()
+               .To<FinishDungeonBattleCmd>();
 
             commandBinder.Bind<SendSyvotoSignal>()
                 .To<SendSyvotoCmd>();

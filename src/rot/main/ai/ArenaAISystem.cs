@@ -33,26 +33,32 @@ namespace rot.main.ai
 				ArenaAIComponent ai = self.GetComponent<ArenaAIComponent>();
 				Entity target = NearestEnemy(EntityWorld, self, ai.group == "a" ? "e" : "a");
 				if (target == null) continue;
-				float wait;
-				attackWait.TryGetValue(self.Id, out wait);
-				attackWait[self.Id] = wait -= STEP_SECONDS;
-				TransformComponent trans = self.GetComponent<TransformComponent>();
-				Vector3 toTarget = target.GetComponent<TransformComponent>().absolutePos - trans.absolutePos;
-				toTarget.y = 0f;
-				float distance = toTarget.magnitude;
-				if (distance > ai.atkRange)
-				{
-					float step = Mathf.Min(self.GetComponent<AgentComponent>().agent.maxSpeed_ * STEP_SECONDS, distance);
-					trans.forward = toTarget / distance;
-					trans.absolutePos = trans.absolutePosWorldView = trans.absolutePos + trans.forward * step;
-					self.GetComponent<CharacterMediatorComponent>().GetGameObject().transform.position = trans.absolutePosWorldView;
-				}
-				else if (wait <= 0f)
-				{
-					DamageCalculationSystem.DealDamage(self, target);
-					double atkSPD = self.GetComponent<CharacterMediatorComponent>().abilities.atkSPD;
-					attackWait[self.Id] = atkSPD > 0 ? (float)(1.0 / atkSPD) : 1f;
-				}
+				GoFor(self, target, ai.atkRange, attackWait);
+			}
+		}
+
+		// One step of a hero going for its target: it moves towards it at its move speed until the target is in its attack range, then strikes it as often as its attack speed allows (the wait left, by entity id, in attackWait).
+		public static void GoFor(Entity self, Entity target, float atkRange, Dictionary<int, float> attackWait)
+		{
+			float wait;
+			attackWait.TryGetValue(self.Id, out wait);
+			attackWait[self.Id] = wait -= STEP_SECONDS;
+			TransformComponent trans = self.GetComponent<TransformComponent>();
+			Vector3 toTarget = target.GetComponent<TransformComponent>().absolutePos - trans.absolutePos;
+			toTarget.y = 0f;
+			float distance = toTarget.magnitude;
+			if (distance > atkRange)
+			{
+				float step = Mathf.Min(self.GetComponent<AgentComponent>().agent.maxSpeed_ * STEP_SECONDS, distance);
+				trans.forward = toTarget / distance;
+				trans.absolutePos = trans.absolutePosWorldView = trans.absolutePos + trans.forward * step;
+				self.GetComponent<CharacterMediatorComponent>().GetGameObject().transform.position = trans.absolutePosWorldView;
+			}
+			else if (wait <= 0f)
+			{
+				DamageCalculationSystem.DealDamage(self, target);
+				double atkSPD = self.GetComponent<CharacterMediatorComponent>().abilities.atkSPD;
+				attackWait[self.Id] = atkSPD > 0 ? (float)(1.0 / atkSPD) : 1f;
 			}
 		}
 

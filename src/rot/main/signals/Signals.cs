@@ -365,6 +365,7 @@ namespace rot.main.signals
 	public class ChangeTeamFormationIdWithouServerSignal : strange.extensions.signal.impl.Signal<Purpose, int> { }
 	public class FinishPvpBattleSignal : strange.extensions.signal.impl.Signal<bool> { }
 	public class FinishCrusadeBattleSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class FinishDungeonBattleSignal : strange.extensions.signal.impl.Signal<bool> { }
 	public class StopSilentNotiOnButton : strange.extensions.signal.impl.Signal<int> { }
 	public class ShowSecretShopAppearNotiSinal : strange.extensions.signal.impl.Signal<ShowPopupNotifyParameter> { }
 	public class PauseGameTimeSignal : strange.extensions.signal.impl.Signal<bool> { }

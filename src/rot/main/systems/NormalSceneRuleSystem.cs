@@ -1,15 +1,18 @@
-// Counts the simulation frames of a battle, from which its time and the frames reported to the server come.
+// Counts the simulation frames of a battle, from which its time and the frames reported to the server come. A story battle (the DUNGEON mode) ends here, once: lost when its leader ("l") has no health left, won when the monsters of its last scene stand spawned and none of them lives.
 using System.Collections.Generic;
 using Artemis;
 using Artemis.System;
 using drataTo.Utils.Core;
+using rot.main.components;
 using rot.main.logic;
+using rot.main.telvodexager;
 
 namespace rot.main.systems
 {
 	public class NormalSceneRuleSystem : EntitySystem
 	{
 		int elapsedFrames;
+		bool finished;
 
 		public NormalSceneRuleSystem(bool enabled)
 		{
@@ -27,6 +30,27 @@ namespace rot.main.systems
 		protected override void ProcessEntities(IDictionary<int, Entity> entities)
 		{
 			elapsedFrames++;
+			if (finished || Service.Get<GameModeData>().CurrentMode != GameMode.DUNGEON) return;
+			Entity leader = EntityWorld.TagManager.GetEntity("l");
+			DungeonData dungeon = Service.Get<DungeonData>();
+			bool lost = leader != null && leader.GetComponent<HealthComponent>().CurHealth <= 0f;
+			bool won = dungeon.CurrentScenes == dungeon.scenes.Length - 1 && AllDead(EntityWorld.GroupManager.GetEntities("e"));
+			if (!lost && !won) return;
+			finished = true;
+			Service.Get<SignalManager>().finishDungeonBattleSignal.Dispatch(won);
+		}
+
+		// True when the group has a monster and none of them lives.
+		static bool AllDead(IEnumerable<Entity> group)
+		{
+			bool any = false;
+			foreach (Entity e in group)
+			{
+				if (e == null) continue;
+				if (e.GetComponent<HealthComponent>().CurHealth > 0f) return false;
+				any = true;
+			}
+			return any;
 		}
 
 		// No battle of this code base is turn based, so both counts are the frames run.

@@ -55,6 +55,7 @@ namespace rot.main.telvodexager
 		[Inject] public FinishCaveBattleSignal finishCaveBattleSignal { get; set; }
 		[Inject] public FinishCrusadeBattleSignal finishCrusadeBattleSignal { get; set; }
 		[Inject] public FinishDownloadConfigSignal finishDownloadConfigSignal { get; set; }
+		[Inject] public FinishDungeonBattleSignal finishDungeonBattleSignal { get; set; }
 		[Inject] public FinishLoadSceneWithAllRequirementSignal finishLoadSceneWithAllRequirementSignal { get; set; }
 		[Inject] public FinishPvpBattleSignal finishPvpBattleSignal { get; set; }
 		[Inject] public FinishSetupMainContext finishSetupMainContext { get; set; }
