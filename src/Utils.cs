@@ -361,6 +361,19 @@ public static class Utils
 		return new GiftInfo(GiftTypeOf(item.type), item.quantity, item.configId);
 	}
 
+	// Puts each item of a reply's result into the inventory; gives them back as the gifts to show.
+	public static List<GiftInfo> AddResultToInventory(Sfs2X.Entities.Data.ISFSArray result, Reasons reason, rot.main.signals.AddItemToInventorySignal addToInventorySignal)
+	{
+		List<GiftInfo> gifts = new List<GiftInfo>();
+		for (int i = 0; i < result.Size(); i++)
+		{
+			ItemInfo item = new ItemInfo(result.GetSFSObject(i));
+			addToInventorySignal.Dispatch(new rot.main.signals.AddItemToInventoryParameters(item, true, reason));
+			gifts.Add(ConvertItemToGift(item));
+		}
+		return gifts;
+	}
+
 	static GiftType GiftTypeOf(ItemInfo.Type type)
 	{
 		switch (type)

@@ -28,13 +28,7 @@ namespace rot.command.Network.receive
         {
             GameLog.NetworkPacketLog(CmdId.CLAIM_CHECK_IN_GIFT.ToString(), obj);
             ISFSArray result = obj.GetSFSArray("result");
-            List<GiftInfo> gifts = new List<GiftInfo>();
-            for (int i = 0; i < result.Size(); i++)
-            {
-                ItemInfo item = new ItemInfo(result.GetSFSObject(i));
-                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(item, true, Reasons.CHECKIN_GIFT));
-                gifts.Add(Utils.ConvertItemToGift(item));
-            }
+            List<GiftInfo> gifts = Utils.AddResultToInventory(result, Reasons.CHECKIN_GIFT, addToInventorySignal);
 
             // The claimed gift is the one the request cached; the rows compare their day with it.
             var checkInData = Service.Get<UserData>().eventData.checkInData;

@@ -29,13 +29,7 @@ namespace rot.command.Network.receive
         {
             GameLog.NetworkPacketLog(CmdId.CLAIM_FREE_KEY.ToString(), obj);
             ISFSArray result = obj.GetSFSArray("result");
-            List<GiftInfo> gifts = new List<GiftInfo>();
-            for (int i = 0; i < result.Size(); i++)
-            {
-                ItemInfo item = new ItemInfo(result.GetSFSObject(i));
-                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(item, true, Reasons.GIFT));
-                gifts.Add(Utils.ConvertItemToGift(item));
-            }
+            List<GiftInfo> gifts = Utils.AddResultToInventory(result, Reasons.GIFT, addToInventorySignal);
 
             // The claimed window is the one the row cached when it sent the claim.
             int claimed = cacheServerRequestData.claimFreeKeyId;

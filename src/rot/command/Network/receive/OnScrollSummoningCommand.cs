@@ -21,13 +21,7 @@ namespace rot.command.Network.receive
         {
             GameLog.NetworkPacketLog(CmdId.SCROLL_SUMMONING.ToString(), obj);
             ISFSArray result = obj.GetSFSArray("result");
-            List<GiftInfo> gifts = new List<GiftInfo>();
-            for (int i = 0; i < result.Size(); i++)
-            {
-                ItemInfo item = new ItemInfo(result.GetSFSObject(i));
-                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(item, true, Reasons.SCROLL_SUMMON));
-                gifts.Add(Utils.ConvertItemToGift(item));
-            }
+            List<GiftInfo> gifts = Utils.AddResultToInventory(result, Reasons.SCROLL_SUMMON, addToInventorySignal);
             Service.Get<SignalManager>().showReceiveGiftPopupSignal.Dispatch(gifts);
         }
     }

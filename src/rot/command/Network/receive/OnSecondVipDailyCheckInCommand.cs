@@ -27,13 +27,7 @@ namespace rot.command.Network.receive
             GameLog.NetworkPacketLog(CmdId.SECOND_VIP_DAILY_CHECK_IN.ToString(), obj);
             Service.Get<UserData>().secondVipData = JsonMapper.ToObject<Assets.Scripts.net.model.userdata.SecondVipData>(obj.GetSFSObject("secondVipData").ToJson());
             ISFSArray result = obj.GetSFSArray("result");
-            List<GiftInfo> gifts = new List<GiftInfo>();
-            for (int i = 0; i < result.Size(); i++)
-            {
-                ItemInfo item = new ItemInfo(result.GetSFSObject(i));
-                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(item, true, Reasons.GIFT));
-                gifts.Add(Utils.ConvertItemToGift(item));
-            }
+            List<GiftInfo> gifts = Utils.AddResultToInventory(result, Reasons.GIFT, addToInventorySignal);
             onSecondVipClaimDailySuccessSignal.Dispatch();
             Service.Get<SignalManager>().showReceiveGiftPopupSignal.Dispatch(gifts);
         }

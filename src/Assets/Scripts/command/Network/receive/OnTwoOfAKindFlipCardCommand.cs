@@ -35,13 +35,7 @@ namespace Assets.Scripts.command.Network.receive
             data.flipChance = obj.GetInt("flipChance");
 
             ISFSArray result = obj.GetSFSArray("result");
-            List<GiftInfo> gifts = new List<GiftInfo>();
-            for (int i = 0; i < result.Size(); i++)
-            {
-                ItemInfo item = new ItemInfo(result.GetSFSObject(i));
-                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(item, true, Reasons.GIFT));
-                gifts.Add(Utils.ConvertItemToGift(item));
-            }
+            List<GiftInfo> gifts = Utils.AddResultToInventory(result, Reasons.GIFT, addToInventorySignal);
             EventDelegate flipDone = new EventDelegate(delegate() {
                 if (gifts.Count > 0) Service.Get<SignalManager>().showReceiveGiftPopupSignal.Dispatch(gifts);
             });
