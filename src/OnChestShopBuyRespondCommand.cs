@@ -29,10 +29,6 @@ public class OnChestShopBuyRespondCommand : Command
     private void AddRewards()
     {
         ISFSArray result = obj.GetSFSArray("result");
-        Reasons reason = Service.Get<GameStaticData>().currentFeatureTracking;
-        for (int i = 0; i < result.Count; i++)
-        {
-            addToInventorySignal.Dispatch(new AddItemToInventoryParameters(new ItemInfo(result.GetSFSObject(i)), true, reason));
-        }
+        Utils.AddResultToInventory(result, Service.Get<GameStaticData>().currentFeatureTracking, addToInventorySignal);
     }
 }

@@ -34,11 +34,7 @@ namespace rot.command.Network.receive
         private void AddRewards()
         {
             ISFSArray result = obj.GetSFSArray("result");
-            Reasons reason = Service.Get<GameStaticData>().currentFeatureTracking;
-            for (int i = 0; i < result.Count; i++)
-            {
-                addToInventorySignal.Dispatch(new AddItemToInventoryParameters(new ItemInfo(result.GetSFSObject(i)), true, reason));
-            }
+            Utils.AddResultToInventory(result, Service.Get<GameStaticData>().currentFeatureTracking, addToInventorySignal);
         }
     }
 }
