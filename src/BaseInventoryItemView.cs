@@ -16,6 +16,14 @@ public class BaseInventoryItemView : View
 		UIEventListener.Get(gameObject).onClick += OnClickObj;
 	}
 
+	// A card whose item view is replaced keeps its listener: the old view stops answering its clicks.
+	protected override void OnDestroy()
+	{
+		UIEventListener listener = GetComponent<UIEventListener>();
+		if (listener != null) listener.onClick -= OnClickObj;
+		base.OnDestroy();
+	}
+
 	public void Show(ICollectData collectData)
 	{
 		this.collectData = collectData;

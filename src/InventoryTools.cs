@@ -87,7 +87,8 @@ public static class InventoryTools
 	}
 
 	// Gives a generic inventory card its own item view: the view takes the references that the
-	// card's other scripts hold under the same names.
+	// card's other scripts hold under the same names, and the card's generic item view goes, so the
+	// row shows and clicks the new one.
 	public static T MapClassValue<T>(GameObject item) where T : Component
 	{
 		T view = item.GetComponent<T>() ?? item.AddComponent<T>();
@@ -99,6 +100,7 @@ public static class InventoryTools
 				FieldInfo from = source.GetType().GetField(field.Name, BindingFlags.Public | BindingFlags.Instance);
 				if (from != null && field.FieldType.IsAssignableFrom(from.FieldType)) field.SetValue(view, from.GetValue(source));
 			}
+			if (source is BaseInventoryItemView) Object.DestroyImmediate(source);
 		}
 		return view;
 	}

@@ -17,6 +17,8 @@ public class NormalInventoryItemView : BaseInventoryItemView
 	public UISprite star;
 	public UISprite sp_status;
 	public GameObject sellMark;
+	// The card's lock mask, which the combine card's own view takes over.
+	public rot.main.lockFunction.InventoryItemLockedView wg_locked;
 
 	protected override void OnShow(ICollectData data)
 	{

@@ -1,6 +1,8 @@
+using System.Linq;
 using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
+using UnityEngine;
 using Xunit;
 
 // Hero combine: the rules checked before the combine popup opens, and the scroll pick.
@@ -8,6 +10,12 @@ using Xunit;
 public class HeroCombineTests : Observer<HeroCombineManager>
 {
     int told = -1;
+    readonly Sfs2X.GameServer server;
+
+    public HeroCombineTests(GameFixture game)
+    {
+        server = game.server;
+    }
 
     public void UpdateObserver(HeroCombineManager manager, int type)
     {
@@ -153,6 +161,27 @@ public class HeroCombineTests : Observer<HeroCombineManager>
             hero.lv = lv;
             hero.enchantLv = enchant;
         }
+    }
+
+    [Fact]
+    public void ATappedMaterialCardIsTheSecondHeroAndTheCombineRequestCarriesIt()
+    {
+        UserCollectData collect = Service.Get<UserCollectData>();
+        collect.hero["9601"] = new HeroCollectData { collectID = 9601, ID = 1 };
+        Service.Get<SignalManager>().showHeroCombinePopupSignal.Dispatch(1);
+        EngineLoop.RunFrame();
+        HeroCombinePopup popup = UnityEngine.Object.FindObjectOfType<HeroCombinePopup>();
+        CombineInventoryItemView card = System.Array.Find(popup.GetComponentsInChildren<CombineInventoryItemView>(), c => c.GetCollectID() == 9601);
+        UICamera.Click(card.gameObject);
+        int second = Service.Get<HeroCombineManager>().GetSeconHero();
+        int before = server.Requests.Count;
+        UICamera.Click(popup.btn_combine);
+        EngineLoop.RunFrame();
+        collect.hero.Remove("9601");
+        Service.Get<HeroCombineManager>().Reset();
+        Assert.Equal(9601, second);
+        Assert.Equal(new[] { 1, 9601 }, server.Requests.Skip(before).Single(r => r.Command == "HERO_COMBINE").Params.GetIntArray("collectedHeroIds"));
+        Assert.False(popup.gameObject.activeSelf);
     }
 
     [Fact]
