@@ -5,6 +5,7 @@ using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
 using Sfs2X;
+using Sfs2X.Entities.Data;
 using UnityEngine;
 using Xunit;
 
@@ -59,16 +60,21 @@ public class SocketGemAddedInfoTests : IDisposable
     }
 
     [Fact]
-    public void ARemovalConfirmedByTheServerIsToldAndClosesThePopup()
+    public void ARemovalConfirmedByTheServerFreesTheGemIsToldAndClosesThePopup()
     {
         List<ErrorPopupParameter> notices = new List<ErrorPopupParameter>();
         Action<ErrorPopupParameter> onNotice = p => notices.Add(p);
         Service.Get<SignalManager>().showErrorPopupSignal.AddListener(onNotice);
-        GuildAccountRequestTests.Signal<OnRemoveSocketGemSuccessSignal>().Dispatch();
+        SFSObject reply = new SFSObject();
+        reply.PutInt("equipmentCollectId", equipment.collectID);
+        reply.PutInt("socket", 0);
+        server.Respond("REMOVE_SOCKET_GEM_FROM_EQUIPMENT", reply);
         EngineLoop.RunFrame();
         Service.Get<SignalManager>().showErrorPopupSignal.RemoveListener(onNotice);
         Assert.Equal(string.Format(LocalizationText.REMOVE_GEM_SUCCESS_TEXT, Utils.GetSocketGemName(1), Utils.GetEquipmentName(equipment.GetEquipmentData().GetConfigId())), Assert.Single(notices).content);
         Assert.False(NGUITools.GetActive(popup.gameObject));
+        Assert.Equal(0, equipment.sockets[0]);
+        Assert.Equal(-1, gem.GetEquipmentUsed());
     }
 
     [Fact]

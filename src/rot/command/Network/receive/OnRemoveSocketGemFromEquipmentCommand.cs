@@ -1,5 +1,5 @@
-// The server took the gem out of the equipment's socket: the socket is empty, the gem free, and
-// the gem popup hears of it.
+// The server took the gem out of the equipment's socket: the socket is empty, the gem popup hears
+// of it, and the gem is free.
 using drataTo.Utils.Core;
 using rot.main.signals;
 using Sfs2X.Entities.Data;
@@ -22,8 +22,9 @@ namespace rot.command.Network.receive
             int socket = obj.GetInt("socket");
             GemCollectData gem = collect.GetGemCollectData(equipment.sockets[socket]);
             equipment.sockets[socket] = 0;
-            if (gem != null) gem.SetEquipmentUse(-1, true);
+            // The gem popup names the equipment the gem leaves, so it hears before the gem is freed.
             onRemoveSocketGemSuccessSignal.Dispatch();
+            if (gem != null) gem.SetEquipmentUse(-1, true);
         }
     }
 }
