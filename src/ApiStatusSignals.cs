@@ -83,6 +83,7 @@ public class OnGetSwitchMatesStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnHeroEquipItemStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnHeroUnequipItemStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
 public class OnEquipmentSellStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnSellHeroStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
 public class OnTowerAcquireHeroStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnRemoveSocketGemFromEquipmentStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnLockHeroStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -144,6 +144,8 @@ public class NetworkPackageProcessing
 	[Inject] public OnHeroUnequipItemStatusReceivedSignal onHeroUnequipItemStatusReceivedSignal { get; set; }
 	[Inject] public OnEquipmentSellSignal onEquipmentSellSignal { get; set; }
 	[Inject] public OnEquipmentSellStatusSignal onEquipmentSellStatusSignal { get; set; }
+	[Inject] public OnSellHeroReceivedSignal onSellHeroReceivedSignal { get; set; }
+	[Inject] public OnSellHeroStatusReceivedSignal onSellHeroStatusReceivedSignal { get; set; }
 	[Inject] public OnTowerAcquireHeroSignal onTowerAcquireHeroSignal { get; set; }
 	[Inject] public OnTowerAcquireHeroStatusSignal onTowerAcquireHeroStatusSignal { get; set; }
 	[Inject] public OnRemoveSocketGemFromEquipmentSignal onRemoveSocketGemFromEquipmentSignal { get; set; }
@@ -294,6 +296,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.HERO_EQUIP_ITEM, onHeroEquipItemSignal, onHeroEquipItemStatusSignal);
 		Map(CmdId.HERO_UNEQUIP_ITEM, onHeroUnequipItemReceivedSignal, onHeroUnequipItemStatusReceivedSignal);
 		Map(CmdId.EQUIPMENT_SELL, onEquipmentSellSignal, onEquipmentSellStatusSignal);
+		Map(CmdId.HERO_SELL, onSellHeroReceivedSignal, onSellHeroStatusReceivedSignal);
 		Map(CmdId.TOWER_ACQUIRE_HERO, onTowerAcquireHeroSignal, onTowerAcquireHeroStatusSignal);
 		Map(CmdId.REMOVE_SOCKET_GEM_FROM_EQUIPMENT, onRemoveSocketGemFromEquipmentSignal, onRemoveSocketGemFromEquipmentStatusSignal);
 		Map(CmdId.LOCK_HERO, onLockHeroSignal, onLockHeroStatusSignal);

@@ -320,6 +320,44 @@ public class TeamEquipmentArenaReplyTests
     }
 
     [Fact]
+    public void SoldHeroesLeaveTheirTeamsAndTheCollectionTheGoldIsTheServersAndARefusalIsShown()
+    {
+        int[] ids = { 9701, 9702 };
+        foreach (int id in ids) collect.hero[id.ToString()] = new HeroCollectData { collectID = id, ID = 1 };
+        TeamData team = Service.Get<UserTeam>().GetTeamData(Purpose.SCENARIO_2);
+        int kept = team.heroes[1];
+        team.heroes[1] = 9702;
+        MultiSellData sale = Service.Get<MultiSellData>();
+        sale.NewSellList(CollectType.HERO);
+        sale.sellList.AddRange(ids);
+        Service.Get<SignalManager>().showMultiSellConfirmPopupSignal.Dispatch();
+        GameServer.Request request = Sent("HERO_SELL", () => UICamera.Click(UnityEngine.Object.FindObjectOfType<MultiSellConfirmPopup>().btn_confirm));
+        int gold = Service.Get<UserData>().gold;
+        SFSObject reply = new SFSObject();
+        reply.PutIntArray("collectedHeroIds", request.Params.GetIntArray("collectedHeroIds"));
+        reply.PutLong("currentGold", gold + 70);
+        Send("HERO_SELL", reply);
+        int after = Service.Get<UserData>().gold, slot = team.heroes[1];
+        team.heroes[1] = kept;
+        Service.Get<SignalManager>().userSyncGoldSignal.Dispatch(new UserSyncGoldParameter(0, gold, Reasons.SELL_HERO, 0f));
+        List<ErrorPopupParameter> popups = new List<ErrorPopupParameter>();
+        Action<ErrorPopupParameter> onPopup = p => popups.Add(p);
+        Service.Get<SignalManager>().showErrorPopupSignal.AddListener(onPopup);
+        SFSObject status = new SFSObject();
+        status.PutUtfString("cmd", "HERO_SELL");
+        status.PutInt("statusCode", (int)StatusCode.LOCKED_HERO);
+        Send("NOTIFY_API_STATUS", status);
+        Service.Get<SignalManager>().showErrorPopupSignal.RemoveListener(onPopup);
+        Assert.Equal(ids, request.Params.GetIntArray("collectedHeroIds"));
+        Assert.Null(collect.GetHeroCollectData(9701));
+        Assert.Null(collect.GetHeroCollectData(9702));
+        Assert.Equal(-1, slot);
+        Assert.Equal(gold + 70, after);
+        Assert.Equal(0, sale.SellListCount());
+        Assert.Equal(Localization.Get("LOCKED_HERO"), Assert.Single(popups).content);
+    }
+
+    [Fact]
     public void MultiSellStartsOverTheShownInventory()
     {
         Service.Get<SignalManager>().showHeroAndItemPopupSignal.Dispatch();

@@ -948,6 +948,12 @@ namespace rot.main
             commandBinder.Bind<SendHeroUpdateTeamSignal>()
                 .To<SendHeroUpdateTeamCommand>();
 
+            commandBinder.Bind<OnSellHeroReceivedSignal>()
+                .To<OnSellHeroReceivedCommand>();
+
+            commandBinder.Bind<OnSellHeroStatusReceivedSignal>()
+                .To<OnSellHeroStatusReceivedCommand>();
+
             commandBinder.Bind<OnCombineHeroReceivedSignal>()
                 .To<OnCombineHeroReceivedCommand>();
 

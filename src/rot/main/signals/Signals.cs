@@ -121,6 +121,7 @@ public class OnGetSwitchMatesSignal : strange.extensions.signal.impl.Signal<ISFS
 public class OnHeroEquipItemSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnHeroUnequipItemReceivedSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnEquipmentSellSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnSellHeroReceivedSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnTowerAcquireHeroSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnRemoveSocketGemFromEquipmentSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnLockHeroSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }

@@ -1,0 +1,16 @@
+// A refused request for selling heroes: shows the text of its status code.
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.net.model.recv;
+using strange.extensions.command.impl;
+
+public class OnSellHeroStatusReceivedCommand : Command
+{
+    [Inject]
+    public RecNotifyApiStatus status { get; set; }
+
+    public override void Execute()
+    {
+        Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(Localization.Get(status.statusCode.ToString()), LocalizationText.OK_UPCASE));
+    }
+}
