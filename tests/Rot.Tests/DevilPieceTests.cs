@@ -60,6 +60,26 @@ public class DevilPieceTests
     }
 
     [Fact]
+    public void TheOpenedPopupScrollsItsPiecesAndDrawsTheDevilAboveItsPanel()
+    {
+        List<string> keys = Own(75, 2);
+        try
+        {
+            DevilPiecePopup popup = Open(75);
+            int pieces = popup.GetComponentsInChildren<DevilPieceInventoryItemView>().Length;
+            for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+            Assert.Equal(2, pieces);
+            Assert.Equal(UIScrollView.DragEffect.Momentum, popup.GetComponentInChildren<UIScrollView>().dragEffect);
+            Assert.Equal(popup.GetComponent<UIPanel>().startingRenderQueue + 2, popup.meshRenderer.material.renderQueue);
+            NGUITools.SetActive(popup.gameObject, false);
+        }
+        finally
+        {
+            foreach (string k in keys) Service.Get<UserCollectData>().shard.Remove(k);
+        }
+    }
+
+    [Fact]
     public void OnlyTheShownTowersOwnedPiecesAreRevealed()
     {
         List<string> keys = Own(72, 1);
