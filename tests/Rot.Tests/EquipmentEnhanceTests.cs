@@ -49,6 +49,9 @@ public class EquipmentEnhanceTests : IDisposable
         for (int i = 0; i < 2; i++) EngineLoop.RunFrame();
         EquipmentEnhanceView view = UnityEngine.Object.FindObjectOfType<EquipmentEnhanceView>();
         Assert.Equal(Utils.GetEquipmentName(sword.GetEquipmentData().GetConfigId()), view.lb_name.text);
+        Assert.Equal("+0", view.lb_preEnhance.text);
+        Assert.Equal("+1", view.lb_postEnhance.text);
+        Assert.Equal("50", view.enhanceGoldView.lb_gold.text);
         UICamera.Click(view.btn_enhance);
         Assert.Equal(sword.collectID, server.Requests.FindLast(r => r.Command == "EQUIPMENT_ENHANCE").Params.GetInt("collectEquipmentId"));
 

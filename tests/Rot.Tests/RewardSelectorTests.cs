@@ -34,4 +34,16 @@ public class RewardSelectorTests
         Assert.Equal(0, empty);
         Assert.Equal(ItemInfo.Type.Gem, gem);
     }
+
+    [Fact]
+    public void TheSelectorPopupOffersTheShippedChoice()
+    {
+        GuildAccountRequestTests.Signal<rot.main.signals.ShowResourceSelectorPopupSignal>().Dispatch(new rot.main.signals.ResourceSelectorPopupParameters(1, 3));
+        ResourceSelectorPopup popup = Object.FindObjectOfType<ResourceSelectorPopup>();
+        rot.main.view.ResourceSelectorInventoryItemView card = Assert.Single(popup.inventoryView.GetComponentsInChildren<rot.main.view.ResourceSelectorInventoryItemView>());
+        NGUITools.SetActive(popup.gameObject, false);
+        ResourceCollectData gold = (ResourceCollectData)card.GetCollectData();
+        Assert.Equal(ItemInfo.Type.Gold, gold.type);
+        Assert.Equal(1000, gold.quantity);
+    }
 }
