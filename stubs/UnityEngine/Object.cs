@@ -44,10 +44,11 @@ namespace UnityEngine
             if (!IsNull(obj)) Engine.pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
         }
 
+        // The object given is kept if it is a root when the next level loads (a child goes with its root).
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.keepOnLoad = true;
+            if (go != null) go.keepOnLoad = true;
         }
 
         public static Object FindObjectOfType(Type type)

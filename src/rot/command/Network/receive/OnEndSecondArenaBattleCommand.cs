@@ -1,5 +1,5 @@
 // The server counted the second-arena battle: the log, rank and points are kept, the session is
-// over, and the result screen gets the reply.
+// over, and the result screen gets the reply and shows, as the first arena's end does.
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
 using rot.main.signals;
@@ -24,6 +24,12 @@ namespace rot.command.Network.receive
             arena.leaderBoardRank.arenaPoint.point = data.currentArenaPoint;
             Service.Get<GameStaticData>().sessionId = null;
             setupSecondArenaResultSignal.Dispatch(data);
+            Service.Get<SignalManager>().finishBattleSignal.Dispatch(data.battleLog.win ? 1 : 0, 0f);
+            Service.Get<SignalManager>().popupResultSignal.Dispatch();
+            if (Service.Get<Artemis.EntityWorld>() != null)
+            {
+                Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+            }
         }
     }
 }
