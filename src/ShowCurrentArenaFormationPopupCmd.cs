@@ -50,6 +50,8 @@ public class ShowCurrentArenaFormationPopupCmd : BaseShowPopupCmd
         arenaFormationPopup = GetInstance<ArenaFormationPopup>();
 
         arenaFormationPopup.Show();
+        // The popup is shared with the first arena's team edit, which hides Fight.
+        arenaFormationPopup.ShowCanOrCantFight(true);
 
         ConstantConfig config = Service.Get<ConfigManager>().GetConstantConfig();
         float currentKeys = Service.Get<UserData>().userDataSource.secondArenaKeys;

@@ -1560,6 +1560,7 @@ namespace rot.main
             // StartCaveBattleSignal runs a single command; cave battle setup is the
             // EnterCaveBattleArenaSignal sequence.
             commandBinder.Bind<StartCaveBattleSignal>().To<StartCaveBattleCmd>();
+            commandBinder.Bind<ShowArenaPopupSignal>().To<ShowArenaPopupCmd>();
             commandBinder.Bind<ShowSecondArenaPopupSignal>().To<ShowSecondArenaPopupCmd>();
             commandBinder.Bind<ShowTapAddFriendPopupSignal>().To<ShowTapAddFriendPopupCmd>();
             commandBinder.Bind<ShowArenaLeaderBoardPopupSignal>().To<ShowArenaLeaderBoardPopupCmd>();

@@ -460,6 +460,7 @@ namespace rot.main.signals
 	public class SetEquipEquipmentSignal : strange.extensions.signal.impl.Signal<bool> { }
 	public class ShowArenaFormationPopupSignal : strange.extensions.signal.impl.Signal<rot.main.view.ArenaOpponentView> { }
 	public class ShowArenaLeaderBoardPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowArenaPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowArenaRecordPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowArenaRulePopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowBlockInputPopupSignal : strange.extensions.signal.impl.Signal<EventDelegate> { }
