@@ -5,7 +5,7 @@ using Sfs2X.Entities.Data;
 using UnityEngine;
 using Xunit;
 
-// The server's notice that a new second-arena season has started.
+// The server's notice that a new second-arena season has started, and the season popups.
 [Collection("game")]
 public class SecondArenaSeasonTests
 {
@@ -44,5 +44,24 @@ public class SecondArenaSeasonTests
         Assert.Equal(7, arena.leaderBoardRank.rank);
         Assert.Same(old, arena.previousSeason);
         Assert.Equal(5, arena.currentSeason.id);
+    }
+
+    [Fact]
+    public void TheSeasonRewardAndRankDropPopupsShowWhatTheyAreGiven()
+    {
+        SecondArenaEndSeasonRewardPopupParameter reward = new SecondArenaEndSeasonRewardPopupParameter { content = "Season over", arenapoint = 1130, rank = 12, str_get_1 = "Gold", get_1 = 300, str_get_2 = "Gem", get_2 = 5 };
+        SessionStateTests.Signal<rot.main.signals.ShowSecondArenaEndSeasonRewardSignal>().Dispatch(reward);
+        SecondArenaEndSeasonRewardPopup season = Object.FindObjectOfType<SecondArenaEndSeasonRewardPopup>();
+        string[] shown = { season.content.text, season.arenapoint.text, season.get_1.text, season.spr_get_1.spriteName, season.get_2.text };
+        UICamera.Click(season.btn_accept);
+        SessionStateTests.Signal<rot.main.signals.ShowSecondArenaDownRankSignal>().Dispatch(new SecondArenaDownRankConfirmPopupParameter(1200, 900, 5, 40, "Rank dropped"));
+        SecondArenaDownRankPopup down = Object.FindObjectOfType<SecondArenaDownRankPopup>();
+        bool downShown = down.gameObject.activeSelf;
+        UICamera.Click(down.btn_accept);
+        Assert.Equal(new[] { "Season over", "1130", "300", "gold", "5" }, shown);
+        Assert.False(season.gameObject.activeSelf);
+        Assert.True(downShown);
+        Assert.Equal("Rank dropped", down.lb_desc.text);
+        Assert.False(down.gameObject.activeSelf);
     }
 }

@@ -1562,6 +1562,8 @@ namespace rot.main
             commandBinder.Bind<StartCaveBattleSignal>().To<StartCaveBattleCmd>();
             commandBinder.Bind<ShowArenaPopupSignal>().To<ShowArenaPopupCmd>();
             commandBinder.Bind<ShowSecondArenaPopupSignal>().To<ShowSecondArenaPopupCmd>();
+            commandBinder.Bind<ShowSecondArenaEndSeasonRewardSignal>().To<ShowSecondArenaEndSeasonRewardCmd>();
+            commandBinder.Bind<ShowSecondArenaDownRankSignal>().To<ShowSecondArenaDownRankCmd>();
             commandBinder.Bind<ShowTapAddFriendPopupSignal>().To<ShowTapAddFriendPopupCmd>();
             commandBinder.Bind<ShowArenaLeaderBoardPopupSignal>().To<ShowArenaLeaderBoardPopupCmd>();
             commandBinder.Bind<ShowArenaRecordPopupSignal>().To<ShowArenaRecordPopupCmd>();

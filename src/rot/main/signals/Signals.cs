@@ -468,6 +468,8 @@ namespace rot.main.signals
 	public class ShowFormationEnhanceConfirmPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowFormationInfoPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowKeyRecoveryInfoSignal : strange.extensions.signal.impl.Signal<UserData.KeyCode, Transform> { }
+	public class ShowSecondArenaDownRankSignal : strange.extensions.signal.impl.Signal<SecondArenaDownRankConfirmPopupParameter> { }
+	public class ShowSecondArenaEndSeasonRewardSignal : strange.extensions.signal.impl.Signal<SecondArenaEndSeasonRewardPopupParameter> { }
 	public class ShowSecondArenaPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowSocketGemAddedInfoPopupSignal : strange.extensions.signal.impl.Signal<ShowSocketGemAddedInfoParameters> { }
 	public class ShowSocketGemEquipPopupSignal : strange.extensions.signal.impl.Signal<ShowSocketGemEquipParameters> { }
