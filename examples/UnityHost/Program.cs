@@ -76,6 +76,7 @@ namespace UnityHost
                 { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
                 { SceneConstants.BATTLE, new[] { "Scenes/BattleArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
                 { "TowerArena", new[] { "Scenes/TowerArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig", "Scenes/TowerArena/TowerArenaStart" } },
+                { CrusadeMapTools.CRUSADE_BATTLE_SCENE, new[] { "Scenes/CrusadeBattle/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig", "Scenes/CrusadeBattle/CrusadeBattleStart" } },
             };
 
         static void MakeScene(string level)

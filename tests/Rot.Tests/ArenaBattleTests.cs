@@ -135,24 +135,18 @@ public class ArenaBattleTests : IDisposable
         return team;
     }
 
-    // The scene opens through the loading screen; then the mode's own entry sets the battle up.
-    static void OpenArenaScene(Signal enter)
-    {
-        Service.Get<SignalManager>().openLoadingScreenSignal.Dispatch("PvPArena");
-        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "PvPArena" && MonoSingleton<HUDConfigInScene>.instance != null, 30));
-        enter.Dispatch();
-        Assert.True(Host.RunUntil(() => Service.Get<EntityWorld>() != null && Team("a").Count > 0, 300));
-    }
-
     [Fact]
-    public void ACrusadeBattleIsFoughtToItsFinishAndReportsItsDeadAndTheFoesHealthLeft()
+    public void ACrusadeBattleEnteredFromTheCrusadeGoToIsFoughtToItsFinishAndReportsTheFoesHealthLeft()
     {
-        Service.Get<SignalManager>().changeGameModeSignal.Dispatch(GameMode.CRUSADE);
-        Service.Get<GameStaticData>().startPvPParameter = new StartPvPParameter(Side(1, 2), Side(3), "PvPArena");
+        Service.Get<GameStaticData>().startPvPParameter = new StartPvPParameter(Side(1, 2), Side(3), CrusadeMapTools.CRUSADE_BATTLE_SCENE);
         Service.Get<GameStaticData>().battleID = "b-cru-1";
         int sent = server.Requests.Count;
-        OpenArenaScene(GuildAccountRequestTests.Signal<EnterCrusadeBattleSignal>());
+        Service.Get<GoToTakenPlaceManager>().OnClick(GoToTakenPlaceManager.CRUSADE);
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "CrusadeMap" && Service.Get<GameStaticData>().showTeamFormationParameter.teamID == Purpose.CRUSADE, 60));
+        Service.Get<GameStaticData>().showTeamFormationParameter.confirm.onClickDelegate.Execute();
         Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "END_CRUSADE"), 3000));
+        Assert.Equal(CrusadeMapTools.CRUSADE_BATTLE_SCENE, Application.loadedLevelName);
+        Assert.Equal(GameMode.CRUSADE, Service.Get<GameModeData>().CurrentMode);
         ISFSObject end = server.Requests.Skip(sent).First(r => r.Command == "END_CRUSADE").Params;
         Assert.Equal("b-cru-1", end.GetUtfString("battleId"));
         Assert.True(end.GetBool("result"));

@@ -48,6 +48,7 @@ namespace rot.main.telvodexager
 		[Inject] public DisableAISignal disableAISignal { get; set; }
 		[Inject] public DisableCamFollowSignal disableCamFollowSignal { get; set; }
 		[Inject] public DissmissAllSignal dissmissAllSignal { get; set; }
+		[Inject] public EnterCrusadeBattleSignal enterCrusadeBattleSignal { get; set; }
 		[Inject] public EnterTowerArenaSignal enterTowerArenaSignal { get; set; }
 		[Inject] public ExitBattleSceneSignal exitBattleSceneSignal { get; set; }
 		[Inject] public FadeSceneSignal fadeSceneSignal { get; set; }
