@@ -45,10 +45,11 @@ namespace UnityEngine
         }
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 
+        // The object given is kept if it is a root when the next level loads (a child goes with its root).
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.keepOnLoad = true;
+            if (go != null) go.keepOnLoad = true;
         }
 
         public static Object FindObjectOfType(Type type)

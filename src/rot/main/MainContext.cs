@@ -1566,7 +1566,10 @@ namespace rot.main
             // StartCaveBattleSignal runs a single command; cave battle setup is the
             // EnterCaveBattleArenaSignal sequence.
             commandBinder.Bind<StartCaveBattleSignal>().To<StartCaveBattleCmd>();
+            commandBinder.Bind<ShowArenaPopupSignal>().To<ShowArenaPopupCmd>();
             commandBinder.Bind<ShowSecondArenaPopupSignal>().To<ShowSecondArenaPopupCmd>();
+            commandBinder.Bind<ShowSecondArenaEndSeasonRewardSignal>().To<ShowSecondArenaEndSeasonRewardCmd>();
+            commandBinder.Bind<ShowSecondArenaDownRankSignal>().To<ShowSecondArenaDownRankCmd>();
             commandBinder.Bind<ShowTapAddFriendPopupSignal>().To<ShowTapAddFriendPopupCmd>();
             commandBinder.Bind<ShowArenaLeaderBoardPopupSignal>().To<ShowArenaLeaderBoardPopupCmd>();
             commandBinder.Bind<ShowArenaRecordPopupSignal>().To<ShowArenaRecordPopupCmd>();

@@ -461,6 +461,7 @@ namespace rot.main.signals
 	public class SetEquipEquipmentSignal : strange.extensions.signal.impl.Signal<bool> { }
 	public class ShowArenaFormationPopupSignal : strange.extensions.signal.impl.Signal<rot.main.view.ArenaOpponentView> { }
 	public class ShowArenaLeaderBoardPopupSignal : strange.extensions.signal.impl.Signal { }
+	public class ShowArenaPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowArenaRecordPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowArenaRulePopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowBlockInputPopupSignal : strange.extensions.signal.impl.Signal<EventDelegate> { }
@@ -468,6 +469,8 @@ namespace rot.main.signals
 	public class ShowFormationEnhanceConfirmPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowFormationInfoPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowKeyRecoveryInfoSignal : strange.extensions.signal.impl.Signal<UserData.KeyCode, Transform> { }
+	public class ShowSecondArenaDownRankSignal : strange.extensions.signal.impl.Signal<SecondArenaDownRankConfirmPopupParameter> { }
+	public class ShowSecondArenaEndSeasonRewardSignal : strange.extensions.signal.impl.Signal<SecondArenaEndSeasonRewardPopupParameter> { }
 	public class ShowSecondArenaPopupSignal : strange.extensions.signal.impl.Signal { }
 	public class ShowSocketGemAddedInfoPopupSignal : strange.extensions.signal.impl.Signal<ShowSocketGemAddedInfoParameters> { }
 	public class ShowSocketGemEquipPopupSignal : strange.extensions.signal.impl.Signal<ShowSocketGemEquipParameters> { }
