@@ -1,15 +1,10 @@
-// Opens the Tower of Devils screen; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
+// Opens the Tower of Devils screen on the highest open tower and floor.
 
 public class ShowTowerOfDevilUICmd : BaseShowPopupCmd
 {
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<TowerOfDevilUI>().Show();
 	}
 
 	protected override string GetAssetPath()

@@ -19,6 +19,15 @@ public class TowerOfDevilsConfig : IConfig
         return info;
     }
 
+    /// <summary>The floors a tower shows: the highest floor the table gives a reward for.</summary>
+    public int GetFloorCount()
+    {
+        int count = 0;
+        foreach (TowerRewardInfo info in rewards.Values)
+            count = System.Math.Max(count, info.floor);
+        return count;
+    }
+
     public List<ShardDropChance> GetShardDrops(int dropIndex)
     {
         List<ShardDropChance> drops;

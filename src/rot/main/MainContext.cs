@@ -1442,6 +1442,7 @@ namespace rot.main
             mediationBinder.Bind<ToDFloorChallengerListView>().To<ToDFloorChallengerListMediator>();
             mediationBinder.Bind<ToDFloorMonsterInfoView>().To<ToDFloorMonsterInfoMediator>();
             mediationBinder.Bind<ToDFloorRewardView>().To<ToDFloorRewardMediator>();
+            mediationBinder.Bind<TowerOfDevilUI>().To<TowerOfDevilsUIMediator>();
             mediationBinder.Bind<ToDRoofView>().To<ToDRoofMediator>();
             mediationBinder.Bind<FriendInfoPopup>().To<FriendInfoPopupMediator>();
 
