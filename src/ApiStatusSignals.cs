@@ -94,4 +94,5 @@ public class OnStartSecondArenaBattleStatusSignal : Signal<RecNotifyApiStatus> {
 public class OnEndSecondArenaBattleStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnEquipmentEnhanceStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnTowerStartStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnTowerEndStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnCombineHeroStatusReceivedSignal : Signal<RecNotifyApiStatus> { }

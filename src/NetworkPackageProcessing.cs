@@ -165,6 +165,8 @@ public class NetworkPackageProcessing
 	[Inject] public OnEquipmentEnhanceStatusSignal onEquipmentEnhanceStatusSignal { get; set; }
 	[Inject] public OnTowerStartSignal onTowerStartSignal { get; set; }
 	[Inject] public OnTowerStartStatusSignal onTowerStartStatusSignal { get; set; }
+	[Inject] public OnTowerEndSignal onTowerEndSignal { get; set; }
+	[Inject] public OnTowerEndStatusSignal onTowerEndStatusSignal { get; set; }
 	[Inject] public OnCombineHeroReceivedSignal onCombineHeroReceivedSignal { get; set; }
 	[Inject] public OnCombineHeroStatusReceivedSignal onCombineHeroStatusReceivedSignal { get; set; }
 
@@ -304,6 +306,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.END_SECOND_ARENA_BATTLE, onEndSecondArenaBattleSignal, onEndSecondArenaBattleStatusSignal);
 		Map(CmdId.EQUIPMENT_ENHANCE, onEquipmentEnhanceSignal, onEquipmentEnhanceStatusSignal);
 		Map(CmdId.TOWER_START_BATTLE, onTowerStartSignal, onTowerStartStatusSignal);
+		Map(CmdId.TOWER_END_BATTLE, onTowerEndSignal, onTowerEndStatusSignal);
 		Map(CmdId.HERO_COMBINE, onCombineHeroReceivedSignal, onCombineHeroStatusReceivedSignal);
 	}
 }

@@ -51,6 +51,8 @@ public class UserData : Observable<UserData>
 
     private KeyData[] keys = new KeyData[4];
     private Dictionary<int, int> playFloors = new Dictionary<int, int>();
+    // The tower last played.
+    public int playTower;
     private Dictionary<Observer<UserData>, HashSet<int>> observers = new Dictionary<Observer<UserData>, HashSet<int>>();
 
     public UserData(IUserDataSource userDataSource)
@@ -304,10 +306,16 @@ public class UserData : Observable<UserData>
         return levels != null && slot < levels.Length && GetLevel() < levels[slot];
     }
 
-    /// <summary>Remembers the floor last played in a tower.</summary>
+    /// <summary>Remembers the floor last played in a tower, and that tower as the one last played.</summary>
     public void SavePlayFloor(int tower, int floor)
     {
         playFloors[tower] = floor;
+        playTower = tower;
+    }
+
+    public int GetPlayFloor(int tower)
+    {
+        return playFloors[tower];
     }
 
     public void UpdateArenaNewSeason(SecondArenaSeason season)

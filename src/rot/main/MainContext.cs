@@ -388,6 +388,7 @@ namespace rot.main
             // Next tower wave. GoToNextDungeonSceneCmd has to finish before ChangeTowerWaveCmd
             // starts. No map load, pathfinding or field setup runs between waves.
             commandBinder.Bind<GotoNextTowerWaveSignal>().InSequence()
+                .To<GoToNextDungeonSceneCmd>()
                 .To<ChangeTowerWaveCmd>();
                 
             //  EXIT 
@@ -1021,6 +1022,12 @@ namespace rot.main
 
             commandBinder.Bind<SendTowerEndSignal>()
                 .To<SendTowerEndCommand>();
+
+            commandBinder.Bind<OnTowerEndSignal>()
+                .To<OnTowerEndCommand>();
+            commandBinder.Bind<OnTowerEndStatusSignal>()
+                .To<OnTowerEndStatusCommand>();
+
             commandBinder.Bind<OnTowerAcquireHeroSignal>()
                 .To<OnTowerAcquireHeroCommand>();
             commandBinder.Bind<OnTowerAcquireHeroStatusSignal>()

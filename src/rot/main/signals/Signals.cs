@@ -132,6 +132,7 @@ public class OnEndSecondArenaBattleSignal : strange.extensions.signal.impl.Signa
 public class SendPvpEndSignal : strange.extensions.signal.impl.Signal<bool, string, int> { }
 public class OnEquipmentEnhanceSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnTowerStartSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnTowerEndSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class SendChangeDisplayNameSignal : strange.extensions.signal.impl.Signal<string> { }
 public class SendClaimGemAccumulationEventRewardSignal : strange.extensions.signal.impl.Signal<int> { }
 public class SendCancelGuildJoiningSignal : strange.extensions.signal.impl.Signal<string> { }

@@ -59,9 +59,11 @@ namespace rot.main.telvodexager
 		[Inject] public FinishLoadSceneWithAllRequirementSignal finishLoadSceneWithAllRequirementSignal { get; set; }
 		[Inject] public FinishPvpBattleSignal finishPvpBattleSignal { get; set; }
 		[Inject] public FinishSetupMainContext finishSetupMainContext { get; set; }
+		[Inject] public FinishTowerBattleSignal finishTowerBattleSignal { get; set; }
 		[Inject] public FlashScreenSignal flashScreenSignal { get; set; }
 		[Inject] public GoToGuildHomeTownSignal goToGuildHomeTownSignal { get; set; }
 		[Inject] public GoToNodeSignal goToNodeSignal { get; set; }
+		[Inject] public GotoNextTowerWaveSignal gotoNextTowerWaveSignal { get; set; }
 		[Inject] public HideBlockInputPopupSignal hideBlockInputPopupSignal { get; set; }
 		[Inject] public HideChoosePlatformPopupSignal hideChoosePlatformPopupSignal { get; set; }
 		[Inject] public HideEquipEquipmentPopupSignal hideEquipEquipmentPopupSignal { get; set; }
