@@ -1,50 +1,159 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Artemis;
 using drataTo.Utils.Core;
+using rot.main.components;
 using rot.main.telvodexager;
+using rot.main.view;
+using rot.net;
 using Sfs2X;
 using Sfs2X.Entities.Data;
 using UnityEngine;
+using UnityHost;
 using Xunit;
 
-// The Tower of Devils start: the floor's request and the server's go-ahead that enters the tower battle.
+// The Tower of Devils from its screen to its result: the towers' tabs and a tower's floors, a picked
+// floor's monsters and reward, its start, the floor's dungeon in the tower arena, its waves one after
+// another, the end request and the tower result.
 [Collection("game")]
-public class TowerStartTests
+public class TowerStartTests : IDisposable
 {
     readonly GameServer server;
+    readonly UserData user = Service.Get<UserData>();
+    readonly GameMode mode = Service.Get<GameModeData>().CurrentMode;
+    readonly EntityWorld world = Service.Get<EntityWorld>();
+    readonly long exp = Service.Get<UserData>().exp;
+    readonly int gold = Service.Get<UserData>().gold;
+    readonly TowerData tower = Service.Get<UserData>().towerData;
+    readonly DungeonData dungeon = Service.Get<DungeonData>();
+    readonly DungeonInfo wasDungeon = Service.Get<DungeonData>().CurrentDungeon;
+    readonly SceneInfo[] wasScenes = Service.Get<DungeonData>().scenes;
+    readonly DungeonTeamTelvoDexager wasTeam = Service.Get<GameStaticData>().dungeonTeamTelvoDexager;
 
     public TowerStartTests(GameFixture game)
     {
         server = game.server;
     }
 
-    [Fact]
-    public void AFloorsStartSendsTheTowerAndFloorAndTheReplyEntersTheTowerArena()
+    public void Dispose()
     {
-        GameStaticData statics = Service.Get<GameStaticData>();
-        string battle = statics.battleID;
-        SessionStateTests.Signal<SendStartTowerOfDevilRequest>().Dispatch(new StartTowerOfDevilParameter(2, 5));
-        GameServer.Request sent = server.Requests.FindLast(r => r.Command == "TOWER_START_BATTLE");
-        string node = null;
-        Action<string> onNode = n => node = n;
-        Service.Get<SignalManager>().goToNodeSignal.AddListener(onNode);
+        if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+        foreach (TowerOfDevilUI ui in GameObject.FindObjectsOfType<TowerOfDevilUI>()) ui.Hide();
+        Service.Get<GameModeData>().CurrentMode = mode;
+        user.exp = exp;
+        user.gold = gold;
+        user.towerData = tower;
+        Service.Get<UserCollectData>().shard.Remove("101");
+        Service.Get<UserCollectData>().shard.Remove("102");
+        Service.Get<CacheServerRequestData>().towerEndRequest = null;
+        Service.Get<GameStaticData>().battleID = null;
+        Service.Get<GameStaticData>().dungeonTeamTelvoDexager = wasTeam;
+        dungeon.CurrentDungeon = wasDungeon;
+        dungeon.scenes = wasScenes;
+        dungeon.CurrentScenes = -1;
+        EngineLoop.RunFrame();
+    }
+
+    static List<Entity> Monsters()
+    {
+        return new List<Entity>(Service.Get<EntityWorld>().GroupManager.GetEntities("e")).FindAll(e => e != null);
+    }
+
+    // The start reply of the floor asked for; true once its battle is ready.
+    bool Enter(string battleId)
+    {
+        bool ready = false;
+        Action onReady = () => ready = true;
+        Service.Get<SignalManager>().onBattleReadySignal.AddListener(onReady);
         SFSObject reply = new SFSObject();
-        reply.PutUtfString("battleId", "t7");
+        reply.PutUtfString("battleId", battleId);
         reply.PutInt("seed", 3);
-        try
-        {
-            server.Respond("TOWER_START_BATTLE", reply);
-            EngineLoop.RunFrame();
-            Assert.Equal(2, sent.Params.GetInt("tower"));
-            Assert.Equal(5, sent.Params.GetInt("floor"));
-            Assert.Equal("t7", statics.battleID);
-            Assert.Equal("TowerArena", node);
-        }
-        finally
-        {
-            Service.Get<SignalManager>().goToNodeSignal.RemoveListener(onNode);
-            statics.battleID = battle;
-            statics.isInLoadingScene = false;
-            foreach (rot.main.view.LoadingScreenView screen in GameObject.FindObjectsOfType<rot.main.view.LoadingScreenView>()) GameObject.Destroy(screen.gameObject);
-        }
+        server.Respond("TOWER_START_BATTLE", reply);
+        Host.RunUntil(() => ready, 300);
+        Service.Get<SignalManager>().onBattleReadySignal.RemoveListener(onReady);
+        return ready;
+    }
+
+    [Fact]
+    public void APickedFloorStartsFromTheTowerScreenAndItsWavesFollowToTheEndAndTheTowerResult()
+    {
+        // Tower 1 opens at level 10; its first floor is cleared, so the screen opens on floor 2.
+        user.exp = Service.Get<ConfigManager>().GetUserDataConfig().userExp["10"].totalExp;
+        user.towerData = new TowerData { floors = "1" };
+        Service.Get<SignalManager>().showTowerOfDevilUISignal.Dispatch();
+        EngineLoop.RunFrame();
+        TowerOfDevilUI screen = GameObject.FindObjectOfType<TowerOfDevilUI>();
+        Assert.Equal(new[] { true, false, false }, screen.tabs.Select(t => t.tittle.gameObject.activeSelf).ToArray());
+        ToDFloorView[] floors = screen.floorTable.GetComponentsInChildren<ToDFloorView>();
+        Assert.Equal(new[] { "1F", "2F", "3F", "4F", "5F" }, floors.Select(f => f.lb_name.text).ToArray());
+        Assert.Equal(new[] { false, true, false, false, false }, floors.Select(f => f.selected_sprite.gameObject.activeSelf).ToArray());
+
+        UICamera.Click(floors[0].gameObject);
+        Assert.True(floors[0].selected_sprite.gameObject.activeSelf);
+        ToDFloorMonsterInfoView monsters = screen.GetComponentInChildren<ToDFloorMonsterInfoView>();
+        Assert.Equal(new[] { true, false, false }, monsters.monster_icon.Select(i => i.gameObject.activeSelf).ToArray());
+        ToDFloorRewardView reward = screen.GetComponentInChildren<ToDFloorRewardView>();
+        Assert.Equal(LocalizationText.X + "100", reward.explain.text);
+        Assert.True(reward.completeObj.activeSelf);
+
+        int sent = server.Requests.Count;
+        UICamera.Click(screen.btn_start);
+        ISFSObject start = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_START_BATTLE").Params;
+        Assert.Equal(1, start.GetInt("tower"));
+        Assert.Equal(1, start.GetInt("floor"));
+
+        Assert.True(Enter("t-1"));
+        Assert.Equal(GameMode.TOWER, Service.Get<GameModeData>().CurrentMode);
+        Assert.Equal(1001, dungeon.CurrentDungeon.id);
+        Assert.NotNull(MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<InterfaceView>());
+        ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>(true);
+        Assert.False(result.gameObject.activeSelf);
+
+        // The player's leader, sent by the held attack button, clears one wave, then the next.
+        GameObject attack = Service.Get<GameStaticData>().buttonControllerView.atkBtn.gameObject;
+        attack.SendMessage("OnPress", true);
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "TOWER_END_BATTLE"), 3000));
+        attack.SendMessage("OnPress", false);
+        Assert.Equal(1, dungeon.CurrentScenes);
+        Assert.Equal(2, Monsters().Count);
+        Assert.All(Monsters(), m => Assert.Equal(0f, m.GetComponent<HealthComponent>().CurHealth));
+        ISFSObject end = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_END_BATTLE").Params;
+        Assert.True(end.GetBool("result"));
+        Assert.Equal("t-1", end.GetUtfString("battleId"));
+        Assert.Equal(Service.Get<GameModeData>().RuleSystem.GetElapsedFrames(false), end.GetInt("elapsedFrames"));
+
+        // The won floor pays its clear reward; the tower result shows the tower and floor.
+        SFSObject endReply = new SFSObject();
+        endReply.PutBool("result", true);
+        endReply.PutUtfString("floors", "1");
+        server.Respond("TOWER_END_BATTLE", endReply);
+        Host.RunUntil(() => false, 2);
+        Assert.Equal(gold + 200, user.gold);
+        Assert.True(result.gameObject.activeSelf);
+        Assert.Equal("[i]" + Utils.GetTowerName(1000) + " " + Utils.GetFloorName(1001) + "[-]", result.stageLabel.text);
+    }
+
+    [Fact]
+    public void TheFloorIsLostWhenTheLeaderDiesAndTheLostResultPaysNothing()
+    {
+        SessionStateTests.Signal<SendStartTowerOfDevilRequest>().Dispatch(new StartTowerOfDevilParameter(1, 2));
+        int sent = server.Requests.Count;
+        Assert.True(Enter("t-2"));
+        Assert.Equal(1002, dungeon.CurrentDungeon.id);
+        Service.Get<EntityWorld>().TagManager.GetEntity("l").GetComponent<HealthComponent>().CurHealth = 0f;
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "TOWER_END_BATTLE"), 30));
+        ISFSObject end = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_END_BATTLE").Params;
+        Assert.False(end.GetBool("result"));
+        Assert.Equal("t-2", end.GetUtfString("battleId"));
+        Assert.Equal(0, dungeon.CurrentScenes);
+
+        SFSObject endReply = new SFSObject();
+        endReply.PutBool("result", false);
+        server.Respond("TOWER_END_BATTLE", endReply);
+        Host.RunUntil(() => false, 2);
+        Assert.Equal(gold, user.gold);
+        Assert.Same(tower, user.towerData);
+        Assert.True(MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>().gameObject.activeSelf);
     }
 }
