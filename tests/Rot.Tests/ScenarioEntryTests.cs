@@ -29,6 +29,9 @@ public class ScenarioEntryTests : IDisposable
     public void Dispose()
     {
         if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
+        // The battle's result panel, which listens for a result, goes with the battle.
+        GameObject hud = GameObject.Find("HUDConfig");
+        if (hud != null) foreach (rot.main.view.ResultPanelView result in hud.GetComponentsInChildren<rot.main.view.ResultPanelView>(true)) UnityEngine.Object.Destroy(result.gameObject);
         Service.Get<GameModeData>().CurrentMode = mode;
         Service.Get<UserData>().AddKeys(UserData.KeyCode.Dungeon, keys - Service.Get<UserData>().dungeonKeys);
         Service.Get<GameStaticData>().battleID = null;

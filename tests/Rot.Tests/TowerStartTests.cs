@@ -40,6 +40,8 @@ public class TowerStartTests : IDisposable
     {
         if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
         foreach (TowerOfDevilUI ui in GameObject.FindObjectsOfType<TowerOfDevilUI>()) ui.Hide();
+        // The battle's result panel, which listens for a result, goes with the battle.
+        foreach (ResultPanelView result in GameObject.Find("HUDConfig").GetComponentsInChildren<ResultPanelView>(true)) UnityEngine.Object.Destroy(result.gameObject);
         Service.Get<GameModeData>().CurrentMode = mode;
         user.exp = exp;
         user.gold = gold;
@@ -48,6 +50,8 @@ public class TowerStartTests : IDisposable
         Service.Get<UserCollectData>().shard.Remove("102");
         Service.Get<CacheServerRequestData>().towerEndRequest = null;
         Service.Get<GameStaticData>().battleID = null;
+        // A lost result marks the challenge failed, which the main screen would tell.
+        Service.Get<GameStaticData>().isChallengeFailed = false;
         Service.Get<GameStaticData>().dungeonTeamTelvoDexager = wasTeam;
         dungeon.CurrentDungeon = wasDungeon;
         dungeon.scenes = wasScenes;
