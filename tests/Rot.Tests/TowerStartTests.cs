@@ -41,7 +41,8 @@ public class TowerStartTests : IDisposable
         if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
         foreach (TowerOfDevilUI ui in GameObject.FindObjectsOfType<TowerOfDevilUI>()) ui.Hide();
         // The battle's result panel, which listens for a result, goes with the battle.
-        foreach (ResultPanelView result in GameObject.Find("HUDConfig").GetComponentsInChildren<ResultPanelView>(true)) UnityEngine.Object.Destroy(result.gameObject);
+        GameObject hud = GameObject.Find("HUDConfig");
+        if (hud != null) foreach (ResultPanelView result in hud.GetComponentsInChildren<ResultPanelView>(true)) UnityEngine.Object.Destroy(result.gameObject);
         Service.Get<GameModeData>().CurrentMode = mode;
         user.exp = exp;
         user.gold = gold;
