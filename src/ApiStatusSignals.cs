@@ -58,6 +58,7 @@ public class OnExchangeReleaseNewHeroesRewardsStatusSignal : Signal<RecNotifyApi
 public class OnSecondVipDailyCheckInStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnTwoOfAKindFlipCardStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnClaimFreeKeyStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnClaimNewbieGiftStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnDownloadConfigStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
 public class OnPublicMessageStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnAchievementUpdateMetricStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -10,6 +10,7 @@ public class CacheServerRequestData
     public SendBuyItem buyItemRequest;
     public string changeDisplayName;
     public int claimCheckInGiftDay;
+    public int claimNewbieGiftId;
     public int claimFreeKeyId = -1;
     public int readMessageRequest;
     public string startPvpRequest;

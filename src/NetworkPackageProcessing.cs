@@ -114,6 +114,8 @@ public class NetworkPackageProcessing
 	[Inject] public OnCallHeroBackStatusSignal onCallHeroBackStatusSignal { get; set; }
 	[Inject] public OnClaimFreeKeySignal onClaimFreeKeySignal { get; set; }
 	[Inject] public OnClaimFreeKeyStatusSignal onClaimFreeKeyStatusSignal { get; set; }
+	[Inject] public OnClaimNewbieGiftSignal onClaimNewbieGiftSignal { get; set; }
+	[Inject] public OnClaimNewbieGiftStatusSignal onClaimNewbieGiftStatusSignal { get; set; }
 	[Inject] public OnClaimGemAccumulationEventRewardSignal onClaimGemAccumulationEventRewardSignal { get; set; }
 	[Inject] public OnClaimGemAccumulationEventRewardStatusSignal onClaimGemAccumulationEventRewardStatusSignal { get; set; }
 	[Inject] public OnSlotMachineDoSpinSignal onSlotMachineDoSpinSignal { get; set; }
@@ -279,6 +281,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.CANCEL_GUILD_JOINING_REQUEST, onCancelGuildJoiningSignal, onCancelGuildJoiningStatusSignal);
 		Map(CmdId.CALL_HERO_BACK, onCallHeroBackSignal, onCallHeroBackStatusSignal);
 		Map(CmdId.CLAIM_FREE_KEY, onClaimFreeKeySignal, onClaimFreeKeyStatusSignal);
+		Map(CmdId.CLAIM_NEWBIE_GIFT, onClaimNewbieGiftSignal, onClaimNewbieGiftStatusSignal);
 		Map(CmdId.CLAIM_GEM_ACCUMULATION_EVENT_REWARD, onClaimGemAccumulationEventRewardSignal, onClaimGemAccumulationEventRewardStatusSignal);
 		Map(CmdId.SLOT_MACHINE_DO_SPIN, onSlotMachineDoSpinSignal, onSlotMachineDoSpinStatusSignal);
 		Map(CmdId.SLOT_MACHINE_RESET_ONGOING_SESSION, onSlotMachineResetOngoingSessionSignal, onSlotMachineResetOngoingSessionStatusSignal);

@@ -1,6 +1,7 @@
 // A day of the newbie gifts: the day, its gifts and a claim button while the gift has come and is not yet claimed.
 using System;
 using drataTo.Utils.Core;
+using rot.main.telvodexager;
 using rot.net;
 using strange.extensions.mediation.impl;
 using UnityEngine;
@@ -17,7 +18,7 @@ public class NewbieGiftRowView : View
 	protected override void Awake()
 	{
 		base.Awake();
-		UIEventListener.Get(btn_claim).onClick += o => Utils.GetRotConnector().SendClaimNewbieGiftRequest(gift.id);
+		UIEventListener.Get(btn_claim).onClick += o => Service.Get<SignalManager>().sendClaimNewbieGiftSignal.Dispatch(gift.id);
 	}
 
 	public void Show(NewbieGift gift, int index)
@@ -30,6 +31,12 @@ public class NewbieGiftRowView : View
 			NGUITools.SetActive(giftIcons[i].gameObject, i < gifts.Count);
 			if (i < gifts.Count) rot.utils.Tools.SetIcon(gifts[i], ref giftIcons[i]);
 		}
+		UpdateStatus();
+	}
+
+	// The claim button while the gift has come and is not claimed; the claimed mark once it is.
+	public void UpdateStatus()
+	{
 		NGUITools.SetActive(btn_claim, HasGift() && !HasClaim());
 		NGUITools.SetActive(claimed, HasClaim());
 	}

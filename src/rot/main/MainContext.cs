@@ -1454,6 +1454,7 @@ namespace rot.main
             // signals.gameEvent resolves to rot.main.signals.gameEvent here. These four are bound
             // for injection only; the gameEvent signals after them run commands from
             // rot.command.gameEvent.
+            injectionBinder.Bind<signals.gameEvent.UpdateNewbieGiftStatusSignal>().ToSingleton();
             injectionBinder.Bind<signals.gameEvent.UpdateFreeKeyGiftStatusSignal>().ToSingleton();
             injectionBinder.Bind<signals.gameEvent.UpdateSigninGiftStatusSignal>().ToSingleton();
             commandBinder.Bind<signals.gameEvent.ShowEventPopupSignal>().To<rot.command.gameEvent.ShowEventPopupCmd>();
@@ -1470,6 +1471,9 @@ namespace rot.main
             mediationBinder.Bind<FreeKeyRowView>().To<FreeKeyRowMediator>();
 
             // Level-up, newbie, check-in and free key gift claims, each as a triple.
+            commandBinder.Bind<SendClaimNewbieGiftSignal>().To<Assets.Scripts.command.Network.send.SendClaimNewbieGiftCommand>();
+            commandBinder.Bind<OnClaimNewbieGiftSignal>().To<rot.command.Network.receive.OnClaimNewbieGiftCommand>();
+            commandBinder.Bind<OnClaimNewbieGiftStatusSignal>().To<rot.command.Network.receive.OnClaimNewbieGiftStatusCommand>();
             commandBinder.Bind<SendClaimCheckInGiftSignal>().To<Assets.Scripts.command.Network.send.SendClaimCheckInGiftCommand>();
             commandBinder.Bind<OnClaimCheckInGiftSignal>().To<rot.command.Network.receive.OnClaimCheckInGiftCommand>();
             commandBinder.Bind<SendClaimFreeKeySignal>().To<Assets.Scripts.command.Network.send.SendClaimFreeKeyCommand>();

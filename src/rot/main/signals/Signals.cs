@@ -89,6 +89,7 @@ public class OnRandomCouponSamplingSignal : strange.extensions.signal.impl.Signa
 public class OnReadSimplifiedUserDataIngameSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnNotifyFreeKeySignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnClaimCheckInGiftSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnClaimNewbieGiftSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnBuyItemSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnSecretShopAppearSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnReceiveRankingLeaderboardSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
@@ -429,6 +430,7 @@ namespace rot.main.signals
 	public class SendChangeTeamFormationIDSignal : strange.extensions.signal.impl.Signal<SendChangeFormation> { }
 	public class SendClaimCheckInGiftSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SendClaimFreeKeySignal : strange.extensions.signal.impl.Signal { }
+	public class SendClaimNewbieGiftSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SendClaimQuestRewardSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SendClaimQuestSerialRewardSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SendClaimScenarioStarChestSignal : strange.extensions.signal.impl.Signal<int> { }

@@ -133,6 +133,7 @@ namespace rot.main.telvodexager
 		[Inject] public SendCheckUserDataSignal sendCheckUserDataSignal { get; set; }
 		[Inject] public SendClaimCheckInGiftSignal sendClaimCheckInGiftSignal { get; set; }
 		[Inject] public SendClaimFreeKeySignal sendClaimFreeKeySignal { get; set; }
+		[Inject] public SendClaimNewbieGiftSignal sendClaimNewbieGiftSignal { get; set; }
 		[Inject] public SendClaimQuestRewardSignal sendClaimQuestRewardSignal { get; set; }
 		[Inject] public SendClaimQuestSerialRewardSignal sendClaimQuestSerialRewardSignal { get; set; }
 		[Inject] public SendClaimScenarioStarChestSignal sendClaimScenarioStarChestSignal { get; set; }

@@ -10,6 +10,7 @@ namespace rot.main.signals.gameEvent
 	public class ShowReceiveGiftPopupWithDialogSignal : Signal<List<GiftInfo>, Signal<DialogInfos>, DialogInfos> { }
 	public class ShowReceiveGiftPopupWithFollowedSignal : Signal<List<GiftInfo>, EventDelegate, UISfx> { }
 	public class UpdateFreeKeyGiftStatusSignal : Signal { }
+	public class UpdateNewbieGiftStatusSignal : Signal { }
 	public class UpdateScenarioClearEventSignal : Signal { }
 	public class UpdateSigninGiftStatusSignal : Signal { }
 }
