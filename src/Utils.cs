@@ -701,10 +701,17 @@ public static class Utils
 		return bought == null ? 0 : bought.remainingDays;
 	}
 
-	// "500 [icon_gem]" in the product's currency.
+	// "500 [icon_gem]" in the product's currency: its first positive price, in the order the shop's
+	// rows show them (gold, gem, gp, cp, dp, guild coin); empty when it has none.
 	public static string GetShopItemPriceWithIcon(ShopItemProductInfo product)
 	{
-		return product.gem > 0 ? NumberFormat(product.gem) + " " + LocalKeys.ICON_GEM : NumberFormat(product.gold) + " " + LocalKeys.ICON_GOLD;
+		if (product.gold > 0) return NumberFormat(product.gold) + " " + LocalKeys.ICON_GOLD;
+		if (product.gem > 0) return NumberFormat(product.gem) + " " + LocalKeys.ICON_GEM;
+		if (product.gp > 0) return NumberFormat(product.gp) + " " + LocalKeys.ICON_GP;
+		if (product.cp > 0) return NumberFormat(product.cp) + " " + LocalKeys.ICON_CP;
+		if (product.dp > 0) return NumberFormat(product.dp) + " " + LocalKeys.ICON_DP;
+		if (product.guildCoin > 0) return NumberFormat(product.guildCoin) + " " + LocalKeys.ICON_GUILD_COIN;
+		return string.Empty;
 	}
 
 	// Buys at once when the player has the gems; otherwise offers the gem shop.

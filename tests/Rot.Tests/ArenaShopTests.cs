@@ -1,10 +1,13 @@
 using drataTo.Utils.Core;
 using rot.config;
+using rot.main.telvodexager;
+using rot.main.view;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The arena shop's product list, from the tables as the config download maps them.
+// The arena shop's product list, from the tables as the config download maps them, and a row's
+// confirm showing its price in arena points.
 [Collection("game")]
 public class ArenaShopTests
 {
@@ -23,5 +26,19 @@ public class ArenaShopTests
         configs.MapValue("ShopConfig", Resources.Load<TextAsset>("Config/ShopConfig").text);
         configs.MapValue("ShopArena", Resources.Load<TextAsset>("Config/ShopArena").text);
         Assert.Equal(new int[] { 1, 3 }, ids);
+    }
+
+    [Fact]
+    public void TheCouponsConfirmShowsItsArenaPointPrice()
+    {
+        Service.Get<SignalManager>().showArenaShopPopupSignal.Dispatch();
+        GameObject popup = Service.Get<GameStaticData>().GetCachePopup(typeof(ArenaShopPopup));
+        ShopItemView row = popup.GetComponentsInChildren<ShopItemView>().Single(r => r.itemName.text == Localization.Get("COUPON_1_DESC"));
+        UICamera.Click(row.gameObject);
+        CouponBuyConfirmPopup confirm = Object.FindObjectOfType<CouponBuyConfirmPopup>();
+        string price = confirm.lb_price.text;
+        confirm.Hide();
+        NGUITools.SetActive(popup, false);
+        Assert.Equal("40 " + LocalKeys.ICON_GP, price);
     }
 }
