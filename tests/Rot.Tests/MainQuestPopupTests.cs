@@ -1,13 +1,12 @@
 using System;
-using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
 using rot.net;
 using UnityEngine;
 using Xunit;
 
-// The main quest popup as the main screen opens it: whole from its first waking, its collect,
-// grand reward and close buttons clicked in the popup.
+// The main quest popup as the main screen opens it for the shipped guest: its current quest, whole
+// from its first waking, its collect, grand reward and close buttons clicked in the popup.
 [Collection("game")]
 public class MainQuestPopupTests
 {
@@ -16,7 +15,6 @@ public class MainQuestPopupTests
     {
         UserData user = Service.Get<UserData>();
         MainQuestData saved = user.mainQuestData;
-        user.mainQuestData = new MainQuestData { currentQuest = 1, questsStatuses = new[] { new QuestStatus { id = 1, progress = 0, completed = false } } };
         ShowTooltipAtPositionParameter tip = null;
         Action<ShowTooltipAtPositionParameter> listen = p => tip = p;
         Service.Get<SignalManager>().showTooltipAtPositionSignal.AddListener(listen);
@@ -24,6 +22,7 @@ public class MainQuestPopupTests
         {
             Service.Get<SignalManager>().showMainQuestExtensionSignal.Dispatch(new ShowPopupNotifyParameter(new EventDelegate(() => { }), new EventDelegate(() => { })));
             MainQuestExtension popup = UnityEngine.Object.FindObjectOfType<MainQuestExtension>();
+            Assert.Equal(Localization.Get("MAINQUEST_1_NAME"), popup.questTitle.text);
             Assert.Equal(Service.Get<ConfigManager>().GetMainQuestConfig().GetQuestSeriesRewardStatsList().Count,
                 popup.chestContainer.GetComponentsInChildren<MainQuestChestView>().Length);
             Assert.False(popup.grandQuestExtension.gameObject.activeSelf);

@@ -204,6 +204,7 @@ public class ServerReplyTests : IDisposable
         Reply("RANKING_LEADERBOARD", reply);
         RankingPopup popup = Service.Get<GameStaticData>().GetCachePopup(typeof(RankingPopup)).GetComponent<RankingPopup>();
         string noData = popup.lbNoData.text;
+        string[] topCard = { popup.topPlayerView.playerName.text, popup.topPlayerView.btnWorship.activeSelf + " " + popup.topPlayerView.btnWorshipBlocked.activeSelf };
         NGUITools.SetActive(popup.gameObject, false);
         RankingBoardItemData top = Assert.Single(cache.GetBoard(RankingTabType.POWER).items);
         Assert.Equal("Ann", top.displayName);
@@ -211,6 +212,7 @@ public class ServerReplyTests : IDisposable
         Assert.True(cache.inited);
         Assert.False(cache.IsNeededRefreshData());
         Assert.Equal(string.Empty, noData);
+        Assert.Equal(new[] { "Ann", "True False" }, topCard);
     }
 
     [Fact]

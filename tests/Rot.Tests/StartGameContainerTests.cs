@@ -15,7 +15,9 @@ public class StartGameContainerTests
         SignalManager signals = Service.Get<SignalManager>();
         LoginTelvoDexager login = Service.Get<LoginTelvoDexager>();
         SocketData before = login.GetCurrentSelectServer();
-        Service.Get<ConfigManager>().LoadGameConstantConfigFromServer(new GameConstantConfigBag());
+        ConfigManager configs = Service.Get<ConfigManager>();
+        GameConstantConfigBag app = new GameConstantConfigBag { constant = configs.GetGameInitConfig(), thirdParty = configs.GetGameThirdPartyConfig() };
+        configs.LoadGameConstantConfigFromServer(new GameConstantConfigBag());
         login.SetCurrentSelectServer(new SocketData { id = "s9", name = "S9", ip = "10.9", status = "Full" });
         string error = null;
         int platforms = 0;
@@ -38,6 +40,7 @@ public class StartGameContainerTests
             signals.showErrorPopupSignal.RemoveListener(warn);
             signals.showChoosePlatformPopupSignal.RemoveListener(choose);
             login.SetCurrentSelectServer(before);
+            configs.LoadGameConstantConfigFromServer(app);
         }
     }
 }

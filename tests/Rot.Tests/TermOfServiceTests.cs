@@ -22,12 +22,15 @@ public class TermOfServiceTests
         Assert.True(view.tipNeedToCheck.activeSelf);
         UICamera.Click(view.box);
         // Without server choice in the startup settings, play goes to the platform choice.
-        Service.Get<ConfigManager>().LoadGameConstantConfigFromServer(new GameConstantConfigBag());
+        ConfigManager configs = Service.Get<ConfigManager>();
+        GameConstantConfigBag app = new GameConstantConfigBag { constant = configs.GetGameInitConfig(), thirdParty = configs.GetGameThirdPartyConfig() };
+        configs.LoadGameConstantConfigFromServer(new GameConstantConfigBag());
         int next = 0;
         Action count = () => next++;
         signals.showChoosePlatformPopupSignal.AddListener(count);
         UICamera.Click(view.start);
         signals.showChoosePlatformPopupSignal.RemoveListener(count);
+        configs.LoadGameConstantConfigFromServer(app);
         Assert.Equal(1, next);
         Assert.False(view.gameObject.activeSelf);
         Assert.True(PlayerPrefsX.GetBool(PlayerPrefsX.TERM_OF_SERVICE, false));

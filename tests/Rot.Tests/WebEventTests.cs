@@ -4,7 +4,8 @@ using rot.main.telvodexager;
 using UnityEngine;
 using Xunit;
 
-// The web event page: its address, language tag, session token and user id, and the back button.
+// The web event page at the address the app config gives: its language tag, session token and user
+// id, and the back button.
 [Collection("game")]
 public class WebEventTests
 {
@@ -19,11 +20,7 @@ public class WebEventTests
     [Fact]
     public void TheEventPageOpensAtItsAddressForThisUserAndBackClosesIt()
     {
-        Service.Get<ConfigManager>().LoadGameConstantConfigFromServer(new GameConstantConfigBag());
-        GameInitConfig init = Service.Get<ConfigManager>().GetGameInitConfig();
         string language = PlayerPrefs.GetString("Language", Utils.GetDefaultLanguage().ToString());
-        init.webEventUrlFormat = "{0}?lang={1}&token={2}&user={3}";
-        init.webEventAddress = "http://127.0.0.1/event";
         PlayerPrefs.SetString("Language", "Thailand");
         Service.Get<SignalManager>().showWebEventPopupSignal.Dispatch();
         WebEventPopup popup = Service.Get<GameStaticData>().cachePopups[typeof(WebEventPopup)].GetComponent<WebEventPopup>();
@@ -32,10 +29,9 @@ public class WebEventTests
         UICamera.Click(popup.btn_back);
         bool open = NGUITools.GetActive(popup.gameObject);
         string closed = Url(popup);
-        Service.Get<ConfigManager>().LoadGameConstantConfigFromServer(new GameConstantConfigBag());
         PlayerPrefs.SetString("Language", language);
         string token = Utils.GetRotConnector().SmartFoxToken();
-        Assert.Equal("http://127.0.0.1/event?lang=th&token=" + token + "&user=" + Service.Get<UserData>().userId, opened);
+        Assert.Equal("http://localhost:8080/event?lang=th&token=" + token + "&user=" + Service.Get<UserData>().userId, opened);
         Assert.True(backShown);
         Assert.False(open);
         Assert.Null(closed);
