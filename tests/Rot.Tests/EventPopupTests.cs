@@ -8,7 +8,8 @@ using UnityHost;
 using Xunit;
 
 // The event hub from its signal: the free-gem event's days, and on the newbie tab a row a gift day
-// with the claim of the day the player has received; its reply adds the gift and marks the row.
+// with the claim of the day the player has received; its reply adds the gift and marks the row, a
+// refusal shows its reason.
 [Collection("game")]
 public class EventPopupTests
 {
@@ -61,5 +62,20 @@ public class EventPopupTests
         Assert.Equal(new[] { true, false, false, false, false, false, false }, claimable);
         Assert.Equal(1, server.Requests[sent].Params.GetInt("giftId"));
         Assert.False(popup.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ARefusedNewbieClaimShowsTheReason()
+    {
+        ErrorPopupParameter shown = null;
+        System.Action<ErrorPopupParameter> onError = p => shown = p;
+        Service.Get<SignalManager>().showErrorPopupSignal.AddListener(onError);
+        SFSObject status = new SFSObject();
+        status.PutUtfString("cmd", "CLAIM_NEWBIE_GIFT");
+        status.PutInt("statusCode", (int)StatusCode.ALREADY_CLAIMED_GIFT);
+        server.Respond("NOTIFY_API_STATUS", status);
+        Host.RunUntil(() => shown != null, 10);
+        Service.Get<SignalManager>().showErrorPopupSignal.RemoveListener(onError);
+        Assert.Equal(Localization.Get("ALREADY_CLAIMED_GIFT"), shown.content);
     }
 }
