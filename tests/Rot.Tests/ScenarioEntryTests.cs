@@ -93,7 +93,8 @@ public class ScenarioEntryTests : IDisposable
         List<MobSpawnInfo> wave = Service.Get<ConfigManager>().GetMobSpawnConfig().FindMobSpawnsInScene(Service.Get<DungeonData>().scenes[0].id);
         List<Entity> mobs = Service.Get<EntityWorld>().GroupManager.GetEntities("e").FindAll(e => e != null);
         Assert.Equal(wave.Count, mobs.Count);
-        Assert.Equal(new Vector3(wave[0].x, 0f, wave[0].z), mobs[0].GetComponent<TransformComponent>().absolutePos);
+        // Spawned at its spawn point, the monster sets off for the leader at once (a step or so).
+        Assert.InRange((new Vector3(wave[0].x, 0f, wave[0].z) - mobs[0].GetComponent<TransformComponent>().absolutePos).magnitude, 0f, 0.2f);
     }
 
 }

@@ -1,5 +1,6 @@
 using rot.main.telvodexager;
 using rot.main.systems;
+using rot.main.ai;
 using UnityEngine;
 using Artemis;
 using drataTo.Utils.Core;
@@ -14,7 +15,7 @@ namespace rot.command
         public InitTowerSystemCmd() { }
 
         /// <summary>
-        /// Adds the monster spawn, tower rule and tower spawn systems with priorities 15, 10 and 5.
+        /// Adds the monster spawn, monster AI, tower rule and tower spawn systems with priorities 15, 12, 10 and 5.
         /// </summary>
         public override void Execute()
         {
@@ -22,6 +23,7 @@ namespace rot.command
 
             SpawnMonsterSystem spawnMonsterSystem = new SpawnMonsterSystem(0f);
             world.SystemManager.SetSystem(spawnMonsterSystem, GameLoopType.GAME_IN_PLAY, 15, ExecutionType.Update);
+            world.SystemManager.SetSystem(new MonsterAISystem(), GameLoopType.GAME_IN_PLAY, 12, ExecutionType.Update);
 
             TowerSceneRuleSystem towerSceneRuleSystem = new TowerSceneRuleSystem();
             world.SystemManager.SetSystem(towerSceneRuleSystem, GameLoopType.GAME_IN_PLAY, 10, ExecutionType.Update);

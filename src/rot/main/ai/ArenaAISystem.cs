@@ -49,10 +49,7 @@ namespace rot.main.ai
 			float distance = toTarget.magnitude;
 			if (distance > atkRange)
 			{
-				float step = Mathf.Min(self.GetComponent<AgentComponent>().agent.maxSpeed_ * STEP_SECONDS, distance);
-				trans.forward = toTarget / distance;
-				trans.absolutePos = trans.absolutePosWorldView = trans.absolutePos + trans.forward * step;
-				self.GetComponent<CharacterMediatorComponent>().GetGameObject().transform.position = trans.absolutePosWorldView;
+				Step(self, toTarget / distance, distance);
 			}
 			else if (wait <= 0f)
 			{
@@ -62,7 +59,23 @@ namespace rot.main.ai
 			}
 		}
 
-		// The living hero of the group nearest to the entity, or null when none is left.
+		// One step of the entity along the direction at its move speed, no further than the given distance.
+		public static void Step(Entity self, Vector3 direction, float maxDistance)
+		{
+			TransformComponent trans = self.GetComponent<TransformComponent>();
+			trans.forward = direction;
+			PutAt(self, trans.absolutePos + direction * Mathf.Min(self.GetComponent<AgentComponent>().agent.maxSpeed_ * STEP_SECONDS, maxDistance));
+		}
+
+		// Puts the entity and its character at the position.
+		public static void PutAt(Entity self, Vector3 pos)
+		{
+			TransformComponent trans = self.GetComponent<TransformComponent>();
+			trans.absolutePos = trans.absolutePosWorldView = pos;
+			self.GetComponent<CharacterMediatorComponent>().GetGameObject().transform.position = pos;
+		}
+
+		// The living hero of the group nearest to the entity, or null when none is left; an immune one (a member not summoned) is passed over.
 		public static Entity NearestEnemy(EntityWorld world, Entity self, string group)
 		{
 			Vector3 pos = self.GetComponent<TransformComponent>().absolutePos;
@@ -70,7 +83,7 @@ namespace rot.main.ai
 			float best = float.MaxValue;
 			foreach (Entity e in world.GroupManager.GetEntities(group))
 			{
-				if (e == null || e.GetComponent<HealthComponent>().CurHealth <= 0f) continue;
+				if (e == null || e.GetComponent<HealthComponent>().CurHealth <= 0f || e.GetComponent<HealthComponent>().Immunity) continue;
 				float d = (e.GetComponent<TransformComponent>().absolutePos - pos).sqrMagnitude;
 				if (d < best)
 				{
