@@ -73,9 +73,9 @@ namespace UnityHost
                 { "SelectHero", new[] { "Scenes/SelectHero/SceneController" } },
                 { "CrusadeMap", new[] { "Scenes/CrusadeMap/SceneController" } },
                 // The battle scenes: the camera rig and the HUD set-up the battle's units and interface hang under.
-                { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
-                { SceneConstants.BATTLE, new[] { "Scenes/BattleArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig" } },
-                { "TowerArena", new[] { "Scenes/TowerArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig", "Scenes/TowerArena/TowerArenaStart" } },
+                { "PvPArena", new[] { "Scenes/PvPArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig", "Scenes/Battle/ChangeSceneMask" } },
+                { SceneConstants.BATTLE, new[] { "Scenes/BattleArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig", "Scenes/Battle/ChangeSceneMask" } },
+                { "TowerArena", new[] { "Scenes/TowerArena/SceneController", "Scenes/Battle/CameraRoot", "Scenes/Battle/HUDConfig", "Scenes/Battle/ChangeSceneMask", "Scenes/TowerArena/TowerArenaStart" } },
             };
 
         static void MakeScene(string level)

@@ -381,9 +381,15 @@ namespace rot.main
             // BattleReadyCmd rather than UpdateLoadingProgressCompletedCmd. As in the story
             // sequence, the mystic chest spawns after ChangeBattleSceneFinishCmd.
             commandBinder.Bind<ChangeBattleSceneSignal>().InSequence()
+                .To<GoToNextDungeonSceneCmd>()
                 .To<LoadMapCmd>()
   
-                .To<CheckReleaseSequenceCmd>();
+                .To<SetupLeaderCmd>()
+                .To<CheckReleaseSequenceCmd>()
+
+                .To<ChangeBattleSceneFinishCmd>()
+
+                .To<BattleReadyCmd>();
                 
             // Next tower wave. GoToNextDungeonSceneCmd has to finish before ChangeTowerWaveCmd
             // starts. No map load, pathfinding or field setup runs between waves.

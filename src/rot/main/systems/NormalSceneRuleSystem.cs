@@ -1,4 +1,4 @@
-// Counts the simulation frames of a battle, from which its time and the frames reported to the server come. A story battle (the DUNGEON mode) ends here, once: lost when its leader ("l") has no health left, won when the monsters of its last scene stand spawned and none of them lives.
+// Counts the simulation frames of a battle, from which its time and the frames reported to the server come. A story battle (the DUNGEON mode) ends here, once: lost when its leader ("l") has no health left, won when the monsters of its last scene stand spawned and none of them lives. When those of an earlier scene are dead, the scene fades out and, the fade done, the battle goes on to the next scene (ChangeBattleSceneSignal), whose monsters the monster spawn brings in the same step.
 using System.Collections.Generic;
 using Artemis;
 using Artemis.System;
@@ -11,8 +11,12 @@ namespace rot.main.systems
 {
 	public class NormalSceneRuleSystem : EntitySystem
 	{
+		const float FADE_SECONDS = 1f;
+
 		int elapsedFrames;
 		bool finished;
+		// The frame the next scene comes at, while the scene fades out; else -1.
+		int changeAt = -1;
 
 		public NormalSceneRuleSystem(bool enabled)
 		{
@@ -34,8 +38,22 @@ namespace rot.main.systems
 			Entity leader = EntityWorld.TagManager.GetEntity("l");
 			DungeonData dungeon = Service.Get<DungeonData>();
 			bool lost = leader != null && leader.GetComponent<HealthComponent>().CurHealth <= 0f;
-			bool won = dungeon.CurrentScenes == dungeon.scenes.Length - 1 && AllDead(EntityWorld.GroupManager.GetEntities("e"));
-			if (!lost && !won) return;
+			bool cleared = AllDead(EntityWorld.GroupManager.GetEntities("e"));
+			bool won = dungeon.CurrentScenes == dungeon.scenes.Length - 1 && cleared;
+			if (!lost && !won)
+			{
+				if (cleared && changeAt < 0)
+				{
+					changeAt = elapsedFrames + (int)(FADE_SECONDS * 1000f / GameEngine.SIM_TIME_PER_FRAME);
+					Service.Get<SignalManager>().fadeSceneSignal.Dispatch(true);
+				}
+				else if (elapsedFrames == changeAt)
+				{
+					changeAt = -1;
+					Service.Get<SignalManager>().changeBattleSceneSignal.Dispatch();
+				}
+				return;
+			}
 			finished = true;
 			Service.Get<SignalManager>().finishDungeonBattleSignal.Dispatch(won);
 		}

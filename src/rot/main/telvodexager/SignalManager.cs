@@ -29,6 +29,7 @@ namespace rot.main.telvodexager
 		[Inject] public CancelMultiSellSignal cancelMultiSellSignal { get; set; }
 		[Inject] public ChangeArenaTeamSelectSignal changeArenaTeamSelectSignal { get; set; }
 		[Inject] public ChangeBattleSceneFinishSignal changeBattleSceneFinishSignal { get; set; }
+		[Inject] public ChangeBattleSceneSignal changeBattleSceneSignal { get; set; }
 		[Inject] public ChangeDungeonTeamIdSignal ChangeDungeonTeamIdSignal { get; set; }
 		[Inject] public ChangeEquipmentInventoryStateSignal changeEquipmentInventoryStateSignal { get; set; }
 		[Inject] public ChangeEquipmentInventoryTabSignal changeEquipmentInventoryTabSignal { get; set; }
