@@ -1,4 +1,4 @@
-// After a won scenario battle, puts the victory rewards the server granted into the inventory.
+// After a won scenario battle, puts the victory rewards the server granted into the inventory, then shows the result panel (its victory frame lists them), as a loss shows it.
 using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.net.model;
@@ -9,6 +9,9 @@ public class ReceiveVictoryRewardCmd : Command
 	[Inject]
 	public AddItemToInventorySignal addItemToInventorySignal { get; set; }
 
+	[Inject]
+	public PopupResultSignal popupResultSignal { get; set; }
+
 	public override void Execute()
 	{
 		ItemInfo[] rewards = Service.Get<TemporaryCollectedRewardData>().GetVictoryRewards();
@@ -16,5 +19,6 @@ public class ReceiveVictoryRewardCmd : Command
 		{
 			addItemToInventorySignal.Dispatch(new AddItemToInventoryParameters(rewards[i], false, Reasons.DUNGEON_REWARD));
 		}
+		popupResultSignal.Dispatch();
 	}
 }
