@@ -12,6 +12,7 @@ public class HeroBasicStats
     public double movSPD { get; set; }
     public double criC { get; set; }
     public double atkRange { get; set; }
+    public double summonTime { get; set; }
     public double hpPerLevel { get; set; }
     public double atkPerLevel { get; set; }
     public double defPerLevel { get; set; }
@@ -43,6 +44,7 @@ public class HeroBasicStats
         abilities.movSPD = movSPD;
         abilities.criC = criC;
         abilities.atkRange = atkRange;
+        abilities.summonTime = summonTime;
         return abilities;
     }
 }

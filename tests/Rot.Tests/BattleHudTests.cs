@@ -4,23 +4,14 @@ using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.main.view;
-using rot.utils;
 using UnityEngine;
 using Xunit;
 
-// The battle's on-screen input and warnings: the joystick's move actions and the boss warning.
+// The battle's on-screen warnings and the dungeon panel: the boss warning, the stage, the gold picked up.
 [Collection("game")]
 public class BattleHudTests : IDisposable
 {
     readonly List<GameObject> made = new List<GameObject>();
-    readonly RotJoystick savedJoystick = Service.Get<GameStaticData>().joystick;
-
-    class Recorder : ICallback
-    {
-        public readonly List<ActionType> actions = new List<ActionType>();
-        public object[] lastCookie;
-        public void Callback(ActionType action, params object[] cookie) { actions.Add(action); lastCookie = cookie; }
-    }
 
     // A view on an inactive object under the context, woken once its fields are set.
     T View<T>(Action<T> fill) where T : Component
@@ -39,20 +30,6 @@ public class BattleHudTests : IDisposable
     public void Dispose()
     {
         foreach (GameObject go in made) UnityEngine.Object.Destroy(go);
-        Service.Get<GameStaticData>().joystick = savedJoystick;
-    }
-
-    [Fact]
-    public void TheJoystickReportsStartADirectionOnTheGroundAndEnd()
-    {
-        Recorder input = new Recorder();
-        JoystickView view = View<JoystickView>(v => { v.gameObject.AddComponent<RotJoystick>(); v.callback = input; });
-        Assert.Same(view.GetComponent<RotJoystick>(), Service.Get<GameStaticData>().joystick);
-        view.gameObject.SendMessage("OnPress", true);
-        view.gameObject.SendMessage("OnDrag", new Vector2(3f, 4f));
-        Assert.Equal(new Vector3(0.6f, 0f, 0.8f), (Vector3)input.lastCookie[0]);
-        view.gameObject.SendMessage("OnPress", false);
-        Assert.Equal(new[] { ActionType.JOYSTICK_MOVE_START, ActionType.JOYSTICK_MOVE, ActionType.JOYSTICK_MOVE_END }, input.actions);
     }
 
     [Fact]

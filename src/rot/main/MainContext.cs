@@ -188,6 +188,7 @@ namespace rot.main
                 .To<LoadMapCmd>()
 
                 .To<InitCooldownManagerCmd>()
+                .To<InitDungeonCdCmd>()
                 .To<InitCamShakerCmd>()
 
                 .To<SetupLeaderCmd>()

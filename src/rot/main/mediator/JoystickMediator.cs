@@ -1,5 +1,8 @@
+using drataTo.Utils.Core;
 using rot.main.signals;
+using rot.main.systems;
 using rot.main.view;
+using rot.utils;
 using strange.extensions.mediation.impl;
 
 namespace rot.main.mediator
@@ -17,6 +20,8 @@ namespace rot.main.mediator
 			// The joystick view is initialised before it can be hidden on exiting the battle
 			// scene.
 			view.Init();
+			// Outside the arena the stick drives the leader, through the input system the buttons reach.
+			if (!Utils.IsPvpTypeMode()) view.callback = Service.Get<Artemis.EntityWorld>().SystemManager.GetSystem<ManualInputSystem>();
 			exitSignal.AddListener(Hide);
 		}
 
