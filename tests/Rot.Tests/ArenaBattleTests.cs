@@ -110,7 +110,7 @@ public class ArenaBattleTests : IDisposable
         StartArena();
         SkillButtonView button = Array.Find(MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentsInChildren<SkillButtonView>(true), b => b.slot == 0);
         List<Entity> enemies = Team("e");
-        EngineLoop.RunFrame();
+        // Clicked as soon as the arena is set up, the button reaches its input system.
         Assert.All(enemies, e => Assert.Equal(e.GetComponent<HealthComponent>().MaxHealth, e.GetComponent<HealthComponent>().CurHealth));
         UICamera.Click(button.gameObject);
         Host.RunUntil(() => false, 2);
