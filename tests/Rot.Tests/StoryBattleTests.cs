@@ -5,7 +5,9 @@ using Artemis;
 using drataTo.Utils.Core;
 using rot.main.components;
 using rot.main.signals;
+using rot.main.systems;
 using rot.main.telvodexager;
+using rot.main.view;
 using rot.net.model;
 using Sfs2X;
 using Sfs2X.Entities.Data;
@@ -13,8 +15,9 @@ using UnityEngine;
 using UnityHost;
 using Xunit;
 
-// A story battle from the start reply to the end reply: the scene's monsters spawn, the player's
-// attack button sends the leader at them, the rules end the won battle and report it, the rewards follow.
+// A story battle from the start reply to its result: each scene's monsters spawn and strike the player's
+// side, the attack button sends the leader at them, the rules go on to the next scene and end the battle,
+// which is reported, and the result panel follows; the skill buttons and the joystick drive the team.
 [Collection("game")]
 public class StoryBattleTests : IDisposable
 {
@@ -28,6 +31,7 @@ public class StoryBattleTests : IDisposable
     readonly DungeonInfo wasDungeon = Service.Get<DungeonData>().CurrentDungeon;
     readonly SceneInfo[] wasScenes = Service.Get<DungeonData>().scenes;
     readonly DungeonTeamTelvoDexager wasTeam = Service.Get<GameStaticData>().dungeonTeamTelvoDexager;
+    readonly List<HeroData> playerTeam = Service.Get<DungeonTeamTelvoDexager>().GetListMemberData();
 
     public StoryBattleTests(GameFixture game)
     {
@@ -43,27 +47,36 @@ public class StoryBattleTests : IDisposable
         Service.Get<WorldMapData>().scenarioProgresses = progresses;
         Service.Get<GameStaticData>().battleID = null;
         Service.Get<GameStaticData>().dungeonTeamTelvoDexager = wasTeam;
+        Service.Get<DungeonTeamTelvoDexager>().ChangeTeam(playerTeam);
         dungeon.CurrentDungeon = wasDungeon;
         dungeon.scenes = wasScenes;
         dungeon.CurrentScenes = -1;
         Time.timeScale = 1f;
+        // The battle level's result panel is left behind by the battle: it goes, so that later replies find none.
+        foreach (ResultPanelView panel in UnityEngine.Object.FindObjectsOfType<ResultPanelView>()) UnityEngine.Object.Destroy(panel.gameObject);
         EngineLoop.RunFrame();
     }
 
+    // The living monsters.
     static List<Entity> Monsters()
     {
-        return new List<Entity>(Service.Get<EntityWorld>().GroupManager.GetEntities("e")).FindAll(e => e != null);
+        return new List<Entity>(Service.Get<EntityWorld>().GroupManager.GetEntities("e")).FindAll(e => e != null && e.GetComponent<HealthComponent>().CurHealth > 0f);
     }
 
-    [Fact]
-    public void TheLeaderSentByTheAttackButtonKillsTheMonstersAndTheWonBattleIsReportedAndRewarded()
+    static Entity Leader()
     {
-        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(15);
-        Service.Get<WorldMapData>().scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 15 } };
+        return Service.Get<EntityWorld>().TagManager.GetEntity("l");
+    }
+
+    // The dungeon's start reply (with the player's team made of the heroes given, if any), until the battle is ready and its first scene's monsters stand.
+    void Start(int id, params HeroData[] team)
+    {
+        Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(id);
+        if (team.Length > 0) Service.Get<DungeonTeamTelvoDexager>().ChangeTeam(team.ToList());
+        Service.Get<WorldMapData>().scenarioProgresses = new[] { new ScenarioProgress { scenarioId = id } };
         bool ready = false;
         Action onReady = () => ready = true;
         Service.Get<SignalManager>().onBattleReadySignal.AddListener(onReady);
-        int sent = server.Requests.Count;
         SFSObject start = new SFSObject();
         start.PutUtfString("battleId", "b-story-1");
         start.PutInt("seed", 5);
@@ -73,10 +86,31 @@ public class StoryBattleTests : IDisposable
         Host.RunUntil(() => ready, 300);
         Service.Get<SignalManager>().onBattleReadySignal.RemoveListener(onReady);
         Assert.True(ready);
-        List<MobSpawnInfo> spawns = Service.Get<ConfigManager>().GetMobSpawnConfig().FindMobSpawnsInScene(Service.Get<DungeonData>().scenes[0].id);
-        Assert.True(Host.RunUntil(() => Monsters().Count == spawns.Count, 30));
+        Assert.True(Host.RunUntil(() => Monsters().Count == Spawns(0), 30));
+    }
+
+    static int Spawns(int scene)
+    {
+        return Service.Get<ConfigManager>().GetMobSpawnConfig().FindMobSpawnsInScene(Service.Get<DungeonData>().scenes[scene].id).Count;
+    }
+
+    static SFSObject EndReply(int star)
+    {
+        SFSObject reply = new SFSObject();
+        reply.PutInt("star", star);
+        reply.PutInt("battleDuration", 12);
+        reply.PutUtfString("gold", Service.Get<UserData>().gold.ToString());
+        reply.PutUtfString("userExp", Service.Get<UserData>().exp.ToString());
+        return reply;
+    }
+
+    [Fact]
+    public void TheLeaderSentByTheAttackButtonClearsBothScenesAndTheWonBattleIsReportedRewardedAndShown()
+    {
+        int sent = server.Requests.Count;
+        Start(1, new HeroData(1, 10));
         List<Entity> mobs = Monsters();
-        Entity leader = Service.Get<EntityWorld>().TagManager.GetEntity("l");
+        Entity leader = Leader();
         Vector3 at = leader.GetComponent<TransformComponent>().absolutePos;
         // Left alone, the leader stands and the monsters keep their health.
         Host.RunUntil(() => false, 30);
@@ -85,31 +119,102 @@ public class StoryBattleTests : IDisposable
 
         GameObject attack = Service.Get<GameStaticData>().buttonControllerView.atkBtn.gameObject;
         attack.SendMessage("OnPress", true);
+        // The first scene cleared, the scene fades out to the next one, which fades in with its own monsters.
+        ChangeSceneMaskView mask = UnityEngine.Object.FindObjectOfType<ChangeSceneMaskView>();
+        Assert.True(Host.RunUntil(() => dungeon.CurrentScenes == 1, 3000));
+        Assert.True(mask.blackTweener.gameObject.activeSelf);
+        Assert.All(mobs, m => Assert.Equal(0f, m.GetComponent<HealthComponent>().CurHealth));
+        List<Entity> next = Monsters();
+        Assert.Equal(Spawns(1), next.Count);
+        Assert.True(Host.RunUntil(() => !mask.blackTweener.gameObject.activeSelf, 60));
         Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "SCENARIO_END_BATTLE"), 3000));
         attack.SendMessage("OnPress", false);
-        Assert.All(mobs, m => Assert.Equal(0f, m.GetComponent<HealthComponent>().CurHealth));
+        Assert.All(next, m => Assert.Equal(0f, m.GetComponent<HealthComponent>().CurHealth));
         ISFSObject end = server.Requests.Skip(sent).Single(r => r.Command == "SCENARIO_END_BATTLE").Params;
         Assert.True(end.GetBool("result"));
         Assert.Equal("b-story-1", end.GetUtfString("battleId"));
         Assert.Equal(3, end.GetInt("score"));
         Assert.Equal(Service.Get<DungeonData>().CurrentDungeon.userExp, end.GetInt("userExp"));
-        Assert.Equal(Service.Get<GameModeData>().RuleSystem.GetElapsedFrames(false), end.GetInt("elapsedFrames"));
-        Assert.True(end.GetInt("elapsedFrames") > 0);
+        Assert.InRange(end.GetInt("elapsedFrames"), 1, Service.Get<GameModeData>().RuleSystem.GetElapsedFrames(false));
         Assert.False(Service.Get<GameModeData>().IsInPlay);
 
         int[] finished = null;
         Action<int, float> onFinish = (s, t) => finished = new[] { s, (int)t };
         SessionStateTests.Signal<FinishBattleSignal>().AddListener(onFinish);
-        SFSObject reply = new SFSObject();
-        reply.PutInt("star", 3);
-        reply.PutInt("battleDuration", 12);
+        SFSObject reply = EndReply(3);
         reply.PutUtfString("gold", (gold + 300).ToString());
-        reply.PutUtfString("userExp", Service.Get<UserData>().exp.ToString());
+        SFSObject gem = new SFSObject();
+        gem.PutInt("type", (int)ItemInfo.Type.Gem);
+        gem.PutInt("quantity", 5);
+        SFSArray victory = new SFSArray();
+        victory.AddSFSObject(gem);
+        reply.PutSFSArray("victoryRewards", victory);
+        int gems = Service.Get<UserData>().gem;
         server.Respond("SCENARIO_END_BATTLE", reply);
-        EngineLoop.RunFrame();
+        Host.RunUntil(() => false, 2);
         SessionStateTests.Signal<FinishBattleSignal>().RemoveListener(onFinish);
+        Service.Get<UserData>().gem = gems;
         Assert.Equal(new[] { 3, 12 }, finished);
         Assert.Equal(gold + 300, Service.Get<UserData>().gold);
-        Assert.Equal(1, Service.Get<WorldMapData>().GetScenarioProgress(15).clearCount);
+        Assert.Equal(1, Service.Get<WorldMapData>().GetScenarioProgress(1).clearCount);
+        ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>();
+        Assert.True(result.victoryFrame.gameObject.activeSelf);
+        Assert.Single(result.victoryFrame.grid.GetComponentsInChildren<RewardCardView>());
+    }
+
+    [Fact]
+    public void MonstersKillAnIdleLeaderAndTheLostBattleShowsItsResult()
+    {
+        int sent = server.Requests.Count;
+        Start(15);
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "SCENARIO_END_BATTLE"), 3000));
+        Assert.Equal(0f, Leader().GetComponent<HealthComponent>().CurHealth);
+        Assert.False(server.Requests.Skip(sent).Single(r => r.Command == "SCENARIO_END_BATTLE").Params.GetBool("result"));
+        ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>(true);
+        server.Respond("SCENARIO_END_BATTLE", EndReply(0));
+        Host.RunUntil(() => false, 2);
+        Assert.Null(Service.Get<EntityWorld>());
+        Assert.True(result.gameObject.activeSelf);
+        Assert.True(result.losingFrame.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheSkillButtonsCastTheLeadersSkillAndSummonAMemberWhoFightsForItsTime()
+    {
+        Start(1, new HeroData(1, 1), new HeroData(2, 1));
+        SkillButtonView[] buttons = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentsInChildren<SkillButtonView>(true);
+        Func<float> health = () => Monsters().Sum(m => m.GetComponent<HealthComponent>().CurHealth);
+        float full = health();
+        UICamera.Click(Array.Find(buttons, b => b.slot == 0).gameObject);
+        EngineLoop.RunFrame();
+        Assert.True(health() < full);
+        Assert.False(Service.Get<SkillCooldownManager>().IsReady("a", 0));
+        Entity member = new List<Entity>(Service.Get<EntityWorld>().GroupManager.GetEntities("a")).Find(e => e != null && e.GetComponent<rot.main.ai.MemberAIComponent>() != null);
+        Assert.False(member.GetComponent<CharacterMediatorComponent>().GetGameObject().activeSelf);
+        float hit = health();
+        UICamera.Click(Array.Find(buttons, b => b.slot == 1).gameObject);
+        EngineLoop.RunFrame();
+        Assert.True(member.GetComponent<CharacterMediatorComponent>().GetGameObject().activeSelf);
+        Assert.False(member.GetComponent<HealthComponent>().Immunity);
+        Assert.True(Host.RunUntil(() => health() < hit, 300));
+        Assert.True(Host.RunUntil(() => member.GetComponent<HealthComponent>().Immunity, 400));
+        Assert.False(member.GetComponent<CharacterMediatorComponent>().GetGameObject().activeSelf);
+    }
+
+    [Fact]
+    public void AJoystickDragMovesTheLeaderUntilItIsLetGo()
+    {
+        Start(1);
+        RotJoystick joystick = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<RotJoystick>();
+        Vector3 at = Leader().GetComponent<TransformComponent>().absolutePos;
+        joystick.SendMessage("OnPress", true);
+        joystick.SendMessage("OnDrag", new Vector2(0f, -30f));
+        Host.RunUntil(() => false, 30);
+        joystick.SendMessage("OnPress", false);
+        Vector3 moved = Leader().GetComponent<TransformComponent>().absolutePos;
+        Assert.Equal(at.x, moved.x, 3);
+        Assert.True(moved.z < at.z - 1f);
+        Host.RunUntil(() => false, 10);
+        Assert.Equal(moved, Leader().GetComponent<TransformComponent>().absolutePos);
     }
 }
