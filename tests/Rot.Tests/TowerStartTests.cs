@@ -140,14 +140,15 @@ public class TowerStartTests : IDisposable
     }
 
     [Fact]
-    public void TheFloorIsLostWhenTheLeaderDiesAndTheLostResultPaysNothing()
+    public void TheFloorIsLostWhenItsMonstersKillTheLeaderAndTheLostResultPaysNothing()
     {
         SessionStateTests.Signal<SendStartTowerOfDevilRequest>().Dispatch(new StartTowerOfDevilParameter(1, 2));
         int sent = server.Requests.Count;
         Assert.True(Enter("t-2"));
         Assert.Equal(1002, dungeon.CurrentDungeon.id);
-        Service.Get<EntityWorld>().TagManager.GetEntity("l").GetComponent<HealthComponent>().CurHealth = 0f;
-        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "TOWER_END_BATTLE"), 30));
+        // The wave's monsters strike the idle leader until it dies.
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "TOWER_END_BATTLE"), 6000));
+        Assert.Equal(0f, Service.Get<EntityWorld>().TagManager.GetEntity("l").GetComponent<HealthComponent>().CurHealth);
         ISFSObject end = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_END_BATTLE").Params;
         Assert.False(end.GetBool("result"));
         Assert.Equal("t-2", end.GetUtfString("battleId"));
