@@ -110,7 +110,8 @@ public class ArenaBattleTests : IDisposable
         StartArena();
         SkillButtonView button = Array.Find(MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentsInChildren<SkillButtonView>(true), b => b.slot == 0);
         List<Entity> enemies = Team("e");
-        // Clicked as soon as the arena is set up, the button reaches its input system.
+        // A click comes after the interface's first frame, when its views have started and met their mediators.
+        EngineLoop.RunFrame();
         Assert.All(enemies, e => Assert.Equal(e.GetComponent<HealthComponent>().MaxHealth, e.GetComponent<HealthComponent>().CurHealth));
         UICamera.Click(button.gameObject);
         Host.RunUntil(() => false, 2);

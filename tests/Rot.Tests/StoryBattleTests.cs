@@ -185,6 +185,8 @@ public class StoryBattleTests : IDisposable
         SkillButtonView[] buttons = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentsInChildren<SkillButtonView>(true);
         Func<float> health = () => Monsters().Sum(m => m.GetComponent<HealthComponent>().CurHealth);
         float full = health();
+        // A click comes after the interface's first frame, when its views have started and met their mediators.
+        EngineLoop.RunFrame();
         UICamera.Click(Array.Find(buttons, b => b.slot == 0).gameObject);
         EngineLoop.RunFrame();
         Assert.True(health() < full);

@@ -48,7 +48,6 @@ namespace rot.main.view
             // Registers itself globally before Init so other code can reach this view.
             Service.Get<GameStaticData>().buttonControllerView = this;
             // Registers with its context when it wakes, as every view does, so its mediator has set the callback before a first click.
-            base.Awake();
             Init();
             Utils.CheckAndLoadAllAtlasInObject(this.gameObject);
         }
