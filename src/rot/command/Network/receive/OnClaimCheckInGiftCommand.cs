@@ -7,6 +7,7 @@ using rot.main.telvodexager;
 using rot.net.model;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
+using strange.extensions.signal.impl;
 
 namespace rot.command.Network.receive
 {
@@ -27,16 +28,21 @@ namespace rot.command.Network.receive
         public override void Execute()
         {
             GameLog.NetworkPacketLog(CmdId.CLAIM_CHECK_IN_GIFT.ToString(), obj);
-            ISFSArray result = obj.GetSFSArray("result");
-            List<GiftInfo> gifts = Utils.AddResultToInventory(result, Reasons.CHECKIN_GIFT, addToInventorySignal);
-
             // The claimed gift is the one the request cached; the rows compare their day with it.
+            ApplyClaim(obj, cacheServerRequestData.claimCheckInGiftDay, addToInventorySignal, updateSigninGiftStatusSignal);
+        }
+
+        // A claimed check-in or newbie gift: the reply's items go to the inventory, the gift counts as
+        // claimed in the check-in data, its rows refresh and the gifts are shown.
+        public static void ApplyClaim(ISFSObject obj, int claimedGift, AddItemToInventorySignal addToInventorySignal, Signal updateStatusSignal)
+        {
+            List<GiftInfo> gifts = Utils.AddResultToInventory(obj.GetSFSArray("result"), Reasons.CHECKIN_GIFT, addToInventorySignal);
             var checkInData = Service.Get<UserData>().eventData.checkInData;
             List<int> claimed = new List<int>(checkInData.claimedGifts);
-            claimed.Add(cacheServerRequestData.claimCheckInGiftDay);
+            claimed.Add(claimedGift);
             checkInData.claimedGifts = claimed.ToArray();
 
-            updateSigninGiftStatusSignal.Dispatch();
+            updateStatusSignal.Dispatch();
             Service.Get<SignalManager>().showReceiveGiftPopupSignal.Dispatch(gifts);
         }
     }

@@ -1,10 +1,6 @@
 // Applies a claimed newbie gift: the items go to the inventory, the gift counts as claimed, the newbie rows refresh and the gifts are shown.
-using System.Collections.Generic;
-using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.signals.gameEvent;
-using rot.main.telvodexager;
-using rot.net.model;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
 
@@ -27,17 +23,8 @@ namespace rot.command.Network.receive
         public override void Execute()
         {
             GameLog.NetworkPacketLog(CmdId.CLAIM_NEWBIE_GIFT.ToString(), obj);
-            ISFSArray result = obj.GetSFSArray("result");
-            List<GiftInfo> gifts = Utils.AddResultToInventory(result, Reasons.CHECKIN_GIFT, addToInventorySignal);
-
             // The claimed gift is the one the request cached; the rows look for their gift's id.
-            var checkInData = Service.Get<UserData>().eventData.checkInData;
-            List<int> claimed = new List<int>(checkInData.claimedGifts);
-            claimed.Add(cacheServerRequestData.claimNewbieGiftId);
-            checkInData.claimedGifts = claimed.ToArray();
-
-            updateNewbieGiftStatusSignal.Dispatch();
-            Service.Get<SignalManager>().showReceiveGiftPopupSignal.Dispatch(gifts);
+            OnClaimCheckInGiftCommand.ApplyClaim(obj, cacheServerRequestData.claimNewbieGiftId, addToInventorySignal, updateNewbieGiftStatusSignal);
         }
     }
 }
