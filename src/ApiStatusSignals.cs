@@ -64,6 +64,8 @@ public class OnPublicMessageStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnAchievementUpdateMetricStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnAchievementClaimStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnOpenCrusadeTreasureStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnStartCrusadeStatusSignal : Signal<RecNotifyApiStatus> { }
+public class OnEndCrusadeStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnUpdateQuestMetrisStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnScenarioClearEventClaimRewardStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnWriteGuildNoticeStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -14,16 +14,24 @@ public static class CrusadeMapTools
 		currentNode = nodeId;
 		ShowTeamFormationParameter parameter = new ShowTeamFormationParameter(Purpose.CRUSADE, TeamFormationType.CRUSADE, null, true, null, null);
 		Service.Get<GameStaticData>().showTeamFormationParameter = parameter;
-		Service.Get<SignalManager>().showCaveTeamFormationPopupSignal.Dispatch(parameter);
+		Service.Get<SignalManager>().onFinishChangeSceneSignal.AddListener(ShowOnCrusadeMap);
 	}
 
-	// Confirming the team fights the node's battle.
+	// The team pick shows on the crusade map once that level has loaded.
+	static void ShowOnCrusadeMap(SceneType scene)
+	{
+		if (scene != SceneType.CRUSADE_MAP) return;
+		Service.Get<SignalManager>().onFinishChangeSceneSignal.RemoveListener(ShowOnCrusadeMap);
+		Service.Get<SignalManager>().showCaveTeamFormationPopupSignal.Dispatch(Service.Get<GameStaticData>().showTeamFormationParameter);
+	}
+
+	// Confirming the team asks the server to start the node's battle.
 	public static EventDelegate GetConfirmDelegate(int nodeId)
 	{
 		return new EventDelegate(() =>
 		{
 			currentNode = nodeId;
-			Service.Get<SignalManager>().goToNodeSignal.Dispatch(CRUSADE_BATTLE_SCENE);
+			Service.Get<SignalManager>().sendStartCrusadeSignal.Dispatch(nodeId);
 		});
 	}
 }

@@ -1,4 +1,4 @@
-// Closes the team formation of a cave battle if it is open; the popup itself is not in this code base.
+// Closes the team formation of a cave or crusade battle if it is open.
 using strange.extensions.command.impl;
 
 public class HideCaveTeamFormationPopupCmd : Command

@@ -42,6 +42,10 @@ public class NetworkPackageProcessing
 	[Inject] public OnOpenCrusadeTreasureSignal onOpenCrusadeTreasureSignal { get; set; }
 	[Inject] public OnOpenCrusadeTreasureStatusSignal onOpenCrusadeTreasureStatusSignal { get; set; }
 	[Inject] public OnNotifyNewCrusadeNodesSignal onNotifyNewCrusadeNodesSignal { get; set; }
+	[Inject] public OnStartCrusadeSignal onStartCrusadeSignal { get; set; }
+	[Inject] public OnStartCrusadeStatusSignal onStartCrusadeStatusSignal { get; set; }
+	[Inject] public OnEndCrusadeSignal onEndCrusadeSignal { get; set; }
+	[Inject] public OnEndCrusadeStatusSignal onEndCrusadeStatusSignal { get; set; }
 	[Inject] public OnUpdateQuestMetricSignal onUpdateQuestMetricSignal { get; set; }
 	[Inject] public OnUpdateQuestMetrisStatusSignal onUpdateQuestMetrisStatusSignal { get; set; }
 	[Inject] public OnScrollSummoningSignal onScrollSummoningSignal { get; set; }
@@ -233,6 +237,8 @@ public class NetworkPackageProcessing
 		Map(CmdId.PUBLIC_MESSAGE, onPublicMessageSignal, onPublicMessageStatusSignal);
 		Map(CmdId.OPEN_TREASURE, onOpenCrusadeTreasureSignal, onOpenCrusadeTreasureStatusSignal);
 		Map(CmdId.NOTIFY_NEW_CRUSADE_NODES, onNotifyNewCrusadeNodesSignal);
+		Map(CmdId.START_CRUSADE, onStartCrusadeSignal, onStartCrusadeStatusSignal);
+		Map(CmdId.END_CRUSADE, onEndCrusadeSignal, onEndCrusadeStatusSignal);
 		Map(CmdId.UPDATE_QUEST_METRIC, onUpdateQuestMetricSignal, onUpdateQuestMetrisStatusSignal);
 		Map(CmdId.SCROLL_SUMMONING, onScrollSummoningSignal, onScrollSummoningStatusSignal);
 		Map(CmdId.NOTIFY_GUILD_JOINING_REQUEST_STATUS, onNotifyGuildJoiningRequestSignal);

@@ -1,4 +1,4 @@
-// Opens the team formation of a cave battle, keeping its parameter for when it is shown again; the popup itself is not in this code base, so its prefab is opened as it stands.
+// Opens the team formation of a cave or crusade battle with its parameter, keeping it for when it is shown again.
 using UnityEngine;
 using drataTo.Utils.Core;
 using rot.main.telvodexager;
@@ -11,11 +11,7 @@ public class ShowCaveTeamFormationPopupCmd : BaseShowPopupCmd
 	public override void Execute()
 	{
 		Service.Get<GameStaticData>().showTeamFormationParameter = parameter;
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		((CaveTeamFormationPopup)GetInstance<BasePopup>()).Show();
 	}
 
 	protected override string GetAssetPath()

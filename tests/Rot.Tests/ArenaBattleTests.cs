@@ -40,6 +40,7 @@ public class ArenaBattleTests : IDisposable
         Service.Get<ArenaCacheData>().Reset();
         Service.Get<GameModeData>().CurrentMode = mode;
         Service.Get<UserData>().pvpData = pvp;
+        Service.Get<UserTeam>().data.Remove(Purpose.CRUSADE);
         Time.timeScale = 1f;
         EngineLoop.RunFrame();
     }
@@ -136,23 +137,72 @@ public class ArenaBattleTests : IDisposable
         return team;
     }
 
-    [Fact]
-    public void ACrusadeBattleEnteredFromTheCrusadeGoToIsFoughtToItsFinishAndReportsTheFoesHealthLeft()
+    // The crusade go-to from the main screen: the crusade map loads with the crusade team's pick on it.
+    CaveTeamFormationPopup OpenCrusadeTeamPick()
     {
-        Service.Get<GameStaticData>().startPvPParameter = new StartPvPParameter(Side(1, 2), Side(3), CrusadeMapTools.CRUSADE_BATTLE_SCENE);
-        Service.Get<GameStaticData>().battleID = "b-cru-1";
-        int sent = server.Requests.Count;
+        Service.Get<UserTeam>().AddHeroToTeam(Purpose.CRUSADE, 0, 1);
         Service.Get<GoToTakenPlaceManager>().OnClick(GoToTakenPlaceManager.CRUSADE);
-        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "CrusadeMap" && Service.Get<GameStaticData>().showTeamFormationParameter.teamID == Purpose.CRUSADE, 60));
-        Service.Get<GameStaticData>().showTeamFormationParameter.confirm.onClickDelegate.Execute();
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "CrusadeMap" && UnityEngine.Object.FindObjectOfType<CaveTeamFormationPopup>() != null && UnityEngine.Object.FindObjectOfType<LoadingScreenView>() == null, 60));
+        Assert.False(Service.Get<GameStaticData>().isInLoadingScene);
+        CaveTeamFormationPopup pick = UnityEngine.Object.FindObjectOfType<CaveTeamFormationPopup>();
+        Assert.True(pick.gameObject.activeInHierarchy);
+        Assert.Equal(1, pick.GetComponentInChildren<rot.main.view.TeamFormationEditView>().slot[0].GetComponent<FormationCardWithOutName>().GetCollectID());
+        return pick;
+    }
+
+    [Fact]
+    public void TheCrusadeGoToLeadsThroughTheTeamPickAndTheStartReplyToTheBattleAndItsEndReplyToTheResult()
+    {
+        int sent = server.Requests.Count;
+        UICamera.Click(OpenCrusadeTeamPick().btn_confirm);
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "START_CRUSADE"), 10));
+        Assert.Equal(1, server.Requests.Skip(sent).First(r => r.Command == "START_CRUSADE").Params.GetInt("nodeId"));
+        SFSObject hero = new SFSObject();
+        hero.PutInt("configId", 3);
+        hero.PutInt("level", 1);
+        SFSArray heroes = new SFSArray();
+        heroes.AddSFSObject(hero);
+        SFSObject formation = new SFSObject();
+        formation.PutInt("configId", 1);
+        SFSObject node = new SFSObject();
+        node.PutUtfString("fullName", "Node 1");
+        node.PutSFSArray("heroes", heroes);
+        node.PutSFSObject("formation", formation);
+        SFSObject start = new SFSObject();
+        start.PutUtfString("battleId", "b-cru-1");
+        start.PutInt("seed", 5);
+        start.PutSFSObject("opponent", node);
+        server.Respond("START_CRUSADE", start);
         Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "END_CRUSADE"), 3000));
         Assert.Equal(CrusadeMapTools.CRUSADE_BATTLE_SCENE, Application.loadedLevelName);
         Assert.Equal(GameMode.CRUSADE, Service.Get<GameModeData>().CurrentMode);
         ISFSObject end = server.Requests.Skip(sent).First(r => r.Command == "END_CRUSADE").Params;
         Assert.Equal("b-cru-1", end.GetUtfString("battleId"));
-        Assert.True(end.GetBool("result"));
         Assert.True(end.GetInt("elapsedFrames") > 0);
-        Assert.Equal(0, end.GetSFSArray("opponentHeroStatus").GetSFSObject(0).GetInt("hp"));
+        Assert.Equal(3, end.GetSFSArray("opponentHeroStatus").GetSFSObject(0).GetInt("heroId"));
+        PvpResultView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<PvpResultView>(true);
+        Assert.False(result.gameObject.activeSelf);
+        SFSObject reply = new SFSObject();
+        reply.PutBool("result", end.GetBool("result"));
+        server.Respond("END_CRUSADE", reply);
+        Assert.True(Host.RunUntil(() => result.gameObject.activeSelf, 10));
+        Assert.Null(Service.Get<EntityWorld>());
+    }
+
+    [Fact]
+    public void ARefusedCrusadeStartShowsItsErrorOverTheTeamPick()
+    {
+        CaveTeamFormationPopup pick = OpenCrusadeTeamPick();
+        UICamera.Click(pick.btn_confirm);
+        SFSObject status = new SFSObject();
+        status.PutUtfString("cmd", "START_CRUSADE");
+        status.PutInt("statusCode", (int)StatusCode.NOT_ENOUGH_KEY);
+        server.Respond("NOTIFY_API_STATUS", status);
+        Assert.True(Host.RunUntil(() => UnityEngine.Object.FindObjectOfType<ErrorPopup>()?.gameObject.activeInHierarchy == true, 10));
+        Assert.Equal(Localization.Get("NOT_ENOUGH_KEY"), UnityEngine.Object.FindObjectOfType<ErrorPopup>().lb_content.text);
+        Assert.Equal("CrusadeMap", Application.loadedLevelName);
+        Assert.True(pick.gameObject.activeInHierarchy);
+        UnityEngine.Object.FindObjectOfType<ErrorPopup>().gameObject.SetActive(false);
     }
 
     [Fact]

@@ -1242,7 +1242,12 @@ namespace rot.main
             // The crusade map popup, followed by the crusade start, end, treasure and reset
             // triples. Battle setup is the separate EnterCrusadeBattleSignal sequence.
             commandBinder.Bind<ShowCrusadeMapPopupSignal>();
+            commandBinder.Bind<SendStartCrusadeSignal>().To<Assets.Scripts.command.Network.send.SendStartCrusadeCommand>();
+            commandBinder.Bind<OnStartCrusadeSignal>().To<rot.command.Network.receive.OnStartCrusadeCommand>();
+            commandBinder.Bind<OnStartCrusadeStatusSignal>().To<rot.command.Network.receive.OnStartCrusadeStatusCommand>();
             commandBinder.Bind<SendEndCrusadeSignal>().To<Assets.Scripts.command.Network.send.SendEndCrusadeCommand>();
+            commandBinder.Bind<OnEndCrusadeSignal>().To<rot.command.Network.receive.OnEndCrusadeCommand>();
+            commandBinder.Bind<OnEndCrusadeStatusSignal>().To<rot.command.Network.receive.OnEndCrusadeStatusCommand>();
 
             commandBinder.Bind<OnOpenCrusadeTreasureSignal>().To<rot.command.Network.receive.OnOpenCrusadeTreasureCommand>();
             commandBinder.Bind<OnOpenCrusadeTreasureStatusSignal>().To<rot.command.Network.receive.OnOpenCrusadeTreasureStatusCommand>();

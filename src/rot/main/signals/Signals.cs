@@ -62,6 +62,8 @@ public class OnAchievementUpdateMetricSignal : strange.extensions.signal.impl.Si
 public class OnAchievementClaimSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnOpenCrusadeTreasureSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnNotifyNewCrusadeNodesSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnStartCrusadeSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnEndCrusadeSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnUpdateQuestMetricSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnScenarioClearEventClaimRewardSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnNotifyScenarioClearDataSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
@@ -439,6 +441,7 @@ namespace rot.main.signals
 	public class SendCloverSignal : strange.extensions.signal.impl.Signal<string> { }
 	public class SendEditGuildInfoSignal : strange.extensions.signal.impl.Signal<SendEditGuildInfo> { }
 	public class SendEndCrusadeSignal : strange.extensions.signal.impl.Signal<SendEndCrusade> { }
+	public class SendStartCrusadeSignal : strange.extensions.signal.impl.Signal<int> { }
 	public class SendEndSecondArenaBattleSignal : strange.extensions.signal.impl.Signal<string, bool> { }
 	public class SendEquipEquipmentSignal : strange.extensions.signal.impl.Signal { }
 	public class SendEquipmentRankUpSignal : strange.extensions.signal.impl.Signal<int> { }

@@ -146,6 +146,7 @@ namespace rot.main.telvodexager
 		[Inject] public SendDevilAcquiredRequest sendDevilAcquiredRequest { get; set; }
 		[Inject] public SendEditGuildInfoSignal sendEditGuildInfoSignal { get; set; }
 		[Inject] public SendEndCrusadeSignal sendEndCrusadeSignal { get; set; }
+		[Inject] public SendStartCrusadeSignal sendStartCrusadeSignal { get; set; }
 		[Inject] public SendEndSecondArenaBattleSignal sendEndSecondArenaBattleSignal { get; set; }
 		[Inject] public SendEquipEquipmentSignal sendEquipEquipmentSignal { get; set; }
 		[Inject] public SendEquipmentRankUpSignal sendEquipmentRankUpSignal { get; set; }
