@@ -22,6 +22,7 @@ public class OnAutoplayStatusSignal : Signal<RecNotifyApiStatus>
 }
 public class OnScenarioBattleStartStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
 public class OnScenarioBattleEndStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
+public class OnScenarioReviveStatusReceivedSignal : Signal<RecNotifyApiStatus> { }
 public class OnUseRaidTicketStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnUseMultipleRaidTicketStatusSignal : Signal<RecNotifyApiStatus> { }
 public class OnReadMessageStatusSignal : Signal<RecNotifyApiStatus> { }

@@ -17,6 +17,8 @@ public class NetworkPackageProcessing
 	[Inject] public OnScenarioBattleStartStatusReceivedSignal onScenarioBattleStartStatusReceivedSignal { get; set; }
 	[Inject] public OnScenarioBattleEndSignal onScenarioBattleEndSignal { get; set; }
 	[Inject] public OnScenarioBattleEndStatusReceivedSignal onScenarioBattleEndStatusReceivedSignal { get; set; }
+	[Inject] public OnScenarioReviveSignal onScenarioReviveSignal { get; set; }
+	[Inject] public OnScenarioReviveStatusReceivedSignal onScenarioReviveStatusReceivedSignal { get; set; }
 	[Inject] public OnReadMessageSignal onReadMessageSignal { get; set; }
 	[Inject] public OnReadMessageStatusSignal onReadMessageStatusSignal { get; set; }
 	[Inject] public OnAchievementUpdateMetricSignal onAchievementUpdateMetricSignal { get; set; }
@@ -218,6 +220,7 @@ public class NetworkPackageProcessing
 		Map(CmdId.SCENARIO_ELITE_START_BATTLE, onScenarioBattleStartSignal, onScenarioBattleStartStatusReceivedSignal);
 		Map(CmdId.SCENARIO_END_BATTLE, onScenarioBattleEndSignal, onScenarioBattleEndStatusReceivedSignal);
 		Map(CmdId.SCENARIO_ELITE_END_BATTLE, onScenarioBattleEndSignal, onScenarioBattleEndStatusReceivedSignal);
+		Map(CmdId.SCENARIO_REVIVE, onScenarioReviveSignal, onScenarioReviveStatusReceivedSignal);
 		Map(CmdId.READ_MESSAGE, onReadMessageSignal, onReadMessageStatusSignal);
 		Map(CmdId.ACHIEVEMENT_UPDATE_METRIC, onAchievementUpdateMetricSignal, onAchievementUpdateMetricStatusSignal);
 		Map(CmdId.ACHIEVEMENT_CLAIM, onAchievementClaimSignal, onAchievementClaimStatusSignal);

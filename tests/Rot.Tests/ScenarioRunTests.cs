@@ -280,18 +280,18 @@ public class ScenarioRunTests : IDisposable
     public void AReviveOfferLeftUnansweredGivesUpTheBattleWhenItsTimeRunsOut()
     {
         Service.Get<DungeonData>().reviveTimes = Service.Get<UserData>().vipPrivileges.maxDungeonRetryTime - 1;
-        int[] finished = null;
-        Action<int, float> onFinish = (s, t) => finished = new[] { s, (int)t };
-        SessionStateTests.Signal<FinishBattleSignal>().AddListener(onFinish);
+        bool? won = null;
+        Action<bool> onFinish = w => won = w;
+        SessionStateTests.Signal<FinishDungeonBattleSignal>().AddListener(onFinish);
         SessionStateTests.Signal<PopupReviveSignal>().Dispatch();
         ReviveSelectionView offer = Opened<ReviveSelectionView>();
         made.Add(offer.gameObject);
         EngineLoop.RunFrame(1f);
-        Assert.Null(finished);
+        Assert.Null(won);
         Assert.Equal("9", offer.timer.text);
         for (int i = 0; i < 10; i++) EngineLoop.RunFrame(1f);
-        SessionStateTests.Signal<FinishBattleSignal>().RemoveListener(onFinish);
-        Assert.Equal(new[] { 0, 0 }, finished);
+        SessionStateTests.Signal<FinishDungeonBattleSignal>().RemoveListener(onFinish);
+        Assert.False(won);
         Assert.False(offer.gameObject.activeSelf);
     }
 

@@ -162,13 +162,23 @@ public class StoryBattleTests : IDisposable
         Assert.Single(result.victoryFrame.grid.GetComponentsInChildren<RewardCardView>());
     }
 
-    [Fact]
-    public void MonstersKillAnIdleLeaderAndTheLostBattleShowsItsResult()
+    // The leader's fall: the battle holds (out of play) with the leader at no health and the revive offer shown; nothing is reported yet.
+    ReviveSelectionView Fall(int sent)
     {
-        int sent = server.Requests.Count;
-        Start(15);
-        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "SCENARIO_END_BATTLE"), 3000));
+        ReviveSelectionView offer = null;
+        Assert.True(Host.RunUntil(() => (offer = UnityEngine.Object.FindObjectOfType<ReviveSelectionView>()) != null && offer.gameObject.activeSelf, 3000));
         Assert.Equal(0f, Leader().GetComponent<HealthComponent>().CurHealth);
+        Assert.False(Service.Get<GameModeData>().IsInPlay);
+        Assert.Equal(string.Format(LocalizationText.QUIT_DUNGEON_NODE, Service.Get<UserData>().vipPrivileges.maxDungeonRetryTime), offer.messageLb.text);
+        Host.RunUntil(() => false, 30);
+        Assert.DoesNotContain(server.Requests.Skip(sent), r => r.Command == "SCENARIO_END_BATTLE");
+        return offer;
+    }
+
+    // The lost battle's end request goes; its reply leaves the battle and shows the losing result.
+    void LostAndShown(int sent)
+    {
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "SCENARIO_END_BATTLE"), 30));
         Assert.False(server.Requests.Skip(sent).Single(r => r.Command == "SCENARIO_END_BATTLE").Params.GetBool("result"));
         ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>(true);
         server.Respond("SCENARIO_END_BATTLE", EndReply(0));
@@ -176,6 +186,57 @@ public class StoryBattleTests : IDisposable
         Assert.Null(Service.Get<EntityWorld>());
         Assert.True(result.gameObject.activeSelf);
         Assert.True(result.losingFrame.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void MonstersKillAnIdleLeaderTheReviveOfferHoldsTheBattleAndGivingUpShowsTheLostResult()
+    {
+        int sent = server.Requests.Count;
+        Start(15);
+        ReviveSelectionView offer = Fall(sent);
+        UICamera.Click(offer.closeBtn.gameObject);
+        Assert.False(offer.gameObject.activeSelf);
+        LostAndShown(sent);
+    }
+
+    [Fact]
+    public void ContinueOnTheReviveOfferSendsTheReviveWhoseReplyBringsTheLeaderBackToFightOnAndWin()
+    {
+        int sent = server.Requests.Count;
+        Start(15);
+        ReviveSelectionView offer = Fall(sent);
+        UICamera.Click(offer.continueBtn.gameObject);
+        Assert.False(offer.gameObject.activeSelf);
+        Assert.Equal("b-story-1", server.Requests.Skip(sent).Single(r => r.Command == "SCENARIO_REVIVE").Params.GetUtfString("battleId"));
+        server.Respond("SCENARIO_REVIVE", new SFSObject());
+        Host.RunUntil(() => false, 2);
+        HealthComponent health = Leader().GetComponent<HealthComponent>();
+        Assert.Equal(health.MaxHealth, health.CurHealth);
+        Assert.True(Service.Get<GameModeData>().IsInPlay);
+        GameObject attack = Service.Get<GameStaticData>().buttonControllerView.atkBtn.gameObject;
+        attack.SendMessage("OnPress", true);
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "SCENARIO_END_BATTLE"), 3000));
+        attack.SendMessage("OnPress", false);
+        Assert.True(server.Requests.Skip(sent).Single(r => r.Command == "SCENARIO_END_BATTLE").Params.GetBool("result"));
+    }
+
+    [Fact]
+    public void ARefusedReviveShowsItsErrorWhoseButtonShowsTheLostResult()
+    {
+        int sent = server.Requests.Count;
+        Start(15);
+        UICamera.Click(Fall(sent).continueBtn.gameObject);
+        SFSObject status = new SFSObject();
+        status.PutUtfString("cmd", "SCENARIO_REVIVE");
+        status.PutInt("statusCode", (int)StatusCode.MAX_DUNGEON_RETRY_REACHED);
+        server.Respond("NOTIFY_API_STATUS", status);
+        Host.RunUntil(() => false, 2);
+        ErrorPopup error = UnityEngine.Object.FindObjectOfType<ErrorPopup>();
+        Assert.True(error.gameObject.activeSelf);
+        Assert.Equal(Localization.Get("MAX_DUNGEON_RETRY_REACHED"), error.lb_content.text);
+        Assert.Equal(0f, Leader().GetComponent<HealthComponent>().CurHealth);
+        UICamera.Click(error.btn_ok);
+        LostAndShown(sent);
     }
 
     [Fact]

@@ -483,6 +483,7 @@ namespace rot.main
             // In-battle actions. Each is a lone command, so two dispatches in one frame give two
             // separate executions in dispatch order, with no waiting between them.
             commandBinder.Bind<PauseGameTimeSignal>().To<PauseGameTimeCmd>();
+            commandBinder.Bind<ReviveLeaderSignal>().To<ReviveLeaderCmd>();
             commandBinder.Bind<DisableAISignal>().To<DisableAICmd>();
             commandBinder.Bind<ShakeCameraSignal>().To<ShakeCameraCmd>();
             commandBinder.Bind<DisableCamFollowSignal>().To<DisableCamFollowCmd>();
@@ -876,6 +877,12 @@ namespace rot.main
 
             commandBinder.Bind<SendScenarioReviveSignal>()
                 .To<SendScenarioReviveCommand>();
+
+            commandBinder.Bind<OnScenarioReviveSignal>()
+                .To<OnScenarioReviveCommand>();
+
+            commandBinder.Bind<OnScenarioReviveStatusReceivedSignal>()
+                .To<OnScenarioReviveStatusReceivedCommand>();
 
             // FinishDungeonBattleSignal runs its own command; nothing here orders it against the
             // scenario end request above.

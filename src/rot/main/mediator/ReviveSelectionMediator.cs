@@ -15,7 +15,7 @@ namespace rot.main.mediator
         public SendScenarioReviveSignal sendScenarioReviveSignal { get; set; }
 
         [Inject]
-        public FinishBattleSignal finishBattleSignal { get; set; }
+        public FinishDungeonBattleSignal finishDungeonBattleSignal { get; set; }
 
         public override void OnRegister()
         {
@@ -45,7 +45,7 @@ namespace rot.main.mediator
         private void GiveUp()
         {
             view.Hide();
-            finishBattleSignal.Dispatch(0, 0f);
+            finishDungeonBattleSignal.Dispatch(false);
         }
     }
 }

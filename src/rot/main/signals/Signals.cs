@@ -35,6 +35,7 @@ public class OnUserExitRoomSignal : strange.extensions.signal.impl.Signal<Sfs2X.
 public class OnExtensionResponseSignal : strange.extensions.signal.impl.Signal<string, int, ISFSObject, long> { }
 public class OnScenarioBattleStartSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnScenarioBattleEndSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
+public class OnScenarioReviveSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class ReceiveSyvotoSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnUsingRaidTicketReceivedSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
 public class OnUseMultipleRaidTicketSignal : strange.extensions.signal.impl.Signal<ISFSObject> { }
@@ -373,6 +374,7 @@ namespace rot.main.signals
 	public class StopSilentNotiOnButton : strange.extensions.signal.impl.Signal<int> { }
 	public class ShowSecretShopAppearNotiSinal : strange.extensions.signal.impl.Signal<ShowPopupNotifyParameter> { }
 	public class PauseGameTimeSignal : strange.extensions.signal.impl.Signal<bool> { }
+	public class ReviveLeaderSignal : strange.extensions.signal.impl.Signal { }
 	public class RefreshPvpGameSpeedSignal : strange.extensions.signal.impl.Signal { }
 	public class SetActiveInterfaceViewSignal : strange.extensions.signal.impl.Signal<bool> { }
 	public class UITriggerBossEffectSignal : strange.extensions.signal.impl.Signal { }

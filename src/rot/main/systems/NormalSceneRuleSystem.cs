@@ -1,4 +1,4 @@
-// Counts the simulation frames of a battle, from which its time and the frames reported to the server come. A story battle (the DUNGEON mode) ends here, once: lost when its leader ("l") has no health left, won when the monsters of its last scene stand spawned and none of them lives. When those of an earlier scene are dead, the scene fades out and, the fade done, the battle goes on to the next scene (ChangeBattleSceneSignal), whose monsters the monster spawn brings in the same step.
+// Counts the simulation frames of a battle, from which its time and the frames reported to the server come. A story battle (the DUNGEON mode) ends here, once: won when the monsters of its last scene stand spawned and none of them lives. When its leader ("l") has no health left, the battle holds (out of play, the AI off) and offers the revive (PopupReviveSignal), whose answer goes on or ends the battle lost. When those of an earlier scene are dead, the scene fades out and, the fade done, the battle goes on to the next scene (ChangeBattleSceneSignal), whose monsters the monster spawn brings in the same step.
 using System.Collections.Generic;
 using Artemis;
 using Artemis.System;
@@ -17,6 +17,8 @@ namespace rot.main.systems
 		bool finished;
 		// The frame the next scene comes at, while the scene fades out; else -1.
 		int changeAt = -1;
+		// Whether the revive is offered for the leader's fall, until the leader lives again.
+		bool offered;
 
 		public NormalSceneRuleSystem(bool enabled)
 		{
@@ -40,7 +42,17 @@ namespace rot.main.systems
 			bool lost = leader != null && leader.GetComponent<HealthComponent>().CurHealth <= 0f;
 			bool cleared = AllDead(EntityWorld.GroupManager.GetEntities("e"));
 			bool won = dungeon.CurrentScenes == dungeon.scenes.Length - 1 && cleared;
-			if (!lost && !won)
+			if (lost && !won)
+			{
+				if (offered) return;
+				offered = true;
+				Service.Get<GameModeData>().IsInPlay = false;
+				Service.Get<SignalManager>().disableAISignal.Dispatch(true);
+				Service.Get<SignalManager>().popupReviveSignal.Dispatch();
+				return;
+			}
+			offered = false;
+			if (!won)
 			{
 				if (cleared && changeAt < 0)
 				{

@@ -111,6 +111,7 @@ namespace rot.main.telvodexager
 		[Inject] public PlayVictoryAnimForTeamSignal playVictoryAnimForTeamSignal { get; set; }
 		[Inject] public PopupResultSignal popupResultSignal { get; set; }
 		[Inject] public PopupRewardSignal popupRewardSignal { get; set; }
+		[Inject] public PopupReviveSignal popupReviveSignal { get; set; }
 		[Inject] public QuickHeroAddToTeamSignal quickHeroAddToTeamSignal { get; set; }
 		[Inject] public QuickHeroDismissSignal quickHeroDismissSignal { get; set; }
 		[Inject] public QuickHeroSwitchSIgnal quickHeroSwitchSIgnal { get; set; }
