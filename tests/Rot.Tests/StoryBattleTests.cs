@@ -160,6 +160,9 @@ public class StoryBattleTests : IDisposable
         ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>();
         Assert.True(result.victoryFrame.gameObject.activeSelf);
         Assert.Single(result.victoryFrame.grid.GetComponentsInChildren<RewardCardView>());
+        // The first clear unlocked dungeon 2 before the panel showed: it offers the next dungeon.
+        Assert.True(result.nextBtn.gameObject.activeSelf);
+        Assert.False(result.previousBtn.gameObject.activeSelf);
     }
 
     // The leader's fall: the battle holds (out of play) with the leader at no health and the revive offer shown; nothing is reported yet.
