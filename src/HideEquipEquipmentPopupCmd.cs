@@ -1,17 +1,18 @@
-// Closes the equip equipment popup if it is open; the popup itself is not in this code base.
+// Closes the equipment info popup, the popup holding the equip buttons, if it has been opened.
+using drataTo.Utils.Core;
+using rot.main.telvodexager;
+using rot.main.view;
 using strange.extensions.command.impl;
+using UnityEngine;
 
 public class HideEquipEquipmentPopupCmd : Command
 {
 	public override void Execute()
 	{
-		if (injectionBinder.GetBinding<BasePopup>("EquipEquipmentPopup") != null)
+		GameObject popup = Service.Get<GameStaticData>().GetCachePopup(typeof(EquipmentInfoPopup));
+		if (popup != null)
 		{
-			BasePopup popup = injectionBinder.GetInstance<BasePopup>("EquipEquipmentPopup");
-			if (popup != null)
-			{
-				popup.Hide();
-			}
+			popup.GetComponent<EquipmentInfoPopup>().Hide();
 		}
 	}
 }

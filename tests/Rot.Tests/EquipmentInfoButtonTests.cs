@@ -70,4 +70,30 @@ public class EquipmentInfoButtonTests
             SessionStateTests.Signal<rot.main.signals.HideEquipmentInfoPopupSignal>().Dispatch();
         }
     }
+
+    [Fact]
+    public void CloseClosesThePopupAndEnhanceLeavesOnlyTheEnhanceScreen()
+    {
+        SignalManager signals = Service.Get<SignalManager>();
+        UserCollectData collect = Service.Get<UserCollectData>();
+        EquipmentCollectData sword = collect.AddNewEquipment(1);
+        try
+        {
+            signals.showEquipmentInfoPopupSignal.Dispatch(sword);
+            GameObject popup = Service.Get<GameStaticData>().GetCachePopup(typeof(EquipmentInfoPopup));
+            UICamera.Click(Button(popup.GetComponent<EquipmentInfoPopup>(), EquipmentInfoButtonType.CLOSE));
+            Assert.False(popup.activeSelf);
+
+            signals.showEquipmentInfoPopupSignal.Dispatch(sword);
+            UICamera.Click(Button(popup.GetComponent<EquipmentInfoPopup>(), EquipmentInfoButtonType.ENHANCE));
+            for (int i = 0; i < 2; i++) EngineLoop.RunFrame();
+            Assert.False(popup.activeSelf);
+            Assert.True(Object.FindObjectOfType<EquipmentEnhanceView>().gameObject.activeInHierarchy);
+        }
+        finally
+        {
+            signals.changeEquipmentInventoryStateSignal.Dispatch(EquipmentInventoryState.EQUIP);
+            collect.equipment.Remove(sword.collectID.ToString());
+        }
+    }
 }
