@@ -1,10 +1,10 @@
-// Opens the draw shop, which is the resources shop on its first tab.
+// Opens the draw shop, which is the resources shop on its draw cards (gold) tab.
 
 public class ShowDrawShopPopupCmd : BaseShowPopupCmd
 {
 	public override void Execute()
 	{
-		GetInstance<ResourcesShopPopup>().Show();
+		GetInstance<ResourcesShopPopup>().ShowGoldShop();
 	}
 
 	protected override string GetAssetPath()

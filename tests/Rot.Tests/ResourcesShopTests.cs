@@ -50,4 +50,18 @@ public class ResourcesShopTests
         Assert.False(popup.gemContainer.gameObject.activeSelf);
         Assert.Equal(10010003, server.Requests.Last(r => r.Command == "BUY_ITEM").Params.GetInt("itemId"));
     }
+
+    [Fact]
+    public void TheMainScreensHeroShopButtonShowsTheDrawCards()
+    {
+        MainScreenView main = Object.FindObjectOfType<MainScreenView>() ?? SceneLoadTests.Load<MainScreenView>(() => Service.Get<SignalManager>().loadMainSceneSignal.Dispatch());
+        UICamera.Click(main.btn_shopHeroes.gameObject);
+        ResourcesShopPopup popup = Service.Get<GameStaticData>().cachePopups[typeof(ResourcesShopPopup)].GetComponent<ResourcesShopPopup>();
+        string[] chests = Shown<NewDrawShopCardView>(popup.goldContainer, c => c.lbPrice);
+        bool gems = popup.gemContainer.gameObject.activeSelf;
+        popup.Hide();
+        Assert.Equal(new[] { "30" }, chests);
+        Assert.True(popup.btnGold.value);
+        Assert.False(gems);
+    }
 }
