@@ -11,7 +11,12 @@ using Xunit;
 [Collection("game")]
 public class ArenaShopTests
 {
-    public ArenaShopTests(GameFixture game) { }
+    readonly Sfs2X.GameServer server;
+
+    public ArenaShopTests(GameFixture game)
+    {
+        server = game.server;
+    }
 
     [Fact]
     public void OnlyEnabledProductsAreListedByIdOrder()
@@ -40,5 +45,25 @@ public class ArenaShopTests
         confirm.Hide();
         NGUITools.SetActive(popup, false);
         Assert.Equal("40 " + LocalKeys.ICON_GP, price);
+    }
+
+    [Fact]
+    public void EveryShippedRowShowsItsProductAndItsConfirmBuysIt()
+    {
+        Service.Get<SignalManager>().showArenaShopPopupSignal.Dispatch();
+        GameObject popup = Service.Get<GameStaticData>().GetCachePopup(typeof(ArenaShopPopup));
+        ShopItemView[] rows = popup.GetComponentsInChildren<ShopItemView>();
+        int from = server.Requests.Count;
+        UICamera.Click(rows[0].gameObject);
+        UICamera.Click(Object.FindObjectOfType<HeroBuyConfirmPopup>().buyBtn);
+        UICamera.Click(rows[1].gameObject);
+        UICamera.Click(Object.FindObjectOfType<CombineScrollBuyConfirmPopup>().buyBtn);
+        UICamera.Click(rows[2].gameObject);
+        UICamera.Click(Object.FindObjectOfType<CouponBuyConfirmPopup>().buyBtn);
+        EngineLoop.RunFrame();
+        NGUITools.SetActive(popup, false);
+        Assert.Equal(Utils.GetScrollFullName(1) + " x3", rows[1].itemName.text);
+        Assert.All(rows, r => Assert.NotEmpty(r.itemName.text));
+        Assert.Equal(new[] { 101, 102, 103 }, server.Requests.Skip(from).Where(r => r.Command == "BUY_ITEM").Select(r => r.Params.GetInt("itemId")));
     }
 }
