@@ -41,4 +41,18 @@ public class VipGiftPopupTests
         Assert.Equal(new[] { "200", "10", "20" }, second);
         Assert.True(shopOpen);
     }
+
+    [Fact]
+    public void TheNoteNamesTheGemsStillNeededForTheNextLevel()
+    {
+        UserData user = Service.Get<UserData>();
+        Assets.Scripts.net.model.userdata.SecondVipData saved = user.secondVipData;
+        user.secondVipData = new Assets.Scripts.net.model.userdata.SecondVipData { vipLevel = 1, vipPoint = 150 };
+        Service.Get<SignalManager>().showVIPGiftPopupSignal.Dispatch();
+        VIPGiftPopup popup = Service.Get<GameStaticData>().cachePopups[typeof(VIPGiftPopup)].GetComponent<VIPGiftPopup>();
+        string note = popup.lb_note.text;
+        UICamera.Click(popup.btn_close);
+        user.secondVipData = saved;
+        Assert.Equal(string.Format(LocalizationText.VIP_NEEDED_POINT_LEVELUP, "350", LocalKeys.ICON_GEM, 2), note);
+    }
 }
