@@ -64,4 +64,24 @@ public class ArenaPopupTests : IDisposable
         Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "PVP_START_BATTLE"), 10));
         Assert.Equal("o2", server.Requests.Skip(sent).First(r => r.Command == "PVP_START_BATTLE").Params.GetUtfString("opponentId"));
     }
+
+    [Fact]
+    public void TheDefenceTabShowsTheDefenceTeam()
+    {
+        UserTeam teams = Service.Get<UserTeam>();
+        int hero = int.Parse(Service.Get<UserCollectData>().hero.Keys.First());
+        teams.AddHeroToTeam(Purpose.ARENA_DEFENSE, 0, hero);
+        GuildAccountRequestTests.Signal<InitTeamDataSignal>().Dispatch();
+        GuildAccountRequestTests.Signal<ShowArenaPopupSignal>().Dispatch();
+        ArenaPopup arena = UnityEngine.Object.FindObjectOfType<ArenaPopup>();
+        ArenaChangeTeamBtn[] tabs = arena.GetComponentsInChildren<ArenaChangeTeamBtn>();
+        UICamera.Click(tabs.Single(t => t.type == ArenaTeamType.DEFENSE).gameObject);
+        int defence = arena.GetComponentsInChildren<ArenaCardView>().Length;
+        UICamera.Click(tabs.Single(t => t.type == ArenaTeamType.ATTACK).gameObject);
+        int attack = arena.GetComponentsInChildren<ArenaCardView>().Length;
+        teams.DismissHeroInTeam(Purpose.ARENA_DEFENSE, hero);
+        GuildAccountRequestTests.Signal<InitTeamDataSignal>().Dispatch();
+        Assert.Equal(Service.Get<MyArenaAttackTeamManager>().GetListMemberData().Count, attack);
+        Assert.Equal(1, defence);
+    }
 }
