@@ -77,4 +77,24 @@ public class RankingPopupTests
         Assert.Equal(0, asked);
         Assert.True(popup == null || !popup.activeSelf);
     }
+
+    [Fact]
+    public void EachTabSwitchesToItsBoard()
+    {
+        RankingCacheData cache = Service.Get<RankingCacheData>();
+        System.Collections.Generic.Dictionary<RankingTabType, RankingBoardData> boards = cache.boards;
+        cache.boards = new System.Collections.Generic.Dictionary<RankingTabType, RankingBoardData>();
+        Service.Get<SignalManager>().showRankingPopupSignal.Dispatch(new ShowRankingPopupParameters(RankingTabType.LEVEL));
+        RankingPopup popup = Service.Get<GameStaticData>().GetCachePopup(typeof(RankingPopup)).GetComponent<RankingPopup>();
+        EngineLoop.RunFrame();
+        System.Collections.Generic.List<string> notes = new System.Collections.Generic.List<string>();
+        foreach (rot.main.view.RankingTabView tab in new[] { popup.tabViews[1], popup.tabViews[2], popup.tabViews[0] })
+        {
+            UICamera.Click(tab.gameObject);
+            notes.Add(popup.lbNoData.text);
+        }
+        NGUITools.SetActive(popup.gameObject, false);
+        cache.boards = boards;
+        Assert.Equal(new[] { LocalizationText.RANKING_NO_DATA_POWER, LocalizationText.RANKING_NO_DATA_FORTUNE, LocalizationText.RANKING_NO_DATA_LEVEL }, notes);
+    }
 }
