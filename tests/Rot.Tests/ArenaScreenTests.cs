@@ -3,6 +3,7 @@ using System.Linq;
 using drataTo.Utils.Core;
 using rot.main.signals;
 using rot.main.telvodexager;
+using rot.main.view;
 using Sfs2X;
 using UnityEngine;
 using Xunit;
@@ -14,34 +15,27 @@ public class ArenaScreenTests : IDisposable
     readonly GameServer server;
     readonly GameStaticData statics = Service.Get<GameStaticData>();
     readonly ArenaTeamType savedType;
-    readonly GameObject root = new GameObject("ArenaTabs");
 
     public ArenaScreenTests(GameFixture game)
     {
         server = game.server;
         savedType = statics.arenaTeamType;
-        root.transform.parent = GameObject.Find("MainBoostrap").transform;
     }
 
     public void Dispose()
     {
-        UnityEngine.Object.Destroy(root);
-        EngineLoop.RunFrame();
+        ArenaPopup arena = UnityEngine.Object.FindObjectOfType<ArenaPopup>();
+        if (arena != null) NGUITools.SetActive(arena.gameObject, false);
         statics.arenaTeamType = savedType;
+        EngineLoop.RunFrame();
     }
 
-    ArenaChangeTeamBtn Tab(ArenaTeamType type)
+    // The arena popup's own tab of that type, the popup opened by its signal.
+    static ArenaChangeTeamBtn Tab(ArenaTeamType type)
     {
-        GameObject go = new GameObject(type.ToString());
-        go.SetActive(false);
-        go.transform.parent = root.transform;
-        ArenaChangeTeamBtn tab = go.AddComponent<ArenaChangeTeamBtn>();
-        tab.type = type;
-        tab.sp = go.AddComponent<UISprite>();
-        tab.lb = go.AddComponent<UILabel>();
-        tab.color = Color.gray;
-        go.SetActive(true);
-        return tab;
+        GuildAccountRequestTests.Signal<ShowArenaPopupSignal>().Dispatch();
+        EngineLoop.RunFrame();
+        return UnityEngine.Object.FindObjectOfType<ArenaPopup>().GetComponentsInChildren<ArenaChangeTeamBtn>().Single(t => t.type == type);
     }
 
     [Fact]
@@ -50,7 +44,6 @@ public class ArenaScreenTests : IDisposable
         statics.arenaTeamType = ArenaTeamType.ATTACK;
         ArenaChangeTeamBtn attack = Tab(ArenaTeamType.ATTACK);
         ArenaChangeTeamBtn defence = Tab(ArenaTeamType.DEFENSE);
-        EngineLoop.RunFrame();
         Assert.Equal("btnAttackTop", attack.sp.spriteName);
         Assert.Equal("btnDefBot", defence.sp.spriteName);
 
@@ -58,7 +51,7 @@ public class ArenaScreenTests : IDisposable
         Assert.Equal(ArenaTeamType.DEFENSE, statics.arenaTeamType);
         Assert.Equal("btnDefTop", attack.sp.spriteName);
         Assert.Equal(-8, attack.sp.depth);
-        Assert.Equal(Color.gray, attack.lb.color);
+        Assert.Equal(attack.color, attack.lb.color);
         Assert.Equal("btnAttackBot", defence.sp.spriteName);
         Assert.Equal(-7, defence.sp.depth);
         Assert.Equal(Color.white, defence.lb.color);
@@ -69,7 +62,6 @@ public class ArenaScreenTests : IDisposable
     {
         statics.arenaTeamType = ArenaTeamType.DEFENSE;
         ArenaChangeTeamBtn defence = Tab(ArenaTeamType.DEFENSE);
-        EngineLoop.RunFrame();
         int changes = 0;
         Action<ArenaTeamType> listen = t => changes++;
         Service.Get<SignalManager>().changeArenaTeamSelectSignal.AddListener(listen);
