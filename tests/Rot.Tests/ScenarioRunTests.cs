@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Artemis;
 using drataTo.Utils.Core;
 using rot.main.signals;
@@ -158,17 +159,19 @@ public class ScenarioRunTests : IDisposable
     }
 
     [Fact]
-    public void ARaidFromItsPopupSendsTheTicketAndItsResultRecountsTheEntriesLeft()
+    public void ARaidFromItsPopupSendsTheTicketAndItsResultRecountsTheEntriesLeftAndAVipPlayersMultiRaidSweepsTheRest()
     {
         Service.Get<SignalManager>().loadDungeonDataSignal.Dispatch(1);
         UserData user = Service.Get<UserData>();
         WorldMapData map = Service.Get<WorldMapData>();
         ScenarioProgress[] progresses = map.scenarioProgresses;
         Assets.Scripts.net.model.userdata.SecondVipData vip = user.secondVipData;
+        EventData events = user.eventData;
         int gold = user.gold, gems = user.gem, tickets = user.numOfRaidTickets, wait = 0;
         int keys = user.GetDungeonKey(ref wait);
         map.scenarioProgresses = new[] { new ScenarioProgress { scenarioId = 1, clearCount = 1 } };
-        user.SetRaidTicket(5);
+        user.SetRaidTicket(10);
+        user.secondVipData = new Assets.Scripts.net.model.userdata.SecondVipData { vipLevel = 2 };
         int max = WorldMapTools.GetClearDungeonMax(DungeonMode.NORMAL);
         RecUsingRaidTicket shown = null;
         Action<RecUsingRaidTicket> onShown = r => shown = r;
@@ -180,6 +183,7 @@ public class ScenarioRunTests : IDisposable
             made.Add(popup.gameObject);
             EngineLoop.RunFrame();
             Assert.Equal(":  " + max + "/" + max, popup.lb_dailyChallenge.text);
+            Assert.True(popup.btn_raidtotal.activeSelf);
             int before = server.Requests.Count;
             UICamera.Click(popup.btn_raid);
             Assert.Contains(server.Requests.GetRange(before, server.Requests.Count - before), r => r.Command == "USE_RAID_TICKET" && r.Params.GetInt("scenarioId") == 1);
@@ -198,16 +202,26 @@ public class ScenarioRunTests : IDisposable
             server.Respond("USE_RAID_TICKET", reply);
             EngineLoop.RunFrame();
             Assert.NotNull(shown);
-            Assert.Equal(4, user.numOfRaidTickets);
+            Assert.Equal(9, user.numOfRaidTickets);
             Assert.Equal(gold + 100, user.gold);
             Assert.Equal(gems + 4, user.gem);
             Assert.Equal(":  " + (max - 1) + "/" + max, popup.lb_dailyChallenge.text);
+
+            before = server.Requests.Count;
+            UICamera.Click(popup.btn_raidtotal);
+            Assert.Equal(max - 1, server.Requests.Skip(before).Single(r => r.Command == "USE_MULTIPLE_RAID_TICKET").Params.GetInt("count"));
+            reply.PutSFSArray("rewards", new SFSArray());
+            server.Respond("USE_MULTIPLE_RAID_TICKET", reply);
+            EngineLoop.RunFrame();
+            Assert.Equal(0, user.numOfRaidTickets);
+            Assert.Equal(":  0/" + max, popup.lb_dailyChallenge.text);
         }
         finally
         {
             SessionStateTests.Signal<ShowRaidSuccessfulPopupSignal>().RemoveListener(onShown);
             map.scenarioProgresses = progresses;
             user.secondVipData = vip;
+            user.eventData = events;
             user.gold = gold;
             user.gem = gems;
             user.SetRaidTicket(tickets);
