@@ -42,6 +42,9 @@ public class TowerOfDevilUI : BasePopup
 		if (floors == null)
 		{
 			CreateFloors(tower, floor);
+			// These two views meet their mediators only at Start, after this opening's quick move.
+			GetComponentInChildren<ToDFloorMonsterInfoView>(true).Init(tower, OpenFloor(tower));
+			GetComponentInChildren<ToDFloorChallengerListView>(true).Init(tower, OpenFloor(tower));
 		}
 		Service.Get<SignalManager>().quickMoveToFloorSignal.Dispatch(new int[] { tower, OpenFloor(tower) });
 	}

@@ -4,7 +4,7 @@ using rot.main.telvodexager;
 using UnityEngine;
 using Xunit;
 
-// A second-arena battle-history row: result, point change, and a visit to the defender.
+// A second-arena battle-history row: result, point change, and a visit to the defender, whose way back opens the arena.
 [Collection("game")]
 public class ArenaRecordTests
 {
@@ -53,14 +53,19 @@ public class ArenaRecordTests
             Assert.Equal("[FF0000] (-12)[-]", row.lb_arenaPointAdjustment.text);
 
             string[] asked = null;
-            Action<Purpose, string[], EventDelegate> listen = (p, s, e) => asked = s;
+            EventDelegate back = null;
+            Action<Purpose, string[], EventDelegate> listen = (p, s, e) => { asked = s; back = e; };
             Service.Get<SignalManager>().showVisitUserConfirmPopupSignal.AddListener(listen);
             UICamera.Click(row.btn_visit);
             Service.Get<SignalManager>().showVisitUserConfirmPopupSignal.RemoveListener(listen);
             Assert.Equal(new[] { "Bo", "u5" }, asked);
+            back.Execute();
+            for (int i = 0; i < 4; i++) EngineLoop.RunFrame();
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<SecondArenaPopup>());
         }
         finally
         {
+            foreach (SecondArenaPopup arena in UnityEngine.Object.FindObjectsOfType<SecondArenaPopup>()) NGUITools.SetActive(arena.gameObject, false);
             UnityEngine.Object.Destroy(go);
         }
     }

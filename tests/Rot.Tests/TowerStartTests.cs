@@ -38,8 +38,11 @@ public class TowerStartTests : IDisposable
 
     public void Dispose()
     {
+        // A result's home or map button leaves the battle's world to the next battle's set-up, which drops it, in Main, which has no battle camera to clear.
+        if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world && Application.loadedLevelName == "Main") Service.Unset<EntityWorld>();
         if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
-        foreach (TowerOfDevilUI ui in GameObject.FindObjectsOfType<TowerOfDevilUI>()) ui.Hide();
+        // The screen goes, so that the next test's opening is a first one.
+        foreach (TowerOfDevilUI ui in GameObject.FindObjectsOfType<TowerOfDevilUI>()) UnityEngine.Object.Destroy(ui.gameObject);
         // The battle's result panel, which listens for a result, goes with the battle.
         GameObject hud = GameObject.Find("HUDConfig");
         if (hud != null) foreach (ResultPanelView result in hud.GetComponentsInChildren<ResultPanelView>(true)) UnityEngine.Object.Destroy(result.gameObject);
@@ -93,11 +96,12 @@ public class TowerStartTests : IDisposable
         ToDFloorView[] floors = screen.floorTable.GetComponentsInChildren<ToDFloorView>();
         Assert.Equal(new[] { "1F", "2F", "3F", "4F", "5F" }, floors.Select(f => f.lb_name.text).ToArray());
         Assert.Equal(new[] { false, true, false, false, false }, floors.Select(f => f.selected_sprite.gameObject.activeSelf).ToArray());
+        // The first opening shows the opening floor's one monster.
+        ToDFloorMonsterInfoView monsters = screen.GetComponentInChildren<ToDFloorMonsterInfoView>();
+        Assert.Equal(new[] { true, false, false }, monsters.monster_icon.Select(i => i.gameObject.activeSelf).ToArray());
 
         UICamera.Click(floors[0].gameObject);
         Assert.True(floors[0].selected_sprite.gameObject.activeSelf);
-        ToDFloorMonsterInfoView monsters = screen.GetComponentInChildren<ToDFloorMonsterInfoView>();
-        Assert.Equal(new[] { true, false, false }, monsters.monster_icon.Select(i => i.gameObject.activeSelf).ToArray());
         ToDFloorRewardView reward = screen.GetComponentInChildren<ToDFloorRewardView>();
         Assert.Equal(LocalizationText.X + "100", reward.explain.text);
         Assert.True(reward.completeObj.activeSelf);
@@ -137,6 +141,14 @@ public class TowerStartTests : IDisposable
         Assert.Equal(gold + 200, user.gold);
         Assert.True(result.gameObject.activeSelf);
         Assert.Equal("[i]" + Utils.GetTowerName(1000) + " " + Utils.GetFloorName(1001) + "[-]", result.stageLabel.text);
+
+        // Replay starts the floor just played again; the map button goes back to the tower screen.
+        sent = server.Requests.Count;
+        UICamera.Click(result.replayBtn.gameObject);
+        ISFSObject again = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_START_BATTLE").Params;
+        Assert.Equal(new[] { 1, 1 }, new[] { again.GetInt("tower"), again.GetInt("floor") });
+        UICamera.Click(result.mapBtn.gameObject);
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "Main" && GameObject.FindObjectOfType<TowerOfDevilUI>() != null, 300));
     }
 
     [Fact]
@@ -160,6 +172,9 @@ public class TowerStartTests : IDisposable
         Host.RunUntil(() => false, 2);
         Assert.Equal(gold, user.gold);
         Assert.Same(tower, user.towerData);
-        Assert.True(MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>().gameObject.activeSelf);
+        ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>();
+        Assert.True(result.gameObject.activeSelf);
+        UICamera.Click(result.homeBtn.gameObject);
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "Main", 300));
     }
 }

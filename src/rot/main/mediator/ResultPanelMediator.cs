@@ -24,6 +24,9 @@ namespace rot.main.mediator
         [Inject]
         public AutoClickReplaySignal autoClickReplaySignal { get; set; }
 
+        [Inject]
+        public SendStartTowerOfDevilRequest sendStartTowerOfDevilRequest { get; set; }
+
         public override void OnRegister()
         {
             finishBattleSignal.AddListener(view.SetResult);
@@ -54,9 +57,15 @@ namespace rot.main.mediator
             OnRemove();
         }
 
-        // Plays the same dungeon again.
+        // Plays the same dungeon again: in the tower, the floor just played.
         private void Replay()
         {
+            if (Service.Get<GameModeData>().CurrentMode == GameMode.TOWER)
+            {
+                UserData user = Service.Get<UserData>();
+                sendStartTowerOfDevilRequest.Dispatch(new StartTowerOfDevilParameter(user.playTower, user.GetPlayFloor(user.playTower)));
+                return;
+            }
             Service.Get<SignalManager>().checkAndStartScenarioSignal.Dispatch();
         }
 
