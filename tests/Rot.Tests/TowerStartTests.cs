@@ -177,4 +177,35 @@ public class TowerStartTests : IDisposable
         UICamera.Click(result.homeBtn.gameObject);
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "Main", 300));
     }
+
+    [Fact]
+    public void ALevel30PlayerOpensTower2AndFightsItsFirstFloorToTheResult()
+    {
+        user.exp = Service.Get<ConfigManager>().GetUserDataConfig().userExp["30"].totalExp;
+        user.towerData = new TowerData { floors = "5" };
+        Service.Get<SignalManager>().showTowerOfDevilUISignal.Dispatch();
+        EngineLoop.RunFrame();
+        TowerOfDevilUI screen = GameObject.FindObjectOfType<TowerOfDevilUI>();
+        Assert.Equal(LocalizationText.X + "100", screen.GetComponentInChildren<ToDFloorRewardView>().explain.text);
+        int sent = server.Requests.Count;
+        UICamera.Click(screen.btn_start);
+        ISFSObject start = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_START_BATTLE").Params;
+        Assert.Equal(new[] { 2, 1 }, new[] { start.GetInt("tower"), start.GetInt("floor") });
+        Assert.True(Enter("t-3"));
+        Assert.Equal(2001, dungeon.CurrentDungeon.id);
+
+        GameObject attack = Service.Get<GameStaticData>().buttonControllerView.atkBtn.gameObject;
+        attack.SendMessage("OnPress", true);
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "TOWER_END_BATTLE"), 3000));
+        attack.SendMessage("OnPress", false);
+        Assert.True(server.Requests.Skip(sent).Single(r => r.Command == "TOWER_END_BATTLE").Params.GetBool("result"));
+        SFSObject endReply = new SFSObject();
+        endReply.PutBool("result", true);
+        endReply.PutUtfString("floors", "105");
+        server.Respond("TOWER_END_BATTLE", endReply);
+        Host.RunUntil(() => false, 2);
+        Assert.Equal(gold + 300, user.gold);
+        ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>();
+        Assert.Equal("[i]" + Utils.GetTowerName(2000) + " " + Utils.GetFloorName(2001) + "[-]", result.stageLabel.text);
+    }
 }
