@@ -11,6 +11,7 @@ public class NotificationSystemManager
 
 	public void NotifyChat(PublicMessageObject message)
 	{
+		message.publicMessagePreviewType = PublicMessagePreviewType.ENABLE_CAN_CLOSE;
 		Service.Get<SignalManager>().showChatPreviewSignal.Dispatch(message);
 	}
 }

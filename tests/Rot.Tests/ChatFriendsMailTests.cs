@@ -74,6 +74,10 @@ public class ChatFriendsMailTests
         Send("PUBLIC_MESSAGE", Chat("channel_1", "Ann", -1));
         Send("PUBLIC_MESSAGE", Chat(ChatUtils.GUILD_ROOM_PREFIX + "7", "Bob", 1));
         Service.Get<SignalManager>().showChatPreviewSignal.RemoveListener(listen);
+        ChatPreview preview = Service.Get<GameStaticData>().GetCachePopup(typeof(ChatPreview)).GetComponent<ChatPreview>();
+        bool shown = NGUITools.GetActive(preview.gameObject);
+        string line = preview.lb_text.text;
+        preview.Hide();
         PublicMessageObject normal = chat.messages[ChatGroupType.NORMAL][chat.messages[ChatGroupType.NORMAL].Count - 1];
         PublicMessageObject guild = chat.messages[ChatGroupType.GUILD][chat.messages[ChatGroupType.GUILD].Count - 1];
         chat.messages[ChatGroupType.NORMAL].Remove(normal);
@@ -82,6 +86,8 @@ public class ChatFriendsMailTests
         RankingTitleInfo title = Service.Get<ConfigManager>().GetRankingConfig().GetTitleInfoByIndex(1);
         Assert.Equal(string.Format(LocalizationText.RANKING_CHAT_TITLE, Localization.Get(title.name), "Bob"), guild.senderDisplayName);
         Assert.Equal(new PublicMessageObject[] { normal, guild }, previews);
+        Assert.True(shown);
+        Assert.Equal(ChatUtils.PublicMessageToText(guild), line);
     }
 
     [Fact]
