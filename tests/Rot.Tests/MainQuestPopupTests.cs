@@ -31,6 +31,7 @@ public class MainQuestPopupTests
             UICamera.Click(popup.showGrandRewardBtn.gameObject);
             rot.main.view.GrandRewardDisplay[] slots = popup.grandQuestExtension.GetComponentsInChildren<rot.main.view.GrandRewardDisplay>();
             Assert.Equal(LocalizationText.SERIAL_MAINQUEST_REWARD + 1, slots[0].title.text);
+            Assert.StartsWith(LocalizationText.SERIAL_MAINQUEST_GRANDFINAL + "\n", popup.grandQuestExtension.rewardPreviewText.text);
             UICamera.Click(popup.btn_close);
             Assert.False(popup.gameObject.activeSelf);
         }

@@ -139,9 +139,11 @@ namespace rot.main.view
 				}
 			}
 			
-			// Lines in use are shown; lines from earlier calls beyond the new count are hidden.
+			// Lines in use are shown; lines from earlier calls beyond the new count are hidden. A
+			// line with no container (the grand reward preview's) has nothing to show or hide.
 			for (int i = 0; i < grandRewardList.Length; ++i)
-				NGUITools.SetActive(grandRewardList[i].container.gameObject, i < startIndex);
+				if (grandRewardList[i].container != null)
+					NGUITools.SetActive(grandRewardList[i].container.gameObject, i < startIndex);
 		}
 		
 		public void OnButtonDown()
