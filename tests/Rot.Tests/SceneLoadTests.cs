@@ -59,6 +59,9 @@ public class SceneLoadTests
             Assert.Equal(new[] { "empty", "empty", "empty" }, System.Array.ConvertAll(nodes[1].nodeStars, s => s.spriteName));
             Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(nodes, n => n.IsLocked()));
             Assert.Equal("normalMode_normal_off", nodes[2].nodeSprite.spriteName);
+            // The locked node's boss preview and the current node's hero load: the loading mark goes off.
+            for (int i = 0; i < 5; i++) EngineLoop.RunFrame();
+            Assert.False(world.regions[0].loadingMark.activeSelf);
             Assert.True(Host.RunUntil(() => Object.FindObjectOfType<DifficultSelectionView>().label.text == "Normal", 10));
             Assert.Equal("3", Object.FindObjectOfType<rot.main.starchest.MapStarProgressView>().lb_star.text);
             // The second node's first-clear gift is still to take.
