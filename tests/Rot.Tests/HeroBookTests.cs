@@ -13,18 +13,13 @@ public class HeroBookTests
     }
 
     [Fact]
-    public void TheBookPopupOpensShowingThePagesCollected()
+    public void TheBookPopupOpensShowingTheGuestsPagesCollected()
     {
-        UserData user = Service.Get<UserData>();
-        HeroBookData before = user.heroBookData;
-        user.heroBookData = new HeroBookData();
-        user.heroBookData.heroPages = new HeroPage[] { new HeroPage { heroId = 1 }, new HeroPage { heroId = 2 } };
         Service.Get<SignalManager>().showBookPopupSignal.Dispatch();
-        user.heroBookData = before;
         BookPopup popup = Service.Get<GameStaticData>().GetCachePopup(typeof(BookPopup)).GetComponent<BookPopup>();
         bool active = popup.gameObject.activeSelf;
         NGUITools.SetActive(popup.gameObject, false);
         Assert.True(active);
-        Assert.Equal("2", popup.lb_pages.text);
+        Assert.Equal("1", popup.lb_pages.text);
     }
 }

@@ -49,7 +49,6 @@ public class ProfileTests
     {
         UserData user = Service.Get<UserData>();
         rot.net.HeroBookData book = user.heroBookData;
-        user.heroBookData = new rot.net.HeroBookData { heroPages = new[] { new rot.net.HeroPage { heroId = 1, seen = true }, new rot.net.HeroPage { heroId = 2 } } };
         // The startup settings the sign-in screen fetches (the host's start does not reach it).
         System.Reflection.FieldInfo bag = typeof(ConfigManager).GetField("gameConstantConfigBag", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
         object wasBag = bag.GetValue(Service.Get<ConfigManager>());
@@ -64,11 +63,12 @@ public class ProfileTests
             Assert.Equal(level.ToString(), popup.lb_level.text);
             Assert.Equal(user.exp + "/" + Service.Get<ConfigManager>().GetUserDataConfig().userExp[(level + 1).ToString()].totalExp, popup.lb_exp.text);
             Assert.StartsWith(Localization.Get(Service.Get<LoginTelvoDexager>().GetCurrentSelectServer().name) + " ", popup.lb_serverName.text);
-            Assert.True(popup.bookNotify.activeSelf);
             Assert.False(popup.btn_logout.activeSelf);
-            user.heroBookData.heroPages[1].seen = true;
-            popup.Show();
+            // The guest's one page is seen; a page not yet seen shows the badge.
             Assert.False(popup.bookNotify.activeSelf);
+            user.heroBookData = new rot.net.HeroBookData { heroPages = new[] { new rot.net.HeroPage { heroId = 1, seen = true }, new rot.net.HeroPage { heroId = 2 } } };
+            popup.Show();
+            Assert.True(popup.bookNotify.activeSelf);
         }
         finally
         {

@@ -131,6 +131,19 @@ public class RankingTests
     }
 
     [Fact]
+    public void TheTitlePickerOpensOnTheGuestsOwnTitlesNoneYet()
+    {
+        GuildAccountRequestTests.Signal<ShowRankingSelectTitlePopupSignal>().Dispatch();
+        EngineLoop.RunFrame();
+        RankingSelectTitlePopup popup = Service.Get<GameStaticData>().cachePopups[typeof(RankingSelectTitlePopup)].GetComponent<RankingSelectTitlePopup>();
+        bool open = NGUITools.GetActive(popup.gameObject);
+        int rows = popup.GetComponentsInChildren<rot.main.view.RankingSelectTitleItemView>(false).Length;
+        NGUITools.SetActive(popup.gameObject, false);
+        Assert.True(open);
+        Assert.Equal(0, rows);
+    }
+
+    [Fact]
     public void TheTitlePickerListsMyConfiguredTitlesAndSendsThePickedOne()
     {
         UserData user = Service.Get<UserData>();
