@@ -45,7 +45,7 @@ public class MailboxTests : IDisposable
 
     static Message Mail(int id, string giftType)
     {
-        return new Message { id = id, gifts = new[] { new ItemInfo { type = (ItemInfo.Type)Enum.Parse(typeof(ItemInfo.Type), giftType), quantity = 1 } } };
+        return new Message { id = id, gifts = new[] { new ItemInfo { type = (ItemInfo.Type)Enum.Parse(typeof(ItemInfo.Type), giftType), configId = "1", quantity = 1 } } };
     }
 
     int LastRead()
@@ -86,6 +86,32 @@ public class MailboxTests : IDisposable
         ReplyRead();
         Assert.Equal(2, Assert.Single(user.messages.messages).id);
         Assert.Equal(sent, server.Requests.Count);
+    }
+
+    [Fact]
+    public void TheGuestsMailboxListsEachTabsMessagesAndCollectAllClaimsThem()
+    {
+        Message[] guest = saved.messages;
+        user.messages = saved;
+        try
+        {
+            UICamera.Click(popup.tabs.First(t => t.type == MessageTabType.RESOURCES).gameObject);
+            MessageItemView row = Assert.Single(popup.wrapContent.GetComponentsInChildren<MessageItemView>());
+            Assert.Equal(new[] { "Welcome", "Game team", "Some gold to start with.", Utils.GetGoldPackIcon(null), "100" },
+                new[] { row.lb_title.text, row.lb_sender.text, row.lb_content.text, row.sp_gift.spriteName, row.lb_quantity.text });
+            UICamera.Click(popup.collectAllBtn.gameObject);
+            EngineLoop.RunFrame();
+            Assert.Equal(1, LastRead());
+            ReplyRead();
+            Assert.Empty(popup.wrapContent.GetComponentsInChildren<MessageItemView>());
+            Assert.True(popup.lb_empty.activeSelf);
+            UICamera.Click(popup.tabs.First(t => t.type == MessageTabType.DRAW).gameObject);
+            Assert.Equal("A new friend", Assert.Single(popup.wrapContent.GetComponentsInChildren<MessageItemView>()).lb_title.text);
+        }
+        finally
+        {
+            saved.messages = guest;
+        }
     }
 
     [Fact]
