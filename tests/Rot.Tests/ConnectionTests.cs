@@ -46,8 +46,8 @@ public class ConnectionTests
     public void AFailedConnectionShowsCantConnectWithARetryThatLogsInAgain()
     {
         ErrorPopupParameter popup = NextErrorPopup(() => SessionStateTests.Signal<OnConnectionSignal>().Dispatch(false));
-        Assert.Equal(LocalizationText.CANT_CONNECT_SERVER, popup.content);
-        Assert.Equal(LocalizationText.RETRY, popup.buttonText);
+        Assert.Equal("Cannot connect to the server", popup.content);
+        Assert.Equal("Retry", popup.buttonText);
         int logins = server.Logins.Count;
         popup.callback.Execute();
         Assert.True(Host.RunUntil(() => server.Logins.Count > logins, 200));
