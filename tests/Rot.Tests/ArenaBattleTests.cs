@@ -40,7 +40,7 @@ public class ArenaBattleTests : IDisposable
         Service.Get<ArenaCacheData>().Reset();
         Service.Get<GameModeData>().CurrentMode = mode;
         Service.Get<UserData>().pvpData = pvp;
-        Service.Get<UserTeam>().data.Remove(Purpose.CRUSADE);
+        Service.Get<UserTeam>().DismissHeroInTeam(Purpose.CRUSADE, 1);
         Time.timeScale = 1f;
         EngineLoop.RunFrame();
     }
@@ -137,10 +137,11 @@ public class ArenaBattleTests : IDisposable
         return team;
     }
 
-    // The crusade go-to from the main screen: the crusade map loads with the crusade team's pick on it.
+    // The crusade go-to from the main screen, with hero 1 put in the crusade team as the team edit puts
+    // one: the crusade map loads with the crusade team's pick on it.
     CaveTeamFormationPopup OpenCrusadeTeamPick()
     {
-        Service.Get<UserTeam>().AddHeroToTeam(Purpose.CRUSADE, 0, 1);
+        Service.Get<SignalManager>().quickHeroAddToTeamSignal.Dispatch(new SendHeroAddObject { collectedHeroId = 1, positionToAdd = 0, teamToAdd = Purpose.CRUSADE });
         Service.Get<GoToTakenPlaceManager>().OnClick(GoToTakenPlaceManager.CRUSADE);
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "CrusadeMap" && UnityEngine.Object.FindObjectOfType<CaveTeamFormationPopup>() != null && UnityEngine.Object.FindObjectOfType<LoadingScreenView>() == null, 60));
         Assert.False(Service.Get<GameStaticData>().isInLoadingScene);
