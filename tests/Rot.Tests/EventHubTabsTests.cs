@@ -85,7 +85,7 @@ public class EventHubTabsTests : IDisposable
         string[] rewards = regions[1].rewardContainer.GetComponentsInChildren<ItemInfoDisplayView>().Select(v => v.quantity.text).ToArray();
         DoubleRechargeView recharge = Tab("recharge").GetComponent<DoubleRechargeView>();
         Assert.True(badge);
-        Assert.Equal(new[] { "Clear SILENTFOREST (1-1) on NORMAL", "Clear SILENTFOREST (1-2) on NORMAL" }, names);
+        Assert.Equal(new[] { "Clear Silent Forest (1-1) on Normal", "Clear Silent Forest (1-2) on Normal" }, names);
         Assert.Equal(new[] { true, false }, collect);
         Assert.Equal(new[] { "2,000", "20" }, rewards);
         Assert.True(recharge.gameObject.activeSelf);

@@ -19,7 +19,7 @@ public class MateMemberTests
             signals.showMateListMemberPopupSignal.Dispatch(mate, new[] { 2, 3 });
             MateListMemberPopup popup = Service.Get<GameStaticData>().GetCachePopup(typeof(MateListMemberPopup)).GetComponent<MateListMemberPopup>();
             MateMemberView[] rows = popup.table.GetComponentsInChildren<MateMemberView>();
-            Assert.Equal(new[] { "HERO_ARCHER", "HERO_MAGE" }, rows.Select(r => r.name.text).ToArray());
+            Assert.Equal(new[] { "Archer", "Mage" }, rows.Select(r => r.name.text).ToArray());
             UICamera.Click(popup.btn_close);
             Assert.False(popup.gameObject.activeSelf);
         }

@@ -38,7 +38,7 @@ public class MissionPopupTests
             shown.AddRange(popup.rows.Where(r => r.activeSelf).Select(r => r.GetComponent<AchievementRowView>()).Select(r => r.achievementName.text + " " + r.achievementProgressLabel.text));
         }
         popup.Hide();
-        Assert.Equal(new[] { "ACH_5101 1/3", "ACH_5201 0/5", "ACH_5301 0/10", "ACH_5401 1/10" }, shown);
+        Assert.Equal(new[] { "Clear stages 1/3", "Win arena battles 0/5", "Summon heroes 0/10", "Reach level 10 1/10" }, shown);
     }
 
     [Fact]

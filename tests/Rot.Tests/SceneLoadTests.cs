@@ -25,7 +25,7 @@ public class SceneLoadTests
         Assert.Equal("Main", Application.loadedLevelName);
         Assert.Equal(SceneType.MAIN, Service.Get<GameStaticData>().currentScene);
         Assert.Equal("Guest", Object.FindObjectOfType<UserInfoView>().nameLb.text);
-        Assert.Contains("HERO_KNIGHT_SHORT", main.heroInfoDisplayers[0].GetComponent<MainScreenHeroInfo>().label.text);
+        Assert.Contains("Knight", main.heroInfoDisplayers[0].GetComponent<MainScreenHeroInfo>().label.text);
 
         bool achievements = false;
         System.Action<int> onAchievements = tab => achievements = true;

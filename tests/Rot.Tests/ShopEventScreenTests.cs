@@ -88,7 +88,7 @@ public class ShopEventScreenTests
         HalloweenShopPopup popup = Popup<HalloweenShopPopup>();
         string[] shown = popup.container.table.GetComponentsInChildren<HalloweenItemView>(true).Where(v => v.gameObject.activeSelf).Select(v => v.itemName.text).ToArray();
         popup.Hide();
-        Assert.Equal(new[] { "HERO_KNIGHT", "HERO_ARCHER" }, shown);
+        Assert.Equal(new[] { "Knight", "Archer" }, shown);
     }
 
     [Fact]
@@ -108,7 +108,7 @@ public class ShopEventScreenTests
         shop.secretShopProductIDs.Clear();
         shop.secretShopOpenTime = 0;
         Assert.True(open);
-        Assert.Equal(new[] { "HERO_ARCHER 300", "HERO_KNIGHT 30" }, items);
+        Assert.Equal(new[] { "Archer 300", "Knight 30" }, items);
         Assert.Equal(202, buy.Params.GetInt("itemId"));
         Assert.Same(signals.onSecretShopBuyRespondSignal, WaitResponseShopData.Instance.signal);
     }
@@ -121,7 +121,7 @@ public class ShopEventScreenTests
         string[] items = Items(popup);
         GameServer.Request buy = BuyFirst(popup);
         popup.Hide();
-        Assert.Equal(new[] { "HERO_KNIGHT 50", "HERO_ARCHER 80" }, items);
+        Assert.Equal(new[] { "Knight 50", "Archer 80" }, items);
         Assert.Equal(301, buy.Params.GetInt("itemId"));
         Assert.Same(signals.onCrusadeShopBuyRespondSignal, WaitResponseShopData.Instance.signal);
     }
