@@ -200,7 +200,7 @@ public class ArenaBattleTests : IDisposable
         status.PutInt("statusCode", (int)StatusCode.NOT_ENOUGH_KEY);
         server.Respond("NOTIFY_API_STATUS", status);
         Assert.True(Host.RunUntil(() => UnityEngine.Object.FindObjectOfType<ErrorPopup>()?.gameObject.activeInHierarchy == true, 10));
-        Assert.Equal(Localization.Get("NOT_ENOUGH_KEY"), UnityEngine.Object.FindObjectOfType<ErrorPopup>().lb_content.text);
+        Assert.Equal("Not enough keys", UnityEngine.Object.FindObjectOfType<ErrorPopup>().lb_content.text);
         Assert.Equal("CrusadeMap", Application.loadedLevelName);
         Assert.True(pick.gameObject.activeInHierarchy);
         UnityEngine.Object.FindObjectOfType<ErrorPopup>().gameObject.SetActive(false);
