@@ -1,5 +1,6 @@
-// The draw shop tab: a draw card for each chest product of its tab type, made from the card prefab as needed.
+// The draw shop tab: a draw card for each chest product of its tab type and of the equipment tab, made from the card prefab as needed.
 using System.Collections;
+using System.Linq;
 using drataTo.Utils.Core;
 using rot.config;
 using UnityEngine;
@@ -24,7 +25,7 @@ namespace rot.main.view
 
 		public override void Show()
 		{
-			ShopChestSecondItemProductInfo[] products = Service.Get<ConfigManager>().GetShopChestSecondConfig().GetProductsByType(tab);
+			ShopChestSecondItemProductInfo[] products = Service.Get<ConfigManager>().GetShopChestSecondConfig().GetProductsByType(tab).Concat(Service.Get<ConfigManager>().GetShopChestSecondConfig().GetProductsByType(ShopChestSecondTabType.EQUIPMENT)).ToArray();
 			GameObject prefab = Resources.Load<GameObject>("GUIPrefabs/Shop/NewDrawShopCardView");
 			for (int i = container.GetComponentsInChildren<NewDrawShopCardView>(true).Length; i < products.Length; i++)
 			{
