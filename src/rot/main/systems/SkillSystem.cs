@@ -1,10 +1,11 @@
-// Casts the heroes' skills; the tower rules call back into it. An arena hero whose skill was asked for (its button, or its team's skill order) casts it once it is ready: a hit on the nearest living hero of the other side, and its cooldown starts again.
+// Casts the heroes' skills; the tower rules call back into it. An arena hero whose skill was asked for (its button, or its team's skill order) casts it once it is ready: a hit on the nearest living hero of the other side, counted in the battle's PvpDamageManager, and its cooldown starts again.
 using System.Collections.Generic;
 using Artemis;
 using Artemis.System;
 using drataTo.Utils.Core;
 using rot.main.ai;
 using rot.main.components;
+using rot.main.telvodexager;
 
 namespace rot.main.systems
 {
@@ -33,6 +34,7 @@ namespace rot.main.systems
 			Entity target = ArenaAISystem.NearestEnemy(EntityWorld, caster, ai.group == "a" ? "e" : "a");
 			if (target == null) return;
 			DamageCalculationSystem.DealDamage(caster, target);
+			Service.Get<PvpDamageManager>().AddSkill(caster);
 			cooldowns.Restart(ai.group, ai.index);
 		}
 	}
