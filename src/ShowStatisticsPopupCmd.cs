@@ -1,15 +1,11 @@
-// Opens the battle statistics; the popup itself is not in this code base, so its prefab is opened as it stands.
-using UnityEngine;
+// Opens the arena battle's statistics popup over the result.
+using rot.main.view;
 
 public class ShowStatisticsPopupCmd : BaseShowPopupCmd
 {
 	public override void Execute()
 	{
-		BasePopup popup = GetInstance<BasePopup>();
-		if (popup != null)
-		{
-			NGUITools.SetActive(popup.gameObject, true);
-		}
+		GetInstance<StatisticsPopup>().Show();
 	}
 
 	protected override string GetAssetPath()

@@ -69,7 +69,7 @@ public class ArenaBattleTests : IDisposable
     }
 
     [Fact]
-    public void AnArenaFightFromTheStartReplyToTheResultScreen()
+    public void AnArenaFightFromTheStartReplyToTheResultScreenWhoseMainButtonShowsItsStatistics()
     {
         bool? won = null;
         Action<bool> listen = w => won = w;
@@ -81,6 +81,9 @@ public class ArenaBattleTests : IDisposable
         Assert.Equal(2, allies.Count);
         Assert.All(allies.Concat(enemies), e => Assert.Equal(e.GetComponent<HealthComponent>().MaxHealth, e.GetComponent<HealthComponent>().CurHealth));
         Vector3 start = allies[0].GetComponent<TransformComponent>().absolutePos;
+        // The first hero's skill button, clicked once the interface has met its mediators.
+        EngineLoop.RunFrame();
+        UICamera.Click(Array.Find(MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentsInChildren<SkillButtonView>(true), b => b.slot == 0).gameObject);
         Host.RunUntil(() => won != null, 3000);
         Service.Get<SignalManager>().finishPvpBattleSignal.RemoveListener(listen);
         Assert.NotEqual(start, allies[0].GetComponent<TransformComponent>().absolutePos);
@@ -103,6 +106,19 @@ public class ArenaBattleTests : IDisposable
         Assert.False(result.gameObject.activeSelf);
         Host.RunUntil(() => result.gameObject.activeSelf, 10);
         Assert.True(result.gameObject.activeSelf);
+        // The main button opens the battle's statistics: both heroes fell, the first cast its skill once, and they dealt all the team's damage between them.
+        UICamera.Click(result.mainBtn.gameObject);
+        StatisticsPopup stats = UnityEngine.Object.FindObjectOfType<StatisticsPopup>();
+        Assert.True(stats.gameObject.activeInHierarchy);
+        Assert.All(stats.rows.Take(2), r => Assert.True(r.death.activeSelf && r.hpBar.value == 0f && r.damageBar.value > 0f));
+        Assert.Equal(1f, stats.rows[0].damageBar.value + stats.rows[1].damageBar.value, 3);
+        Assert.Equal(new[] { LocalizationText.X + "1", "" }, new[] { stats.rows[0].skillCount.text, stats.rows[1].skillCount.text });
+        Assert.All(stats.rows.Skip(2), r => Assert.Equal("_", r.icon.spriteName));
+        // What the battle left is kept past its world: the opponent's survivor still has its health.
+        Assert.Null(Service.Get<EntityWorld>());
+        Assert.Contains(new[] { 0, 1 }, i => Service.Get<PvpDamageManager>().GetHpPercent(i + 1, i, isSelf: false) > 0f);
+        UICamera.Click(stats.mainBtn.gameObject);
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "Main" && UnityEngine.Object.FindObjectOfType<MainScreenView>() != null, 300));
     }
 
     [Fact]

@@ -1466,6 +1466,7 @@ namespace rot.main
             mediationBinder.Bind<ArenaFormationPopup>().To<ArenaFormationPopupMediator>();
             mediationBinder.Bind<DungeonBriefingPopup>().To<DungeonBriefingPopupMediator>();
             mediationBinder.Bind<BookPopup>().To<BookMediator>();
+            mediationBinder.Bind<StatisticsPopup>().To<StatisticsMediator>();
             mediationBinder.Bind<SelectServerPopup>().To<SelectServerPopupMediator>();
             mediationBinder.Bind<ServerView>().To<ServerViewMediator>();
             mediationBinder.Bind<SelectedServerView>().To<SelectedServerMediator>();
