@@ -163,6 +163,11 @@ public class StoryBattleTests : IDisposable
         // The first clear unlocked dungeon 2 before the panel showed: it offers the next dungeon.
         Assert.True(result.nextBtn.gameObject.activeSelf);
         Assert.False(result.previousBtn.gameObject.activeSelf);
+        // Next goes on to dungeon 2 and starts it.
+        sent = server.Requests.Count;
+        UICamera.Click(result.nextBtn.gameObject);
+        Assert.Equal(2, dungeon.CurrentDungeon.id);
+        Assert.Equal(2, server.Requests.Skip(sent).Single(r => r.Command == "SCENARIO_START_BATTLE").Params.GetInt("scenarioId"));
     }
 
     // The leader's fall: the battle holds (out of play) with the leader at no health and the revive offer shown; nothing is reported yet.

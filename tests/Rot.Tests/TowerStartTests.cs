@@ -142,13 +142,38 @@ public class TowerStartTests : IDisposable
         Assert.True(result.gameObject.activeSelf);
         Assert.Equal("[i]" + Utils.GetTowerName(1000) + " " + Utils.GetFloorName(1001) + "[-]", result.stageLabel.text);
 
-        // Replay starts the floor just played again; the map button goes back to the tower screen.
+        // Previous has no floor below the first to start; replay starts the floor just played again; the
+        // map button goes back to the tower screen.
         sent = server.Requests.Count;
+        UICamera.Click(result.previousBtn.gameObject);
+        Assert.Equal(sent, server.Requests.Count);
         UICamera.Click(result.replayBtn.gameObject);
         ISFSObject again = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_START_BATTLE").Params;
         Assert.Equal(new[] { 1, 1 }, new[] { again.GetInt("tower"), again.GetInt("floor") });
         UICamera.Click(result.mapBtn.gameObject);
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "Main" && GameObject.FindObjectOfType<TowerOfDevilUI>() != null, 300));
+    }
+
+    [Fact]
+    public void TheWonSecondFloorsPreviousStartsTheFirstFloor()
+    {
+        SessionStateTests.Signal<SendStartTowerOfDevilRequest>().Dispatch(new StartTowerOfDevilParameter(1, 2));
+        int sent = server.Requests.Count;
+        Assert.True(Enter("t-4"));
+        GameObject attack = Service.Get<GameStaticData>().buttonControllerView.atkBtn.gameObject;
+        attack.SendMessage("OnPress", true);
+        Assert.True(Host.RunUntil(() => server.Requests.Skip(sent).Any(r => r.Command == "TOWER_END_BATTLE"), 3000));
+        attack.SendMessage("OnPress", false);
+        SFSObject endReply = new SFSObject();
+        endReply.PutBool("result", true);
+        endReply.PutUtfString("floors", "2");
+        server.Respond("TOWER_END_BATTLE", endReply);
+        Host.RunUntil(() => false, 2);
+        ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>();
+        sent = server.Requests.Count;
+        UICamera.Click(result.previousBtn.gameObject);
+        ISFSObject start = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_START_BATTLE").Params;
+        Assert.Equal(new[] { 1, 1 }, new[] { start.GetInt("tower"), start.GetInt("floor") });
     }
 
     [Fact]
