@@ -38,8 +38,6 @@ public class TowerStartTests : IDisposable
 
     public void Dispose()
     {
-        // A result's home or map button leaves the battle's world to the next battle's set-up, which drops it, in Main, which has no battle camera to clear.
-        if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world && Application.loadedLevelName == "Main") Service.Unset<EntityWorld>();
         if (Service.Get<EntityWorld>() != null && Service.Get<EntityWorld>() != world) Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
         // The screen goes, so that the next test's opening is a first one.
         foreach (TowerOfDevilUI ui in GameObject.FindObjectsOfType<TowerOfDevilUI>()) UnityEngine.Object.Destroy(ui.gameObject);
@@ -143,7 +141,7 @@ public class TowerStartTests : IDisposable
         Assert.Equal("[i]" + Utils.GetTowerName(1000) + " " + Utils.GetFloorName(1001) + "[-]", result.stageLabel.text);
 
         // Previous has no floor below the first to start; replay starts the floor just played again; the
-        // map button goes back to the tower screen.
+        // map button leaves the battle and goes back to the tower screen.
         sent = server.Requests.Count;
         UICamera.Click(result.previousBtn.gameObject);
         Assert.Equal(sent, server.Requests.Count);
@@ -151,6 +149,7 @@ public class TowerStartTests : IDisposable
         ISFSObject again = server.Requests.Skip(sent).Single(r => r.Command == "TOWER_START_BATTLE").Params;
         Assert.Equal(new[] { 1, 1 }, new[] { again.GetInt("tower"), again.GetInt("floor") });
         UICamera.Click(result.mapBtn.gameObject);
+        Assert.Null(Service.Get<EntityWorld>());
         Assert.True(Host.RunUntil(() => Application.loadedLevelName == "Main" && GameObject.FindObjectOfType<TowerOfDevilUI>() != null, 300));
     }
 
@@ -204,7 +203,7 @@ public class TowerStartTests : IDisposable
     }
 
     [Fact]
-    public void ALevel30PlayerOpensTower2AndFightsItsFirstFloorToTheResult()
+    public void ALevel30PlayerOpensTower2AndFightsItsFirstFloorToTheResultWhoseHomeLeavesTheBattle()
     {
         user.exp = Service.Get<ConfigManager>().GetUserDataConfig().userExp["30"].totalExp;
         user.towerData = new TowerData { floors = "5" };
@@ -232,5 +231,22 @@ public class TowerStartTests : IDisposable
         Assert.Equal(gold + 300, user.gold);
         ResultPanelView result = MonoSingleton<HUDConfigInScene>.instance.InterfaceObj.GetComponentInChildren<ResultPanelView>();
         Assert.Equal("[i]" + Utils.GetTowerName(2000) + " " + Utils.GetFloorName(2001) + "[-]", result.stageLabel.text);
+
+        // Home leaves the battle: a connection lost on Main then gets back to the sign-in screen.
+        UICamera.Click(result.homeBtn.gameObject);
+        Assert.True(Host.RunUntil(() => Application.loadedLevelName == "Main" && GameObject.FindObjectOfType<LoadingScreenView>() == null, 300));
+        server.Drop("kick");
+        ErrorPopup error = null;
+        Assert.True(Host.RunUntil(() => (error = GameObject.FindObjectOfType<ErrorPopup>()) != null && error.gameObject.activeSelf, 30));
+        UICamera.Click(error.btn_ok);
+        Assert.True(Host.RunUntil(() => GameObject.FindObjectOfType<SignInScreenView>() != null, 300));
+        // The player logs in again (the server answers its config download) and is back on Main.
+        int logins = server.Logins.Count;
+        sent = server.Requests.Count;
+        Service.Get<SignalManager>().reLoginSignal.Dispatch();
+        Assert.True(Host.RunUntil(() => server.Logins.Count > logins, 200));
+        Host.AnswerConfigDownload(server, sent);
+        Service.Get<SignalManager>().loadMainSceneSignal.Dispatch();
+        Assert.True(Host.RunUntil(() => GameObject.FindObjectOfType<MainScreenView>() != null && GameObject.FindObjectOfType<LoadingScreenView>() == null, 100));
     }
 }

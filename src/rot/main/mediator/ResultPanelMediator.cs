@@ -108,6 +108,7 @@ namespace rot.main.mediator
 
         private void GotoMain()
         {
+            Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
             Service.Get<GoToTakenPlaceManager>().OnClick(GoToTakenPlaceManager.MAIN);
         }
     }

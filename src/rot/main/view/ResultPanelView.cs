@@ -389,6 +389,8 @@ namespace rot.main.view
 
         public void GotoMap()
         {
+            // The battle is left while its level's camera is still there, before the place changes.
+            Service.Get<SignalManager>().exitBattleSceneSignal.Dispatch();
             switch (Service.Get<GameModeData>().CurrentMode)
             {            
                 case GameMode.DUNGEON:
