@@ -38,7 +38,7 @@ public abstract class BasePopup : View
 
 	void LateUpdate()
 	{
-		if (Service.Get<PopupManager>().TakeBackKey(this))
+		if (Service.Get<PopupManager>().TakeBackKey(this, MethodClickAndroidBack() == global::MethodClickAndroidBack.None))
 		{
 			OnAndroidBack();
 		}

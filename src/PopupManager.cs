@@ -8,6 +8,7 @@ public class PopupManager
 	readonly List<BasePopup> popups = new List<BasePopup>();
 	readonly Dictionary<BasePopup, BasePopup> previous = new Dictionary<BasePopup, BasePopup>();
 	int checkedFrame = -1;
+	BasePopup keyOwner;
 
 	public PopupManager()
 	{
@@ -44,14 +45,19 @@ public class PopupManager
 		return previous.TryGetValue(popup, out p) && p != null ? p : null;
 	}
 
-	// True once a frame in which the back key went down, for the highest popup only.
-	public bool TakeBackKey(BasePopup popup)
+	// True on a frame in which the back key went down, for the popup highest at that frame's first check; a popup that
+	// checks for itself (its back method None) gets it too while that one is still highest.
+	public bool TakeBackKey(BasePopup popup, bool checksItself)
 	{
-		if (checkedFrame == Time.frameCount || !Input.GetKeyDown(KeyCode.Escape) || !IsHighestPopup(popup))
+		if (!Input.GetKeyDown(KeyCode.Escape))
 		{
 			return false;
 		}
-		checkedFrame = Time.frameCount;
-		return true;
+		if (checkedFrame != Time.frameCount)
+		{
+			checkedFrame = Time.frameCount;
+			keyOwner = GetPopupHighest();
+		}
+		return popup == keyOwner || checksItself && IsHighestPopup(keyOwner);
 	}
 }

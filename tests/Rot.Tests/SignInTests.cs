@@ -132,6 +132,34 @@ public class SignInTests
     }
 
     [Fact]
+    public void TheBackKeyWithThePlatformChoiceOpenAsksToExit()
+    {
+        ReturnToSignIn();
+        ConfirmPopupParameter asked = null;
+        System.Action<ConfirmPopupParameter> listen = p => asked = p;
+        Service.Get<SignalManager>().showConfirmPopupSignal.AddListener(listen);
+        try
+        {
+            Assert.True(Host.WaitUntil(StartScreenShown, 1500));
+            Service.Get<SignalManager>().showChoosePlatformPopupSignal.Dispatch();
+            EngineLoop.RunFrame();
+            Assert.IsType<ChoosePlatformPopup>(Service.Get<PopupManager>().GetPopupHighest());
+            Input.SetKey(KeyCode.Escape, true);
+            EngineLoop.RunFrame();
+            Assert.Equal(Localization.Get("Do you want to exit the game"), asked.content);
+        }
+        finally
+        {
+            Service.Get<SignalManager>().showConfirmPopupSignal.RemoveListener(listen);
+            Input.SetKey(KeyCode.Escape, false);
+            EngineLoop.RunFrame();
+            Object.FindObjectOfType<ConfirmPopup>()?.Hide();
+            Object.FindObjectOfType<ChoosePlatformPopup>()?.Hide();
+            ReturnToMain();
+        }
+    }
+
+    [Fact]
     public void TheMapEditorLoadsAMapItSavedUnderANewName()
     {
         string saved = Path.Combine(Application.persistentDataPath, "Config/Maps/SavedByTheEditor.txt");
