@@ -1,3 +1,4 @@
+using System.Linq;
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
 using rot.main.signals;
@@ -87,14 +88,18 @@ public class RankingPopupTests
         Service.Get<SignalManager>().showRankingPopupSignal.Dispatch(new ShowRankingPopupParameters(RankingTabType.LEVEL));
         RankingPopup popup = Service.Get<GameStaticData>().GetCachePopup(typeof(RankingPopup)).GetComponent<RankingPopup>();
         EngineLoop.RunFrame();
-        System.Collections.Generic.List<string> notes = new System.Collections.Generic.List<string>();
+        // The marked tabs: only the shown board's.
+        System.Func<string> marked = () => string.Join(",", System.Array.FindAll(popup.tabViews, t => t.toggle.value).Select(t => t.type.ToString()));
+        System.Collections.Generic.List<string> notes = new System.Collections.Generic.List<string>(), marks = new System.Collections.Generic.List<string> { marked() };
         foreach (rot.main.view.RankingTabView tab in new[] { popup.tabViews[1], popup.tabViews[2], popup.tabViews[0] })
         {
             UICamera.Click(tab.gameObject);
             notes.Add(popup.lbNoData.text);
+            marks.Add(marked());
         }
         NGUITools.SetActive(popup.gameObject, false);
         cache.boards = boards;
         Assert.Equal(new[] { LocalizationText.RANKING_NO_DATA_POWER, LocalizationText.RANKING_NO_DATA_FORTUNE, LocalizationText.RANKING_NO_DATA_LEVEL }, notes);
+        Assert.Equal(new[] { "LEVEL", "POWER", "FORTUNE", "LEVEL" }, marks);
     }
 }
