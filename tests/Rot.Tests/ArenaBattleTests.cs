@@ -138,7 +138,7 @@ public class ArenaBattleTests : IDisposable
     }
 
     // The crusade go-to from the main screen, with hero 1 put in the crusade team as the team edit puts
-    // one: the crusade map loads with the crusade team's pick on it.
+    // one: the crusade map loads with the crusade team's pick on it, its buttons labelled.
     CaveTeamFormationPopup OpenCrusadeTeamPick()
     {
         Service.Get<SignalManager>().quickHeroAddToTeamSignal.Dispatch(new SendHeroAddObject { collectedHeroId = 1, positionToAdd = 0, teamToAdd = Purpose.CRUSADE });
@@ -148,6 +148,8 @@ public class ArenaBattleTests : IDisposable
         CaveTeamFormationPopup pick = UnityEngine.Object.FindObjectOfType<CaveTeamFormationPopup>();
         Assert.True(pick.gameObject.activeInHierarchy);
         Assert.Equal(1, pick.GetComponentInChildren<rot.main.view.TeamFormationEditView>().slot[0].GetComponent<FormationCardWithOutName>().GetCollectID());
+        // The go-to passes an empty title: the buttons read the labels' own text.
+        Assert.Equal(new[] { "Fight", "Back" }, new[] { pick.lb_confirm.text, pick.lb_back.text });
         return pick;
     }
 
