@@ -50,7 +50,7 @@ public abstract class BasePopup : View
 		return true;
 	}
 
-	// What the Android back key does to this popup when it is the highest: Back, Close or nothing.
+	// What the Android back key does to this popup when it is the highest: Back, Close or nothing (None: the popup checks for itself).
 	protected abstract MethodClickAndroidBack MethodClickAndroidBack();
 
 	protected virtual void OnAndroidBack()
