@@ -13,7 +13,7 @@ namespace UnityEngine
         // Presses or releases a key; GetKeyDown/GetKeyUp report it during the next frame.
         public static void SetKey(KeyCode key, bool pressed)
         {
-            Expire();
+            if (Time.frameCount >= changedFrame) { down.Clear(); up.Clear(); }
             changedFrame = Time.frameCount + 1;
             if (pressed && held.Add(key)) down.Add(key);
             if (!pressed && held.Remove(key)) up.Add(key);

@@ -27,4 +27,41 @@ public class MainScreenTests
         signals.showEquipmenPopupSignal.RemoveListener(equipment);
         Assert.Equal(new[] { "campaign", "equipment -1" }, new[] { first, opened });
     }
+
+    static void PressBack()
+    {
+        Input.SetKey(KeyCode.Escape, true);
+        EngineLoop.RunFrame();
+        Input.SetKey(KeyCode.Escape, false);
+        EngineLoop.RunFrame();
+    }
+
+    // One press of the back key is one back: over a popup that closes, only that popup closes; on Main, the exit confirm opens and stays.
+    [Fact]
+    public void OneBackKeyPressClosesTheHighestPopupOrAsksToExit()
+    {
+        if (UnityEngine.Object.FindObjectOfType<MainScreenView>() == null) SceneLoadTests.Load<MainScreenView>(() => Service.Get<SignalManager>().loadMainSceneSignal.Dispatch());
+        PopupManager popups = Service.Get<PopupManager>();
+        int asked = 0;
+        Action<ConfirmPopupParameter> listen = p => asked++;
+        Service.Get<SignalManager>().showConfirmPopupSignal.AddListener(listen);
+        try
+        {
+            Service.Get<SignalManager>().showVIPGiftPopupSignal.Dispatch();
+            GameObject vip = Service.Get<GameStaticData>().cachePopups[typeof(VIPGiftPopup)];
+            Assert.True(vip.activeSelf);
+            PressBack();
+            Assert.False(vip.activeSelf);
+            Assert.Equal(0, asked);
+            Assert.IsType<MainScreenView>(popups.GetPopupHighest());
+            PressBack();
+            Assert.Equal(1, asked);
+            Assert.True(UnityEngine.Object.FindObjectOfType<ConfirmPopup>().gameObject.activeSelf);
+        }
+        finally
+        {
+            Service.Get<SignalManager>().showConfirmPopupSignal.RemoveListener(listen);
+            UnityEngine.Object.FindObjectOfType<ConfirmPopup>()?.Hide();
+        }
+    }
 }

@@ -135,8 +135,8 @@ public class SignInTests
     public void TheBackKeyWithThePlatformChoiceOpenAsksToExit()
     {
         ReturnToSignIn();
-        ConfirmPopupParameter asked = null;
-        System.Action<ConfirmPopupParameter> listen = p => asked = p;
+        System.Collections.Generic.List<ConfirmPopupParameter> asked = new System.Collections.Generic.List<ConfirmPopupParameter>();
+        System.Action<ConfirmPopupParameter> listen = asked.Add;
         Service.Get<SignalManager>().showConfirmPopupSignal.AddListener(listen);
         try
         {
@@ -146,13 +146,15 @@ public class SignInTests
             Assert.IsType<ChoosePlatformPopup>(Service.Get<PopupManager>().GetPopupHighest());
             Input.SetKey(KeyCode.Escape, true);
             EngineLoop.RunFrame();
-            Assert.Equal(Localization.Get("Do you want to exit the game"), asked.content);
+            Input.SetKey(KeyCode.Escape, false);
+            EngineLoop.RunFrame();
+            Assert.Equal(Localization.Get("Do you want to exit the game"), Assert.Single(asked).content);
+            Assert.IsType<ConfirmPopup>(Service.Get<PopupManager>().GetPopupHighest());
+            Assert.True(Object.FindObjectOfType<ChoosePlatformPopup>().gameObject.activeSelf);
         }
         finally
         {
             Service.Get<SignalManager>().showConfirmPopupSignal.RemoveListener(listen);
-            Input.SetKey(KeyCode.Escape, false);
-            EngineLoop.RunFrame();
             Object.FindObjectOfType<ConfirmPopup>()?.Hide();
             Object.FindObjectOfType<ChoosePlatformPopup>()?.Hide();
             ReturnToMain();
@@ -163,7 +165,7 @@ public class SignInTests
     public void TheMapEditorLoadsAMapItSavedUnderANewName()
     {
         string saved = Path.Combine(Application.persistentDataPath, "Config/Maps/SavedByTheEditor.txt");
-        File.Delete(saved);
+        if (File.Exists(saved)) File.Delete(saved);
         MapData map = Host.StartMapEditor(Host.SampleMap);
         map.mapName = "SavedByTheEditor";
         MapBoostrap editor = System.Array.Find(Object.FindObjectsOfType<MapBoostrap>(), m => m.context != null);
