@@ -28,7 +28,8 @@ public class MainScreenTests
         Assert.Equal(new[] { "campaign", "equipment -1" }, new[] { first, opened });
     }
 
-    static void PressBack()
+    // The back key pressed for one frame, then let go.
+    internal static void PressBack()
     {
         Input.SetKey(KeyCode.Escape, true);
         EngineLoop.RunFrame();

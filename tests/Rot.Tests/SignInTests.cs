@@ -144,10 +144,7 @@ public class SignInTests
             Service.Get<SignalManager>().showChoosePlatformPopupSignal.Dispatch();
             EngineLoop.RunFrame();
             Assert.IsType<ChoosePlatformPopup>(Service.Get<PopupManager>().GetPopupHighest());
-            Input.SetKey(KeyCode.Escape, true);
-            EngineLoop.RunFrame();
-            Input.SetKey(KeyCode.Escape, false);
-            EngineLoop.RunFrame();
+            MainScreenTests.PressBack();
             Assert.Equal(Localization.Get("Do you want to exit the game"), Assert.Single(asked).content);
             Assert.IsType<ConfirmPopup>(Service.Get<PopupManager>().GetPopupHighest());
             Assert.True(Object.FindObjectOfType<ChoosePlatformPopup>().gameObject.activeSelf);
