@@ -10,10 +10,16 @@ using Xunit;
 [Collection("game")]
 public class MainScreenTests
 {
+    // The Main level's main screen, loaded if the game is elsewhere.
+    static MainScreenView OnMain()
+    {
+        return UnityEngine.Object.FindObjectOfType<MainScreenView>() ?? SceneLoadTests.Load<MainScreenView>(() => Service.Get<SignalManager>().loadMainSceneSignal.Dispatch());
+    }
+
     [Fact]
     public void TheFeatureButtonsOpenTheirFeatures()
     {
-        MainScreenView view = UnityEngine.Object.FindObjectOfType<MainScreenView>() ?? SceneLoadTests.Load<MainScreenView>(() => Service.Get<SignalManager>().loadMainSceneSignal.Dispatch());
+        MainScreenView view = OnMain();
         SignalManager signals = Service.Get<SignalManager>();
         string opened = null;
         Action campaign = () => opened = "campaign";
@@ -41,7 +47,7 @@ public class MainScreenTests
     [Fact]
     public void OneBackKeyPressClosesTheHighestPopupOrAsksToExit()
     {
-        if (UnityEngine.Object.FindObjectOfType<MainScreenView>() == null) SceneLoadTests.Load<MainScreenView>(() => Service.Get<SignalManager>().loadMainSceneSignal.Dispatch());
+        OnMain();
         PopupManager popups = Service.Get<PopupManager>();
         int asked = 0;
         Action<ConfirmPopupParameter> listen = p => asked++;
