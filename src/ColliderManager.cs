@@ -153,6 +153,21 @@ public class ColliderManager
 			Tools.Intersects(p1, p2, trans2.absolutePos, tri2.positiveSidePoint) ||
 			Tools.Intersects(p1, p2, tri2.minusSidePoint, tri2.positiveSidePoint))
 			return true;
+		// Axis start inside the triangle, or any axis-edge gap within the radius.
+		var a1 = trans1.absolutePos;
+		var a2 = trans1.absolutePos + trans1.forward * rec1.length;
+		if (Tools.ContainsPoint(trans2.absolutePos, tri2.minusSidePoint, tri2.positiveSidePoint, a1))
+			return true;
+		if (Tools.SquareDistancePointSegment(trans2.absolutePos, a1, a2) <= rec1.sqRadius ||
+			Tools.SquareDistancePointSegment(tri2.minusSidePoint, a1, a2) <= rec1.sqRadius ||
+			Tools.SquareDistancePointSegment(tri2.positiveSidePoint, a1, a2) <= rec1.sqRadius ||
+			Tools.SquareDistancePointSegment(a1, trans2.absolutePos, tri2.minusSidePoint) <= rec1.sqRadius ||
+			Tools.SquareDistancePointSegment(a1, trans2.absolutePos, tri2.positiveSidePoint) <= rec1.sqRadius ||
+			Tools.SquareDistancePointSegment(a1, tri2.minusSidePoint, tri2.positiveSidePoint) <= rec1.sqRadius ||
+			Tools.SquareDistancePointSegment(a2, trans2.absolutePos, tri2.minusSidePoint) <= rec1.sqRadius ||
+			Tools.SquareDistancePointSegment(a2, trans2.absolutePos, tri2.positiveSidePoint) <= rec1.sqRadius ||
+			Tools.SquareDistancePointSegment(a2, tri2.minusSidePoint, tri2.positiveSidePoint) <= rec1.sqRadius)
+			return true;
 		
 		return false;
 	}
