@@ -42,11 +42,12 @@ public class DialogPopup : BasePopup {
 
 	void Awake()
 	{
+		base.Awake();
 	}
 
 	void OnDestroy()
 	{
-
+		base.OnDestroy();
 	}
 
 	protected override MethodClickAndroidBack MethodClickAndroidBack()
