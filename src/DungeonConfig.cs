@@ -349,7 +349,7 @@ public class DungeonConfig : IConfig {
             }
         }
 
-        // Uses DungeonInfo.CompareTo, so the comparable values must be built first.
+        // Uses DungeonInfo.CompareTo (difficulty, then map, then id).
         ascendingDungeonInfoElite.Sort();
         ascendingDungeonInfoNormal.Sort();
         ascendingDungeoninfoGuild.Sort();
@@ -365,7 +365,7 @@ public class DungeonConfig : IConfig {
     }
 
     /// <summary>
-    /// Order matters: the comparable values must exist before ProcessDungeonInfo sorts with them.
+    /// Builds the id cache, the comparable values and the ordered mode lists.
     /// </summary>
     public void MapValue() {
         CacheData();
@@ -422,9 +422,18 @@ public class DungeonInfo : IComparable<DungeonInfo> {
     }
 
     public int CompareTo(DungeonInfo other) {
-        // Subtraction can overflow if the two values are far apart. The values here come from
-        // concatenated digits.
-        return this.comparableValue - other.comparableValue;
+        // Orders by difficulty, then map id, then id, each compared as a number.
+        int result = this.difficult.CompareTo(other.difficult);
+        if (result != 0) {
+            return result;
+        }
+
+        result = this.mapID.CompareTo(other.mapID);
+        if (result != 0) {
+            return result;
+        }
+
+        return this.id.CompareTo(other.id);
     }
 
     /// <summary>
