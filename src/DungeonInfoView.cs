@@ -124,9 +124,9 @@ public class DungeonInfoView : BasePopup
 		//collapse reward by type
 		rewardInfoList = EquipmentTools.CollapseReward (rewardInfoList);
 		
-		for (int i = 0; i < rewardInfoList.Length; ++i) {
-			// Slots fill in order, so j counts only the rewards actually shown; a reward list
-			// longer than the slot array would run past its end.
+		for (int i = 0; i < rewardInfoList.Length && j < rewardSlotList.Length; ++i) {
+			// Slots fill in order, so j counts only the rewards actually shown; rewards beyond
+			// the slot array are not shown.
 			if (rewardInfoList [i].GetItemInfoType () != ItemInfo.Type.Undefined && rewardInfoList [i].rate != 0) {//skip undefined items and rewards with rate 0
 				rewardSlotList [j++].Show (rewardInfoList [i]);
 			}
