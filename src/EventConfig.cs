@@ -472,7 +472,7 @@ public class GiftInfo {
         this.type = giftType;
         this.quantity = quantity;
         switch (giftType) {
-            case GiftType.GOLD:
+            case GiftType.HERO:
             case GiftType.ITEM:
             case GiftType.SCROLL:
             case GiftType.RANDOM_COUPON:
