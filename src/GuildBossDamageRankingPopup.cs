@@ -13,6 +13,7 @@ public class GuildBossDamageRankingPopup : BasePopup
 
     void Awake()
     {
+        base.Awake();
         UIEventListener.Get(btnClose).onClick += Close;
     }
 
