@@ -45,6 +45,12 @@ public class MerchantShopPopup : BasePopup, Observer<UserData>
         Service.Get<RotTextureTools>().GetTexture(RotTextureTools.BG_HERO_AND_ITEM, bg, null);
     }
 
+    // OnDisable stops observing, so a popup shown again observes again.
+    protected override void onEnable()
+    {
+        Service.Get<UserData>().AddObserver(this, (int) UpdateEventType.MERCHANT_CHANGE);
+    }
+
     protected override void OnDisable()
     {
         Service.Get<UserData>().RemoveObserver(this);
