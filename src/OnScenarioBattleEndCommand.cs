@@ -75,8 +75,11 @@ public class OnScenarioBattleEndCommand : ExtensionResponseBaseCommand
 
         
         DungeonInfo dungeonInfo = Service.Get<DungeonData>().CurrentDungeon;
-        Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData((int)MetricAchievementID.ScenarioClear,1));
-        Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData((int)MetricAchievementID.ScenarioWin,1));
+        if (rec.star > 0)
+        {
+            Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData((int)MetricAchievementID.ScenarioClear,1));
+            Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData((int)MetricAchievementID.ScenarioWin,1));
+        }
         if (AchievementTools.monsterHuntCount > 0)
             Service.Get<SignalManager>().metricAchievementSignal.Dispatch(new MetricAchievementSendingData((int)MetricAchievementID.MonsterHuntingWin, AchievementTools.monsterHuntCount));
         // The hunt counter is reset whether or not it was sent, so it never carries over into the

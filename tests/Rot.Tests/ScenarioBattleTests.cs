@@ -156,7 +156,11 @@ public class ScenarioBattleTests : IDisposable
         GameObject camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
+        System.Collections.Generic.List<int> metrics = new System.Collections.Generic.List<int>();
+        Action<MetricAchievementSendingData> onMetric = d => metrics.Add(d.metricId);
+        Service.Get<SignalManager>().metricAchievementSignal.AddListener(onMetric);
         int[] finished = End(0, p => Assert.Equal(0, p.clearCount));
+        Service.Get<SignalManager>().metricAchievementSignal.RemoveListener(onMetric);
         GameObject.Destroy(camera);
         Service.Get<SignalManager>().exitBattleSceneSignal.RemoveListener(onExit);
         Service.Get<SignalManager>().popupResultSignal.RemoveListener(onResult);
@@ -165,5 +169,6 @@ public class ScenarioBattleTests : IDisposable
         Assert.Equal(1, results);
         Assert.False(Service.Get<rot.main.autoRepeat.AutoRepeatManager>().IsAutoRepeat);
         Assert.False(Service.Get<WorldMapData>().IsScenarioUnlocked(2));
+        Assert.DoesNotContain((int)rot.config.MetricAchievementID.ScenarioWin, metrics);
     }
 }
