@@ -65,8 +65,8 @@ public class OnScenarioBattleStartCommand : ExtensionResponseBaseCommand
         }
 
         // The limit applies only when three or more members are set; a smaller team is taken
-        // whole. A limit larger than the member count would read past the list.
-        var max = dungeonTeamTelvoDexager.GetListMemberData().Count >= 3 ? teamLimit : dungeonTeamTelvoDexager.GetListMemberData().Count;
+        // whole. A limit larger than the member count is capped at the member count.
+        var max = dungeonTeamTelvoDexager.GetListMemberData().Count >= 3 ? Math.Min(teamLimit, dungeonTeamTelvoDexager.GetListMemberData().Count) : dungeonTeamTelvoDexager.GetListMemberData().Count;
         for (var i = 0; i < max; i++)
             teamData.Add(dungeonTeamTelvoDexager.GetMemberData(i));
 
