@@ -24,6 +24,7 @@ public class SecondArenaPersonalSumary : BasePopup
     /// </summary>
     void Awake()
     {
+        base.Awake();
         Init();
         PullInfo();
     }
