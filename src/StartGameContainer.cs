@@ -51,15 +51,16 @@ public class StartGameContainer : BasePopup {
 		if(Service.Get<DetectorManager>().DetectUnsupportDevice()){
 			return;
 		}
-		Hide ();
 		SocketData server = Service.Get<LoginTelvoDexager>().GetCurrentSelectServer();
 		// Status is checked again at start because the selected server may have become full since
 		// it was picked.
 		if(server.GetStatus () == Status.Full){
 			Service.Get<SignalManager>().showErrorPopupSignal.Dispatch(new ErrorPopupParameter(LocalizationText.SERVER_FULL_WARNING, LocalizationText.OK, null, ErrorPopupPriority.DEFAULT));
 		}else if(!HasAutoLoginData ()){
+			Hide ();
 			Service.Get<SignalManager>().showChoosePlatformPopupSignal.Dispatch();
 		}else{
+			Hide ();
 			Service.Get<LoginTelvoDexager>().SendAutoConnection();
 		}
 	}

@@ -33,12 +33,13 @@ public class StartGameContainerTests
             Assert.False(view.btn_start.activeSelf);
             UICamera.Click(view.btn_start2);
             Assert.Equal((LocalizationText.SERVER_FULL_WARNING, 0), (error, platforms));
-            Assert.False(view.gameObject.activeSelf);
+            Assert.True(view.gameObject.activeSelf);
         }
         finally
         {
             signals.showErrorPopupSignal.RemoveListener(warn);
             signals.showChoosePlatformPopupSignal.RemoveListener(choose);
+            UnityEngine.Object.FindObjectOfType<StartGameContainer>()?.Hide();
             login.SetCurrentSelectServer(before);
             configs.LoadGameConstantConfigFromServer(app);
         }
