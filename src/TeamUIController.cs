@@ -170,6 +170,7 @@ public class TeamUIController : MonoBehaviour
         int mIndex = int.Parse(mapID.value);
         int dIndex = int.Parse(dungID.value);
         Service.Get<GameStaticData>().editorSaveDungeonId = new int[] { mIndex, dIndex };
+        Service.Get<GameStaticData>().overrideMobSpawnParameter = null;
         DungeonTeamTelvoDexager teamManager = Service.Get<DungeonTeamTelvoDexager>();
         Service.Get<GameStaticData>().dungeonTeamTelvoDexager = teamManager;
         // Map index 2, dungeon 3 gives 6000 + 200 + 3 - 1 = 6202.
@@ -291,6 +292,8 @@ public class TeamUIController : MonoBehaviour
         }
         DungeonTeamTelvoDexager manager = Service.Get<DungeonTeamTelvoDexager>();
         manager.ChangeTeam(lstHeroData);
+        if (lstHeroData.Count == 0)
+            return;
         EntityAbilities ally = manager.GetMemberSupport();
         // Only member 0's stats are shown: its own total, the support from allies, and the full
         // total.
