@@ -99,9 +99,9 @@ public class VIPGiftPopup : BasePopup, Observer<UserData> {
         } else {
             ShowNextVipLevel(true);
             int maxExpOfCurrent = SecondVipTools.NextVipLevelExp(curLv);
-            // The displayed exp adds the player's points to the threshold of the current level, so
-            // the numerator and denominator are on the same scale.
-            int currentExp = userData.GetVipPoint() + SecondVipTools.GetVipLevelExp(curLv);
+            // The displayed exp is the player's points, which are on the same scale as the level
+            // thresholds, so the numerator and denominator are on the same scale.
+            int currentExp = userData.GetVipPoint();
             float remainExp = SecondVipTools.NextVipLevelExp(curLv) - userData.GetVipPoint();
             float rate = Service.Get<SecondVipTelvoDexager>().GetVpConvertToGemRate();
             lb_vipExp.text = string.Format("{0}/{1}", Utils.NumberFormat(currentExp), Utils.NumberFormat(maxExpOfCurrent));

@@ -43,16 +43,17 @@ public class VipGiftPopupTests
     }
 
     [Fact]
-    public void TheNoteNamesTheGemsStillNeededForTheNextLevel()
+    public void TheExpAndNoteCountThePointsTowardTheNextLevel()
     {
         UserData user = Service.Get<UserData>();
         Assets.Scripts.net.model.userdata.SecondVipData saved = user.secondVipData;
         user.secondVipData = new Assets.Scripts.net.model.userdata.SecondVipData { vipLevel = 1, vipPoint = 150 };
         Service.Get<SignalManager>().showVIPGiftPopupSignal.Dispatch();
         VIPGiftPopup popup = Service.Get<GameStaticData>().cachePopups[typeof(VIPGiftPopup)].GetComponent<VIPGiftPopup>();
-        string note = popup.lb_note.text;
+        string note = popup.lb_note.text, exp = popup.lb_vipExp.text;
         UICamera.Click(popup.btn_close);
         user.secondVipData = saved;
         Assert.Equal(string.Format(LocalizationText.VIP_NEEDED_POINT_LEVELUP, "350", LocalKeys.ICON_GEM, 2), note);
+        Assert.Equal("150/500", exp);
     }
 }
