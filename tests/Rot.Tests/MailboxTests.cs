@@ -54,7 +54,7 @@ public class MailboxTests : IDisposable
         return last.Command == "READ_MESSAGE" ? last.Params.GetInt("messageId") : -1;
     }
 
-    void ReplyRead()
+    void ReplyRead(bool withGift = true)
     {
         SFSObject reply = new SFSObject();
         reply.PutLong("gold", gold);
@@ -67,7 +67,7 @@ public class MailboxTests : IDisposable
         gift.PutUtfString("type", "Gold");
         gift.PutInt("quantity", 1);
         SFSArray gifts = new SFSArray();
-        gifts.AddSFSObject(gift);
+        if (withGift) gifts.AddSFSObject(gift);
         reply.PutSFSArray("giftResult", gifts);
         server.Respond("READ_MESSAGE", reply);
         for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
@@ -86,6 +86,17 @@ public class MailboxTests : IDisposable
         ReplyRead();
         Assert.Equal(2, Assert.Single(user.messages.messages).id);
         Assert.Equal(sent, server.Requests.Count);
+    }
+
+    [Fact]
+    public void AClaimWhoseReplyHoldsNoGiftStillTakesTheServersTotals()
+    {
+        UICamera.Click(popup.collectAllBtn.gameObject);
+        EngineLoop.RunFrame();
+        user.gem = gem + 5;
+        ReplyRead(false);
+        Assert.Equal(gem, user.gem);
+        Assert.Equal(new[] { 2, 3 }, user.messages.messages.Select(m => m.id));
     }
 
     [Fact]

@@ -36,7 +36,7 @@ namespace rot.command.Network.receive
             KeyData dungeonKey = LitJson2.JsonMapper.ToObject<KeyData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("scenarioKey")));
             int raidTicket = obj.GetInt("raidTicket");
             ISFSArray gifts = obj.GetSFSArray("giftResult");
-            // Sized from the reply, so an empty gift array leaves gift[0] out of range below.
+            // Sized from the reply, so an empty gift array yields no gift to grant below.
             ItemInfo[] gift = new ItemInfo[gifts.Count];
             int index = 0;
             foreach (ISFSObject isfsObject in gifts)
@@ -48,7 +48,8 @@ namespace rot.command.Network.receive
             GameLog.NetworkPacketLog(CmdId.READ_MESSAGE.ToString(), obj);
             Service.Get<UserData>().messages.RemoveMessage(cacheServerRequest.GetReadMessageRequest());
             // Only the first gift is granted and shown; later entries are read but not used.
-            ReceiveGift(gift[0]);
+            if (gift.Length > 0)
+                ReceiveGift(gift[0]);
             // Gold and gem arrive as totals, not deltas; gold is narrowed from long to int.
             Service.Get<SignalManager>().userSyncGoldSignal.Dispatch(new UserSyncGoldParameter(0, (int)gold, Reasons.GIFT, 0f));
             Service.Get<SignalManager>().userSyncGemSignal.Dispatch(new UserSyncGemParameter(0, gem, Reasons.GIFT, 0f));
