@@ -42,7 +42,7 @@ namespace rot.command
 
         protected override string GetInjectName()
         {
-            return "DrawShopPopup";
+            return "RankingPopup";
         }
     }
 }
