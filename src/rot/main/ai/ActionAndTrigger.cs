@@ -164,7 +164,9 @@ namespace rot.main.ai
 				CharacterMediatorComponent  mediator = aiComponent.self.GetComponent<CharacterMediatorComponent>();
 				GameObject characterObject = mediator.GetCharacterObject();
 				SkillEffectData3	sed3 = characterObject.GetComponent<SkillEffectData3>();
-				range = sed3.skillRange;
+				if(sed3 != null) {
+					range = sed3.skillRange;
+				}
 			}else if(range < 0f) {
 				range = aiComponent.atkRange;
 			}
@@ -187,7 +189,7 @@ namespace rot.main.ai
 				CharacterMediatorComponent  mediator = aiComponent.self.GetComponent<CharacterMediatorComponent>();
 				GameObject characterObject = mediator.GetCharacterObject();
 				SkillEffectData3	sed3 = characterObject.GetComponent<SkillEffectData3>();
-				return sed3.skillRange;
+				return sed3 != null ? sed3.skillRange : range;
 			}else if(range < 0f) {
 				return aiComponent.atkRange;
 			}
@@ -224,7 +226,7 @@ namespace rot.main.ai
 				CharacterMediatorComponent  mediator = aiComponent.self.GetComponent<CharacterMediatorComponent>();
 				GameObject characterObject = mediator.GetCharacterObject();
 				SkillEffectData3	sed3 = characterObject.GetComponent<SkillEffectData3>();
-				return sed3.skillRange;
+				return sed3 != null ? sed3.skillRange : range;
 			}else if(range < 0f) {
 				return aiComponent.atkRange;
 			}
