@@ -173,10 +173,10 @@ namespace rot.main.components
 		{
 			for (int i = 0; i < heroAura.Count; i++)
 			{
-				// The aura list is not cleared here, so calling this again recycles the same
-				// objects a second time.
+				// The aura list is cleared afterwards, so each object is recycled only once.
 				ObjectPool.Recycle(heroAura[i]);
 			}
+			heroAura.Clear();
 		}
 
 		public void SetIdleAnim()
