@@ -46,6 +46,12 @@ namespace rot.main.view
             this.SetupFlash();
         }
 
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            DamageCalculationSystem.On_EntityBeDealDamage -= OnBeHit;
+        }
+
         public override void Activate()
         {
             base.Activate();
@@ -68,8 +74,9 @@ namespace rot.main.view
             this.DisplayStyle();
             this.UpdateCurrentCC();
 
-            // Subscribes to a static event; nothing shown here unsubscribes, so each Activate call
-            // adds another handler.
+            // Subscribes to a static event; any earlier handler is removed first, so repeated
+            // Activate calls keep a single handler.
+            DamageCalculationSystem.On_EntityBeDealDamage -= OnBeHit;
             DamageCalculationSystem.On_EntityBeDealDamage += OnBeHit;
         }
 
