@@ -289,6 +289,7 @@ namespace rot.main.view
 		void ShowLoading ()
 		{
 			GameObject load = Resources.Load ("Effect/Effect_UI/WorldMap/WorldMapLoadingFx") as GameObject;
+			ClearModel ();
 			model = NGUITools.AddChild (modelContainer, load).transform;
 			NGUITools.SetChildLayer (model, modelContainer.layer);
 			model.position = GetModelPostion () + new Vector3 (0, 0.6f, 0);
