@@ -120,8 +120,8 @@ namespace rot.main.view
 			// show gem
 			for (int i = 0; i < gemSocket.Length; i++)
 			{
-				// Every socket follows socket 0 only, so all sockets show or hide together.
-				NGUITools.SetActive (gemSocket [i], equipmentCollectData.HasSocket (0));
+				// Each socket shows or hides according to its own index.
+				NGUITools.SetActive (gemSocket [i], equipmentCollectData.HasSocket (i));
 			}
 		}
 
