@@ -49,6 +49,11 @@ namespace rot.main.view
 			mainQuestConfig = drataTo.Utils.Core.Service.Get<ConfigManager>().GetMainQuestConfig();
 			NGUITools.SetActive(serialMainquestChestInfo.gameObject, false);
 			curGrandQuestId = GetCurrentGrandQuest(mainQuestData, mainQuestConfig, ref preGrandQuestRequire);
+			if (curGrandQuestId < 0)
+			{
+				Hide();
+				return;
+			}
 			UnityEngine.DLog.Log("57398457 cur grand quest id: "+curGrandQuestId);
 			curGrandQuest = mainQuestConfig.GetQuestSeries(curGrandQuestId);
 
@@ -109,7 +114,7 @@ namespace rot.main.view
 			                                      {
 													  new GrandRewardLineView
 													  {
-														  rewardIcon = new UISprite(),
+														  rewardIcon = rewardPreviewIcon,
 														  rewardInfo = rewardPreviewText
 													  }
 			                                      };
