@@ -108,12 +108,12 @@ namespace rot.main.view
             if (MaxExchangeQuantity != 0 && count >= MaxExchangeQuantity)
             {
                 collider.enabled = false;
-                this.GetComponent<UIWidget>().color = new Color(1f, 0f, 1f, 0.5f);
+                this.GetComponent<UIWidget>().color = new Color(1f, 1f, 1f, 0.5f);
             }
             else
             {
                 collider.enabled = true;
-                this.GetComponent<UIWidget>().color = new Color(1f, 0f, 1f, 1);
+                this.GetComponent<UIWidget>().color = new Color(1f, 1f, 1f, 1);
             }
 
         }
