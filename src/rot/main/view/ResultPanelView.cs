@@ -75,15 +75,15 @@ namespace rot.main.view
                     int index = i;
                     heroLvDisplayers[index] = NGUITools.AddChild(temp, Resources.Load<GameObject>("GUIPrefabs/Result/heroLvBar")).GetComponent<HeroLvBarView>();
 			
-					// Runs when the hero model has loaded. Loads can finish in any order, but
-					// LoadModel appends to heroModels, so heroModels[index] only matches this hero
-					// when the loads complete in order.
+					// Runs when the hero model has loaded. Loads can finish in any order, and
+					// LoadModel appends to heroModels, so this hero's model is the last entry
+					// right after LoadModel returns.
 					AssetSuccessDelegate loadedSuccess = (x, y) =>
 					{
                         LoadModel(x, index);
 
 						UIFollowTarget target = heroLvDisplayers[index].gameObject.AddComponent<UIFollowTarget>();
-                        target.target = heroModels[index].transform;
+                        target.target = heroModels[heroModels.Count - 1].transform;
 						target.gameCamera = modelRoot.cam;
 
                         // A hero at max level shows a full bar; otherwise the fill is exp /
