@@ -96,7 +96,7 @@ namespace rot.main.view
                 NGUITools.SetActive(spr_mask1.gameObject, false);
             }
 
-            lb_rank_call.text = Localization.Get(data.data1.rankcall).ToUpper() + " INITIAL REWARD";
+            lb_rank_call.text = Localization.Get(data.data1.rankcall).ToUpper() + " SEASONAL REWARD";
             lb_rank_point.text = data.data1.arenapoint.ToString();
             spr_rank.spriteName = data.data1.rankicon.ToLower();
             // Needs at least two items per reward entry.
@@ -126,7 +126,7 @@ namespace rot.main.view
                 }
 
 
-                lb_rank_call2.text = Localization.Get(data.data2.rankcall).ToUpper()  + " INITIAL REWARD";
+                lb_rank_call2.text = Localization.Get(data.data2.rankcall).ToUpper()  + " SEASONAL REWARD";
                 lb_rank_point2.text = data.data2.arenapoint.ToString();
                 spr_rank2.spriteName = data.data2.rankicon.ToLower();
                 get21.text = data.data2.items[0].quantity.ToString();
