@@ -44,8 +44,8 @@ namespace rot.main.view
 		{
 			cardIndex = index;
 			UpdateRevealData(mapItemData);
-			// revealedData keeps its old value when the item is not flipped, so it is only null
-			// for a card never shown face up.
+			// revealedData is null when the item is not flipped, so such a card is shown
+			// face down.
 			if (revealedData == null)
 				SetFaceDown();
 			else 
@@ -74,6 +74,8 @@ namespace rot.main.view
 				EventTwoOfAKindConfig config = Service.Get<ConfigManager>().GetEventTwoOfAKindConfig();
 				revealedData = config.GetPreloadRewardById(config.GetCardById(mapItemData.cardId).rewardId).reward;
 			}
+			else
+				revealedData = null;
 		}
 		
 		private void SetFaceDown()
