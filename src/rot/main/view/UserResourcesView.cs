@@ -90,8 +90,8 @@ namespace rot.main.view
 
             if (resources != null)
             {
-                // Copies the inspector list. CheckAndDestroyResrouces appends to this same list
-                // and never removes from it.
+                // Copies the inspector list. CheckAndDestroyResrouces clears and refills this same
+                // list.
                 types = new List<UpdateType>(resources);
             }
         }
@@ -230,8 +230,7 @@ namespace rot.main.view
 
         /// <summary>
         /// Hides each slot, then shows only the listed ones. A null list leaves all of them hidden.
-        /// Each call appends to types, so a key type added earlier keeps counting in UpdateKey
-        /// after a later call drops it.
+        /// Each call clears types and refills it, so only the listed key types count in UpdateKey.
         /// </summary>
         private void CheckAndDestroyResrouces(UpdateType[] resources)
         {
@@ -243,6 +242,7 @@ namespace rot.main.view
             NGUITools.SetActive(dpLb.transform.parent.gameObject, false);
             NGUITools.SetActive(gcLb.transform.parent.gameObject, false);
 
+            types.Clear();
             if (resources != null)
             {
                 for (var i = 0; i < resources.Length; i++)
