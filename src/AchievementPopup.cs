@@ -37,6 +37,7 @@ public class AchievementPopup : BasePopup
 
 	private void Awake()
 	{
+		base.Awake();
 		scrollView = GetComponentInChildren<UIScrollView>();
 		
 		EventDelegate backDelegate = new EventDelegate(() => {

@@ -22,6 +22,7 @@ public class ArenaFormationPopup: BasePopup, Observer<UserData>, Observer<UserTe
     private PvPResourcesView pvPResources;
 
     private void Awake() {
+		base.Awake();
 		UIEventListener.Get(btn_cancel).onClick += BackPopup;
 		UIEventListener.Get(btn_start).onClick += Fight;
 

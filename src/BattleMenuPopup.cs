@@ -8,6 +8,7 @@ public class BattleMenuPopup : BasePopup
 
 	private void Awake()
 	{
+		base.Awake();
 		EventDelegate backDelegate = new EventDelegate(() => {
 			BackPopup(null);
 		});

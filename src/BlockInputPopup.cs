@@ -12,8 +12,9 @@ public class BlockInputPopup : BasePopup
         Service.Get<SignalManager>().hideBlockInputPopupSignal.AddListener(Hide);
     }
 
-    void OnDestroy()
+    protected override void OnDestroy()
     {
+        base.OnDestroy();
         Service.Get<SignalManager>().hideBlockInputPopupSignal.RemoveListener(Hide);
     }
 

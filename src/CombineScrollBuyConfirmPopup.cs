@@ -24,6 +24,7 @@ public class CombineScrollBuyConfirmPopup : BasePopup {
 	
 	// Use this for initialization
 	void Awake () {
+		base.Awake();
 		UIEventListener.Get(buyBtn).onClick += Buy;
 		UIEventListener.Get (closeBtn).onClick += Hide;
 	}

@@ -23,6 +23,7 @@ public class CouponBuyConfirmPopup : BasePopup {
 
 	// Use this for initialization
 	void Awake () {
+		base.Awake();
 		UIEventListener.Get(buyBtn).onClick += Buy;
 		UIEventListener.Get (closeBtn).onClick += Hide;
 	}

@@ -28,6 +28,7 @@ public class DevilPiecePopup: BasePopup, Observer<UserCollectData>
 
 	private void Awake()
 	{
+		base.Awake();
 		inventory = GetComponentInChildren<DevilPieceInventoryView>();
 		// Each popup gets its own grid mesh; SetColor later rewrites its vertex colours one piece
 		// at a time.

@@ -12,6 +12,7 @@ public class FirstTopupPopup : BasePopup {
     ShowPopupNotifyParameter parameter;
 
     private void Awake() {
+        base.Awake();
         UIEventListener.Get(btnTopup).onClick += Topup;
         UIEventListener.Get(btnSkip).onClick += Skip;
         UIEventListener.Get(btnClose).onClick += Close;

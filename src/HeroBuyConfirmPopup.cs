@@ -36,6 +36,7 @@ public class HeroBuyConfirmPopup  : BasePopup {
 	
 	void Awake ()
 	{
+		base.Awake();
 		// Hide(GameObject) only adapts the onClick signature to the base Hide().
 		UIEventListener.Get(buyBtn).onClick += Buy;
 		UIEventListener.Get(closeBtn).onClick += Hide;

@@ -10,6 +10,7 @@ public class MateListMemberPopup : BasePopup {
 	public UIWidget anchor;
 	
 	private void Awake() {
+		base.Awake();
 		UIEventListener.Get(btn_close).onClick += Hide;
 	}
 	

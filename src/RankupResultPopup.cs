@@ -40,6 +40,7 @@ public class RankupResultPopup : BasePopup
 
     void Awake()
     {
+        base.Awake();
         UIEventListener.Get(okBtn).onClick += ClickOk;
         prefabFx = Resources.Load<GameObject>("Effect/Effect_UI/Misc/RankUP/RankUpFx");
 
