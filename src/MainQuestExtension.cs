@@ -224,7 +224,7 @@ public class MainQuestExtension : BasePopup {
 		curGrandQuestId = GrandRewardTableInfo.GetCurrentGrandQuest(mainQuestData, mainQuestConfig, ref preGrandQuestRequire);
 		curGrandQuest = mainQuestConfig.GetQuestSeries(curGrandQuestId);
 		int preNumOfQuestDone = mainQuestData.completedQuests.Length - preGrandQuestRequire;
-		int nextNumOfQuestDone = curGrandQuest.completedQuestsCount - preGrandQuestRequire;
+		int nextNumOfQuestDone = curGrandQuest == null ? 0 : curGrandQuest.completedQuestsCount - preGrandQuestRequire;
 		List<QuestSeriesRewardStats> listReward = GetListSerialReward();
 		// The bar's full length is the completed count of the last series reward, so the list is
 		// taken as sorted by that count and must not be empty.

@@ -41,4 +41,28 @@ public class MainQuestPopupTests
             user.mainQuestData = saved;
         }
     }
+
+    [Fact]
+    public void WithEverySeriesRewardClaimedThePopupOpensAndItsGrandRewardButtonAnswers()
+    {
+        UserData user = Service.Get<UserData>();
+        MainQuestData saved = user.mainQuestData;
+        user.mainQuestData = new MainQuestData
+        {
+            currentQuest = saved.currentQuest, questsStatuses = saved.questsStatuses, completedQuests = saved.completedQuests,
+            claimedSerialRewards = Service.Get<ConfigManager>().GetMainQuestConfig().GetQuestSeriesRewardStatsList().ConvertAll(r => r.id).ToArray()
+        };
+        try
+        {
+            Service.Get<SignalManager>().showMainQuestExtensionSignal.Dispatch(new ShowPopupNotifyParameter(new EventDelegate(() => { }), new EventDelegate(() => { })));
+            MainQuestExtension popup = UnityEngine.Object.FindObjectOfType<MainQuestExtension>();
+            UICamera.Click(popup.showGrandRewardBtn.gameObject);
+            UICamera.Click(popup.btn_close);
+            Assert.False(popup.gameObject.activeSelf);
+        }
+        finally
+        {
+            user.mainQuestData = saved;
+        }
+    }
 }
