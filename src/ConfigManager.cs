@@ -7,7 +7,7 @@ using rot.config;
 using rot.main.hopscotchX;
 using rot.main.releaseNewHero;
 using UnityEngine;
-using LitJson2;
+using LitJson;
 
 /// <summary>
 /// Loads every bundled table named in preloadConfig and keeps each one as raw text keyed by its

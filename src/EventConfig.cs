@@ -496,7 +496,7 @@ public class GiftInfo {
         if (eConfigId != -1) {
             return Utils.GetEquipmentConfigId(eConfigId);
         } else {
-            return LitJson2.JsonMapper.ToObject<rot.net.EquipmentConfigId>(this.configId);
+            return LitJson.JsonMapper.ToObject<rot.net.EquipmentConfigId>(this.configId);
         }
     }
 

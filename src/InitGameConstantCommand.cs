@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 using drataTo.Utils.Core;
 using strange.extensions.command.impl;
-using LitJson2;
+using LitJson;
 using rot.main.telvodexager;
 using kokichi.DisableLogging;
 

@@ -1,6 +1,6 @@
 // START step: the game servers come from the settings at Config/GameServerInfo; the bootstrap's pick is the server the login connects to.
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using strange.extensions.command.impl;
 using UnityEngine;
 

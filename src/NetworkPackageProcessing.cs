@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.net.model.recv;

@@ -20,7 +20,7 @@ public class OnChestShopBuyRespondCommand : Command
 
     public override void Execute()
     {
-        Service.Get<UserData>().shopData = LitJson2.JsonMapper.ToObject<rot.net.ShopData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("shopData")));
+        Service.Get<UserData>().shopData = LitJson.JsonMapper.ToObject<rot.net.ShopData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("shopData")));
         AddRewards();
         refreshSignal.Dispatch();
     }

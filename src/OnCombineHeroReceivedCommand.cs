@@ -1,7 +1,7 @@
 // The server combined the heroes: the ones used ("collectedHeroIds") leave every team and the
 // collection, the new hero ("hero", as owned heroes come) joins it, and its result popup opens.
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.net;

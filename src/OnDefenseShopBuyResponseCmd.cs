@@ -4,7 +4,7 @@ using rot.net;
 using rot.net.model;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;
-using LitJson2;
+using LitJson;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,6 @@
 // The friends' heroes that can help in a battle, as the server listed them ("mates").
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.signals;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;

@@ -3,7 +3,7 @@ using drataTo.Utils.Core;
 using rot.net;
 using Sfs2X.Entities.Data;
 using Sfs2X.Entities.Variables;
-using LitJson2;
+using LitJson;
 using strange.extensions.command.impl;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 // The server gave the tower's devil hero ("hero", as owned heroes come) for one of each of the
 // tower's pieces ("towerId").
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.net;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;

@@ -75,7 +75,7 @@ public class OnUserUpdateVariablesCommand : Command
 		UserVariable uservar = user.GetVariable(typeof(UserData).ToString());
 		ISFSObject obj = uservar.GetSFSObjectValue();
     // The server object goes through JSON so LitJson can map it onto UserData.
-    rot.net.UserData userData = LitJson2.JsonMapper.ToObject<rot.net.UserData>(obj.ToJson());
+    rot.net.UserData userData = LitJson.JsonMapper.ToObject<rot.net.UserData>(obj.ToJson());
     // Quest statuses are sorted by id before the data is passed on, so later code gets them in
     // ascending order.
     userData.mainQuestData.sortQuestStatusesAscById();

@@ -66,10 +66,10 @@ public class RegisterPopup : BasePopup
                 {
                     // The token's access_token and token_type authorise the register request
                     // below.
-                    var h = LitJson2.JsonMapper.ToObject<Assets.TelroLio.TelroLioGetTokenResponse>(s);
+                    var h = LitJson.JsonMapper.ToObject<Assets.TelroLio.TelroLioGetTokenResponse>(s);
                     Action<string> loginCallback = (s1) =>
                             {
-                                var r = LitJson2.JsonMapper.ToObject<Assets.TelroLio.TelroLioRegisterResponse>(s1);
+                                var r = LitJson.JsonMapper.ToObject<Assets.TelroLio.TelroLioRegisterResponse>(s1);
 
                                 // success == 0 means the account was created. Any other value is
                                 // cast to the service's status code.

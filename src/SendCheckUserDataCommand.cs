@@ -67,7 +67,7 @@ public class SendCheckUserDataCommand : Command
     {
         DLog.Log("Error code: " + (rot.net.ErrorCode)errorCode + "  " + errorMsg);
         string json = processTextJson(((rot.net.ErrorCode)errorCode).ToString(), errorMsg);
-        PromptData[] data = LitJson2.JsonMapper.ToObject<PromptData[]>(json);
+        PromptData[] data = LitJson.JsonMapper.ToObject<PromptData[]>(json);
         this.CacheServerRequestData.checkUserDataCallBack(data);
     }
 

@@ -25,7 +25,7 @@ public class UserSnapshotTests : IDisposable
     // As the program takes the user variable: through JSON onto rot.net.UserData, then the signal.
     static void Take(string json)
     {
-        GuildAccountRequestTests.Signal<FinishGetUserDataSignal>().Dispatch(LitJson2.JsonMapper.ToObject<rot.net.UserData>(json));
+        GuildAccountRequestTests.Signal<FinishGetUserDataSignal>().Dispatch(LitJson.JsonMapper.ToObject<rot.net.UserData>(json));
     }
 
     [Fact]

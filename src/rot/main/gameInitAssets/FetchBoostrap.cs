@@ -1,6 +1,6 @@
 // Start-up requirement: the game constants the server hands out at AppConfigUrl (login modes, server choice, maintenance).
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.telvodexager;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 // Start-up requirement: the game servers offered to this build's version, from the server-list service beside the app config.
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.net;
 using UnityEngine;
 

@@ -68,7 +68,7 @@ namespace rot.net.model
         public EquipmentConfigId GetEquipmentConfigId()
         {
             int id = GetConfigId();
-            return id != -1 ? new EquipmentConfigId(id) : LitJson2.JsonMapper.ToObject<EquipmentConfigId>(configId);
+            return id != -1 ? new EquipmentConfigId(id) : LitJson.JsonMapper.ToObject<EquipmentConfigId>(configId);
         }
 
         /// <summary>The icon of a resource type.</summary>

@@ -1,7 +1,7 @@
 // The season's leaderboard from the server ("leaderBoard", best first) fills the global list; the
 // friends' list is made from the friends' own ranks.
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.telvodexager;
 using rot.telvoDexager;
 using Sfs2X.Entities.Data;

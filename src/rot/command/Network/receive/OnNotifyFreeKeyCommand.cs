@@ -1,4 +1,4 @@
-using LitJson2;
+using LitJson;
 using drataTo.Utils.Core;
 using rot.net;
 using Sfs2X.Entities.Data;

@@ -1,5 +1,5 @@
 using Assets.Scripts.net.model.userdata;
-using LitJson2;
+using LitJson;
 using drataTo.Utils.Core;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;

@@ -1,5 +1,5 @@
 using Assets.Scripts.net.model.userdata;
-using LitJson2;
+using LitJson;
 using drataTo.Utils.Core;
 using rot.main.signals;
 using Sfs2X.Entities.Data;

@@ -33,7 +33,7 @@ namespace rot.command.Network.receive
             int gem = obj.GetInt("gem");
             int gp = obj.GetInt("gp");
             int clover = obj.GetInt("clover");
-            KeyData dungeonKey = LitJson2.JsonMapper.ToObject<KeyData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("scenarioKey")));
+            KeyData dungeonKey = LitJson.JsonMapper.ToObject<KeyData>(ISFSObjectSerializer.ToJson(obj.GetSFSObject("scenarioKey")));
             int raidTicket = obj.GetInt("raidTicket");
             ISFSArray gifts = obj.GetSFSArray("giftResult");
             // Sized from the reply, so an empty gift array yields no gift to grant below.

@@ -23,7 +23,7 @@ namespace rot.command.Network.receive
         public override void Execute()
         {
             rot.net.UserData data;
-            data = LitJson2.JsonMapper.ToObject<rot.net.UserData>(obj.GetSFSObject("result").ToJson());
+            data = LitJson.JsonMapper.ToObject<rot.net.UserData>(obj.GetSFSObject("result").ToJson());
             GameLog.NetworkPacketLog("user data: ", obj.GetSFSObject("result"));
             GameLog.NetworkPacketLog(CmdId.READ_USER_DETAIL_INFO.ToString(), obj);
             // Goals other than VISIT and SHOW_INFO_ARENA parse the data but show nothing.

@@ -17,7 +17,7 @@ namespace rot.command.Network.receive
         {
             GameLog.NetworkPacketLog(CmdId.RECEIVE_FRIEND_REQUEST.ToString(), obj);
 
-            FriendRequest data = LitJson2.JsonMapper.ToObject<FriendRequest>(obj.ToJson());
+            FriendRequest data = LitJson.JsonMapper.ToObject<FriendRequest>(obj.ToJson());
 
             UserData userData = Service.Get<UserData>();
             // The list is replaced by the validated result, not appended to directly.

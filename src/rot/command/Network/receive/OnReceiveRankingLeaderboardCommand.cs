@@ -3,7 +3,7 @@
 using System;
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.signals;
 using rot.main.telvodexager;
 using Sfs2X.Entities.Data;

@@ -2,7 +2,7 @@
 // inventory and shown, and the VIP popup's claim buttons refresh.
 using System.Collections.Generic;
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.net.model;

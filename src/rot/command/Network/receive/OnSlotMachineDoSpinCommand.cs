@@ -2,7 +2,7 @@
 // to the reward this spin won (the last of the session's received rewards).
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.telvodexager;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;

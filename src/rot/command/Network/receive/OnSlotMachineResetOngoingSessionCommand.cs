@@ -2,7 +2,7 @@
 // turns its slots back.
 using Assets.Scripts.net.model.userdata;
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.telvodexager;
 using Sfs2X.Entities.Data;
 using strange.extensions.command.impl;

@@ -2,7 +2,7 @@
 // generator takes the server's seed, the node's team ("opponent", an arena opponent) faces the
 // player's crusade team, and the crusade battle's scene loads, as the arena's start does.
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.parameter;
 using rot.main.telvodexager;
 using rot.net.model.receive;

@@ -2,7 +2,7 @@
 // random generator takes the server's seed, the opponent ("opponent", with its arena points) is kept for
 // the result, and both teams go to the arena battle as the first arena's start does.
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.parameter;
 using rot.main.telvodexager;
 using rot.net.model.receive;

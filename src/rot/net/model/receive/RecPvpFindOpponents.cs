@@ -13,7 +13,7 @@ namespace rot.net.model.receive
 
         public RecPvpFindOpponents(ISFSObject obj)
         {
-            opponents = LitJson2.JsonMapper.ToObject<RecPvpFindOpponents>(ISFSObjectSerializer.ToJson(obj)).opponents;
+            opponents = LitJson.JsonMapper.ToObject<RecPvpFindOpponents>(ISFSObjectSerializer.ToJson(obj)).opponents;
         }
     }
 }

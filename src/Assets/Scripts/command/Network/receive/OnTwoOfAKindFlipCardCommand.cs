@@ -2,7 +2,7 @@
 // flip chances left are kept, the card turns over and then the rewards go to the inventory and are shown.
 using System.Collections.Generic;
 using drataTo.Utils.Core;
-using LitJson2;
+using LitJson;
 using rot.main.signals;
 using rot.main.telvodexager;
 using rot.net;

@@ -15,7 +15,7 @@ namespace Assets.Scripts.net.model.userdata
 
         public CheckInDay(ISFSObject obj)
         {
-            CheckInDay read = LitJson2.JsonMapper.ToObject<CheckInDay>(ISFSObjectSerializer.ToJson(obj));
+            CheckInDay read = LitJson.JsonMapper.ToObject<CheckInDay>(ISFSObjectSerializer.ToJson(obj));
             day = read.day;
             userIds = read.userIds;
             coin = read.coin;

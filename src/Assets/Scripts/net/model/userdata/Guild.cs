@@ -32,7 +32,7 @@ namespace Assets.Scripts.net.model.userdata
         /// <summary>Takes every field of the object, keyed by the field names.</summary>
         public Guild(ISFSObject obj)
         {
-            Guild read = LitJson2.JsonMapper.ToObject<Guild>(ISFSObjectSerializer.ToJson(obj));
+            Guild read = LitJson.JsonMapper.ToObject<Guild>(ISFSObjectSerializer.ToJson(obj));
             foreach (System.Reflection.FieldInfo field in typeof(Guild).GetFields())
             {
                 field.SetValue(this, field.GetValue(read));

@@ -14,7 +14,7 @@ namespace Assets.Scripts.net.model.userdata
 
         public World(ISFSObject obj)
         {
-            World world = LitJson2.JsonMapper.ToObject<World>(ISFSObjectSerializer.ToJson(obj));
+            World world = LitJson.JsonMapper.ToObject<World>(ISFSObjectSerializer.ToJson(obj));
             id = world.id;
             bosses = world.bosses;
         }
