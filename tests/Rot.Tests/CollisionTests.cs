@@ -60,4 +60,14 @@ public class CollisionTests
         // a circle behind the cone that reaches its tip still collides
         Assert.True(ColliderManager.IsCollided(At(0, -0.5f, new CircleCollider(1)), At(0, 0, new TriangleCollider(90, 5))));
     }
+
+    [Fact]
+    public void ACapsuleWhollyInsideAConeOrReachingItsEdgeByItsRadiusCollides()
+    {
+        TransformComponent cone = At(0, 0, new TriangleCollider(90, 5));
+        // axis (0,2)-(0,2.5), radius 0.1: no edge crossed, all of it inside the cone
+        Assert.True(ColliderManager.IsCollided(At(0, 2, new RectangleCollider(0.5f, 0.1f)), cone));
+        // axis (-0.5,-1)-(0.5,-1) beside the tip (0,0), radius 1.2: the tip lies within the radius
+        Assert.True(ColliderManager.IsCollided(cone, new TransformComponent(new Vector3(-0.5f, 0, -1), new Vector3(1, 0, 0), new RectangleCollider(1, 1.2f))));
+    }
 }
