@@ -45,11 +45,12 @@ namespace UnityEngine
         }
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 
-        // The object given is kept if it is a root when the next level loads (a child goes with its root).
+        // A root object given is kept through level loads (a child goes with its root); a child given
+        // is ignored, as the engine ignores it.
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.keepOnLoad = true;
+            if (go != null && go.transform.parent == null) go.keepOnLoad = true;
         }
 
         public static Object FindObjectOfType(Type type)

@@ -142,11 +142,11 @@ namespace rot.main.view
         public void GotoArena()
         {
             // The popup must outlive the scene load so it can dispatch the arena popups
-            // afterwards; it is detached from its parent, since DontDestroyOnLoad applies only to
-            // root objects.
+            // afterwards; it is detached from its parent first, since DontDestroyOnLoad applies
+            // only to root objects.
+            transform.parent = null;
             DontDestroyOnLoad(gameObject);
             Hide();
-            transform.parent = null;
             isBackToArena = true;
             Service.Get<SignalManager>().loadMainSceneSignal.Dispatch();
         }
