@@ -83,10 +83,10 @@ public class RegisterPopup : BasePopup
                                 }
                             };
 
-                    // This failure path does not call OnServerResponse, unlike the other three
-                    // outcomes.
                     Action<string> GetDataFail = (s1) =>
                             {
+                                Service.Get<WaitResponseManager>().OnServerResponse(WaitResponseManager.EE_LOGIN);
+
                                 Service.Get<SignalManager>().showTooltipAtPositionSignal.Dispatch(new ShowTooltipAtPositionParameter(Localization.Get(s1), new Vector3(0, 30f, 0), o, 2f));
                             };
 
